@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[AddComponentMenu("welroro/BusinessCard/AgeEditorCtrlEvent")]
+public class AgeEditorCtrlEvent : MonoBehaviour
+{
+	private void OnAgeClick()
+	{
+	}
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	public class GroupWishWidget  
+	{
+		public GroupWishWidget ()
+		{
+		
+		}
+	}
+}

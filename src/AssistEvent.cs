@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AssistEvent : MonoBehaviour 
+{
+    void OnCloseAssist() 
+	{
+		AssistLogicMain.GetInstance().CloseAssist();
+    }
+}

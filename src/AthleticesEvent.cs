@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class AthleticesEvent : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+    {
+    }
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	    
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using ZenmeTec;
+
+[AddComponentMenu("rrmusic/BusinessCard/BusinessCardSummary")]
+public class BusinessCardSummary : MonoBehaviour
+{
+    
+}

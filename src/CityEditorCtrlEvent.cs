@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[AddComponentMenu("rrmusic/BusinessCard/CityEditorCtrlEvent")]
+public class CityEditorCtrlEvent : MonoBehaviour
+{
+    public bool keepSecret = false;
+    void OnClick()
+    {
+    }
+}

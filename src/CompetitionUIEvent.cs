@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[AddComponentMenu("rrmusic/Competition/CompetitionUIEvent")]
+public class CompetitionUIEvent : MonoBehaviour
+{
+    void OnClose()
+    {
+        CompetitionMgr.Instance.CloseUI();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+[AddComponentMenu("rrmusic/BusinessCard/ConstellationEditorCtrlEvent")]
+public class ConstellationEditorCtrlEvent : MonoBehaviour
+{
+
+    
+
+
+}

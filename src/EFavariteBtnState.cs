@@ -1,0 +1,7 @@
+public enum EFavariteBtnState
+{
+	CanSave,
+	CanUse,
+	Select,
+	Max
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum EFirstCategory
+{
+	Classic,
+	Diamond,
+	Lovers,
+	Score,
+	Gift,
+	VIP,
+	MAX
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum EFriendType
+{
+	Attention,
+	Friend,
+	Relation,
+	Dance,
+	Max
+}

@@ -1,0 +1,12 @@
+public enum EFriendUIPage
+{
+	Attention,
+	Friend,
+	VoiceMailBox,
+	Search,
+	Relation,
+	Dance,
+	CloseFriend,
+	Lover,
+	Max
+}

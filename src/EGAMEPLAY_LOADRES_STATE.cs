@@ -1,0 +1,6 @@
+public enum EGAMEPLAY_LOADRES_STATE
+{
+	None,
+	Loading,
+	Complete
+}

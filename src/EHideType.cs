@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum EHideType
+{
+	None,
+	HideStage,
+	HideWing,
+	Max
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum EInviteType
+{
+	Stranger,
+	Firend,
+	Max
+}

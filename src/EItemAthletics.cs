@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum EItemAthletics
+{
+	Dynamic,
+	Tradition,
+	Battle,
+	Max
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum EItemCollect
+{
+	SoloCard,
+	MusicUnlock,
+	RankCupCard,
+	Max
+}

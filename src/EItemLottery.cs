@@ -1,0 +1,4 @@
+public enum EItemLottery
+{
+	Max
+}

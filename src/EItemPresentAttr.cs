@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+public enum EItemPresentAttr
+{
+	Double,
+	Room,
+	World,
+	Max
+}

@@ -1,0 +1,7 @@
+public enum EItemSocial
+{
+	Pupularity,
+	Friendship,
+	Experience,
+	Max
+}

@@ -1,0 +1,6 @@
+public enum EItemVIP
+{
+	Vip,
+	VVip,
+	Max
+}

@@ -1,0 +1,10 @@
+public enum ELabelExtWidgetType
+{
+	Sprite,
+	Tex,
+	AnimTex,
+	AnimSprite,
+	Link,
+	Voice,
+	URL
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using ZenmeTec;
+using Thrift.Protocol;
+using RRMusic;
+
+public class GMActivePubInfo
+{
+    public int iActiveId = 0;
+    public UISprite SprCheckBtn = null;   
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class GUIScoreShopTip : GUIBase
+{
+    public override void OnInitMainUI(AssetBundle AssetData)
+    {
+    }
+
+    public override void OnDestroyUI()
+    {
+    }
+
+    public override void OnFocus(object obj)
+    {
+
+    }
+
+
+}

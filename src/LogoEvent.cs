@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class LogoEvent : MonoBehaviour
+{
+	// Use this for initialization
+	void Start()
+	{
+		
+	}
+}

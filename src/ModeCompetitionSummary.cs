@@ -1,0 +1,31 @@
+using ZenmeTec;
+using UnityEngine;
+
+[AddComponentMenu("rrmusic/Competition/ModeCompetitionSummary")]
+public class ModeCompetitionSummary : MonoBehaviour
+{
+    private UILabel txtModeName;
+    private UILabel txtTotalCount;
+    private UILabel txtWinRate;
+
+    public void SetInfo(EDanceMode mode, int totalCount, int winCount)
+    {
+        float winRate = totalCount == 0 ? 0 : (float)winCount / totalCount;
+
+        MESSAGE_ID MsgId = (MESSAGE_ID.MODE_SELECT_MODE_DYNAMIC - 1 + (int)mode);
+        txtModeName.text = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MsgId);
+        txtTotalCount.text = totalCount.ToString();
+        txtWinRate.text = StringFormat.Format("{0:F2}%", winRate * 100);
+    }
+
+    #region MonoBehaviour impl
+
+    void Awake()
+    {
+        txtModeName = NGUITools.FindChildComponent<UILabel>(gameObject, "Mode");
+        txtTotalCount = NGUITools.FindChildComponent<UILabel>(gameObject, "TotalCount");
+        txtWinRate = NGUITools.FindChildComponent<UILabel>(gameObject, "WinRate");
+    }
+
+    #endregion
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class OfflineScoreEvent : MonoBehaviour
+{
+    private void SendOfflineCoupon()
+    {
+        OfflineScoreLogic.Instance.SendOfflineCoupon();
+    }
+}

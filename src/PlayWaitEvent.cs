@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class PlayWaitEvent : MonoBehaviour
+{
+    private void Update()
+    {
+        PlayWait.Instance.Update();
+    }
+
+}

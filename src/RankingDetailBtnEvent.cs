@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[AddComponentMenu("rrmusic/Ranking/RankingDetailBtnEvent")]
+public class RankingDetailBtnEvent : MonoBehaviour 
+{
+    public UIButtonTween buttonTween;
+}

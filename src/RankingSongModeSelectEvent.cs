@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[AddComponentMenu("rrmusic/Ranking/RankingSongModeSelectEvent")]
+public class RankingSongModeSelectEvent : MonoBehaviour
+{
+	public EMusicLevel level;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[AddComponentMenu("rrmusic/Ranking/RankingTopOneBySexSummary")]
+public class RankingTopOneBySexSummary : RankingTopOneSummary  {
+    public int mSex = 2;
+
+}

@@ -1,0 +1,7 @@
+namespace SevenZip
+{
+	public interface ICodeProgress
+	{
+		void SetProgress(long inSize, long outSize);
+	}
+}

@@ -1,0 +1,7 @@
+namespace SevenZip
+{
+	public interface ISetCoderProperties
+	{
+		void SetCoderProperties(CoderPropID[] propIDs, object[] properties);
+	}
+}

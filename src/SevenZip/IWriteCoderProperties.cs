@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace SevenZip
+{
+	public interface IWriteCoderProperties
+	{
+		void WriteCoderProperties(Stream outStream);
+	}
+}

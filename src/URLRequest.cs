@@ -1,0 +1,201 @@
+using System;
+using System.IO;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net;
+using UnityEngine;
+using System.Text.RegularExpressions;
+
+public delegate void URLCallback(HttpStatusCode statusCode, Hashtable tb, ArrayList list);
+
+public class URLParams
+{
+	public WebRequest request;
+	public URLCallback Callback = null;
+};
+
+public class HttpUtil
+{
+	// 所有的请求
+	private List<RequestData> m_RequestLst = new List<RequestData>();
+
+	private readonly static HttpUtil g_HttpUtil = new HttpUtil();
+	public static HttpUtil Instance
+	{
+		get
+		{
+			return g_HttpUtil;
+		}
+	}
+
+	public void RequestUrl(string szUrl, URLParams Params)
+	{
+		if (Params == null || Params.Callback == null || string.IsNullOrEmpty(szUrl))
+		{
+			return;
+		}
+		string url = szUrl;
+
+		Params.request = WebRequest.Create(url);
+		Params.request.BeginGetResponse(new AsyncCallback(ResponseUrl), Params);
+		AddRequest(Params.request);
+	}
+
+	int DEFAULT_READ_SIZE = 256;
+	void ResponseUrl(IAsyncResult rlt)
+	{
+		string str = string.Empty;
+		try
+		{
+			URLParams Params = rlt.AsyncState as URLParams;
+			HttpWebResponse response = Params.request.EndGetResponse(rlt) as HttpWebResponse;
+			StreamReader respStream = new StreamReader(response.GetResponseStream());
+
+			// 分段读取
+			char[] str_array = new char[DEFAULT_READ_SIZE];
+			int read = respStream.Read(str_array, 0, DEFAULT_READ_SIZE);
+			while (read > 0)
+			{
+				string strNext = new string(str_array, 0, read);
+				str += strNext;
+				read = respStream.Read(str_array, 0, DEFAULT_READ_SIZE);
+			}
+
+			if (Params.Callback != null)
+			{
+				str = Regex.Unescape(str);
+				object callback = MiniJSON.jsonDecode(str);
+
+				if (typeof(Hashtable) == callback.GetType())
+				{
+					Hashtable result = callback as Hashtable;
+					if (result != null)
+					{
+						Params.Callback(response.StatusCode, result, null);
+					}
+				}
+				else if (typeof(ArrayList) == callback.GetType())
+				{
+					ArrayList result = callback as ArrayList;
+					if (result != null)
+					{
+						Params.Callback(response.StatusCode, null, result);
+					}
+				}
+				else
+				{
+					ClientLog.Instance.LogError("Unable to parse Json!");
+				}
+			}
+			response.Close();
+			DelRequest(Params.request);
+
+			// 用完然后关掉
+			respStream.Close();
+		}
+		catch (WebException exp)
+		{
+			ClientLog.Instance.LogError(exp.ToString());
+		}
+	}
+
+	public void RequestUrl(string szUrl)
+	{
+		WebRequest request = WebRequest.Create(szUrl);
+		request.BeginGetResponse(new AsyncCallback(ResponseUrl2), request);
+		AddRequest(request);
+	}
+
+	void ResponseUrl2(IAsyncResult rlt)
+	{
+		try
+		{
+			WebRequest request = rlt.AsyncState as WebRequest;
+			HttpWebResponse response = request.EndGetResponse(rlt) as HttpWebResponse;
+			response.Close();
+			DelRequest(request);
+		}
+		catch (WebException exp)
+		{
+			ClientLog.Instance.LogError(exp.ToString());
+		}
+	}
+
+	void Update(float delta)
+	{
+		if (m_RequestLst == null || m_RequestLst.Count < 1)
+		{
+			return;
+		}
+
+		bool bTimeOut = false;
+		float realtimeSinceStartup = Time.realtimeSinceStartup;
+		for (int i = m_RequestLst.Count - 1; i >= 0; i--)
+		{
+			if (m_RequestLst[i] == null || m_RequestLst[i]._request == null)
+			{
+				m_RequestLst.RemoveAt(i);
+			}
+			else if (m_RequestLst[i]._fTimeOut <= realtimeSinceStartup)
+			{
+				m_RequestLst[i]._request.Abort();
+				m_RequestLst.RemoveAt(i);
+				bTimeOut = true;
+			}
+		}
+
+		if (m_RequestLst.Count < 1)
+		{
+			MainLoopScript.DelUpdateHandler(Update);
+		}
+
+		if (bTimeOut)
+		{
+			MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.CONNECT_TIME_OUT);
+		}
+	}
+
+	void AddRequest(WebRequest request)
+	{
+		if (request == null)
+		{
+			return;
+		}
+
+		RequestData reqData = new RequestData();
+		reqData._fTimeOut = Time.realtimeSinceStartup + 10f;		// 连接超时10秒
+		reqData._request = request;
+		m_RequestLst.Add(reqData);
+
+		MainLoopScript.AddUpdateHandler(EUpdatePriority.Realtime, Update);
+	}
+
+	void DelRequest(WebRequest request)
+	{
+		if (request == null || m_RequestLst == null || m_RequestLst.Count < 1)
+		{
+			return;
+		}
+
+		for (int i = m_RequestLst.Count - 1; i >= 0; i--)
+		{
+			if (m_RequestLst[i] == null || m_RequestLst[i]._request == null)
+			{
+				m_RequestLst.RemoveAt(i);
+			}
+			else if (m_RequestLst[i]._request == request)
+			{
+				m_RequestLst[i]._request.Abort();
+				m_RequestLst.RemoveAt(i);
+				break;
+			}
+		}
+	}
+
+	//! 存储请求信息
+	public class RequestData
+	{
+		public float _fTimeOut;
+		public WebRequest _request;
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UpdateMusicLstData
+{
+    public int iIndex = 0;
+    public UpdateMusicLstType bType = UpdateMusicLstType.Scrollbar;
+}

@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum EDailyCourseType
+	{
+		Normal,
+		Room,
+		Limit
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum GMActivitySubType
+	{
+		IB,
+		COUPON,
+		FREEIB
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum GuildDegree
+	{
+		DegreeMember,
+		DegreeLeader,
+		DegreeAssistance
+	}
+}

@@ -1,0 +1,15 @@
+namespace ZenmeTec
+{
+	public enum GuildSortType
+	{
+		MyApply,
+		MemberCount,
+		MemberLevel,
+		MemberPopularity,
+		VipExp,
+		GuildLevel,
+		Search,
+		Honor,
+		Max
+	}
+}

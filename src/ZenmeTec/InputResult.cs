@@ -1,0 +1,11 @@
+namespace ZenmeTec
+{
+	public enum InputResult
+	{
+		None,
+		Miss,
+		Good,
+		Great,
+		Perfect
+	}
+}

@@ -1,0 +1,8 @@
+namespace ZenmeTec
+{
+	public enum LotteryType
+	{
+		FRUITSLOT,
+		LOTTERY
+	}
+}

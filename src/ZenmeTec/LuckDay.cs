@@ -1,0 +1,13 @@
+namespace ZenmeTec
+{
+	public enum LuckDay
+	{
+		MONDAY,
+		TUESDAY,
+		WEDNESDAY,
+		THURSDAY,
+		FRIDAY,
+		SATURDAY,
+		SUNDAY
+	}
+}

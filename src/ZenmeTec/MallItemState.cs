@@ -1,0 +1,13 @@
+namespace ZenmeTec
+{
+	public enum MallItemState
+	{
+		NEW,
+		VIP,
+		HOT,
+		DISCOUNT,
+		POINT,
+		GIFT,
+		MAX
+	}
+}

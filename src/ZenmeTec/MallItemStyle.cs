@@ -1,0 +1,12 @@
+namespace ZenmeTec
+{
+	public enum MallItemStyle
+	{
+		ALL,
+		COSPLAY,
+		STAGE,
+		JK,
+		EA,
+		MAX
+	}
+}

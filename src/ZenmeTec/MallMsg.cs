@@ -1,0 +1,11 @@
+namespace ZenmeTec
+{
+	public enum MallMsg
+	{
+		SUCCESS,
+		NOT_MONEY,
+		NOT_COUNT,
+		NOT_OPEN,
+		NOT_ITEM
+	}
+}

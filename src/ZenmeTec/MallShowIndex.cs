@@ -1,0 +1,13 @@
+namespace ZenmeTec
+{
+	public enum MallShowIndex
+	{
+		NEW,
+		CLOTHING,
+		ACCESSORY,
+		PROP,
+		VIP,
+		POINT,
+		MAX
+	}
+}

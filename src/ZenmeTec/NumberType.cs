@@ -1,0 +1,11 @@
+namespace ZenmeTec
+{
+	public enum NumberType
+	{
+		COUPON,
+		IB,
+		FREE_IB,
+		EXP,
+		POP
+	}
+}

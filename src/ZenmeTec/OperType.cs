@@ -1,0 +1,16 @@
+namespace ZenmeTec
+{
+	public enum OperType
+	{
+		VERSION_CHECK,
+		CHANGE_AVATAR,
+		ADJUST_AVATAR,
+		BUF_FROM_SHOPCART,
+		SAVE_FAVORITES,
+		PUT_FAVORITES,
+		GET_GM_PRIZE,
+		QUERY_IAP,
+		RECHARGE,
+		SEND_VOICE_MAIL
+	}
+}

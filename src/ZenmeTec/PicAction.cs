@@ -1,0 +1,13 @@
+namespace ZenmeTec
+{
+	public enum PicAction
+	{
+		UP,
+		DOWN,
+		DEL,
+		GIFT,
+		SHARE,
+		HEAD,
+		MAX
+	}
+}

@@ -1,0 +1,12 @@
+namespace ZenmeTec
+{
+	public enum PointMallErrorCode
+	{
+		SEND_EMAIL_CODE_FAILE,
+		EMAIL_CODE_ERROR,
+		SEND_ORDER_CODE_FAILE,
+		ORDER_CODE_ERROR,
+		JNET_RECHARGE_FAILE,
+		SEND_CARD_PASSWORD_FAILE
+	}
+}

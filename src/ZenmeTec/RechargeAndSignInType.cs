@@ -1,0 +1,12 @@
+namespace ZenmeTec
+{
+	public enum RechargeAndSignInType
+	{
+		FIRSTRECHARGE,
+		RECHARGE,
+		CONTIREACHGE,
+		CONSUME,
+		LOGINCONTINUE,
+		LOGINCOUNT
+	}
+}

@@ -1,0 +1,8 @@
+namespace ZenmeTec
+{
+	public enum RefreshType
+	{
+		Auto,
+		Force
+	}
+}

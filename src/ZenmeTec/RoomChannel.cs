@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum RoomChannel
+	{
+		NOVICE,
+		FREE,
+		WEDDING
+	}
+}

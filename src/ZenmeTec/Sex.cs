@@ -1,0 +1,10 @@
+namespace ZenmeTec
+{
+	public enum Sex
+	{
+		ALL,
+		MALE,
+		FEMALE,
+		MAX
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum StarItemState
+	{
+		Excharge,
+		NotExcharge,
+		EnableExcharge
+	}
+}

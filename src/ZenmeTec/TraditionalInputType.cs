@@ -1,0 +1,12 @@
+namespace ZenmeTec
+{
+	public enum TraditionalInputType
+	{
+		Left,
+		Right,
+		LeftAndRight,
+		LeftDown,
+		RightDown,
+		Error
+	}
+}

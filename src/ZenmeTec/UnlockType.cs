@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum UnlockType
+	{
+		OFFLINE,
+		AFTER_DANCE,
+		BUY
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum VersionUpdateType
+	{
+		None,
+		NoForce,
+		Force
+	}
+}

@@ -1,0 +1,14 @@
+namespace ZenmeTec
+{
+	public enum WeddingStep
+	{
+		WEDDING_INIT,
+		WEDDING_START,
+		WEDDING_ENTRANCE,
+		WEDDING_SWEAR,
+		WEDDING_EXCHANGE_RING,
+		WEDDING_BLESS,
+		WEDDING_THANKS,
+		WEDDING_END
+	}
+}

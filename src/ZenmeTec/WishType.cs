@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum WishType
+	{
+		NOT_OVER,
+		OVER,
+		DONATE
+	}
+}
