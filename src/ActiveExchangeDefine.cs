@@ -1,4 +1,3 @@
-using sytaNix.Proto;
 
 using UnityEngine;
 

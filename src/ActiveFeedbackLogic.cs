@@ -1,6 +1,5 @@
 using UnityEngine;
 using Thrift.Protocol;
-using RRMusic;
 using ZenmeTec;
 
 public class ActiveFeedbackLogic

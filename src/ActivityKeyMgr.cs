@@ -1,7 +1,6 @@
 using UnityEngine;
 using Thrift.Protocol;
 using ZenmeTec;
-using RRMusic;
 
 public class ActivityKeyMgr
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.game.Public.Message;
-using com.talbera.mogo.client.Net;
 
 public class AssistLogicMain : MonoBehaviour 
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ZenmeTec;
-using LORVEVIK.Dance.Offline;
 
 public class Bag
 {

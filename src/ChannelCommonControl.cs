@@ -8,7 +8,6 @@
 using System;
 using Random = UnityEngine.Random;
 using System.Security.Cryptography;
-using ICSharpCode.SharpZipLib.Zip;
 using LitJson;
 
 public class ChannelCommonControl

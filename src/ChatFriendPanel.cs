@@ -1,12 +1,5 @@
 using UnityEngine;
 
-public class UpdateContact : WhitRuntime.EventSystem.EventArgs
-{
-    //------------业务--------------
-    public EChatType eType;
-    public ChatContactInfo Info;
-};
-
 [AddComponentMenu("rrmusic/Chat/ChatFriendPanel")]
 public class ChatFriendPanel : MonoBehaviour
 {

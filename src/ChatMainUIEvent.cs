@@ -1,6 +1,5 @@
 using UnityEngine;
 using ZenmeTec;
-using MH;
 
 // 系统主界面，聊天相关部分
 

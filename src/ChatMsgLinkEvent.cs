@@ -1,5 +1,4 @@
 using UnityEngine;
-using MH;
 using ZenmeTec;
 
 [AddComponentMenu("rrmusic/Chat/ChatMsgLinkEvent")]

@@ -13,10 +13,8 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
+using ZenmeTec;
 
-using TALMETEC.Manager.ConfigMgr.Bean;
-using TALMETEC.Manager.ConfigMgr;
-using WelroRoCore.Data.Cfg;
 
 [Serializable]
 public class ClientCfg : TBase
@@ -31,7 +29,7 @@ public class ClientCfg : TBase
   private TutorialConfig _tutorialConfig;
   private ColorConfig _colorConfig;
   private OfflineRobot _robot;
-  private Constellation _constellation;
+  private ConstellationLottery _constellation;
   private StagePointClient _stagePoint;
   private TimeSetting _timeSetting;
   private ClientCourseEffect _clientCourseEffect;
@@ -118,11 +116,7 @@ public class ClientCfg : TBase
     }
   }
 
-  /// <summary>
-  /// The property has the same name as its type, yet inside this class `new Constellation()` still
-  /// binds to the type; Read, Write and ToString reach the property as this.Constellation.
-  /// </summary>
-  public Constellation Constellation
+  public ConstellationLottery Constellation
   {
     get
     {
@@ -297,7 +291,7 @@ public class ClientCfg : TBase
           break;
         case 7:
           if (field.Type == TType.Struct) {
-            this.Constellation = new Constellation();
+            this.Constellation = new ConstellationLottery();
             this.Constellation.Read(iprot);
           } else { 
             TProtocolUtil.Skip(iprot, field.Type);

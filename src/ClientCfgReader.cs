@@ -3,9 +3,6 @@
  * returning that result unchanged.
  */
 using System.IO;
-using TALMETEC.Manager.ConfigMgr.Bean;
-using TALMETEC.Manager.ConfigMgr;
-using Bean = TALMETEC.Manager.ConfigMgr.Bean;
 
 public class ClientCfgReader
 {

@@ -3,7 +3,7 @@ using System.Net;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using GUILogin;
+using static GUILogin;
 
 public class ClientLogin : MonoBehaviour
 {

@@ -19,7 +19,7 @@ public class ClientNetwork : MonoBehaviour
     private const float RECONNECT_TIME = 30.0f;
     private const float PING_DISCONNECT_TIME = 60;
     private const float SEND_PING_TIME = 5.0f;
-    private string m_strIPAddr = "10.248.33.34";
+    private string m_strIPAddr = "127.0.0.1";
 
     public string IPAddr
     {
@@ -2263,14 +2263,14 @@ public class ClientNetwork : MonoBehaviour
             case ZenmeTec.ResultOperType.QUERY_IAP:
                 if (0 == ResultMsg.Result)
                 {
-                    RechargeSystem.Instance.RecvGameServerReqProductResult((int)ResultMsg.LangId);
+                    RechargeSystem.Instance.RecvGameServerReqProductResult(ResultMsg.LangId);
                 }
                 break;
             case ZenmeTec.ResultOperType.RECHARGE:
                 {
                     if (0 == ResultMsg.Result)
                     {
-                        RechargeSystem.Instance.RecvGameServerRechageResult(false, (int)ResultMsg.LangId);
+                        RechargeSystem.Instance.RecvGameServerRechageResult(false, ResultMsg.LangId);
                     }
                     else
                     {

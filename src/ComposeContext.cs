@@ -1,5 +1,4 @@
 using UnityEngine;
-using StorageData;
 using ZenmeTec;
 
 public class ComposeContext

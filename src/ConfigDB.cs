@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ZenmeTec;
-using RRDanceBase;
-using CalroTecBase;
 
 #region ConfigDB.Cs
 /// <summary>

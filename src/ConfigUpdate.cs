@@ -804,7 +804,7 @@ public class ConfigUpdate
 
     public int GetAssetLocate(string szName, AssetLoader.EAssetType Type)
     {
-        if ((int)Type >= (int)AssetLoader.EAssetType.ASSET_UPDATE)
+        if ((int)Type >= (int)AssetLoader.EAssetType.ASSET_DATA_MAX)
         {
             if (File.Exists(AssetDownloader.GetAssetDownloadSavePath(szName, Type)))
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ProtoBuf;
 using UnityEngine;
 using ZenmeTec;
 using System.Collections;

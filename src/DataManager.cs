@@ -8,7 +8,6 @@
  * here, so StartLoadData must run first.
  */
 using System;
-using Module.Log;
 using UnityEngine;
 
 /// <summary> 数据管理 </summary>

@@ -6,6 +6,7 @@
  * until its counter reaches 900. Update advances the shared channel timer each frame.
  */
 using UnityEngine;
+using LitJson;
 
 public class DownjoyChannelEvent : MonoBehaviour
 {

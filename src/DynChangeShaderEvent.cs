@@ -4,7 +4,6 @@
  * alpha. Both return early unless both shaders are assigned.
  */
 using System;
-using Game.Utility;
 using UnityEngine;
 
 public class DynChangeShaderEvent : MonoBehaviour

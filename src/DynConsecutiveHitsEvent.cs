@@ -3,7 +3,6 @@
  * object, stamps the touch time and resets the button alpha. On a press, a touch that IsCanTouch
  * refuses goes to TouchFaild; any other press adds one to the combo and reports the touch.
  */
-using Game.Utility;
 using UnityEngine;
 
 public class DynConsecutiveHitsEvent : MonoBehaviour

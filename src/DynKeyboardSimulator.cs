@@ -1,7 +1,6 @@
 /*
  * An empty MonoBehaviour; it declares no members and does nothing when attached.
  */
-using Game.Utility;
 using UnityEngine;
 
 public class DynKeyboardSimulator : MonoBehaviour

@@ -8,7 +8,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using UnityEngine;
-using Module.Log;
 
 /// <summary> 本地文件版本管理器 </summary>
 public class FileVersionManager

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Peldatro.Command.Social;
 [AddComponentMenu("welroro/Friend/FriendInfoSummary")]
 public class FriendInfoSummary : MonoBehaviour
 {

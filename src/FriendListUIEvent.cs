@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Peldatro.Command.Social;
 [AddComponentMenu("welroro/Friend/FriendListUIEvent")]
 public class FriendListUIEvent : MonoBehaviour
 {

@@ -131,7 +131,7 @@ public static class FuncMethods
         return ret;
     }
 
-    public static int HandleFuncExec(HandleTarget Target, int iFuncGroupId, List<FuncParam> lstParam, bool bPrehandle, int nIndex ,object param) 
+    public static int HandleFuncExec(HandleTarget Target, int iFuncGroupId, List<FuncParam> lstParam = null, bool bPrehandle = false, int nIndex = 0, object param = null)
     {
         if (Target == null || null == GlobalScriptInstanceMgr.Instance._DataLoader)
         {

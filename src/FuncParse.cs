@@ -6,6 +6,7 @@
  * GlobalScriptInstanceMgr.Instance._DataLoader, so the loader must be set before they are called.
  */
 using System;
+using ZenmeTec;
 using UnityEngine;
 
 /// <summary>
@@ -130,7 +131,7 @@ public static class FuncParse
                     Value.NParam -= paramValue.NParam;
                     Value.FParam -= paramValue.FParam;
                 }
-                else if (funcData.Operator == EFuncOperator.EFO_Assignment)
+                else if (funcData.Operator == EFuncOperator.EFO_Set)
                 {
                     Value.NParam = paramValue.NParam;
                     Value.FParam = paramValue.FParam;

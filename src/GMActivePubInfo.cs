@@ -1,7 +1,6 @@
 using UnityEngine;
 using ZenmeTec;
 using Thrift.Protocol;
-using RRMusic;
 
 public class GMActivePubInfo
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ZenmeTec;
-using RRMusic;
 
 public class GMActivePublishEvent : MonoBehaviour
 {

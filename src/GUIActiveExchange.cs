@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using sytaNix.Proto;
 
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using sytaNix.Proto;
 
 public class GUIActiveFeedback : GUIBase
 {

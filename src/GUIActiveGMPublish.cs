@@ -1,6 +1,4 @@
 using GUIDefines;
-using GUIManager;
-using GameSystemSetting;
 using UnityEngine;
 
 /// <summary>

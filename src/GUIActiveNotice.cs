@@ -1,6 +1,5 @@
 using UnityEngine;
 using GUIDefines;
-using GUIManager;
 
 /// <summary>
 /// GUIActiveNotice类

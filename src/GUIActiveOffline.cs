@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using GUIDefines;
-using GUIManager;
-using GameSystemSetting;
 
 /// <summary>
 /// GUIActiveOffline类

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDefine;
 
 /// <summary>
 /// UI游戏界面

@@ -1,4 +1,3 @@
-using NetworkCommon;
 using System;
 using UnityEngine;
 

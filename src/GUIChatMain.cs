@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /*
  * 聊天主窗口

@@ -1,4 +1,3 @@
-using ProtoBuf;
 using System;
 using System.Collections;
 using System.Collections.Generic;

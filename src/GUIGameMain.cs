@@ -1,4 +1,3 @@
-using ResData;
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using GUIDefines;
-using Shop;
 
 public class GUIInputNumberUI : GUIBase
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GUIDefines;
 using UnityEngine;
-using Shop;
 
 public class GUIInviteFriend : GUIBase
 {

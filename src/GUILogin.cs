@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataFormat.Proto2Unity;
 
 public class GUILogin : GUIBase
 {
@@ -237,13 +236,13 @@ public class GUILogin : GUIBase
 
                 if (ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds != null)
                 {
-                    if (null != m_vipName && ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds.ContainsKey((byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_NAME))
+                    if (null != m_vipName && ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds.ContainsKey((byte)EVipResStyle.Name))
                     {
-                        m_vipName.Reset(ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds[(byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_NAME]);
+                        m_vipName.Reset(ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds[(byte)EVipResStyle.Name]);
                     }
-                    if (null != m_vipHead && ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds.ContainsKey((byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_HEAD))
+                    if (null != m_vipHead && ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds.ContainsKey((byte)EVipResStyle.Head))
                     {
-                        m_vipHead.Reset(ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds[(byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_HEAD]);
+                        m_vipHead.Reset(ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds[(byte)EVipResStyle.Head]);
                     }
                 }
 
@@ -722,13 +721,13 @@ public class GUILogin : GUIBase
 
             if (ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds != null)
             {   
-                if (null != vipName && ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds.ContainsKey((byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_NAME))
+                if (null != vipName && ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds.ContainsKey((byte)EVipResStyle.Name))
                 {
-                    vipName.Reset(ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds[(byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_NAME]);
+                    vipName.Reset(ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds[(byte)EVipResStyle.Name]);
                 }
-                if (null != headIcon && ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds.ContainsKey((byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_HEAD))
+                if (null != headIcon && ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds.ContainsKey((byte)EVipResStyle.Head))
                 {
-                    headIcon.Reset(ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds[(byte)DataFormat.VIP_DECAL_TYPE.VIP_DECAL_HEAD]);
+                    headIcon.Reset(ClientLogin.SaveUserLst[i]._SaveMsg.VipDecalIds[(byte)EVipResStyle.Head]);
                 }
             }
 

@@ -1,12 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Games.GlobalDefine;
-using Games.Item;
-using Games.LogicObj;
-using Games.Event;
-using Games.GlobeDefine;
-using GCGame.Table;
-using Games.ShengXiao;
 
 
 public class GUILottery : GUIBase

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using GCGame.Table;
 using UnityEngine;
 using ZenmeTec;
-using GCGame;
-using Games;
 
 public class GUIMail : GUIBase
 {

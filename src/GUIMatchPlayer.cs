@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ZenmeTec;
-using Msg.ClientMessage;
 
 public class GUIMatchPlayer : GUIBase
 {

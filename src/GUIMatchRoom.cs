@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using GUIDefines;
-using GUIPropertyDefines;
-using DataDefines;
 
 //房间UI(UIID: 33)
 public class GUIMatchRoom : GUIBase

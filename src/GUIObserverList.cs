@@ -196,7 +196,7 @@ public class GUIObserverList : GUIBase
             if (null != m_Tex)
             {
                 // 加载头像
-                m_headIconWidget = UserHeadIconWidget.ChangeUserHeadIconWidget(m_headIconWidget, (int)m_Info.HeadIconId, m_Tex);
+                m_headIconWidget = UserHeadIconWidget.ChangeUserHeadIconWidget(m_headIconWidget, m_Info.HeadIconId, m_Tex);
             }
 
             // 设置VIPName

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using PytProto;
 
 public class GUIPhotoPicker : GUIBase 
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GamePlayer.InputStreams;
 
 public class GUIPlayStat : GUIBase
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Timers;
 using UnityEngine;
 using GUIDefines;
-using TorreTraTimer;
 using ZenmeTec;
 
 // QuickMatchPanel 快速匹配玩家组队界面
@@ -77,7 +76,7 @@ public class GUIPlayWait : GUIBase
                 m_NameLabel.text = data.Name;
             }
 
-            m_HeadWidget = UserHeadIconWidget.ChangeUserHeadIconWidget(m_HeadWidget, (int)data.HeadIconId, m_HeadTex);
+            m_HeadWidget = UserHeadIconWidget.ChangeUserHeadIconWidget(m_HeadWidget, data.HeadIconId, m_HeadTex);
 
 
         }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ZenviTia.Framework;
 using ZenmeTec;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using FastBuf;
 using ZenmeTec;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using EngineClass;
 
 public class GUIRankingSongList : GUIBase {
     #region UI Const

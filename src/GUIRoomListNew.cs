@@ -1,9 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameEvent;
-using GameUI;
-using GameDefine;
-using ProtocolCommon;
 using System;
 
 public class RoomPageUI

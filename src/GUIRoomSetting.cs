@@ -1,8 +1,4 @@
 using UnityEngine;
-using GameEvent;
-using GameUI;
-using GameDefine;
-using ProtocolCommon;
 
 using System.Collections.Generic;
 public class GUIRoomSetting : GUIBase

@@ -1,14 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Utility;
-using GCGame.Table;
-using USpeedUI;
-using USpeedUI.UWidgets;
-using DataCenter;
-using SG;
-using Newbie;
-using Newbie.Procedure;
-using GCGame;
 
 
 public class GUISelMusic : GUIBase

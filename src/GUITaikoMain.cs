@@ -1,10 +1,6 @@
 using System;
-using Common;
-using Common.ResourceManagement;
 using UnityEngine;
 using GUIDefines;
-using GameParameter;
-using Audio;
 
 public class GUITaikoMain : GUIBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using ProtoMsg;
 using ZenmeTec;
 
 /*
@@ -115,6 +114,12 @@ public class GlobalValue
                 m_szDomain = value;
             }
         }
+    }
+
+    // 客户端版本号
+    public static string VersionClient
+    {
+        get { return "1.5.0.0"; }
     }
 
     public static short DataVersion

@@ -1,11 +1,6 @@
 using System;
 using UnityEngine;
 using ZenmeTec;
-using Appdata;
-using MusicFormatLvUtility;
-using YumeLib;
-using Performance;
-using PerformanceLib;
 
 
 

@@ -1,13 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Appdata;
-using MusicFormatLvUtility;
 using ZenmeTec;
 using UnityEngine;
-using YumeLib;
-using Performance;
-using PerformanceLib;
 
 /// <summary>
 /// 公会列表 总控制器

@@ -1,5 +1,4 @@
 using System;
-using GAME;
 
 public class Item
 {

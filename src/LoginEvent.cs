@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.CodeDom.Compiler;
-using GAME;
 
 public class LoginEvent : MonoBehaviour
 {

@@ -2,18 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ZenmeTec;
-public enum ELevKind
-{
-    Lev,
-    PopularLev,
-    CourseComplete,//课程系统
-    VipLiveness,//VIP活跃度
-    VipLvl,//VIP等级
-    GuildLvl,	//战队升级
-
-
-    Max,
-}
 /// <summary>
 /// 升级管理器
 /// </summary>

@@ -6,7 +6,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Module.Log;
 
 /// <summary> 图像数据管理器 </summary>
 public class MaterialRefManager

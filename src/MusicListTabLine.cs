@@ -37,7 +37,7 @@ public class MusicListTabLine : TBase
 	private string _m_szSinger;
 	private string _m_szAlbum;
 	private string _m_szStyle;
-	private MusicFilterType _m_sFilter;
+	private EMusicType _m_sFilter;
 	private string _m_szDisplayBPM;
 	private string _m_PrefabsName;
 	private string _m_szCover;
@@ -558,7 +558,7 @@ public string M_szStyle
 /// <summary>
 /// The enum is stored as a plain int on the wire, under field ID 11.
 /// </summary>
-public MusicFilterType M_sFilter
+public EMusicType M_sFilter
 {
 	get {
 		return this._m_sFilter;
@@ -877,9 +877,9 @@ public List<MusicLevelInfo> LvsDynLevelInfo
 					break;
 				case 11:
 					if (field.Type == TType.I32) {
-						// The raw int is cast to MusicFilterType with no range check, so unknown
+						// The raw int is cast to EMusicType with no range check, so unknown
 						// values are kept as they are and written back unchanged.
-						M_sFilter = (MusicFilterType)iprot.ReadI32();
+						M_sFilter = (EMusicType)iprot.ReadI32();
 					} else { 
 						TProtocolUtil.Skip(iprot, field.Type);
 					}

@@ -6,6 +6,7 @@
  * ticks have been counted.
  */
 using UnityEngine;
+using LitJson;
 
 public class OppoChannelEvent : MonoBehaviour
 {

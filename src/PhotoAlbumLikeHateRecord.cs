@@ -7,7 +7,6 @@
  */
 using System;
 using System.Collections;
-using RRConfigData;
 
 
 public class PhotoAlbumLikeHateRecord

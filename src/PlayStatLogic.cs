@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataTable;
 using ZenmeTec;
 
 public class PlayStatLogic

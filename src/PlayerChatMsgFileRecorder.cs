@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using LuaScriptSys;
 
 public class PlayerChatMsgFileRecorder
 {

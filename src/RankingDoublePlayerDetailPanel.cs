@@ -94,8 +94,8 @@ public class RankingDoublePlayerDetailPanel : MonoBehaviour
             ZenmeTec.BusinessCardInfo info1 = businessCardInfo[0];
             ZenmeTec.BusinessCardInfo info2 = businessCardInfo[1];
             bodyCtrl.RefreshAvatar(
-				(int)info1.Sex, (int)info1.ModelId, (int)info1.SkinColor, info1.AvatarList, info1.Stature, info1.VipAvatarList, info1.CharId, currDetailPoseId[0],
-				(int)info2.Sex, (int)info2.ModelId, (int)info2.SkinColor, info2.AvatarList, info2.Stature, info2.VipAvatarList, info2.CharId, currDetailPoseId[1]);
+				info1.Sex, (int)info1.ModelId, (int)info1.SkinColor, info1.AvatarList, info1.Stature, info1.VipAvatarList, info1.CharId, currDetailPoseId[0],
+				info2.Sex, (int)info2.ModelId, (int)info2.SkinColor, info2.AvatarList, info2.Stature, info2.VipAvatarList, info2.CharId, currDetailPoseId[1]);
 		}
 	}
 

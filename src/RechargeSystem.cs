@@ -186,20 +186,20 @@ public class RechargeSystem
 
     public void RecvGameServerReqProductResult(short info)
     {
-        if (info == ErrorCode.ERR_CANT_RECHARGE_FOR_BLACK_USER)
+        if (info == ZenmeTec.SCLangInfo.ERR_CANT_RECHARGE_FOR_BLACK_USER)
         {
             ClientLog.Instance.LogErrorEx("RecvGameServerReqProductResult: ERR_CANT_RECHARGE_FOR_BLACK_USER");
             PlayWait.Instance.Destroy();
             GlobalScriptInstanceMgr.Instance._NetWork.Recv_SystemInfo(info, null);
         }
-        else if (info == ErrorCode.ERR_CANT_RECHARGE_FOR_TEMP_USER)
+        else if (info == ZenmeTec.SCLangInfo.ERR_CANT_RECHARGE_FOR_TEMP_USER)
         {
             ClientLog.Instance.LogErrorEx("RecvGameServerReqProductResult: ERR_CANT_RECHARGE_FOR_TEMP_USER");
             BindLogic.Instance.OpenBindUI();
             GlobalScriptInstanceMgr.Instance._NetWork.Recv_SystemInfo(info, null);
             PlayWait.Instance.Destroy();
         }
-        else if (info == ErrorCode.ERR_IAP_NOT_CHANGED)
+        else if (info == ZenmeTec.SCLangInfo.ERR_IAP_NOT_CHANGED)
         {
             ClientLog.Instance.LogErrorEx("RecvGameServerReqProductResult: ERR_IAP_NOT_CHANGED");
             CreateUI();

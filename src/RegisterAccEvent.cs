@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.CodeDom.Compiler;
 using System.Text.RegularExpressions;
-using GAME;
 
 public class RegisterAccEvent: MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Msg.ClientMessage;
 
 public class RoomPlayer3DInfo {
 	GameObject m_Object = null;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZenmeTec;
 using GUIDefines;
-using Utility;
 
 public class SelectMuscMgr
 {

@@ -1,7 +1,6 @@
 using System;
 using ZenmeTec;
 using UnityEngine;
-using szxsynetwork.common;
 
 [AddComponentMenu("rrmusic/Present/SendPresentBtnEvent")]
 public class SendPresentBtnEvent : MonoBehaviour

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using CommonHeader;
 using System.Security.Cryptography;
 using ZenmeTec;
 

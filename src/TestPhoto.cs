@@ -1,4 +1,3 @@
-using Data.Define;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;

@@ -469,7 +469,7 @@ public class UIMallItem
         if (null != m_MoneySprite)
         {
             string strSprite = m_MallItem.GetSpriteName(EShopBuyTime.Seven, true);
-            if ("GoldCoin" == strSprite && m_MallItem.UseBindIb && Mall.Instance.shopUsage != ZenmeTec.EShopUsage.Donate)
+            if ("GoldCoin" == strSprite && m_MallItem.UseBindIb && Mall.Instance.shopUsage != EShopUsage.Donate)
             {
                 strSprite = "Diamond_B";
             }

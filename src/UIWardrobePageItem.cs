@@ -68,7 +68,7 @@ public class UIWardrobePageItem : WardrobeItemBase
         VisiableLock = (m_MallItem.CellType == ECellType.Lock);
         // An icon is loaded only for a Normal cell that holds a bag item; Lock cells show just the
         // lock.
-        if (ECellType.Normal == m_MallItem.CellType && null != m_MallItem.BagItem)
+        if (ECellType.Item == m_MallItem.CellType && null != m_MallItem.BagItem)
         {
             LoadIcon(m_MallItem.BagItem.ItemTableID);
         }

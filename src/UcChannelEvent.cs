@@ -5,6 +5,7 @@
  * game login; a successful payment starts a repeating result poll.
  */
 using UnityEngine;
+using LitJson;
 
 public class UcChannelEvent : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientConfigure;
 using ZenmeTec;
 using System;
 using GUIDefines;

@@ -3,8 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using DataIO;
-using Data.Define;
 using BitMiracle.LibJpeg;
 
 [AddComponentMenu("welroro/PhotoPicker/UserPicUploaderTools")]

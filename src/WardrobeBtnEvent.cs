@@ -1,6 +1,5 @@
 using UnityEngine;
 using ZenmeTec;
-using GAME;
 
 public class WardrobeBtnEvent : MonoBehaviour 
 {

@@ -270,7 +270,7 @@ public class WardrobeItemBase
         ItemIconLoader.Instance.Delete(nID);
         if (null != m_IconTex)
         {
-            m_IconTex = ItemIconLoader.Instance.DefaultTex;
+            m_IconTex.mainTexture = ItemIconLoader.Instance.DefaultTex;
         }
     }
 

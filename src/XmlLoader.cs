@@ -13,7 +13,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Boomlagoon.JSON;
 using ZenmeTec;
 
 /// <summary>

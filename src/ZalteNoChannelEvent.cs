@@ -1,5 +1,5 @@
 using UnityEngine;
-using SimpleJson;
+using LitJson;
 
 public class ZalteNoChannelEvent : MonoBehaviour
 {
@@ -61,7 +61,7 @@ public class ZalteNoChannelEvent : MonoBehaviour
                 }
                 else
                 {
-                    ObsaLiaChannelLogic.Instance.SendLoginMsg();
+                    ZalteNoChannelLogic.Instance.SendLoginMsg();
                 }
             }
         }

@@ -1,0 +1,5 @@
+public enum EAthleticsGameType
+{
+    TouchHeart = 0,
+    Privity = 1,
+}

@@ -1,0 +1,4 @@
+// The stand positions of the dancers on a dance stage.
+public enum EDanceDanceIndex
+{
+}

@@ -1,0 +1,4 @@
+public enum EDanceSoloType
+{
+    EDanceSoloType_Normal = 0,
+}

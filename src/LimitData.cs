@@ -1,0 +1,233 @@
+/*
+ * One condition of a limit group table row: which LIMIT_EXEC check runs (LimitId), on whom, the
+ * comparison operator, its parameters and the message text shown for it.
+ */
+using System.Collections.Generic;
+using ZenmeTec;
+using Thrift.Protocol;
+
+[System.Serializable]
+public class LimitData : TBase
+{
+    private int _limitId;
+    private ELimitTarget _target;
+    private ELimitOperator _operator;
+    private List<FuncParam> _vParam;
+    private int _messageID;
+
+    public Isset __isset;
+
+    public int LimitId
+    {
+        get { return _limitId; }
+        set
+        {
+            __isset.limitId = true;
+            _limitId = value;
+        }
+    }
+
+    public ELimitTarget Target
+    {
+        get { return _target; }
+        set
+        {
+            __isset.target = true;
+            _target = value;
+        }
+    }
+
+    public ELimitOperator Operator
+    {
+        get { return _operator; }
+        set
+        {
+            __isset.@operator = true;
+            _operator = value;
+        }
+    }
+
+    public List<FuncParam> VParam
+    {
+        get { return _vParam; }
+        set
+        {
+            __isset.vParam = true;
+            _vParam = value;
+        }
+    }
+
+    public int MessageID
+    {
+        get { return _messageID; }
+        set
+        {
+            __isset.messageID = true;
+            _messageID = value;
+        }
+    }
+
+    [System.Serializable]
+    public struct Isset
+    {
+        public bool limitId;
+        public bool target;
+        public bool @operator;
+        public bool vParam;
+        public bool messageID;
+    }
+
+    public void Read(TProtocol iprot)
+    {
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            TField field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32)
+                    {
+                        LimitId = iprot.ReadI32();
+                    }
+                    else
+                    {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32)
+                    {
+                        Target = (ELimitTarget)iprot.ReadI32();
+                    }
+                    else
+                    {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32)
+                    {
+                        Operator = (ELimitOperator)iprot.ReadI32();
+                    }
+                    else
+                    {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.List)
+                    {
+                        VParam = new List<FuncParam>();
+                        TList list = iprot.ReadListBegin();
+                        for (int i = 0; i < list.Count; ++i)
+                        {
+                            FuncParam elem = new FuncParam();
+                            elem.Read(iprot);
+                            VParam.Add(elem);
+                        }
+                        iprot.ReadListEnd();
+                    }
+                    else
+                    {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.I32)
+                    {
+                        MessageID = iprot.ReadI32();
+                    }
+                    else
+                    {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public void Write(TProtocol oprot)
+    {
+        oprot.WriteStructBegin(new TStruct("LimitData"));
+        TField field = new TField();
+        if (__isset.limitId)
+        {
+            field.Name = "limitId";
+            field.Type = TType.I32;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteI32(LimitId);
+            oprot.WriteFieldEnd();
+        }
+        if (__isset.target)
+        {
+            field.Name = "target";
+            field.Type = TType.I32;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteI32((int)Target);
+            oprot.WriteFieldEnd();
+        }
+        if (__isset.@operator)
+        {
+            field.Name = "operator";
+            field.Type = TType.I32;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteI32((int)Operator);
+            oprot.WriteFieldEnd();
+        }
+        if (VParam != null && __isset.vParam)
+        {
+            field.Name = "vParam";
+            field.Type = TType.List;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, VParam.Count));
+            foreach (FuncParam elem in VParam)
+            {
+                elem.Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (__isset.messageID)
+        {
+            field.Name = "messageID";
+            field.Type = TType.I32;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteI32(MessageID);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+
+    public override string ToString()
+    {
+        System.Text.StringBuilder sb = new System.Text.StringBuilder("LimitData(");
+        sb.Append("LimitId: ");
+        sb.Append(LimitId);
+        sb.Append(",Target: ");
+        sb.Append(Target);
+        sb.Append(",Operator: ");
+        sb.Append(Operator);
+        sb.Append(",VParam: ");
+        sb.Append((VParam == null ? "<null>" : VParam.Count.ToString()));
+        sb.Append(",MessageID: ");
+        sb.Append(MessageID);
+        sb.Append(")");
+        return sb.ToString();
+    }
+}

@@ -1,0 +1,4 @@
+public enum UpdateMusicLstType
+{
+    Scrollbar = 0,
+}

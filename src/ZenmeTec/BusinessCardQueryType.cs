@@ -1,0 +1,7 @@
+namespace ZenmeTec
+{
+	public enum BusinessCardQueryType
+	{
+		BusinessCard
+	}
+}

@@ -1,0 +1,12 @@
+namespace ZenmeTec
+{
+	public enum ChapterOperType
+	{
+		GETCHAPTER,
+		NEXT,
+		REFRESH,
+		REPEAT,
+		PASSCHAPTER,
+		BUYFREETIMES
+	}
+}

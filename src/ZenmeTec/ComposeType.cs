@@ -1,0 +1,10 @@
+namespace ZenmeTec
+{
+	public enum ComposeType
+	{
+		All,
+		Normal,
+		Guild,
+		Count
+	}
+}

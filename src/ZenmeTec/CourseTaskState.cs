@@ -1,0 +1,11 @@
+namespace ZenmeTec
+{
+	public enum CourseTaskState
+	{
+		NotActive,
+		Active,
+		Complete,
+		NotComplete,
+		Faild
+	}
+}

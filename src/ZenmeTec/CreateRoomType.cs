@@ -1,0 +1,9 @@
+namespace ZenmeTec
+{
+	public enum CreateRoomType
+	{
+		NORMAL,
+		CHAPTER,
+		WEDDING
+	}
+}

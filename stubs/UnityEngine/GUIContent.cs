@@ -1,0 +1,13 @@
+// Stands in for the Unity engine: UnityEngine.GUIContent, the text of an immediate-mode GUI element.
+namespace UnityEngine
+{
+    public class GUIContent
+    {
+        public GUIContent(string text)
+        {
+            this.text = text;
+        }
+
+        public string text { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stands in for the Unity engine: a skinned mesh renderer (keeps its mesh and bones, draws nothing).
+namespace UnityEngine
+{
+    public class SkinnedMeshRenderer : Renderer
+    {
+        public Mesh sharedMesh { get; set; }
+
+        public Transform[] bones { get; set; }
+
+        public SkinQuality quality { get; set; }
+    }
+}
