@@ -1,51 +1,54 @@
 /*
- * One adjustable body detail of an avatar (BaseAvatar.sCustom, indexed by EAvatarAdjust):
- * whether it may be adjusted, its default and its range.
+ * One adjustable body detail of an avatar (BaseAvatar.sCustom, indexed by EAvatarAdjust): whether
+ * it can be adjusted, its default and its range.
  */
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using Thrift.Protocol;
 
 [Serializable]
 public class AvatarCustom : TBase
 {
-    private bool _bCanAdjust;
-    private byte _bDefault;
-    private byte _bMin;
-    private byte _bMax;
+    private bool _BCanAdjust;
+    private byte _BDefault;
+    private byte _BMin;
+    private byte _BMax;
 
     public Isset __isset;
     [Serializable]
     public struct Isset
     {
-        public bool bCanAdjust;
-        public bool bDefault;
-        public bool bMin;
-        public bool bMax;
+        public bool BCanAdjust;
+        public bool BDefault;
+        public bool BMin;
+        public bool BMax;
     }
 
     public bool BCanAdjust
     {
-        get { return _bCanAdjust; }
-        set { __isset.bCanAdjust = true; _bCanAdjust = value; }
+        get { return _BCanAdjust; }
+        set { __isset.BCanAdjust = true; _BCanAdjust = value; }
     }
 
     public byte BDefault
     {
-        get { return _bDefault; }
-        set { __isset.bDefault = true; _bDefault = value; }
+        get { return _BDefault; }
+        set { __isset.BDefault = true; _BDefault = value; }
     }
 
     public byte BMin
     {
-        get { return _bMin; }
-        set { __isset.bMin = true; _bMin = value; }
+        get { return _BMin; }
+        set { __isset.BMin = true; _BMin = value; }
     }
 
     public byte BMax
     {
-        get { return _bMax; }
-        set { __isset.bMax = true; _bMax = value; }
+        get { return _BMax; }
+        set { __isset.BMax = true; _BMax = value; }
     }
 
     public void Read(TProtocol iprot)
@@ -60,25 +63,33 @@ public class AvatarCustom : TBase
             {
                 case 1:
                     if (field.Type == TType.Bool)
+                    {
                         BCanAdjust = iprot.ReadBool();
+                    }
                     else
                         TProtocolUtil.Skip(iprot, field.Type);
                     break;
                 case 2:
                     if (field.Type == TType.Byte)
+                    {
                         BDefault = iprot.ReadByte();
+                    }
                     else
                         TProtocolUtil.Skip(iprot, field.Type);
                     break;
                 case 3:
                     if (field.Type == TType.Byte)
+                    {
                         BMin = iprot.ReadByte();
+                    }
                     else
                         TProtocolUtil.Skip(iprot, field.Type);
                     break;
                 case 4:
                     if (field.Type == TType.Byte)
+                    {
                         BMax = iprot.ReadByte();
+                    }
                     else
                         TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -95,36 +106,36 @@ public class AvatarCustom : TBase
     {
         oprot.WriteStructBegin(new TStruct("AvatarCustom"));
         TField field = new TField();
-        if (__isset.bCanAdjust)
+        if (__isset.BCanAdjust)
         {
-            field.Name = "bCanAdjust";
+            field.Name = "BCanAdjust";
             field.Type = TType.Bool;
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteBool(BCanAdjust);
             oprot.WriteFieldEnd();
         }
-        if (__isset.bDefault)
+        if (__isset.BDefault)
         {
-            field.Name = "bDefault";
+            field.Name = "BDefault";
             field.Type = TType.Byte;
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteByte(BDefault);
             oprot.WriteFieldEnd();
         }
-        if (__isset.bMin)
+        if (__isset.BMin)
         {
-            field.Name = "bMin";
+            field.Name = "BMin";
             field.Type = TType.Byte;
             field.ID = 3;
             oprot.WriteFieldBegin(field);
             oprot.WriteByte(BMin);
             oprot.WriteFieldEnd();
         }
-        if (__isset.bMax)
+        if (__isset.BMax)
         {
-            field.Name = "bMax";
+            field.Name = "BMax";
             field.Type = TType.Byte;
             field.ID = 4;
             oprot.WriteFieldBegin(field);
@@ -138,13 +149,13 @@ public class AvatarCustom : TBase
     public override string ToString()
     {
         StringBuilder sb = new StringBuilder("AvatarCustom(");
-        sb.Append("bCanAdjust: ");
+        sb.Append("BCanAdjust: ");
         sb.Append(BCanAdjust);
-        sb.Append(",bDefault: ");
+        sb.Append(",BDefault: ");
         sb.Append(BDefault);
-        sb.Append(",bMin: ");
+        sb.Append(",BMin: ");
         sb.Append(BMin);
-        sb.Append(",bMax: ");
+        sb.Append(",BMax: ");
         sb.Append(BMax);
         sb.Append(")");
         return sb.ToString();

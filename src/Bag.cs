@@ -61,7 +61,7 @@ public class Bag
 
     public void SetVipAvatarByPart(EAvatarParts ePart, int nID)
     {
-        m_VipAvatars[(int)ePart].Set(nID);
+        m_VipAvatars[(int)ePart].Set(nID, null);
     }
 
     public void RemoveVipAvatarByPart(EAvatarParts ePart)
@@ -218,16 +218,16 @@ public class Bag
     {
         switch (type)
         {
-            case (int)RMB_TYPE.RMB_DIAMOND_UNBIND:
+            case (int)ECurrencyType.Pay:
                 return MESSAGE_ID.GAME_DIAMOND;
 
-            case (int)RMB_TYPE.RMB_COUPON:
+            case (int)ECurrencyType.Charlie:
                 return MESSAGE_ID.Game_Card;
 
-            case (int)RMB_TYPE.RMB_DIAMOND:
+            case (int)ECurrencyType.Diamond:
                 return MESSAGE_ID.GAME_FREEDIAMOND;
 
-            case (int)RMB_TYPE.RMB_POINT:
+            case (int)ECurrencyType.Integral:
                 return MESSAGE_ID.GAME_POINT;
 
             default:

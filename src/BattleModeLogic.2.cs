@@ -621,7 +621,7 @@ public class BattleModeLogic
 				return;
 			}
 		}
-		CameraTrailLogicMain.Instance.PlayTrail(cameraData.nDirection, (float)cameraData.nDistance, cameraData.nId, (float)cameraData.nTime, DancePlayer, input_BIAS);
+		CameraTrailLogicMain.Instance.PlayTrail(cameraData.nDirection, cameraData.nDistance, cameraData.nId, cameraData.nTime, DancePlayer, input_BIAS);
 		this.m_iCameraIndex++;
 	}
 

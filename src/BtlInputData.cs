@@ -29,6 +29,16 @@ public class BtlInputData
 
     [XmlElement(ElementName = "CM")]
     public CameraData[] vCameraArray;
+
+    // 动作id: as DynInputData.GetDanceAnimId, 1001 where the dance list has none
+    public int GetDanceAnimId(int iAnimIndex)
+    {
+        if (danceData == null || iAnimIndex >= danceData.Length || danceData[iAnimIndex] == null)
+        {
+            return 1001;
+        }
+        return danceData[iAnimIndex].nId;
+    }
 }
 
 public class BtlInputDataArray

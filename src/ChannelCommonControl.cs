@@ -85,7 +85,7 @@ public class ChannelCommonControl
         // message box appears and the message is still sent with that value.
         if (null == GlobalValue.GameFValue || GlobalValue.GameFValue == "1001")
         {
-            MessageBox.Instance.CreateMsgBoxOnlyBtn("FValue Error!");
+            MessageBox.Instance.CreateMsgBoxOnlyBtn("FValue Error!", null, null);
         }
 
         MsgData.FVal = GlobalValue.GameFValue;

@@ -76,7 +76,7 @@ public class ChatPopMenuCtrl : MonoBehaviour
         if(null!=objPopMenuNameBack) TweenScale.Begin(objPopMenuNameBack, 0.1f, new Vector3(vNameSize.x + 20.0f, vNameSize.y*1.8f, 1));
     }
 
-    public void Hide(bool immediately)
+    public void Hide(bool immediately = false)
     {
         float animTime = immediately ? 0.001f : 0.2f;
         TweenScale ts = TweenScale.Begin(gameObject, animTime, Vector3.zero);

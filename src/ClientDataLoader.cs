@@ -1981,8 +1981,8 @@ public class ClientDataLoader : MonoBehaviour
 
     /// <summary>
     /// Requests the six first-stage packages; every callback bumps the logo loading count, and
-    /// completion is signalled from the callback tagged UIAssetList. Calls after the stage is done
-    /// return at once.
+    /// completion is signalled from the callback tagged defaultini, the last one. Calls after the
+    /// stage is done return at once.
     /// </summary>
     public void LoadFirstXmlData()
     {
@@ -2335,8 +2335,9 @@ public class ClientDataLoader : MonoBehaviour
         }
 
         // Checked outside the success branch, so the first stage is marked done even when the
-        // UIAssetList package is missing or empty.
-        if (string.Equals(paramData.szParam, "UIAssetList"))
+        // defaultini package is missing or empty; it is requested last, so every package before it
+        // has been parsed.
+        if (string.Equals(paramData.szParam, "defaultini"))
         {
             this.OnFirstDataLoadDone();
         }

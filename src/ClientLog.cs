@@ -12,32 +12,32 @@ public class ClientLog
         get { return g_Instance; }
     }
 
-    public void Log(string szLog)
+    public void Log(object szLog)
     {
         Debug.Log(szLog);
     }
 
-    public void LogEx(string szLog)
+    public void LogEx(object szLog)
     {
         Log(szLog);
     }
 
-    public void LogWarning(string szLog)
+    public void LogWarning(object szLog)
     {
         Debug.LogWarning(szLog);
     }
 
-    public void LogWarningEx(string szLog)
+    public void LogWarningEx(object szLog)
     {
         LogWarning(szLog);
     }
 
-    public void LogError(string szLog)
+    public void LogError(object szLog)
     {
         Debug.LogError(szLog);
     }
 
-    public void LogErrorEx(string szLog)
+    public void LogErrorEx(object szLog)
     {
         LogError(szLog);
     }

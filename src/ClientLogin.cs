@@ -771,7 +771,7 @@ public class ClientLogin : MonoBehaviour
     //szAccount：登录帐号，自己不知道账号获取用LOGIN_TYPE_IMMEDIATELY，
     //szPassword：登录密码，
     //lCharId：角色ID，调用入口：1.进入游戏界面，用lastCharId去查，如果不存在，用账号去查，Password找不到的话弹出帐号登录界面  
-    public void OnStartLoginClick(LoginType bType, string szAccount, string szPassword, long lCharId)
+    public void OnStartLoginClick(LoginType bType, string szAccount, string szPassword, long lCharId = 0)
     {
         MemoryUseCheck.Instance.BeforeLoginMem = PlatformControl.GetTotalMemory()/1024;
 
@@ -1248,7 +1248,7 @@ public class ClientLogin : MonoBehaviour
         }
 		
 		ZenmeTec.CSQuickLoginMsg sendMsg = new ZenmeTec.CSQuickLoginMsg();
-		byte type = ZenmeTec.CSMessageHelper.getMessageType(sendMsg.GetType());
+		short type = ZenmeTec.CSMessageHelper.getMessageType(sendMsg.GetType());
 		if(!CommonHeader.CheckSendMsg(type, 2f))
 		{
 			MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.LOGIN_LINK_LIMIT, 2f);
@@ -1280,7 +1280,7 @@ public class ClientLogin : MonoBehaviour
 		
 		ZenmeTec.CSUserPasswdMsg sendMsg = new ZenmeTec.CSUserPasswdMsg();
 
-		byte type = ZenmeTec.CSMessageHelper.getMessageType(sendMsg.GetType());
+		short type = ZenmeTec.CSMessageHelper.getMessageType(sendMsg.GetType());
 		if(!CommonHeader.CheckSendMsg(type, 2f))
 		{
 			MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.LOGIN_LINK_LIMIT, 2f);

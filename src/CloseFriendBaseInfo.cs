@@ -64,7 +64,7 @@ public class CloseFriendBaseInfo : MonoBehaviour
         if (null != cboVoiceCtrl)
         {
             // The message data's speaker type follows self, Friend otherwise.
-            cboVoiceCtrl.speakerData = new SpeakerData(voiceMsg, self ? ESpeakerType.Self : ESpeakerType.Friend);
+            cboVoiceCtrl.speakerData = new SpeakerData(voiceMsg, self ? ESpeakerType.Self : ESpeakerType.Other);
             cboVoiceCtrl.SetVoiceType(ESpeakerType.Self);
             cboVoiceCtrl.SetCtrlLenMin();
             cboVoiceCtrl.played = true;

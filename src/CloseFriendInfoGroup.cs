@@ -67,7 +67,7 @@ public class CloseFriendInfoGroup : MonoBehaviour
 				ItemIconLoader.Instance.Delete(this.iconId);
 			}
 			this.iconId = bestFriendExpByVal.AwardId;
-			ItemIconLoader.Instance.LoadIcon(this.iconId, this.texGiftIcon, new IconLoaderItem.IconLoadedCallback(this.OnTexLoadCallback), null);
+			ItemIconLoader.Instance.LoadIcon(this.iconId, this.texGiftIcon, this.OnTexLoadCallback, null);
 		}
 		if (null != this.txtLoveVal)
 		{

@@ -8,7 +8,7 @@ public class CloseFriendTopGroup : MonoBehaviour
 
     public void RefreshFriendList(List<CloseFriendInfo> listData)
     {
-        List<OptListCtrl.OptListItem> listFriendInfo = listData.ConvertAll(delegate(CloseFriendInfo data)
+        List<OptListCtrl.OptListItem> listFriendInfo = listData.ConvertAll<OptListCtrl.OptListItem>(delegate(CloseFriendInfo data)
         {
             return data;
         });

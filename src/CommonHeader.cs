@@ -884,6 +884,11 @@ public class CommonHeader
     /// Entries are never removed, so the map grows by one entry per distinct ID.
     /// </summary>
     static private Dictionary<short, float> gMap_SendMsgTick = new Dictionary<short, float>();
+    public static bool CheckSendMsg(short MsgID)
+    {
+        return CheckSendMsg(MsgID, 1.0f);
+    }
+
     /// <summary>
     /// Returns true and moves the deadline forward when sending is allowed; it returns false while
     /// the ID is still inside its window and leaves the deadline unchanged. For example, with

@@ -14,8 +14,8 @@ public class ConstellationSwapLine : TBase
 {
     private int _ConsID;
     private int _Star;
-    private List<int> _Goods_M;
-    private List<int> _Goods_F;
+    private List<ConsGoods> _Goods_M;
+    private List<ConsGoods> _Goods_F;
 
     public Isset __isset;
     [Serializable]
@@ -39,13 +39,13 @@ public class ConstellationSwapLine : TBase
         set { __isset.Star = true; _Star = value; }
     }
 
-    public List<int> Goods_M
+    public List<ConsGoods> Goods_M
     {
         get { return _Goods_M; }
         set { __isset.Goods_M = true; _Goods_M = value; }
     }
 
-    public List<int> Goods_F
+    public List<ConsGoods> Goods_F
     {
         get { return _Goods_F; }
         set { __isset.Goods_F = true; _Goods_F = value; }
@@ -81,12 +81,13 @@ public class ConstellationSwapLine : TBase
                     if (field.Type == TType.List)
                     {
                         {
-                            Goods_M = new List<int>();
+                            Goods_M = new List<ConsGoods>();
                             TList _list7 = iprot.ReadListBegin();
                             for (int _i7 = 0; _i7 < _list7.Count; ++_i7)
                             {
-                                int _elem7;
-                                _elem7 = iprot.ReadI32();
+                                ConsGoods _elem7;
+                                _elem7 = new ConsGoods();
+                                _elem7.Read(iprot);
                                 Goods_M.Add(_elem7);
                             }
                             iprot.ReadListEnd();
@@ -99,12 +100,13 @@ public class ConstellationSwapLine : TBase
                     if (field.Type == TType.List)
                     {
                         {
-                            Goods_F = new List<int>();
+                            Goods_F = new List<ConsGoods>();
                             TList _list8 = iprot.ReadListBegin();
                             for (int _i8 = 0; _i8 < _list8.Count; ++_i8)
                             {
-                                int _elem8;
-                                _elem8 = iprot.ReadI32();
+                                ConsGoods _elem8;
+                                _elem8 = new ConsGoods();
+                                _elem8.Read(iprot);
                                 Goods_F.Add(_elem8);
                             }
                             iprot.ReadListEnd();
@@ -151,10 +153,10 @@ public class ConstellationSwapLine : TBase
             field.ID = 3;
             oprot.WriteFieldBegin(field);
             {
-                oprot.WriteListBegin(new TList(TType.I32, Goods_M.Count));
-                foreach (int _iter9 in Goods_M)
+                oprot.WriteListBegin(new TList(TType.Struct, Goods_M.Count));
+                foreach (ConsGoods _iter9 in Goods_M)
                 {
-                    oprot.WriteI32(_iter9);
+                    _iter9.Write(oprot);
                 }
                 oprot.WriteListEnd();
             }
@@ -167,10 +169,10 @@ public class ConstellationSwapLine : TBase
             field.ID = 4;
             oprot.WriteFieldBegin(field);
             {
-                oprot.WriteListBegin(new TList(TType.I32, Goods_F.Count));
-                foreach (int _iter10 in Goods_F)
+                oprot.WriteListBegin(new TList(TType.Struct, Goods_F.Count));
+                foreach (ConsGoods _iter10 in Goods_F)
                 {
-                    oprot.WriteI32(_iter10);
+                    _iter10.Write(oprot);
                 }
                 oprot.WriteListEnd();
             }

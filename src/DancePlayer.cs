@@ -1068,7 +1068,7 @@ public class DancePlayer : MonoBehaviour
 		return null;
 	}
 
-	public void SetHeadInputResult(EInputResult eState, int nCount)
+	public void SetHeadInputResult(EInputResult eState, int nCount = 0)
 	{
 		if (null == m_HeadSprite)
 			return;
@@ -1931,7 +1931,7 @@ public class DancePlayer : MonoBehaviour
 		StageCfg _stageCfg = GlobalScriptInstanceMgr.Instance._DataLoader.GetStageCfg(MatchRoom.Instance.RoomStageID);
 		if (_stageCfg != null)
 		{
-			for (int _index = 0; _index < (int)MatchRoom.ERoomAction.Total; _index++)
+			for (int _index = 0; _index < (int)MatchRoom.ERoomAction.Max; _index++)
 			{
 				List<int> _animList = _stageCfg.GetDefaultAnimList(_index);
 				if (null != _animList)
@@ -1965,7 +1965,7 @@ public class DancePlayer : MonoBehaviour
 		StageCfg _stageCfg = GlobalScriptInstanceMgr.Instance._DataLoader.GetStageCfg(MatchRoom.Instance.RoomStageID);
 		if (_stageCfg != null)
 		{
-			for (int _index = 0; _index < (int)MatchRoom.ERoomAction.Total; _index++)
+			for (int _index = 0; _index < (int)MatchRoom.ERoomAction.Max; _index++)
 			{
 				List<int> _animList = _stageCfg.GetDefaultAnimList(_index);
 				if (null != _animList)
@@ -2526,24 +2526,24 @@ public class DancePlayer : MonoBehaviour
 		}
 
 		if (mat.HasProperty("_FresnelWeightAlphaC")) {
-			Vector4 _col_FW = new Vector4(mInfo.FresnelWeight, mInfo.FresnelAlpha, 0, 0);
+			Vector4 _col_FW = new Vector4((float)mInfo.FresnelWeight, (float)mInfo.FresnelAlpha, 0, 0);
 			mat.SetVector("_FresnelWeightAlphaC", _col_FW);
 		}
 
 		if (mat.HasProperty("_Darkness")) {
-			mat.SetFloat("_Darkness", mInfo.ClothDark);
+			mat.SetFloat("_Darkness", (float)mInfo.ClothDark);
 		}
 
 		if (mat.HasProperty("_Lightness")) {
-			mat.SetFloat("_Lightness", mInfo.ClothLight);
+			mat.SetFloat("_Lightness", (float)mInfo.ClothLight);
 		}
 
 		if (mat.HasProperty("_ReflectAlpha")) {
-			mat.SetFloat("_ReflectAlpha", mInfo.ReflectAlpha);
+			mat.SetFloat("_ReflectAlpha", (float)mInfo.ReflectAlpha);
 		}
 
 		if (mat.HasProperty("_ShininessCloth")) {
-			mat.SetFloat("_ShininessCloth", mInfo.SpecStrength);
+			mat.SetFloat("_ShininessCloth", (float)mInfo.SpecStrength);
 		}
 	}
 
@@ -4812,7 +4812,7 @@ public class DancePlayer : MonoBehaviour
 				eHideType = GlobalScriptInstanceMgr.Instance._MusicMain.HideType;
 			}
 
-			if ((int)eHideType >= (int)EHideType.Particle) {
+			if ((int)eHideType >= (int)EHideType.HideWing) {
 				obj.SetActive(false);
 			}
 		}

@@ -115,7 +115,7 @@ public class DataManager
         if (null != m_ClientLoader)
         {
             // 装载触摸特效
-            ParticleTabLine effectLine = m_ClientLoader.GetParData( (int)EFFECT_ID.CASUAL_TOUCH );
+            ParticleTabLine effectLine = m_ClientLoader.GetParData( (int)EFFECT_ID.EFFECT_ID_NON_ATHLETICS_TOUCH );
             if (effectLine != null)
             {
                 // The returned id is kept on UICamera. If the table has no row for the touch

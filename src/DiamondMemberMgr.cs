@@ -51,7 +51,7 @@ public class DiamondMemberMgr
         // message.
         switch (CurrSelectVipDiamond)
         {
-            case VipDiamond.RedPrefessional:
+            case VipDiamond.RED:
                 {
                     szShowVipName = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.RED_DIAMOND);
                 }
@@ -262,7 +262,7 @@ public class DiamondMemberMgr
         string szShowVipName = String.Empty; // 显示的VIP名称
         switch (CurrSelectVipDiamond)
         {
-            case VipDiamond.RedPrefessional:
+            case VipDiamond.RED:
                 {
                     szShowVipName = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.RED_DIAMOND);
                 }
@@ -294,7 +294,7 @@ public class DiamondMemberMgr
         string szVipName = String.Empty;
         switch (CurrSelectVipDiamond)
         {
-            case VipDiamond.RedPrefessional:
+            case VipDiamond.RED:
                 {
                     szVipName = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.RED_DIAMOND);
                 }

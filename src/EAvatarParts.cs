@@ -1,7 +1,7 @@
 /*
  * The avatar slots. The first 14 (Hair .. MAX_GENERALPART) are skinned parts merged into the body
- * mesh; from Resve1 on they are attachments hung on bones. The count carries the several names
- * its callers use.
+ * mesh; from Resve1 on they are attachments hung on bones, AttachMax marks no part. The count of
+ * slots (51, as VipEquipList and AvatarSettings size them) carries the several names its callers use.
  */
 public enum EAvatarParts
 {
@@ -41,9 +41,9 @@ public enum EAvatarParts
     Pet,
     Effect,
     AttachMax,
-    Total = AttachMax,
-    EAvatarParts_Num = AttachMax,
-    Max = AttachMax,
-    MAX = AttachMax,
-    eAvartarCount = AttachMax,
+    EAvatarParts_Num = 51,
+    Total = EAvatarParts_Num,
+    Max = EAvatarParts_Num,
+    MAX = EAvatarParts_Num,
+    eAvartarCount = EAvatarParts_Num,
 }

@@ -6,5 +6,6 @@ public enum EFriendType
 	Friend,
 	Relation,
 	Dance,
-	Max
+	Max,
+	Unset
 }

@@ -2,5 +2,6 @@ public enum EGAMEPLAY_LOADRES_STATE
 {
 	None,
 	Loading,
-	Complete
+	Complete,
+	Max
 }

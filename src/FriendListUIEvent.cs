@@ -12,7 +12,7 @@ public class FriendListUIEvent : MonoBehaviour
             return;
         }
  
-        if (FriendLogicMain.Instance.friendListUsage == EFriendListUsage.Wish)
+        if (FriendLogicMain.Instance.friendListUsage == EFriendListUsage.Wishing)
         {
             WishingSystem.Instance.InviteAchieveWishing(info.CharId, info.Name);
         }

@@ -85,7 +85,7 @@ public class GUIAwardBag : GUIBase
 
                 szTimeStr = GetValidTimeString(m_Info.m_validTimeType);
             }
-            else if (m_Info.m_eAwardType == AwardBagMgr.EAwardType.Material)
+            else if (m_Info.m_eAwardType == AwardBagMgr.EAwardType.Avatar)
             {
                 if (null != m_Tex)
                 {
@@ -145,7 +145,7 @@ public class GUIAwardBag : GUIBase
                 {
                     ItemIconLoader.Instance.Delete(EBagItemType.EBagItemType_BaseItem, m_Info.m_nId);
                 }
-                else if(m_Info.m_eAwardType == AwardBagMgr.EAwardType.Material)
+                else if(m_Info.m_eAwardType == AwardBagMgr.EAwardType.Avatar)
                 {
                     ItemIconLoader.Instance.Delete(EBagItemType.EBagItemType_BaseAvatar, m_Info.m_nId);
                 }

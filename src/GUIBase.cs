@@ -3,7 +3,7 @@ using System.Collections;
 using GUIDefines;
 using System.Collections.Generic;
 
-public abstract class GUIBase
+public abstract class GUIBase : Object
 {
     protected static ClientDataLoader m_ClientLoader = null;
     protected static GameObject m_UIRootPanel = null;
@@ -29,6 +29,15 @@ public abstract class GUIBase
     protected int m_nLoadedAssetCount = 0;
 
     protected static bool m_bIsInit = false;
+
+    public GUIBase()
+    {
+    }
+
+    public GUIBase(UI_ASSET_ID id)
+    {
+        m_AssetID = id;
+    }
     protected static Stack<GUIBase> m_BackgroundStateUIStack = new Stack<GUIBase>();
     float m_fCreateTime = 0f;
     private void InitData()

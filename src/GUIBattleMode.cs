@@ -561,7 +561,7 @@ public class GUIBattleMode : GUIBase
 		m_TeamInfo[iTeamIndex].ScoreLab.text = iScore.ToString();
 	}
 
-	public void SetTeamVictory(eBtlTeamType eTeamType, byte bValue)
+	public void SetTeamVictory(eBtlTeamType eTeamType, int bValue)
 	{
 		if(null == m_TeamInfo)
 		{
@@ -597,7 +597,7 @@ public class GUIBattleMode : GUIBase
 		}
 	}
 
-	public void SetRecord(int iIndex, EInputResult eRlt, byte bValue)
+	public void SetRecord(int iIndex, EInputResult eRlt, int bValue)
 	{
 		if(null == m_PlayerInputGroup || iIndex < 0 || iIndex >= 2 || null == m_PlayerInputGroup[iIndex]
 		   || m_PlayerInputGroup[iIndex].LabRecord == null || (int)eRlt <= 0 || (int)eRlt >= 6)

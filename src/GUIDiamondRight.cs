@@ -20,7 +20,7 @@ public class GUIDiamondRight : GUIBase
         m_RedPage.Visiable(false);
         switch (DiamondMemberMgr.Instance.CurrSelectVipDiamond)
         {
-            case VipDiamond.SuperDiamond:
+            case VipDiamond.RED:
                 m_RedPage.Visiable(true);
                 m_RedPage.SetInfo();
                 break;

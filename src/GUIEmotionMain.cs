@@ -16,7 +16,7 @@ public class GUIEmotionMain : GUIBase
                 for (int i = 0; i < nMax; ++i)
                 {
                     if (expTxtList[i] == null) continue;
-                    string nId = expTxtList[i].nID.ToString();
+                    string nId = expTxtList[i].NId.ToString();
                     GameObject iconObj = GameObject.Find(GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Panel/UIGrid/" + nId);
                     if (null != iconObj)
                     {

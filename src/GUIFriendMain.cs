@@ -445,7 +445,7 @@ public class GUIFriendMain : GUIBase
 			MESSAGE_ID msgId = MESSAGE_ID.FRIEND_NO_ATTENTION_TIP;
 			EFriendType friendType = FriendLogicMain.Instance.CurrentFriendType;
 			string spriteName = "Emotion1";
-			if (page == EFriendUIPage.AttentionList)
+			if (page == EFriendUIPage.Attention)
 			{
 				msgId = MESSAGE_ID.FRIEND_NO_ATTENTION_TIP;
 			}

@@ -1059,7 +1059,7 @@ public class GUIGameMain : GUIBase
 
         if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork && !SysSettingsLogic.Instance.LimitWeb)
         {
-            MessageBox.Instance.CreateMessageIdBox(MESSAGE_ID.NON_WIFI_DOWNLOAD, OnNonWifiDownloadOK);
+            MessageBox.Instance.CreateMessageIdBox(MESSAGE_ID.NON_WIFI_DOWNLOAD, OnNonWifiDownloadOK, null);
         }
     }
 

@@ -114,7 +114,7 @@ public class GUILogin : GUIBase
             bool bIsExist = AssetDownloader.IsFileExistLocal(GlobalScriptInstanceMgr.Instance._DataLoader.GetMusicPrefabName(nMusicId), AssetLoader.EAssetType.ASSET_MUSIC);
             if (!bIsExist)
             {
-                MusicMgr.Instance.DownloadMusic(nMusicId);
+                MusicMgr.Instance.DownloadMusic(nMusicId, null, null, 0);
 
                 //the music will be played after downloaded completly by call back
                 //temp music relpalced by default music
@@ -1100,7 +1100,7 @@ public class GUILogin : GUIBase
             ParticleTabLine tabPar = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(956);
             if (tabPar != null)
             {
-                m_iEffectUniqueId = EffectTools.LoadAsset(tabPar.M_szPKGName, (EFFECT_ID)tabPar.M_wId, tabPar.M_szName);
+                m_iEffectUniqueId = EffectTools.LoadAsset(tabPar.M_szPKGName, (EFFECT_ID)tabPar.M_wId, tabPar.M_szName, false);
             }
         }
 
@@ -1340,7 +1340,7 @@ public class GUILogin : GUIBase
         {
             if (null == m_objEffect)
             {
-                m_objEffect = EffectTools.Instance.CreateEffectObject(m_iEffectUniqueId);
+                m_objEffect = EffectTools.Instance.CreateEffectObject(m_iEffectUniqueId, true);
             }
             if (null != m_objEffect)
             {

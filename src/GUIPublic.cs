@@ -156,14 +156,14 @@ public  class GUIPublic : GUIBase
         if (null != m_WorldNotice)
         {
             m_WorldNotice.Visible = false;
-            m_WorldNotice.moveSpeedPixel = GlobalScriptInstanceMgr.Instance._DataLoader.GetClientCfg().chatOption.fNoticeSpeed;
+            m_WorldNotice.moveSpeedPixel = (float)GlobalScriptInstanceMgr.Instance._DataLoader.GetClientCfg().chatOption.fNoticeSpeed;
             m_WorldNotice.onScrollEndCallBack = OnWorldNoticeScrollEnd;
         }
         m_GameNotice = NGUITools.FindChildComponent<ScrollTextCtrl>(m_UIObject, "TopSystemInfo/GameNotice");
         if (null != m_GameNotice)
         {
             m_GameNotice.Visible = false;
-            m_GameNotice.moveSpeedPixel = GlobalScriptInstanceMgr.Instance._DataLoader.GetClientCfg().chatOption.fNoticeSpeed;
+            m_GameNotice.moveSpeedPixel = (float)GlobalScriptInstanceMgr.Instance._DataLoader.GetClientCfg().chatOption.fNoticeSpeed;
         }
 
         m_objCountMobile = NGUITools.FindChild(m_UIObject, "CountMobile");

@@ -374,7 +374,7 @@ public class GUIShopMain : GUIBase
 
         if (LotteryMgr.Instance.BOpenMallUI || FruitSlotsMgr.Instance.BOpenMallUI)
         {
-            Mall.Instance.SelectLv2((int)EMallSceondCategory.Lottery);   //打开商城界面，显示抽奖次级菜单
+            Mall.Instance.SelectLv2((int)ESecondCategory.PROP);   //打开商城界面，显示抽奖次级菜单
         }
 
         if (null != m_SexBtn)
@@ -578,7 +578,7 @@ public class GUIShopMain : GUIBase
             Mall.Instance.ShopPlayer.LoadAspectProgress = 0;
 
             //指定衣物变为DIY
-            if (Mall.Instance.SelectedMallItem != null && Mall.Instance.SelectedMallItem.ItemType == (int)EItemType.Avatar && DIYLogic.Instance.UseDIY() && m_LastSelectMallItem != null)
+            if (Mall.Instance.SelectedMallItem != null && Mall.Instance.SelectedMallItem.ItemType == (int)EMallItemType.Avatar && DIYLogic.Instance.UseDIY() && m_LastSelectMallItem != null)
             {
                 m_LastSelectMallItem.VisiableDiy = true;
                 m_LastSelectMallItem.VisiableHot = false;
@@ -752,7 +752,7 @@ public class GUIShopMain : GUIBase
             Mall.Instance.ShopPlayer.transform.rotation = Quaternion.identity;
             Mall.Instance.ShopPlayer.SetColliderActive(false);
 
-            ProcessRoto(Mall.Instance.ShopPlayer.PlayerSex == (int)SEX_DEFINE.SEX_MALE);
+            ProcessRoto(Mall.Instance.ShopPlayer.PlayerSex == CommonHeader.MALE);
 
             if (Mall.Instance.shopUsage == EShopUsage.Donate)
             {
@@ -1349,7 +1349,7 @@ public class GUIShopMain : GUIBase
     //更新托购情况
     private void UpdateUseBtn(System.Object obj)
     {
-        bool bIsPeidai = Mall.Instance.Lv2Type == (int)EMallSceondCategory.AttachedGift;
+        bool bIsPeidai = Mall.Instance.Lv2Type == (int)ESecondCategory.ACCESSORY;
         if (null != m_objDonateBtn)
         {
             m_objDonateBtn.SetActive(EShopUsage.Donate == Mall.Instance.shopUsage);     

@@ -1076,7 +1076,7 @@ public class GUITraditionMain : GUIBase
 		}
 	}
 
-	public void TouchNote( int nIndex, TraditionMode.EKeyValue eKeyValue, bool bBeatNote )
+	public void TouchNote( int nIndex, TraditionMode.EKeyValue eKeyValue, bool bBeatNote = false )
 	{
 		if(null == m_lstNote || null == m_lstGrayObjNote || null == m_lstEffectNote)
 			return;
@@ -1097,11 +1097,11 @@ public class GUITraditionMain : GUIBase
 	{
 		switch( Type )
 		{
-			case TraditionMode.ETrdtKeyMode.ETrdtKeyMode_Piano:
+			case TraditionMode.ETrdtKeyMode.ETrdtKeyMode_Four:
             {
 				break;
             }
-			case TraditionMode.ETrdtKeyMode.ETrdtKeyMode_Pump:
+			case TraditionMode.ETrdtKeyMode.ETrdtKeyMode_Two:
             {
 					if( m_objLeftDownGroup != null )
 						m_objLeftDownGroup.SetActive( false );
@@ -1294,10 +1294,10 @@ public class GUITraditionMain : GUIBase
         if (GUIBase.m_MusicDemoMain == null || GUIBase.m_MusicDemoMain.MusicParticleRoot == null)
             return;
 
-		if (null != GUIBase.m_MusicDemoMain && GUIBase.m_MusicDemoMain.HideType >= HideType.Scene && CommonHeader.HIDE_ATHLETICSEFF)
+		if (null != GUIBase.m_MusicDemoMain && GUIBase.m_MusicDemoMain.HideType >= EHideType.HideStage && CommonHeader.HIDE_ATHLETICSEFF)
 			return;
 		EffLoadParam LoadParam = new EffLoadParam(1.5f, true, m_objEffectParent.transform, Vector3.one, BEAT_NOTE_EFFECT_POS);
-		EffectTools.AutoPlayAndDel(EFFECT_ID.PRESS, LoadParam);
+		EffectTools.AutoPlayAndDel(EFFECT_ID.EFFECT_ID_TRADI_BEAT_DISAPPEAR, LoadParam);
         
 	}
 

@@ -70,7 +70,7 @@ public class GUIVOSMain : GUIBase
 
     public void CreateNewInput(int nInputParam)
     {
-        ClientLog.Instance.Log(nInputParam);
+        ClientLog.Instance.Log(nInputParam.ToString());
     }
 
     public void CollectInput(GameObject inputBall)

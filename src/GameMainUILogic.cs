@@ -105,7 +105,7 @@ public class GameMainUILogic : MonoBehaviour
         PublicUIMgr.Instance.FunReturn = null;
         PublicUIMgr.Instance.SetPublicUIParam(null, null, true);
        
-        EMainStageIndex mainStageIndex = (EMainStageIndex)((MusicDemoMain.SELECTED_SEX == 0) ? (int)EMainStageIndex.Main_Male : (int)EMainStageIndex.Main_Female);
+        EMainStageIndex mainStageIndex = (EMainStageIndex)((MusicDemoMain.SELECTED_SEX == 0) ? (int)EMainStageIndex.Boy : (int)EMainStageIndex.Girl);
         StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(), GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(),   new ParamData(new LoadStageParam(EStageType.Main, (int)mainStageIndex)));
     }
     #endregion

@@ -41,6 +41,19 @@ public class ItemIconLoader
         LoadIcon(Item.GetBagType(nItemID), nItemID, tex, null, null);
     }
 
+    public void LoadIcon(Item item, UITexture tex)
+    {
+        if (null != item)
+        {
+            LoadIcon(item.ItemTableID, tex);
+        }
+    }
+
+    public void LoadIcon(int nItemID, UITexture tex, HandleEvent callBack)
+    {
+        LoadIcon(Item.GetBagType(nItemID), nItemID, tex, callBack, null);
+    }
+
     public void LoadIcon(int nItemID, UITexture tex, HandleEvent callBack, AssetLoader.AssetDownloadProgress progress)
     {
         LoadIcon(Item.GetBagType(nItemID), nItemID, tex, callBack, progress);

@@ -70,7 +70,7 @@ public class LogoLogic : MonoBehaviour
 		m_eLoadingType = eType;
 	}
 
-	public static void InitDownSize(long iTotalSizeByte)
+	public static void InitDownSize(ulong iTotalSizeByte)
 	{
 		Complete = false;
 		m_fProgress = 0;

@@ -495,7 +495,7 @@ public class Mall
     {
         m_eShopUsage = usage;
 
-        int mainStageView = MusicDemoMain.SELECTED_SEX == 0 ? (int)EMainStageIndex.EDANCEGAME_BOY : (int)EMainStageIndex.EDANCEGAME_GIRL;
+        int mainStageView = MusicDemoMain.SELECTED_SEX == 0 ? (int)EMainStageIndex.Boy : (int)EMainStageIndex.Girl;
 
         StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(),
                   GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(),
@@ -1370,8 +1370,8 @@ public class Mall
         // Overwrites the current selection with first-level 0, second-level prop, athletics and
         // automatic sort, so later cache reads and grid events use the athletics key.
         m_nLv2Type = (int)ESecondCategory.PROP;
-        m_nLv3Type = (int)EThirdCategory.UI_Prop_Athletics;
-        m_nSortType = (int)ESort.Auto;
+        m_nLv3Type = (int)EThirdCategory.UI_Athlices_Prop;
+        m_nSortType = (int)EShopSort.Default;
         long lKey = MakeKey((byte)m_nLv1Type, (byte)m_nLv2Type, (byte)m_nLv3Type, (byte)m_nSortType);
         SendReqSmallPage(lKey, nCurrPage, 0, 4);
     }
@@ -1480,10 +1480,10 @@ public class Mall
         // sort, and these values are also written back to the selection fields.
         if (m_nLv2Type == (int)ESecondCategory.PROP)
         {
-            if (m_nLv3Type != (int)EThirdCategory.UI_Prop_Athletics)
+            if (m_nLv3Type != (int)EThirdCategory.UI_Athlices_Prop)
             {
-                m_nLv3Type = (int)EThirdCategory.UI_Prop_All;
-                m_nSortType = (int)ESort.Auto;
+                m_nLv3Type = (int)EThirdCategory.UI_ALL;
+                m_nSortType = (int)EShopSort.Default;
             }
         }
 

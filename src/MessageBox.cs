@@ -93,6 +93,10 @@ public class MessageBox
 	{
 		return CreateMsgBox( strInfo, Callback, null, CheckCallback, false, false, 0.0f, param );
 	}
+	public void CreateTipIdBox( MESSAGE_ID nMsgId )
+	{
+		CreateTipIdBox( nMsgId, 0.0f );
+	}
 	public void CreateTipIdBox( MESSAGE_ID nMsgId, float fFadeoutTime )
 	{
 		MessageTxt tTip = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxtData( nMsgId );
@@ -142,6 +146,10 @@ public class MessageBox
 		}
 	}
 
+	public int CreateMessageIdBox( MESSAGE_ID ID, MsgBoxCallback Callback )
+	{
+		return this.CreateMessageIdBox( ID, Callback, null );
+	}
 	public int CreateMessageIdBox( MESSAGE_ID ID, MsgBoxCallback Callback, object param )
 	{
 		string szInfo = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt( ID );

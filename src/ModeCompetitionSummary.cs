@@ -12,7 +12,7 @@ public class ModeCompetitionSummary : MonoBehaviour
     {
         float winRate = totalCount == 0 ? 0 : (float)winCount / totalCount;
 
-        MESSAGE_ID MsgId = (MESSAGE_ID.MODE_SELECT_MODE_DYNAMIC - 1 + (int)mode);
+        MESSAGE_ID MsgId = (MESSAGE_ID.SELECT_DYNAMIC_MODE - 1 + (int)mode);
         txtModeName.text = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MsgId);
         txtTotalCount.text = totalCount.ToString();
         txtWinRate.text = StringFormat.Format("{0:F2}%", winRate * 100);

@@ -1428,7 +1428,7 @@ public class MusicDemoMain : MonoBehaviour
         }
         else
         {
-            if (CrossCardLogic.Instance.m_CrossCardState != CROSS_CARD_STATE.END)
+            if (CrossCardLogic.Instance.m_CrossCardState != CrossCardLogic.CrossCardState.STATE_NONE)
             {
                 return;
             }
@@ -1779,7 +1779,7 @@ public class MusicDemoMain : MonoBehaviour
         {
             if (OfflinePlay.TrainPlay)
             {
-                EMainStageIndex nLightMapId = SELECTED_SEX == 0 ? EMainStageIndex.EMainStageIndex_01 : EMainStageIndex.EMainStageIndex_02;
+                EMainStageIndex nLightMapId = SELECTED_SEX == 0 ? EMainStageIndex.Boy : EMainStageIndex.Girl;
                 StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(), GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(), new ParamData(new LoadStageParam(EStageType.Main, (int)nLightMapId)));
                 TutorialLogicMain.GetInstance().FinishTutoDance(DanceMode);
                 OfflinePlay.TrainPlay = false;
@@ -2385,7 +2385,7 @@ public class MusicDemoMain : MonoBehaviour
                 m_PlayerControl.ExitDanceRoom(sCExitRoomMsg.CharId, bServer, false);
                 GameMainUILogic.EnterGameMainScene();
             }
-            else if (StatusUIButtonEvent.eReturnType.SelectMusic == StatUIReturnType)
+            else if (StatusUIButtonEvent.eReturnType.RETURN_SELECT_MUSIC == StatUIReturnType)
             {
                 m_PlayerControl.ExitDanceRoom(sCExitRoomMsg.CharId, bServer, false);
                 SelectMuscMgr.Instance.OpenSelectMusicUI(DanceMode);

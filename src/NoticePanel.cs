@@ -673,3 +673,53 @@ public class NotificationKeyWord
 public class NotificationPush : MonoBehaviour
 {
 }
+
+/// <summary>
+/// 动态的本地缓存：按当前角色存于 RRM_FRIEND_DYN，每条为 Notification 的二进制（Base64）与已读标记
+/// </summary>
+public static class NoticePanel
+{
+    public static void SaveDynamicCache(List<NoticeMsg> listNotification)
+    {
+        JsonData cache = new JsonData();
+        cache.SetJsonType(JsonType.Array);
+        foreach (NoticeMsg n in listNotification)
+        {
+            Thrift.Transport.TMemoryBuffer buffer = new Thrift.Transport.TMemoryBuffer();
+            n.notify.Write(new Thrift.Protocol.TBinaryProtocol(buffer));
+            JsonData item = new JsonData();
+            item["notify"] = Convert.ToBase64String(buffer.GetBuffer());
+            item["read"] = n.read;
+            cache.Add(item);
+        }
+        ConfigDB.SaveDataString(RRM_SAVEDATA.RRM_FRIEND_DYN, selfCharId, cache.ToJson());
+    }
+
+    public static void LoadDynamicCache()
+    {
+        string szCache = ConfigDB.ReadDataString(RRM_SAVEDATA.RRM_FRIEND_DYN, selfCharId);
+        if (string.IsNullOrEmpty(szCache))
+        {
+            return;
+        }
+
+        JsonData cache = JsonMapper.ToObject(szCache);
+        for (int i = 0; i < cache.Count; ++i)
+        {
+            Notification notify = new Notification();
+            notify.Read(new Thrift.Protocol.TBinaryProtocol(new Thrift.Transport.TMemoryBuffer(Convert.FromBase64String((string)cache[i]["notify"]))));
+            NoticeMsg n = new NoticeMsg();
+            n.notify = notify;
+            n.read = (bool)cache[i]["read"];
+            if (!NoticeSystem.Instance.isHaveDynamic(n))
+            {
+                NoticeSystem.Instance.AddDynamic(n);
+            }
+        }
+    }
+
+    static long selfCharId
+    {
+        get { return GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.CharId; }
+    }
+}

@@ -156,9 +156,9 @@ public class OfflinePlay:MonoBehaviour
 		{
 			return null;
 		}
-		AvatarEquip[] equips = new AvatarEquip[(int)EAvatarPart.EAvatarPart_Total];
+		AvatarEquip[] equips = new AvatarEquip[(int)EAvatarParts.Total];
 		int[] parts = settings.getParts();
-		for(int i=0;i<(int)EAvatarPart.EAvatarPart_Total;i++)
+		for(int i=0;i<(int)EAvatarParts.Total;i++)
 		{
 			equips[i] = new AvatarEquip();
 			equips[i].nAvatarID = parts[i];
@@ -193,9 +193,9 @@ public class OfflinePlay:MonoBehaviour
 			return null;
 		}
 		
-		AvatarEquip[] equips = new AvatarEquip[(int)EAvatarPart.EAvatarPart_Total];
+		AvatarEquip[] equips = new AvatarEquip[(int)EAvatarParts.Total];
 		int[] parts = settings.getParts();
-		for(int i=0;i<(int)EAvatarPart.EAvatarPart_Total;i++)
+		for(int i=0;i<(int)EAvatarParts.Total;i++)
 		{
 			equips[i] = new AvatarEquip();
 		   
@@ -286,9 +286,9 @@ public class OfflinePlay:MonoBehaviour
 			return null;
 		}
 		
-		AvatarEquip[] equips = new AvatarEquip[(int)EAvatarPart.EAvatarPart_Total];
+		AvatarEquip[] equips = new AvatarEquip[(int)EAvatarParts.Total];
 		int[] parts = settings.getParts();
-		for(int i=0;i<(int)EAvatarPart.EAvatarPart_Total;i++)
+		for(int i=0;i<(int)EAvatarParts.Total;i++)
 		{
 			equips[i] = new AvatarEquip();
 		   
@@ -449,7 +449,7 @@ public class OfflinePlay:MonoBehaviour
 			}
 		}
 		
-		EScoreRank rank = ScoreRank.GetScoreRank(pMain.DanceMode, (uint)pMain.PerfectTotal, (uint)pMain.MissTotal, (uint)pMain.InputTotal);
+		EScoreRank rank = ScoreRank.GetScoreRank(pMain.DanceMode, pMain.PerfectTotal, pMain.MissTotal, pMain.InputTotal);
 		byte lastRank = (byte)rank;
 		List<DanceMarkInfo> markInfoMsgList = new List<DanceMarkInfo>();
 		for(int i=0;i<markinfo.Count;i++)
@@ -476,7 +476,7 @@ public class OfflinePlay:MonoBehaviour
 				{
 					if(selfIndex - 1 < i)
 					{
-						info.Grade = (byte)UnityEngine.Random.Range(lastRank, (byte)EScoreRank.SCORE_RANK_C);
+						info.Grade = (byte)UnityEngine.Random.Range(lastRank, (byte)EScoreRank.EScoreRank_C);
 						lastRank = info.Grade;
 					}
 					else
@@ -550,7 +550,7 @@ public class OfflinePlay:MonoBehaviour
 		
 		//获取离线服装数据方案
 		bool bSuccess = true;//假定读取正确
-		int[] dvalue = new int[ (int)EAvatarPart.EAvatarPart_Total ];
+		int[] dvalue = new int[ (int)EAvatarParts.Total ];
 		char[] splitFlag = new char[]{'_'};
 		char[] valueFlag = new char[]{','};
 		

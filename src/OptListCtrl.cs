@@ -96,7 +96,7 @@ public class OptListCtrl : MonoBehaviour
         RepositionItemListCoroutine(bForerReloadData);
     }
 
-    public bool IsInBottom(float fMarginOfError)
+    public bool IsInBottom(float fMarginOfError = 0f)
     {
         if (null == dragPanel || null == clipPanel) return false;
 

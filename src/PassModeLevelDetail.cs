@@ -116,7 +116,7 @@ public class PassModeLevelDetail : MonoBehaviour
         }
         // cover
         MusicCoverLoader.Instance.DelettAll();
-        MusicCoverLoader.Instance.LoadCover(music.M_szCover, texMusicCover);
+        MusicCoverLoader.Instance.LoadCover(music.M_szCover, texMusicCover, null, null);
 
         // HP
         if (null != txtEnergyNeed)

@@ -492,14 +492,14 @@ public class PassModeMgr
     public void CreatePassModeRoom()
     {
         // first, check action power
-        if (!PhysicalSystemLogic.Instance.IsActionPowerEnougth((int)this.CurrLevelActionPower))
+        if (!PhysicalSystemLogic.Instance.IsActionPowerEnougth((int)this.CurrLevelActionPower, true))
         {
             return;
         }
 
         CSCreateDanceRoomMsg msg = new CSCreateDanceRoomMsg();
 
-        if (!RRLib.CommonHeader.CheckSendMsg(ZenmeTec.CSMessageHelper.getMessageType(msg.GetType()), 2.0f))
+        if (!CommonHeader.CheckSendMsg(ZenmeTec.CSMessageHelper.getMessageType(msg.GetType()), 2.0f))
         {
             return;
         }
@@ -523,7 +523,7 @@ public class PassModeMgr
                     return;
                 }
 
-                MusicMgr.Instance.DownloadMusic((int)CurrMusicId, OnMusicDownLoad, OnMusicDownLoadProgress);
+                MusicMgr.Instance.DownloadMusic((int)CurrMusicId, OnMusicDownLoad, OnMusicDownLoadProgress, 1);
                 return;
             }
             else

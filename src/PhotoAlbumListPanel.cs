@@ -432,7 +432,7 @@ public class PhotoAlbumListPanel : MonoBehaviour
                 summary.UploadProgress = -1f;
             }
         }
-        else if (param.CurrState == EUploadPicState.Uploading || param.CurrState == EUploadPicState.None)
+        else if (param.CurrState == EUploadPicState.Uploading || param.CurrState == EUploadPicState.Ready)
         {
             PhotoAlbumSummary summary = GetPhotoAlbumSummary(szPhotoId);
             if (null == summary)
@@ -486,7 +486,7 @@ public class PhotoAlbumListPanel : MonoBehaviour
 
             PhotoPickerMgr.Instance.CloseUI();
         }
-        else if (param.CurrState == EUploadPicState.Uploading || param.CurrState == EUploadPicState.None)
+        else if (param.CurrState == EUploadPicState.Uploading || param.CurrState == EUploadPicState.Ready)
         {
             if (null != This)
                 This.OnTextureUploadProcess(param);

@@ -113,7 +113,7 @@ public class PlayerAvatarBodyCtrl : MonoBehaviour
         if (null == rotSlider.player || rotSlider.player.PlayerSex != sex)
         {
             DestroyPlayerDummy();
-            player = rotSlider.player = playerControl.CreateTempPlayer((short)nModelID, sex , _skinColor, Equips);
+            player = rotSlider.player = playerControl.CreateTempPlayer((short)nModelID, sex , DancePlayer.GetSkinColorFromInt(_skinColor), Equips);
             if (null == rotSlider.player)
             {
                 return;

@@ -107,7 +107,7 @@ public class PlayerAvatarBodyDoubleCtrl : MonoBehaviour {
     private DancePlayer ChangePlayerDummy(byte sex,int nModelID,int _skinColor,AvatarEquip[] Equips ,int index) {
         if (null == player[index] || player[index].PlayerSex != sex) {
             DestroyPlayerDummy(index);
-            player[index] = playerControl.CreateTempPlayer((short)nModelID, sex, _skinColor, Equips);
+            player[index] = playerControl.CreateTempPlayer((short)nModelID, sex, DancePlayer.GetSkinColorFromInt(_skinColor), Equips);
             if (null == player[index]) {
                 return player[index];
             }

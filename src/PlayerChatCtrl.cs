@@ -189,7 +189,7 @@ public class PlayerChatCtrl : MonoBehaviour
         {
             if (null != cboChatVoice)
             {
-                ESpeakerType speakerType = bSelf ? ESpeakerType.isSelf : ESpeakerType.isOther;
+                ESpeakerType speakerType = bSelf ? ESpeakerType.Self : ESpeakerType.Other;
 
                 cboChatVoice.speakerData = new SpeakerData(msg, speakerType);
                 cboChatVoice.played = played;
@@ -325,7 +325,7 @@ public class PlayerChatCtrl : MonoBehaviour
         }
     }
 
-    public void SetMsg(ChatMsgRecord msg, bool bForceOther, bool bPublic)
+    public void SetMsg(ChatMsgRecord msg, bool bForceOther = false, bool bPublic = false)
     {
         this.msg = msg;
         long accountId = 0;

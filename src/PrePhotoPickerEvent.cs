@@ -48,6 +48,6 @@ public class PrePhotoPickerEvent : MonoBehaviour
 
 	private void OnEnable()
 	{
-		PlatformControl.CheckPhotoMemEnough(show: true);
+		PlatformControl.CheckPhotoMemEnough(true);
 	}
 }

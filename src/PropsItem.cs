@@ -94,7 +94,7 @@ public class PropsItem : Item
         {
             return false;
         }
-        if( itembase.EFirstType == ItemFirstType.ItemFirstType_GiftPackage || itembase.EFirstType == ItemFirstType.ItemFirstType_Social )
+        if( itembase.EFirstType == ItemFirstType.ItemFirstType_GiftBox || itembase.EFirstType == ItemFirstType.ItemFirstType_Social )
         {
             if( itembase.UseTarget == 0 )
             {

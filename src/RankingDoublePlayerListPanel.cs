@@ -61,7 +61,7 @@ public class RankingDoublePlayerListPanel : MonoBehaviour
                     {
                         EDanceMode currMode = RankingsLogic.Instance.CurrentSelMusicMode;
                         //排行榜类型判断
-                        MESSAGE_ID messId = (MESSAGE_ID)((int)MESSAGE_ID.RANK_TYPE_SINGLE + (int)currMode - 1);
+                        MESSAGE_ID messId = (MESSAGE_ID)((int)MESSAGE_ID.RANK_TYPE_MUSIC_MODE_DYN + (int)currMode - 1);
                         string strMessId = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(messId);
                         strRankName = strMessId + strRankName;
                     }

@@ -106,8 +106,8 @@ public class RankingDoublePlayerPhotoSummary : MonoBehaviour
     {
         if (rankingInfo == null || rankingInfo.PlayerBaseInfos == null || RANK_INFO_COUNT > rankingInfo.PlayerBaseInfos.Count)
         {
-            playerTitle1.ResetInfo(null);
-            playerTitle2.ResetInfo(null);
+            playerTitle1.ResetInfo((ZenmeTec.PlayerBaseInfo)null);
+            playerTitle2.ResetInfo((ZenmeTec.PlayerBaseInfo)null);
         }
         else
         {

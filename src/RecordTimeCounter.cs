@@ -25,7 +25,7 @@ public class RecordTimeCounter : MonoBehaviour {
 
     private void OnShowCountMobile(object param) {
         SoundRecordButtonCtrl.RecordState state = (SoundRecordButtonCtrl.RecordState)(int)param;
-        if (SoundRecordButtonCtrl.RecordState.Start == state) {
+        if (SoundRecordButtonCtrl.RecordState.Recording == state) {
             gameObject.SetActive(true);
             if (null != objRecordTip) {
                 objRecordTip.SetActive(true);

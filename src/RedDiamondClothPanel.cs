@@ -420,7 +420,7 @@ public class RedDiamondClothPanel
             player.gameObject.layer = LayerMask.NameToLayer("UI2DLayer");
             player.PlayerLayer = ELayer.UI2D;
 
-            GameObject temp = GlobalScriptInstanceMgr.Instance.GetOtherUIPlayerTrans((EPlayerSex)player.PlayerSex);
+            GameObject temp = GlobalScriptInstanceMgr.Instance.GetOtherUIPlayerTrans(player.PlayerSex);
             if (null != temp && null != m_objPlayerParent)
             {
                 m_objPlayerParent.transform.position = temp.transform.position;
@@ -440,7 +440,7 @@ public class RedDiamondClothPanel
             {
                 player.PlayNormalIdle();
             }
-            ProcessRoto(player.PlayerSex == (int)EPlayerSex.Male);
+            ProcessRoto(player.PlayerSex == CommonHeader.MALE);
         }
         else
         {

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using ZenmeTec;
 
-public class RoomListMgr1111
+public class RoomListMgrNew
 {
-	private static readonly RoomListMgr1111 s_Insance = new RoomListMgr1111();
+	private static readonly RoomListMgrNew s_Insance = new RoomListMgrNew();
 	private static bool s_bInit = false;
 
-	public static RoomListMgr1111 Instance
+	public static RoomListMgrNew Instance
 	{
 		get
 		{

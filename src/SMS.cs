@@ -59,6 +59,6 @@ public class SMS
                 break;
         }
 
-        MessageBox.Instance.CreateTipBox(strResult);
+        MessageBox.Instance.CreateTipBox(strResult, null);
     }
 }

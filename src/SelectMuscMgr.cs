@@ -87,7 +87,7 @@ public class SelectMuscMgr
             //判断是否有配置此模式数据
             bool bInputBin = false;
             for (EMusicLevel eLevel = EMusicLevel.EMusicLevel_Easy;
-                eLevel < EMusicLevel.EMusicLevel_Count;
+                eLevel < EMusicLevel.EMusicLevel_Max;
                 ++eLevel)
             {
                 if (GlobalScriptInstanceMgr.Instance._MusicMain.HasMusicData(m_eMusicMode, MusicData.M_wId, eLevel))
@@ -440,7 +440,7 @@ public class SelectMuscMgr
     public void SelectDifficulty(EMusicLevel eLevel)
     {
         //! 新手频道不能选择困难及以上难度
-        if (MatchRoom.Instance.InInviteRoom && MatchRoom.Instance.RoomChannel == ERoomChannel.Freshman && eLevel >= EMusicLevel.EMusicLevel_Hard)
+        if (MatchRoom.Instance.InInviteRoom && MatchRoom.Instance.RoomChannel == ZenmeTec.RoomChannel.NOVICE && eLevel >= EMusicLevel.EMusicLevel_Hard)
         {
             MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.FRESHMAN_CANT_SEL_HARD_MUSIC, 2f);
             return;

@@ -98,7 +98,7 @@ public class SeverBandLogin
 	private void OpenUI()
     {
 		GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyAllUI (true);
-        EMainStageIndex eMain = MusicDemoMain.SELECTED_SEX==0 ? EMainStageIndex.EMainStageIndex_Girl : EMainStageIndex.EMainStageIndex_Boy;
+        EMainStageIndex eMain = MusicDemoMain.SELECTED_SEX==0 ? EMainStageIndex.Girl : EMainStageIndex.Boy;
         StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(), GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(),
             new ParamData((BaseLoadParam)new LoadStageParam(EStageType.Main, (int)eMain)));
 

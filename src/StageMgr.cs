@@ -386,7 +386,7 @@ public class StageMgr
                     break;
                 }
             case EStageType.Wedding:
-                if (!WeddingProcessLogic.Instance.bStart && WeddingProcessLogic.Instance.eWeddingProcessState == EWeddingProcessState.None)
+                if (!WeddingProcessLogic.Instance.bStart && WeddingProcessLogic.Instance.eWeddingProcessState == WeddingProcessState.WPS_NONE)
                 {
                     MatchRoom.Instance.PlacePlayer(nIndex);
                 }

@@ -148,7 +148,7 @@ public class UIChatMsgCtrl : MonoBehaviour
         //玩家称号
         if (null != scriptPlayerTitle)
         {
-            scriptPlayerTitle.ResetInfo(null);
+            scriptPlayerTitle.ResetInfo((ZenmeTec.PlayerBaseInfo)null);
         }
     }
 

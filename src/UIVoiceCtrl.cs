@@ -186,7 +186,7 @@ public class UIVoiceCtrl : MonoBehaviour
 			return;
 		}
 
-		if (type == ESpeakerType.SendByMe)
+		if (type == ESpeakerType.Self)
 		{
 			spriteBackGround.color = colorWhiteStyle;
 		}
@@ -197,7 +197,7 @@ public class UIVoiceCtrl : MonoBehaviour
 
 		if (null != spritePaoPao)
 		{
-			if (type == ESpeakerType.SendByMe)
+			if (type == ESpeakerType.Self)
 				spritePaoPao.color = colorWhiteStyle;
 			else
 				spritePaoPao.color = colorGreenStyle;
@@ -252,7 +252,7 @@ public class UIVoiceCtrl : MonoBehaviour
 
 			Vector3 localPos = objBackGround.transform.localPosition;
 			float widthHalf = localScale.x / 2.0f;
-			widthHalf = data.SpeakerType == ESpeakerType.SendByMe ? -widthHalf : widthHalf;
+			widthHalf = data.SpeakerType == ESpeakerType.Self ? -widthHalf : widthHalf;
 			localPos.x += widthHalf;
 			if (null != colliderBackGround)
 			{
@@ -292,7 +292,7 @@ public class UIVoiceCtrl : MonoBehaviour
 		}
 		else
 		{
-			widthHalf = data.SpeakerType == ESpeakerType.SendByMe ? -widthHalf : widthHalf;
+			widthHalf = data.SpeakerType == ESpeakerType.Self ? -widthHalf : widthHalf;
 		}
 		localPos.x += widthHalf;
 		colliderBackGround.size = localScale;

@@ -283,8 +283,8 @@ public class UI_VMIPPage
                 {
                     for (int i = 0; i < lvl.MSGID.Count; i++)
                     {
-                        UI_VIPText obj = new UI_VIPText(SelLvl, i, _objCopyVipRightTxt, _gridVipRightGroup.gameObject.transform, GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(lvl.MSGID[i]));
-                        _VipRightGroupLst.Add(obj);
+                        UI_VIPText vipText = new UI_VIPText(SelLvl, i, _objCopyVipRightTxt, _gridVipRightGroup.gameObject.transform, GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(lvl.MSGID[i]));
+                        _VipRightGroupLst.Add(vipText);
                     }
                 }
 

@@ -14,7 +14,7 @@ public class VIPLevel : TBase
     private int _Level;
     private int _Experience;
     private int _Flag;
-    private int _MSGID;
+    private List<int> _MSGID;
     private int _ItemId;
     private int _Numbertype;
     private int _ValidTimeType;
@@ -50,7 +50,7 @@ public class VIPLevel : TBase
         set { __isset.Flag = true; _Flag = value; }
     }
 
-    public int MSGID
+    public List<int> MSGID
     {
         get { return _MSGID; }
         set { __isset.MSGID = true; _MSGID = value; }
@@ -109,9 +109,15 @@ public class VIPLevel : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     break;
                 case 4:
-                    if (field.Type == TType.I32)
+                    if (field.Type == TType.List)
                     {
-                        MSGID = iprot.ReadI32();
+                        MSGID = new List<int>();
+                        TList _list4 = iprot.ReadListBegin();
+                        for (int _i4 = 0; _i4 < _list4.Count; ++_i4)
+                        {
+                            MSGID.Add(iprot.ReadI32());
+                        }
+                        iprot.ReadListEnd();
                     }
                     else
                         TProtocolUtil.Skip(iprot, field.Type);
@@ -180,13 +186,18 @@ public class VIPLevel : TBase
             oprot.WriteI32(Flag);
             oprot.WriteFieldEnd();
         }
-        if (__isset.MSGID)
+        if (MSGID != null && __isset.MSGID)
         {
             field.Name = "MSGID";
-            field.Type = TType.I32;
+            field.Type = TType.List;
             field.ID = 4;
             oprot.WriteFieldBegin(field);
-            oprot.WriteI32(MSGID);
+            oprot.WriteListBegin(new TList(TType.I32, MSGID.Count));
+            foreach (int _iter4 in MSGID)
+            {
+                oprot.WriteI32(_iter4);
+            }
+            oprot.WriteListEnd();
             oprot.WriteFieldEnd();
         }
         if (__isset.ItemId)

@@ -627,7 +627,7 @@ public class VMIPMgr
         if (null != m_dicSelRes && null != GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer)
         {
             m_dicSelRes.Clear();
-            for (EVipResStyle i = EVipResStyle.Name; i < EVipResStyle.MAX; ++i)
+            for (EVipResStyle i = EVipResStyle.Name; i < EVipResStyle.Max; ++i)
             {
                 m_dicSelRes.Add(i, GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.GetVipDecal(i));
             }

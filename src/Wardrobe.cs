@@ -390,8 +390,8 @@ public class Wardrobe
         // 销毁所有UI
         m_DynamicUI.DestroyAllUI(true);
         EMainStageIndex eIndex = (MusicDemoMain.SELECTED_SEX == 0)
-            ? EMainStageIndex.Wardrobe_Male
-                                     : EMainStageIndex.Wardrobe_Female;
+            ? EMainStageIndex.BoyWardrobeCloth
+                                     : EMainStageIndex.GirlWardrobeCloth;
         StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(),
             GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(), 
             new ParamData(new LoadStageParam(EStageType.Main, (int)eIndex)));
@@ -911,7 +911,7 @@ public class Wardrobe
                 {
                     m_SelectItem = item;
                     if (null != m_DancePlayer
-                        && (m_DancePlayer.PlayerSex == ai.AvatarBase.eSex || ai.AvatarBase.eSex == (int)ESex.BOTH))
+                        && (m_DancePlayer.PlayerSex == ai.AvatarBase.eSex || ai.AvatarBase.eSex == CommonHeader.SEX_ALL))
                     {
                         ChangeAwartar(ai, true);
                         m_VipEquipList.IsWeared(ai.AvatarBase.ePart, true);
@@ -1339,7 +1339,7 @@ public class Wardrobe
 
         CSItemRenewMsg msg = new CSItemRenewMsg();
         msg.ItemInstanceId = RenewItem.BagItem.ID;
-        msg.ValidTimeType = (byte)((m_bRenewForever) ? RenewValidTime.Permanent : RenewValidTime.Limited);
+        msg.ValidTimeType = (byte)((m_bRenewForever) ? EShopBuyTime.Forever : EShopBuyTime.Seven);
         GlobalScriptInstanceMgr.Instance._NetWork.StartSendMsg(msg);
 
         CloseRenewUI();
@@ -1547,7 +1547,7 @@ public class Wardrobe
         {
             m_lastSelectVipItem = vipitem;
             if (null != m_DancePlayer
-                && (m_DancePlayer.PlayerSex == baseAvatar.eSex || baseAvatar.eSex == (int)ESex.BOTH))
+                && (m_DancePlayer.PlayerSex == baseAvatar.eSex || baseAvatar.eSex == CommonHeader.SEX_ALL))
             {
                 ChangeVipAvatar(baseAvatar, true);
                 m_VipEquipList.UpdateVipTryList(baseAvatar);

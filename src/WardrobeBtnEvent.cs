@@ -42,7 +42,7 @@ public class WardrobeBtnEvent : MonoBehaviour
 
     void OnReturnLv2()
     {
-        Wardrobe.Instance.SelectLv2((int)ESecondCategory.ESecondCategory_None);
+        Wardrobe.Instance.SelectLv2((int)ESecondCategory.ALL);
 
         if (null != m_WardrobeMainUI)
         {

@@ -947,7 +947,7 @@ public class WeddingProcessLogic
         }
 
         //相机动作
-        CameraTrailLogicMain.Instance.PlayTrail(_CameraID);
+        CameraTrailLogicMain.Instance.PlayTrail(_CameraID, 0, null, Vector3.zero);
 
         //播放特效
         PlayWeddingEffect(_EffectID, EffectTime);

@@ -433,12 +433,12 @@ public class XmlLoader : ILoader
 
         // Each level-indexed array is sized by the level count. The level-based getters index it
         // directly with the caller's level, so a slot needs a table before it can be read.
-        mapDynInputData = new Hashtable[(int)EMusicLevel.ML_COUNT];
-        mapTrdInputData = new Hashtable[(int)EMusicLevel.ML_COUNT];
-        mapBtlInputData = new Hashtable[(int)EMusicLevel.ML_COUNT];
-        mapDynLvsInputData = new Hashtable[(int)EMusicLevel.ML_COUNT];
-        mapTrdLvsInputData = new Hashtable[(int)EMusicLevel.ML_COUNT];
-        mapBtlLvsInputData = new Hashtable[(int)EMusicLevel.ML_COUNT];
+        mapDynInputData = new Hashtable[(int)EMusicLevel.EMusicLevel_Max];
+        mapTrdInputData = new Hashtable[(int)EMusicLevel.EMusicLevel_Max];
+        mapBtlInputData = new Hashtable[(int)EMusicLevel.EMusicLevel_Max];
+        mapDynLvsInputData = new Hashtable[(int)EMusicLevel.EMusicLevel_Max];
+        mapTrdLvsInputData = new Hashtable[(int)EMusicLevel.EMusicLevel_Max];
+        mapBtlLvsInputData = new Hashtable[(int)EMusicLevel.EMusicLevel_Max];
         // Fills slots 0 to 3 of each of the six level arrays with empty tables. Array2Hash later
         // receives these arrays by ref during parsing.
         mapDynInputData[0] = new Hashtable();

@@ -12,7 +12,19 @@ public class XmlObjDeserializer
     public static T DeserialObj<T>(Stream stream)
     {
         //ŚŹćŚļŹŚąóŚĆĖŚĮĻŤĪ°
-        XmlSerializer serializer = new XmlSerializer(typeof(T));
+        // Every Thrift struct nests a struct named Isset; its presence flags are no data, so they
+        // stay out of the XML, which also keeps those same-named types from clashing.
+        XmlAttributeOverrides overrides = new XmlAttributeOverrides();
+        XmlAttributes ignore = new XmlAttributes();
+        ignore.XmlIgnore = true;
+        foreach (Type type in typeof(T).Assembly.GetTypes())
+        {
+            if (type.GetField("__isset") != null)
+            {
+                overrides.Add(type, "__isset", ignore);
+            }
+        }
+        XmlSerializer serializer = new XmlSerializer(typeof(T), overrides);
 
         object obj = null;
         try

@@ -166,6 +166,9 @@ public enum EPointType
     EPointType_Wedding6 = 12,
     EPointType_Wedding7 = 13,
     EPointType_Wedding8 = 14,
+    EPointType_End3 = 15,
+    EPointType_AvanceWin = 16,
+    EPointType_AvanceFail = 17,
 }
 
 public enum EPresentUIPage

@@ -177,13 +177,13 @@ public class TraditionMode
         InitEnergyData();  // 加载能量槽信息
 
         // 设置判定区域
-        float fRadius = m_ClientDataLoader.GetScoreOption().TRAExactPerfectRadius;
+        float fRadius = (float)m_ClientDataLoader.GetScoreOption().TRAExactPerfectRadius;
         m_fTouchMasterPerfectArea = m_DynamicUI.TrdtMainUI.JudgeArea * fRadius;
-        fRadius += m_ClientDataLoader.GetScoreOption().FTRAPerfectRadius;
+        fRadius += (float)m_ClientDataLoader.GetScoreOption().FTRAPerfectRadius;
         m_fTouchPerfectArea = m_DynamicUI.TrdtMainUI.JudgeArea * fRadius;
-        fRadius += m_ClientDataLoader.GetScoreOption().FTRAGreatRadius;
+        fRadius += (float)m_ClientDataLoader.GetScoreOption().FTRAGreatRadius;
         m_fTouchGreatArea = m_DynamicUI.TrdtMainUI.JudgeArea * fRadius;
-        fRadius += m_ClientDataLoader.GetScoreOption().FTRAGoodRadius;
+        fRadius += (float)m_ClientDataLoader.GetScoreOption().FTRAGoodRadius;
         m_fTouchGoodArea = m_DynamicUI.TrdtMainUI.JudgeArea * fRadius;
 
         // 加载音符飞行特效管理器
@@ -776,7 +776,7 @@ public class TraditionMode
                         {
                             iBaseScale = ScoreOption.Tra2JudgePower[2];
                         }
-                        fBonusScale = ScoreOption.TRAExactPerfectBonus;
+                        fBonusScale = (float)ScoreOption.TRAExactPerfectBonus;
                         break;
                     }
                 case EInputResult.EInputResult_Perfect:
@@ -1064,7 +1064,7 @@ public class TraditionMode
 
         if (m_MusicDemoMain.PerfectCombo == 8)
         {
-            if (m_MusicDemoMain.HideType < MusicDemoMain.DANCE_EFFECT_HIDE_TYPE.ATHLETICS_LIST
+            if (m_MusicDemoMain.HideType < EHideType.HideStage
                 && !CommonHeader.HIDE_ATHLETICSEFF)
             {
                 EffLoadParam Param = new EffLoadParam(3.0f, false,
@@ -1372,7 +1372,7 @@ public class TraditionMode
         {
             return;
         }
-        if (m_MusicDemoMain.HideType >= MusicDemoMain.DANCE_EFFECT_HIDE_TYPE.ATHLETICS_LIST && CommonHeader.HIDE_ATHLETICSEFF)
+        if (m_MusicDemoMain.HideType >= EHideType.HideStage && CommonHeader.HIDE_ATHLETICSEFF)
         {
             return;
         }

@@ -104,6 +104,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSAcceptGuildTaskMsg : TBase
   {
+    private int _courseId;
+
+    public int CourseId
+    {
+      get { return _courseId; }
+      set { __isset.courseId = true; _courseId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool courseId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -114,6 +129,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I32)
+              CourseId = iprot.ReadI32();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -126,6 +147,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSAcceptGuildTaskMsg"));
+      if (__isset.courseId)
+      {
+        oprot.WriteFieldBegin(new TField("courseId", TType.I32, 1));
+        oprot.WriteI32(CourseId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -133,6 +160,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSAcceptGuildTaskMsg(");
+      sb.Append("CourseId: ");
+      sb.Append(CourseId);
       sb.Append(")");
       return sb.ToString();
     }
@@ -427,6 +456,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSAddFriendMsg : TBase
   {
+    private long _charId;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -437,6 +481,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -449,6 +499,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSAddFriendMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -456,6 +512,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSAddFriendMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
       sb.Append(")");
       return sb.ToString();
     }
@@ -1535,6 +1593,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSBuyMultiItemsMsg : TBase
   {
+    private List<BuyItemInfo> _items;
+
+    public List<BuyItemInfo> Items
+    {
+      get { return _items; }
+      set { __isset.items = true; _items = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool items;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1545,6 +1618,23 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<BuyItemInfo> _c1 = new List<BuyItemInfo>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                BuyItemInfo _s4 = new BuyItemInfo();
+                _s4.Read(iprot);
+                _c1.Add(_s4);
+              }
+              iprot.ReadListEnd();
+              Items = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1557,6 +1647,17 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSBuyMultiItemsMsg"));
+      if (Items != null && __isset.items)
+      {
+        oprot.WriteFieldBegin(new TField("items", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.Struct, Items.Count));
+        foreach (BuyItemInfo _e1 in Items)
+        {
+          _e1.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1564,6 +1665,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSBuyMultiItemsMsg(");
+      sb.Append("Items: ");
+      sb.Append(Items);
       sb.Append(")");
       return sb.ToString();
     }

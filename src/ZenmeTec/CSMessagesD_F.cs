@@ -435,6 +435,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSDeleteFriendMsg : TBase
   {
+    private long _charId;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -445,6 +460,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -457,6 +478,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSDeleteFriendMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -464,6 +491,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSDeleteFriendMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
       sb.Append(")");
       return sb.ToString();
     }
@@ -1495,6 +1524,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSFinishGuildTaskMsg : TBase
   {
+    private int _courseId;
+
+    public int CourseId
+    {
+      get { return _courseId; }
+      set { __isset.courseId = true; _courseId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool courseId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1505,6 +1549,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I32)
+              CourseId = iprot.ReadI32();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1517,6 +1567,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSFinishGuildTaskMsg"));
+      if (__isset.courseId)
+      {
+        oprot.WriteFieldBegin(new TField("courseId", TType.I32, 1));
+        oprot.WriteI32(CourseId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1524,6 +1580,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSFinishGuildTaskMsg(");
+      sb.Append("CourseId: ");
+      sb.Append(CourseId);
       sb.Append(")");
       return sb.ToString();
     }
@@ -1569,6 +1627,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSFollowFriendMsg : TBase
   {
+    private long _charId;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1579,6 +1652,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1591,6 +1670,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSFollowFriendMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1598,6 +1683,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSFollowFriendMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
       sb.Append(")");
       return sb.ToString();
     }

@@ -739,6 +739,29 @@ namespace ZenmeTec
   [Serializable]
   public class CSQueryFriendListMsg : TBase
   {
+    private byte _friendType;
+    private bool _onlyCharId;
+
+    public byte FriendType
+    {
+      get { return _friendType; }
+      set { __isset.friendType = true; _friendType = value; }
+    }
+
+    public bool OnlyCharId
+    {
+      get { return _onlyCharId; }
+      set { __isset.onlyCharId = true; _onlyCharId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool friendType;
+      public bool onlyCharId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -749,6 +772,18 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.Byte)
+              FriendType = iprot.ReadByte();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 2:
+            if (field.Type == TType.Bool)
+              OnlyCharId = iprot.ReadBool();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -761,6 +796,18 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSQueryFriendListMsg"));
+      if (__isset.friendType)
+      {
+        oprot.WriteFieldBegin(new TField("friendType", TType.Byte, 1));
+        oprot.WriteByte(FriendType);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.onlyCharId)
+      {
+        oprot.WriteFieldBegin(new TField("onlyCharId", TType.Bool, 2));
+        oprot.WriteBool(OnlyCharId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -768,6 +815,10 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSQueryFriendListMsg(");
+      sb.Append("FriendType: ");
+      sb.Append(FriendType);
+      sb.Append(",OnlyCharId: ");
+      sb.Append(OnlyCharId);
       sb.Append(")");
       return sb.ToString();
     }
@@ -1151,6 +1202,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSQueryMallByIdsMsg : TBase
   {
+    private List<int> _itemIds;
+
+    public List<int> ItemIds
+    {
+      get { return _itemIds; }
+      set { __isset.itemIds = true; _itemIds = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool itemIds;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1161,6 +1227,21 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<int> _c1 = new List<int>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                _c1.Add(iprot.ReadI32());
+              }
+              iprot.ReadListEnd();
+              ItemIds = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1173,6 +1254,17 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSQueryMallByIdsMsg"));
+      if (ItemIds != null && __isset.itemIds)
+      {
+        oprot.WriteFieldBegin(new TField("itemIds", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.I32, ItemIds.Count));
+        foreach (int _e1 in ItemIds)
+        {
+          oprot.WriteI32(_e1);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1180,6 +1272,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSQueryMallByIdsMsg(");
+      sb.Append("ItemIds: ");
+      sb.Append(ItemIds);
       sb.Append(")");
       return sb.ToString();
     }
@@ -2522,6 +2616,21 @@ namespace ZenmeTec
   [Serializable]
   public class CSQueryVoiceMailListMsg : TBase
   {
+    private long _conId;
+
+    public long ConId
+    {
+      get { return _conId; }
+      set { __isset.conId = true; _conId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool conId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -2532,6 +2641,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              ConId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -2544,6 +2659,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSQueryVoiceMailListMsg"));
+      if (__isset.conId)
+      {
+        oprot.WriteFieldBegin(new TField("conId", TType.I64, 1));
+        oprot.WriteI64(ConId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -2551,6 +2672,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSQueryVoiceMailListMsg(");
+      sb.Append("ConId: ");
+      sb.Append(ConId);
       sb.Append(")");
       return sb.ToString();
     }

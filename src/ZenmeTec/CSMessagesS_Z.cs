@@ -916,6 +916,29 @@ namespace ZenmeTec
   [Serializable]
   public class CSSendVoiceMailMsg : TBase
   {
+    private long _charId;
+    private string _voiceKey;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public string VoiceKey
+    {
+      get { return _voiceKey; }
+      set { __isset.voiceKey = true; _voiceKey = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+      public bool voiceKey;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -926,6 +949,18 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 2:
+            if (field.Type == TType.String)
+              VoiceKey = iprot.ReadString();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -938,6 +973,18 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("CSSendVoiceMailMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
+      if (VoiceKey != null && __isset.voiceKey)
+      {
+        oprot.WriteFieldBegin(new TField("voiceKey", TType.String, 2));
+        oprot.WriteString(VoiceKey);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -945,6 +992,10 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("CSSendVoiceMailMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
+      sb.Append(",VoiceKey: ");
+      sb.Append(VoiceKey);
       sb.Append(")");
       return sb.ToString();
     }

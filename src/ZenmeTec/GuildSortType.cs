@@ -10,6 +10,8 @@ namespace ZenmeTec
 		GuildLevel,
 		Search,
 		Honor,
+		Normal,
+		GuildId,
 		Max
 	}
 }

@@ -940,6 +940,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCAddFriendNotifyMsg : TBase
   {
+    private BusinessCardInfo _info;
+
+    public BusinessCardInfo Info
+    {
+      get { return _info; }
+      set { __isset.info = true; _info = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool info;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -950,6 +965,16 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.Struct)
+            {
+              BusinessCardInfo _s1 = new BusinessCardInfo();
+              _s1.Read(iprot);
+              Info = _s1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -962,6 +987,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCAddFriendNotifyMsg"));
+      if (Info != null && __isset.info)
+      {
+        oprot.WriteFieldBegin(new TField("info", TType.Struct, 1));
+        Info.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -969,6 +1000,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCAddFriendNotifyMsg(");
+      sb.Append("Info: ");
+      sb.Append(Info == null ? "<null>" : Info.ToString());
       sb.Append(")");
       return sb.ToString();
     }
@@ -2400,6 +2433,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCBecomeFriendMsg : TBase
   {
+    private BusinessCardInfo _info;
+
+    public BusinessCardInfo Info
+    {
+      get { return _info; }
+      set { __isset.info = true; _info = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool info;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -2410,6 +2458,16 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.Struct)
+            {
+              BusinessCardInfo _s1 = new BusinessCardInfo();
+              _s1.Read(iprot);
+              Info = _s1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -2422,6 +2480,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCBecomeFriendMsg"));
+      if (Info != null && __isset.info)
+      {
+        oprot.WriteFieldBegin(new TField("info", TType.Struct, 1));
+        Info.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -2429,6 +2493,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCBecomeFriendMsg(");
+      sb.Append("Info: ");
+      sb.Append(Info == null ? "<null>" : Info.ToString());
       sb.Append(")");
       return sb.ToString();
     }
@@ -4750,6 +4816,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCConversationListMsg : TBase
   {
+    private List<long> _conIds;
+
+    public List<long> ConIds
+    {
+      get { return _conIds; }
+      set { __isset.conIds = true; _conIds = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool conIds;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -4760,6 +4841,21 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<long> _c1 = new List<long>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                _c1.Add(iprot.ReadI64());
+              }
+              iprot.ReadListEnd();
+              ConIds = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -4772,6 +4868,17 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCConversationListMsg"));
+      if (ConIds != null && __isset.conIds)
+      {
+        oprot.WriteFieldBegin(new TField("conIds", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.I64, ConIds.Count));
+        foreach (long _e1 in ConIds)
+        {
+          oprot.WriteI64(_e1);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -4779,6 +4886,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCConversationListMsg(");
+      sb.Append("ConIds: ");
+      sb.Append(ConIds);
       sb.Append(")");
       return sb.ToString();
     }

@@ -1047,6 +1047,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCDeleteFriendMsg : TBase
   {
+    private long _charId;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1057,6 +1072,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1069,6 +1090,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCDeleteFriendMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1076,6 +1103,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCDeleteFriendMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
       sb.Append(")");
       return sb.ToString();
     }
@@ -1150,6 +1179,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCDeletedByFriendMsg : TBase
   {
+    private long _charId;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1160,6 +1204,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1172,6 +1222,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCDeletedByFriendMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1179,6 +1235,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCDeletedByFriendMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
       sb.Append(")");
       return sb.ToString();
     }
@@ -1865,6 +1923,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCFriendCharIdListMsg : TBase
   {
+    private List<long> _charIds;
+
+    public List<long> CharIds
+    {
+      get { return _charIds; }
+      set { __isset.charIds = true; _charIds = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charIds;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1875,6 +1948,21 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<long> _c1 = new List<long>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                _c1.Add(iprot.ReadI64());
+              }
+              iprot.ReadListEnd();
+              CharIds = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1887,6 +1975,17 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCFriendCharIdListMsg"));
+      if (CharIds != null && __isset.charIds)
+      {
+        oprot.WriteFieldBegin(new TField("charIds", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.I64, CharIds.Count));
+        foreach (long _e1 in CharIds)
+        {
+          oprot.WriteI64(_e1);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1894,6 +1993,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCFriendCharIdListMsg(");
+      sb.Append("CharIds: ");
+      sb.Append(CharIds);
       sb.Append(")");
       return sb.ToString();
     }
@@ -2006,6 +2107,29 @@ namespace ZenmeTec
   [Serializable]
   public class SCFriendListMsg : TBase
   {
+    private List<BusinessCardInfo> _friendList;
+    private byte _friendType;
+
+    public List<BusinessCardInfo> FriendList
+    {
+      get { return _friendList; }
+      set { __isset.friendList = true; _friendList = value; }
+    }
+
+    public byte FriendType
+    {
+      get { return _friendType; }
+      set { __isset.friendType = true; _friendType = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool friendList;
+      public bool friendType;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -2016,6 +2140,29 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<BusinessCardInfo> _c1 = new List<BusinessCardInfo>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                BusinessCardInfo _s4 = new BusinessCardInfo();
+                _s4.Read(iprot);
+                _c1.Add(_s4);
+              }
+              iprot.ReadListEnd();
+              FriendList = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 2:
+            if (field.Type == TType.Byte)
+              FriendType = iprot.ReadByte();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -2028,6 +2175,23 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCFriendListMsg"));
+      if (FriendList != null && __isset.friendList)
+      {
+        oprot.WriteFieldBegin(new TField("friendList", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.Struct, FriendList.Count));
+        foreach (BusinessCardInfo _e1 in FriendList)
+        {
+          _e1.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.friendType)
+      {
+        oprot.WriteFieldBegin(new TField("friendType", TType.Byte, 2));
+        oprot.WriteByte(FriendType);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -2035,6 +2199,10 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCFriendListMsg(");
+      sb.Append("FriendList: ");
+      sb.Append(FriendList);
+      sb.Append(",FriendType: ");
+      sb.Append(FriendType);
       sb.Append(")");
       return sb.ToString();
     }
@@ -2043,6 +2211,29 @@ namespace ZenmeTec
   [Serializable]
   public class SCFriendOnlineStatusMsg : TBase
   {
+    private long _charId;
+    private bool _online;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public bool Online
+    {
+      get { return _online; }
+      set { __isset.online = true; _online = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+      public bool online;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -2053,6 +2244,18 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 2:
+            if (field.Type == TType.Bool)
+              Online = iprot.ReadBool();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -2065,6 +2268,18 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCFriendOnlineStatusMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.online)
+      {
+        oprot.WriteFieldBegin(new TField("online", TType.Bool, 2));
+        oprot.WriteBool(Online);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -2072,6 +2287,10 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCFriendOnlineStatusMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
+      sb.Append(",Online: ");
+      sb.Append(Online);
       sb.Append(")");
       return sb.ToString();
     }

@@ -1286,6 +1286,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCGuildAcceptTaskIdsMsg : TBase
   {
+    private List<int> _taskIds;
+
+    public List<int> TaskIds
+    {
+      get { return _taskIds; }
+      set { __isset.taskIds = true; _taskIds = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool taskIds;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1296,6 +1311,21 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<int> _c1 = new List<int>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                _c1.Add(iprot.ReadI32());
+              }
+              iprot.ReadListEnd();
+              TaskIds = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1308,6 +1338,17 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCGuildAcceptTaskIdsMsg"));
+      if (TaskIds != null && __isset.taskIds)
+      {
+        oprot.WriteFieldBegin(new TField("taskIds", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.I32, TaskIds.Count));
+        foreach (int _e1 in TaskIds)
+        {
+          oprot.WriteI32(_e1);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1315,6 +1356,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCGuildAcceptTaskIdsMsg(");
+      sb.Append("TaskIds: ");
+      sb.Append(TaskIds);
       sb.Append(")");
       return sb.ToString();
     }
@@ -1821,6 +1864,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCGuildSyncCourseTaskProcessMsg : TBase
   {
+    private CourseTaskData _taskData;
+
+    public CourseTaskData TaskData
+    {
+      get { return _taskData; }
+      set { __isset.taskData = true; _taskData = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool taskData;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1831,6 +1889,16 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.Struct)
+            {
+              CourseTaskData _s1 = new CourseTaskData();
+              _s1.Read(iprot);
+              TaskData = _s1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1843,6 +1911,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCGuildSyncCourseTaskProcessMsg"));
+      if (TaskData != null && __isset.taskData)
+      {
+        oprot.WriteFieldBegin(new TField("taskData", TType.Struct, 1));
+        TaskData.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1850,6 +1924,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCGuildSyncCourseTaskProcessMsg(");
+      sb.Append("TaskData: ");
+      sb.Append(TaskData == null ? "<null>" : TaskData.ToString());
       sb.Append(")");
       return sb.ToString();
     }
@@ -1858,6 +1934,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCGuildTaskListMsg : TBase
   {
+    private List<CourseTaskData> _taskList;
+
+    public List<CourseTaskData> TaskList
+    {
+      get { return _taskList; }
+      set { __isset.taskList = true; _taskList = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool taskList;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -1868,6 +1959,23 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<CourseTaskData> _c1 = new List<CourseTaskData>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                CourseTaskData _s4 = new CourseTaskData();
+                _s4.Read(iprot);
+                _c1.Add(_s4);
+              }
+              iprot.ReadListEnd();
+              TaskList = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1880,6 +1988,17 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCGuildTaskListMsg"));
+      if (TaskList != null && __isset.taskList)
+      {
+        oprot.WriteFieldBegin(new TField("taskList", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.Struct, TaskList.Count));
+        foreach (CourseTaskData _e1 in TaskList)
+        {
+          _e1.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1887,6 +2006,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCGuildTaskListMsg(");
+      sb.Append("TaskList: ");
+      sb.Append(TaskList);
       sb.Append(")");
       return sb.ToString();
     }

@@ -16,6 +16,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCNearCharacterMsg : TBase
   {
+    private List<BusinessCardInfo> _charInfos;
+
+    public List<BusinessCardInfo> CharInfos
+    {
+      get { return _charInfos; }
+      set { __isset.charInfos = true; _charInfos = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charInfos;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -26,6 +41,23 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.List)
+            {
+              List<BusinessCardInfo> _c1 = new List<BusinessCardInfo>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                BusinessCardInfo _s4 = new BusinessCardInfo();
+                _s4.Read(iprot);
+                _c1.Add(_s4);
+              }
+              iprot.ReadListEnd();
+              CharInfos = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -38,6 +70,17 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCNearCharacterMsg"));
+      if (CharInfos != null && __isset.charInfos)
+      {
+        oprot.WriteFieldBegin(new TField("charInfos", TType.List, 1));
+        oprot.WriteListBegin(new TList(TType.Struct, CharInfos.Count));
+        foreach (BusinessCardInfo _e1 in CharInfos)
+        {
+          _e1.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -45,6 +88,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCNearCharacterMsg(");
+      sb.Append("CharInfos: ");
+      sb.Append(CharInfos);
       sb.Append(")");
       return sb.ToString();
     }

@@ -693,6 +693,21 @@ namespace ZenmeTec
   [Serializable]
   public class SCSendVoiceMailResultMsg : TBase
   {
+    private int _result;
+
+    public int Result
+    {
+      get { return _result; }
+      set { __isset.result = true; _result = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool result;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -703,6 +718,12 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I32)
+              Result = iprot.ReadI32();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -715,6 +736,12 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCSendVoiceMailResultMsg"));
+      if (__isset.result)
+      {
+        oprot.WriteFieldBegin(new TField("result", TType.I32, 1));
+        oprot.WriteI32(Result);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -722,6 +749,8 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCSendVoiceMailResultMsg(");
+      sb.Append("Result: ");
+      sb.Append(Result);
       sb.Append(")");
       return sb.ToString();
     }
@@ -8744,6 +8773,45 @@ namespace ZenmeTec
   [Serializable]
   public class SCVoiceMailListMsg : TBase
   {
+    private long _charId;
+    private long _conId;
+    private List<int> _timeStamps;
+    private List<string> _voiceKeys;
+
+    public long CharId
+    {
+      get { return _charId; }
+      set { __isset.charId = true; _charId = value; }
+    }
+
+    public long ConId
+    {
+      get { return _conId; }
+      set { __isset.conId = true; _conId = value; }
+    }
+
+    public List<int> TimeStamps
+    {
+      get { return _timeStamps; }
+      set { __isset.timeStamps = true; _timeStamps = value; }
+    }
+
+    public List<string> VoiceKeys
+    {
+      get { return _voiceKeys; }
+      set { __isset.voiceKeys = true; _voiceKeys = value; }
+    }
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool charId;
+      public bool conId;
+      public bool timeStamps;
+      public bool voiceKeys;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -8754,6 +8822,48 @@ namespace ZenmeTec
           break;
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == TType.I64)
+              CharId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 2:
+            if (field.Type == TType.I64)
+              ConId = iprot.ReadI64();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 3:
+            if (field.Type == TType.List)
+            {
+              List<int> _c1 = new List<int>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                _c1.Add(iprot.ReadI32());
+              }
+              iprot.ReadListEnd();
+              TimeStamps = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 4:
+            if (field.Type == TType.List)
+            {
+              List<string> _c1 = new List<string>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                _c1.Add(iprot.ReadString());
+              }
+              iprot.ReadListEnd();
+              VoiceKeys = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -8766,6 +8876,40 @@ namespace ZenmeTec
     public void Write(TProtocol oprot)
     {
       oprot.WriteStructBegin(new TStruct("SCVoiceMailListMsg"));
+      if (__isset.charId)
+      {
+        oprot.WriteFieldBegin(new TField("charId", TType.I64, 1));
+        oprot.WriteI64(CharId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.conId)
+      {
+        oprot.WriteFieldBegin(new TField("conId", TType.I64, 2));
+        oprot.WriteI64(ConId);
+        oprot.WriteFieldEnd();
+      }
+      if (TimeStamps != null && __isset.timeStamps)
+      {
+        oprot.WriteFieldBegin(new TField("timeStamps", TType.List, 3));
+        oprot.WriteListBegin(new TList(TType.I32, TimeStamps.Count));
+        foreach (int _e1 in TimeStamps)
+        {
+          oprot.WriteI32(_e1);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
+      if (VoiceKeys != null && __isset.voiceKeys)
+      {
+        oprot.WriteFieldBegin(new TField("voiceKeys", TType.List, 4));
+        oprot.WriteListBegin(new TList(TType.String, VoiceKeys.Count));
+        foreach (string _e1 in VoiceKeys)
+        {
+          oprot.WriteString(_e1);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -8773,6 +8917,14 @@ namespace ZenmeTec
     public override string ToString()
     {
       StringBuilder sb = new StringBuilder("SCVoiceMailListMsg(");
+      sb.Append("CharId: ");
+      sb.Append(CharId);
+      sb.Append(",ConId: ");
+      sb.Append(ConId);
+      sb.Append(",TimeStamps: ");
+      sb.Append(TimeStamps);
+      sb.Append(",VoiceKeys: ");
+      sb.Append(VoiceKeys);
       sb.Append(")");
       return sb.ToString();
     }

@@ -761,6 +761,15 @@ namespace ZenmeTec
       public bool templateId;
     }
 
+    public AvatarInfo()
+    {
+    }
+
+    public AvatarInfo(int templateId) : this()
+    {
+      this.TemplateId = templateId;
+    }
+
     public void Read(TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -12829,6 +12838,7 @@ namespace ZenmeTec
   {
     private List<string> _langArgv;
     private short _langId;
+    private List<string> _notificationArgv;
     private long _notificationId;
     private string _senderHeadIcon;
     private int _sendTime;
@@ -12844,6 +12854,12 @@ namespace ZenmeTec
     {
       get { return _langId; }
       set { __isset.langId = true; _langId = value; }
+    }
+
+    public List<string> NotificationArgv
+    {
+      get { return _notificationArgv; }
+      set { __isset.notificationArgv = true; _notificationArgv = value; }
     }
 
     public long NotificationId
@@ -12876,6 +12892,7 @@ namespace ZenmeTec
     {
       public bool langArgv;
       public bool langId;
+      public bool notificationArgv;
       public bool notificationId;
       public bool senderHeadIcon;
       public bool sendTime;
@@ -12914,24 +12931,39 @@ namespace ZenmeTec
               TProtocolUtil.Skip(iprot, field.Type);
             break;
           case 3:
+            if (field.Type == TType.List)
+            {
+              List<string> _c1 = new List<string>();
+              TList _h2 = iprot.ReadListBegin();
+              for (int _i3 = 0; _i3 < _h2.Count; ++_i3)
+              {
+                _c1.Add(iprot.ReadString());
+              }
+              iprot.ReadListEnd();
+              NotificationArgv = _c1;
+            }
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 4:
             if (field.Type == TType.I64)
               NotificationId = iprot.ReadI64();
             else
               TProtocolUtil.Skip(iprot, field.Type);
             break;
-          case 4:
+          case 5:
             if (field.Type == TType.String)
               SenderHeadIcon = iprot.ReadString();
             else
               TProtocolUtil.Skip(iprot, field.Type);
             break;
-          case 5:
+          case 6:
             if (field.Type == TType.I32)
               SendTime = iprot.ReadI32();
             else
               TProtocolUtil.Skip(iprot, field.Type);
             break;
-          case 6:
+          case 7:
             if (field.Type == TType.I32)
               Type = (NotificationType)iprot.ReadI32();
             else
@@ -12966,27 +12998,38 @@ namespace ZenmeTec
         oprot.WriteI16(LangId);
         oprot.WriteFieldEnd();
       }
+      if (NotificationArgv != null && __isset.notificationArgv)
+      {
+        oprot.WriteFieldBegin(new TField("notificationArgv", TType.List, 3));
+        oprot.WriteListBegin(new TList(TType.String, NotificationArgv.Count));
+        foreach (string _e1 in NotificationArgv)
+        {
+          oprot.WriteString(_e1);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
       if (__isset.notificationId)
       {
-        oprot.WriteFieldBegin(new TField("notificationId", TType.I64, 3));
+        oprot.WriteFieldBegin(new TField("notificationId", TType.I64, 4));
         oprot.WriteI64(NotificationId);
         oprot.WriteFieldEnd();
       }
       if (SenderHeadIcon != null && __isset.senderHeadIcon)
       {
-        oprot.WriteFieldBegin(new TField("senderHeadIcon", TType.String, 4));
+        oprot.WriteFieldBegin(new TField("senderHeadIcon", TType.String, 5));
         oprot.WriteString(SenderHeadIcon);
         oprot.WriteFieldEnd();
       }
       if (__isset.sendTime)
       {
-        oprot.WriteFieldBegin(new TField("sendTime", TType.I32, 5));
+        oprot.WriteFieldBegin(new TField("sendTime", TType.I32, 6));
         oprot.WriteI32(SendTime);
         oprot.WriteFieldEnd();
       }
       if (__isset.type)
       {
-        oprot.WriteFieldBegin(new TField("type", TType.I32, 6));
+        oprot.WriteFieldBegin(new TField("type", TType.I32, 7));
         oprot.WriteI32((int)Type);
         oprot.WriteFieldEnd();
       }
@@ -13001,6 +13044,8 @@ namespace ZenmeTec
       sb.Append(LangArgv);
       sb.Append(",LangId: ");
       sb.Append(LangId);
+      sb.Append(",NotificationArgv: ");
+      sb.Append(NotificationArgv);
       sb.Append(",NotificationId: ");
       sb.Append(NotificationId);
       sb.Append(",SenderHeadIcon: ");

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: the legacy Animation component (keeps its clips and states;
-// Play and CrossFade enable the named state and stop the others, nothing moves).
+// Play and CrossFade enable the named state and stop the others; the frame loop runs the
+// playing states' time, and a clip that does not loop stops at its end; nothing moves).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -80,6 +81,7 @@ namespace UnityEngine
             target.enabled = true;
             target.weight = 1f;
             target.time = 0f;
+            EngineLoop.AddPlaying(this);
             return true;
         }
 
@@ -114,6 +116,24 @@ namespace UnityEngine
 
         public void Sample()
         {
+        }
+
+        // Runs the time of the playing states by one frame.
+        internal void Advance(float deltaTime)
+        {
+            foreach (AnimationState state in states)
+            {
+                if (!state.enabled)
+                {
+                    continue;
+                }
+                state.time += deltaTime * state.speed;
+                if (state.wrapMode != WrapMode.Loop && state.wrapMode != WrapMode.PingPong && state.time >= state.length)
+                {
+                    state.enabled = false;
+                    state.time = 0f;
+                }
+            }
         }
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
         {
             this.clip = clip;
             this.name = name;
-            wrapMode = clip != null ? clip.wrapMode : WrapMode.Default;
         }
 
         public AnimationClip clip { get; private set; }

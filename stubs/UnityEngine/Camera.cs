@@ -4,7 +4,7 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        float fov = 60f;
+        const float fov = 60f;
         float orthoSize = 5f;
         Rect viewRect = new Rect(0f, 0f, 1f, 1f);
 
@@ -24,12 +24,6 @@ namespace UnityEngine
             }
         }
 
-        public float fieldOfView
-        {
-            get { return fov; }
-            set { fov = value; }
-        }
-
         public bool orthographic { get; set; }
 
         public float orthographicSize
@@ -46,7 +40,7 @@ namespace UnityEngine
 
         public RenderTexture targetTexture { get; set; }
 
-        public Rect pixelRect
+        Rect pixelRect
         {
             get
             {
@@ -56,7 +50,7 @@ namespace UnityEngine
             }
         }
 
-        public float aspect
+        float aspect
         {
             get
             {
@@ -74,7 +68,7 @@ namespace UnityEngine
             return false;
         }
 
-        public Vector3 ScreenToWorldPoint(Vector3 position)
+        Vector3 ScreenToWorldPoint(Vector3 position)
         {
             Rect r = pixelRect;
             float vx = r.width > 0f ? (position.x - r.x) / r.width : 0.5f;

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine: Component, a part attached to a GameObject, with the
-// GameObject's shortcuts (transform, components, messages, tag).
+// GameObject's shortcuts (transform, components, messages).
 using System;
 
 namespace UnityEngine
@@ -43,11 +43,6 @@ namespace UnityEngine
             return owner.GetComponent(type);
         }
 
-        public Component GetComponent(string type)
-        {
-            return owner.GetComponent(type);
-        }
-
         public T[] GetComponents<T>()
         {
             return owner.GetComponents<T>();
@@ -71,11 +66,6 @@ namespace UnityEngine
         public void SendMessage(string methodName)
         {
             owner.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            owner.SendMessage(methodName, value);
         }
 
         public void SendMessage(string methodName, SendMessageOptions options)

@@ -1,6 +1,7 @@
 // Stands in for the Unity engine's player loop, offered to the host program and the tests:
-// RunFrame runs one frame in Unity's order (Start, Update, coroutines, Invoke timers, LateUpdate,
-// end-of-frame waits, destroys due); Reset destroys everything and sets the clock back.
+// RunFrame runs one frame in Unity's order (Start, Update, coroutines, Invoke timers, animation
+// time, LateUpdate, end-of-frame waits, destroys due); Reset destroys everything and sets the
+// clock back. Time advances by the given step times Time.timeScale.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,6 +29,7 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<Invocation> invocations = new List<Invocation>();
         static readonly List<PendingDestroy> destroys = new List<PendingDestroy>();
+        static readonly List<Animation> animations = new List<Animation>();
 
         public static void RunFrame(float deltaTime)
         {
@@ -53,6 +55,7 @@ namespace UnityEngine
                 }
             }
             RunInvokes();
+            RunAnimations();
             foreach (MonoBehaviour b in behaviours.ToArray())
             {
                 if (b.live && b.started && !b.destroyed)
@@ -82,6 +85,7 @@ namespace UnityEngine
             coroutines.Clear();
             invocations.Clear();
             destroys.Clear();
+            animations.Clear();
             Time.Reset();
         }
 
@@ -109,6 +113,31 @@ namespace UnityEngine
                         again = true;
                         Messages.CallLifeCycle(b, "Start");
                     }
+                }
+            }
+        }
+
+        // ---- animation ----
+
+        internal static void AddPlaying(Animation animation)
+        {
+            if (!animations.Contains(animation))
+            {
+                animations.Add(animation);
+            }
+        }
+
+        static void RunAnimations()
+        {
+            foreach (Animation a in animations.ToArray())
+            {
+                if (a.destroyed || !a.isPlaying)
+                {
+                    animations.Remove(a);
+                }
+                else if (a.enabled && a.gameObject.Runs)
+                {
+                    a.Advance(Time.deltaTime);
                 }
             }
         }

@@ -64,11 +64,6 @@ namespace UnityEngine
             }
         }
 
-        internal static bool HasLifeCycle(MonoBehaviour target, string name)
-        {
-            return LifeCycleMethod(target.GetType(), name) != null;
-        }
-
         internal static void CallLifeCycle(MonoBehaviour target, string name)
         {
             MethodInfo method = LifeCycleMethod(target.GetType(), name);

@@ -3,7 +3,6 @@
 // and runs their coroutines and Invoke timers from the frame loop (EngineLoop).
 using System;
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {

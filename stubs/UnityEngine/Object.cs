@@ -157,6 +157,15 @@ namespace UnityEngine
             return result;
         }
 
+        // The older name of FindObjectsOfType; the array is of the asked type, as callers cast it.
+        public static Object[] FindSceneObjectsOfType(Type type)
+        {
+            Object[] found = FindObjectsOfType(type);
+            Object[] result = (Object[])Array.CreateInstance(type, found.Length);
+            Array.Copy(found, result, found.Length);
+            return result;
+        }
+
         // Every live object of the type, in the scene or not (loaded assets, textures, ...).
         public static Object[] FindObjectsOfTypeIncludingAssets(Type type)
         {
@@ -204,10 +213,10 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            return Clone(original, false, Vector3.zero, Quaternion.identity);
+            return Clone(original);
         }
 
-        static Object Clone(Object original, bool placed, Vector3 position, Quaternion rotation)
+        static Object Clone(Object original)
         {
             if (!original)
             {
@@ -237,16 +246,8 @@ namespace UnityEngine
             }
             copy.name = sourceGo.name + "(Clone)";
             Transform t = copy.transform;
-            if (placed)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            else
-            {
-                t.position = sourceGo.transform.position;
-                t.rotation = sourceGo.transform.rotation;
-            }
+            t.position = sourceGo.transform.position;
+            t.rotation = sourceGo.transform.rotation;
             copy.SetInScene(true);
             Transform.AddRoot(t);
             copy.Refresh();
