@@ -5,14 +5,14 @@ using UnityEngine;
 [AddComponentMenu("rrmusic/BusinessCard/BirthdayCtrl")]
 public class BirthdayCtrl : MonoBehaviour
 {
-    // 各星座的起始日（月*100+日），从摩羯座起
+    // 各星座的起始日（月*100+日），从水瓶座起；1月20日之前仍是摩羯座
     static readonly int[] s_ConsStartDay = { 120, 219, 321, 420, 521, 622, 723, 823, 923, 1024, 1123, 1222 };
-    static readonly ZenmeTec.Constellation[] s_ConsFromCapricorn =
+    static readonly ZenmeTec.Constellation[] s_ConsFromAquarius =
     {
-        ZenmeTec.Constellation.CAPRICORN, ZenmeTec.Constellation.AQUARIUS, ZenmeTec.Constellation.PISCES,
-        ZenmeTec.Constellation.ARIES, ZenmeTec.Constellation.TAURUS, ZenmeTec.Constellation.GEMINI,
-        ZenmeTec.Constellation.CANCER, ZenmeTec.Constellation.LEO, ZenmeTec.Constellation.VIRGO,
-        ZenmeTec.Constellation.LIBRA, ZenmeTec.Constellation.SCORPIO, ZenmeTec.Constellation.SAGITTARIUS,
+        ZenmeTec.Constellation.AQUARIUS, ZenmeTec.Constellation.PISCES, ZenmeTec.Constellation.ARIES,
+        ZenmeTec.Constellation.TAURUS, ZenmeTec.Constellation.GEMINI, ZenmeTec.Constellation.CANCER,
+        ZenmeTec.Constellation.LEO, ZenmeTec.Constellation.VIRGO, ZenmeTec.Constellation.LIBRA,
+        ZenmeTec.Constellation.SCORPIO, ZenmeTec.Constellation.SAGITTARIUS, ZenmeTec.Constellation.CAPRICORN,
     };
 
     private DateTime date = new DateTime(2000, 1, 1);
@@ -46,14 +46,14 @@ public class BirthdayCtrl : MonoBehaviour
     {
         DateTime birth = GetBirthday();
         int day = birth.Month * 100 + birth.Day;
-        int index = 0;
+        ZenmeTec.Constellation cons = ZenmeTec.Constellation.CAPRICORN;
         for (int i = 0; i < s_ConsStartDay.Length; i++)
         {
             if (day >= s_ConsStartDay[i])
             {
-                index = i;
+                cons = s_ConsFromAquarius[i];
             }
         }
-        return s_ConsFromCapricorn[index];
+        return cons;
     }
 }

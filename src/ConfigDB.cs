@@ -138,7 +138,7 @@ public static class ConfigDB
     {
         string szKey = FindKey(RRM_SAVEDATA.RRM_ROOM_LIST_CHANNEL);
         int i = PlayerPrefs.GetInt(szKey);
-        i = i > (int)RoomChannel.RC_NORMAL_ROOM ? (int)RoomChannel.RC_NORMAL_ROOM : i;
+        i = i > (int)RoomChannel.FREE ? (int)RoomChannel.FREE : i;
         eChannel = (RoomChannel)i;
 
         szKey = FindKey(RRM_SAVEDATA.RRM_ROOM_LIST_FILTER);

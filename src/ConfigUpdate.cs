@@ -198,7 +198,8 @@ public class ConfigUpdate
         HttpUtil.Instance.RequestUrl(szCommonQueryURL);
     }
 
-    public string DataDownURL { get { return m_szDataDownURL; } }
+    // GAME_DATA_URL points the resource server at this machine; unset, nothing is fetched over the network.
+    public string DataDownURL { get { return Environment.GetEnvironmentVariable("GAME_DATA_URL") ?? "file://" + Application.streamingAssetsPath; } }
     public string CheckAwardsURL 
     {
         get { return m_szCheckAwardsURL; }

@@ -281,13 +281,13 @@ public class ConstellationSwapLogicMain
 
     public void OnSexClick()
     {
-        if (m_CurrentSex == (byte)eSex.Male)
+        if (m_CurrentSex == (byte)HeroSex.TYPE_MALE)
         {
-            m_CurrentSex = (byte)eSex.Female;
+            m_CurrentSex = (byte)HeroSex.TYPE_FEMALE;
         }
-        else if (m_CurrentSex == (byte)eSex.Female)
+        else if (m_CurrentSex == (byte)HeroSex.TYPE_FEMALE)
         {
-            m_CurrentSex = (byte)eSex.Male;
+            m_CurrentSex = (byte)HeroSex.TYPE_MALE;
         }
 
         m_ConsSwapUI.OnSexClick(m_CurrentSex);
@@ -306,11 +306,11 @@ public class ConstellationSwapLogicMain
         if (line != null)
         {
             List<ConsGoods> goodsList = null;
-            if (m_CurrentSex == (byte)eSex.Male)
+            if (m_CurrentSex == (byte)HeroSex.TYPE_MALE)
             {
                 goodsList = line.Goods_M;
             }
-            else if (m_CurrentSex == (byte)eSex.Female)
+            else if (m_CurrentSex == (byte)HeroSex.TYPE_FEMALE)
             {
                 goodsList = line.Goods_F;
             }
@@ -357,11 +357,11 @@ public class ConstellationSwapLogicMain
                 ConstellationSwapLine line = GlobalScriptInstanceMgr.Instance._DataLoader.GetConstellationSwapLine((int)m_Constellation, data.Star);
                 if (line != null)
                 {
-                    if (m_CurrentSex == (byte)eSex.Male)
+                    if (m_CurrentSex == (byte)HeroSex.TYPE_MALE)
                     {
                         m_ConsSwapUI.ShowSwapItem(data, line.Goods_M);
                     }
-                    else if (m_CurrentSex == (byte)eSex.Female)
+                    else if (m_CurrentSex == (byte)HeroSex.TYPE_FEMALE)
                     {
                         m_ConsSwapUI.ShowSwapItem(data, line.Goods_F);
                     }

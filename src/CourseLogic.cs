@@ -695,7 +695,7 @@ public class CourseLogic
     
 		public C_CourseTaskData GetCourse (ECourseType eType)
 		{
-				if (null == m_CourseDataLst || eType <= ECourseType.INVALID || eType >= ECourseType.MAX) {
+				if (null == m_CourseDataLst || eType <= ECourseType.NONE || eType >= ECourseType.MAX) {
 						return null;
 				}
 				for (int index = 0; index < m_CourseDataLst.Count; index++) {

@@ -66,27 +66,11 @@ public class DynModeIntegrator
         int iJudge = (eResult >= EInputResult.EInputResult_Perfect ? 2 : (eResult == EInputResult.EInputResult_Great ? 1 : 0));
         List<int> judgePower = bTrd ? option.Tra2JudgePower : option.DYNJudgePower;
         int iBaseScale = (null != judgePower && iJudge < judgePower.Count) ? judgePower[iJudge] : 0;
-        int iComboScale = GetPower(bTrd ? option.Tra2ComboPower : option.DYNComboPower, m_iCombo);
-        int iPerfectComboScale = GetPower(bTrd ? option.Tra2PerfectComboPower : option.DYNPerfectComboPower, m_iPerfectCombo);
+        int iComboScale = DynamicLogicMain.GetPower(bTrd ? option.Tra2ComboPower : option.DYNComboPower, m_iCombo);
+        int iPerfectComboScale = DynamicLogicMain.GetPower(bTrd ? option.Tra2PerfectComboPower : option.DYNPerfectComboPower, m_iPerfectCombo);
 
         m_iScore = (int)(inputBase[iBaseIndex] * iBaseScale * 0.001f * (1000 + iComboScale + iPerfectComboScale) * 0.001f) * nHitCount;
         m_iTotalScore += m_iScore;
-    }
-
-    private static int GetPower(List<ScoreComboPower> powers, int iCount)
-    {
-        if (null == powers)
-        {
-            return 0;
-        }
-        for (int i = powers.Count - 1; i >= 0; i--)
-        {
-            if (null != powers[i] && iCount >= powers[i].RankMin && iCount <= powers[i].RankMax)
-            {
-                return powers[i].Value;
-            }
-        }
-        return 0;
     }
 
     // 最后一次输入的得分

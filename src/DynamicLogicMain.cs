@@ -65,6 +65,7 @@ public class DynamicLogicMain
     public class SliderNote : BaseNote
     {
         public GameObject[] ArrowSpr;
+        public int iSliderAngle;
     }
 
     public class ConsecutiveHitsNote : BaseNote
@@ -488,7 +489,8 @@ public class DynamicLogicMain
         return iScore;
     }
 
-    private static int GetPower(List<ScoreComboPower> powers, int iCount)
+    // 连击加成: the power of the rank the count falls in
+    public static int GetPower(List<ScoreComboPower> powers, int iCount)
     {
         if (null == powers)
         {

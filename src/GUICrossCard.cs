@@ -169,7 +169,7 @@ public class GUICrossCard : GUIBase
         if (ItemType == EBagItemType.EBagItemType_BaseAvatar)
         {
             ItemIconLoader.Instance.LoadIcon(EBagItemType.EBagItemType_BaseAvatar, (CrossCardLogic.Instance.m_CardPrizeLst[CardPrizeLstIdx].ItemId), TargetTex);
-            DataTable.BaseAvatar ItemBaseAvatar = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseAvatar(CrossCardLogic.Instance.m_CardPrizeLst[CardPrizeLstIdx].ItemId);
+            BaseAvatar ItemBaseAvatar = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseAvatar(CrossCardLogic.Instance.m_CardPrizeLst[CardPrizeLstIdx].ItemId);
             if (null != ItemBaseAvatar)
             {
                 szItemObjName = ItemBaseAvatar.szName;
@@ -179,7 +179,7 @@ public class GUICrossCard : GUIBase
         if (ItemType == EBagItemType.EBagItemType_BaseItem)
         {
             ItemIconLoader.Instance.LoadIcon(EBagItemType.EBagItemType_BaseItem, (CrossCardLogic.Instance.m_CardPrizeLst[CardPrizeLstIdx].ItemId), TargetTex);
-            DataTable.BaseItem ItemBaseItem = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(CrossCardLogic.Instance.m_CardPrizeLst[CardPrizeLstIdx].ItemId);
+            BaseItem ItemBaseItem = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(CrossCardLogic.Instance.m_CardPrizeLst[CardPrizeLstIdx].ItemId);
             if (null != ItemBaseItem)
             {
                 szItemObjName = ItemBaseItem.SzName;
@@ -287,7 +287,7 @@ public class GUICrossCard : GUIBase
         EBagItemType ItemType = Item.GetBagType(iItemId);
         if (ItemType == EBagItemType.EBagItemType_BaseAvatar)
         {
-            DataTable.BaseAvatar ItemBaseAvatar = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseAvatar(iItemId);
+            BaseAvatar ItemBaseAvatar = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseAvatar(iItemId);
             if (null != ItemBaseAvatar)
             {
                 szItemObjName = ItemBaseAvatar.szName;
@@ -296,7 +296,7 @@ public class GUICrossCard : GUIBase
 
         if (ItemType == EBagItemType.EBagItemType_BaseItem)
         {
-            DataTable.BaseItem ItemBaseItem = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(iItemId);
+            BaseItem ItemBaseItem = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(iItemId);
             if (null != ItemBaseItem)
             {
                 szItemObjName = ItemBaseItem.SzName;

@@ -297,7 +297,7 @@ public class GUILottery : GUIBase
             GameObject objTempU = m_EggsEffectUpList[m_CurrentEggEffectIndex];
             if (objTempU != null)
             {
-                float useTime = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggKickTime;
+                float useTime = (float)GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggKickTime;
                 EffLoadParam objParam = new EffLoadParam(useTime, true, objTempU.transform, Vector3.one, Vector3.zero);
                 EffectTools.AutoPlayAndDel(EFFECT_ID.EFFECT_ID_KICKEGG, objParam);
             }
@@ -312,8 +312,8 @@ public class GUILottery : GUIBase
             GameObject objTempU = m_EggsObjList[m_CurrentEggEffectIndex];
             if (objTempU != null)
             {
-                float useTime = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggAnimationStopTime -
-                                GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggKickTime;
+                float useTime = (float)GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggAnimationStopTime -
+                                (float)GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggKickTime;
                 EffLoadParam objParam = new EffLoadParam(useTime, true, objTempU.transform, Vector3.one, Vector3.zero);
                 EffectTools.AutoPlayAndDel(EFFECT_ID.EFFECT_ID_GIFTOUT, objParam);
             }

@@ -167,7 +167,7 @@ public class LotteryMgr
                     if (m_ShowGiftMsg != null && m_ShowGiftMsg.ItemList.Count == 1 && m_ShowGiftMsg.ItemList != null)
                     {
                         m_LotteryUI.ShowLotteryGift(ConstellationLotteryLogicMain.Cast_LotteryData(m_ShowGiftMsg.ItemList[0]), m_LotteryData);
-                        m_fStateTimer = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggKickTime + 0.1f;
+                        m_fStateTimer = (float)GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().LotteryCfg.LotteryEggKickTime + 0.1f;
                     }
 
                 }
@@ -740,9 +740,9 @@ public class LotteryMgr
         {
             if (m_CurrentState == ELotteryState.ELotteryState_RollGift || m_CurrentState == ELotteryState.ELotteryState_None)
             {
-                m_fStateTimer = m_LotteryCfg.LotteryEggAnimationStopTime;
-                m_EggKickTimer = m_LotteryCfg.LotteryEggKickTime;
-                m_HideEggTimer = m_LotteryCfg.LotteryHideEggTime;
+                m_fStateTimer = (float)m_LotteryCfg.LotteryEggAnimationStopTime;
+                m_EggKickTimer = (float)m_LotteryCfg.LotteryEggKickTime;
+                m_HideEggTimer = (float)m_LotteryCfg.LotteryHideEggTime;
                 m_LotteryUI.SetHitBtnAble(false, false,false);
 
                 SoundTools.PlaySound(SOUND_ID.SOUND_ID_UI_COMMON_LOTTERY_BREAK);
@@ -798,7 +798,7 @@ public class LotteryMgr
     
     private void PlayRandomEggMovie()
     {
-        m_fStateTimer = m_LotteryCfg.LotteryEggSparkleChangeTime;
+        m_fStateTimer = (float)m_LotteryCfg.LotteryEggSparkleChangeTime;
 
         m_RollGiftItemIndex = 0;
 

@@ -1727,7 +1727,7 @@ public class MatchRoom
 
 	public void PlayAni(long charId, ERoomAction eAni)
 	{
-		if (WeddingProcessLogic.Instance.bStart || WeddingProcessLogic.Instance.eWeddingProcessState != WeddingProcessLogic.WEDDING_PROCESS_STATE.WEDDING_PROCESS_STATE_INIT)
+		if (WeddingProcessLogic.Instance.bStart || WeddingProcessLogic.Instance.eWeddingProcessState != WeddingProcessState.WPS_NONE)
 			return;
 
 

@@ -176,7 +176,7 @@ public class NoticeLogic
 
         string szUrl = m_NoticeUrlList[m_UrlIndex].PageUrl;
         PlatformToolsLogicMain.Instance.ResetMargin(GlobalScriptInstanceMgr.Instance._DynamicUI.ActiveNoticeUI.WebPage);
-        PlatformToolsLogicMain.Instance.OpenWebUrl(szUrl);
+        PlatformToolsLogicMain.Instance.OpenWebUrl(szUrl, false);
 
         m_szTitle = m_NoticeUrlList[m_UrlIndex].Name;
         m_szButton =  m_NoticeUrlList[m_UrlIndex].ButtonName;

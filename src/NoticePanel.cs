@@ -682,7 +682,7 @@ public static class NoticePanel
     public static void SaveDynamicCache(List<NoticeMsg> listNotification)
     {
         JsonData cache = new JsonData();
-        cache.SetJsonType(JsonType.Array);
+        cache.SetJsonType(LitJson.JsonType.Array);
         foreach (NoticeMsg n in listNotification)
         {
             Thrift.Transport.TMemoryBuffer buffer = new Thrift.Transport.TMemoryBuffer();

@@ -366,19 +366,19 @@ public class PhysicalSystemLogic {
         //不同货币类型的奖励表现也有不同吧！
         string strMessage = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.ACTIONPOWER_BUY);
         strMessage = strMessage.Replace("{0}", _marketInfo.CurrencyNum.ToString());
-        if (_marketInfo.CurrencyType == (byte)MONEY_TYPE.MONEY_RMB_DIAMOND)
+        if (_marketInfo.CurrencyType == (byte)ECurrencyType.EShopCurrencyIB)
         {
             //钻石
             string diamond = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.GAME_DIAMOND);
             strMessage = strMessage.Replace("{1}", diamond);
         }
-        else if (_marketInfo.CurrencyType == (byte)MONEY_TYPE.MONEY_RMB_CARD)
+        else if (_marketInfo.CurrencyType == (byte)ECurrencyType.EShopCurrencyLottery)
         {
             //绑定钻石
             string card = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.Game_Card);
             strMessage = strMessage.Replace("{1}", card);
         }
-        else if (_marketInfo.CurrencyType == (byte)MONEY_TYPE.MONEY_RMB_FREEDIAMOND)
+        else if (_marketInfo.CurrencyType == (byte)ECurrencyType.EShopCurrencyNewFree)
         {
             //非绑定钻石
             string freeDiamond = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.GAME_FREEDIAMOND);

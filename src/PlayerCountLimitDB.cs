@@ -18,15 +18,15 @@ public class PlayerCountLimitDB< T >
 
     private List<T> listData;
 
-    private ELRATEC_SAVEDATA keyDB = ELRATEC_SAVEDATA.ELRATEC_SAVEDATA_NONE;
+    private RRM_SAVEDATA keyDB = RRM_SAVEDATA.RRM_SAVEDATA_INVAILED;
 
     /// <summary>
-    /// A count of 0 or less, or the NONE or MAX key, is logged and throws FormatException.
+    /// A count of 0 or less, or the INVAILED or COUNT key, is logged and throws FormatException.
     /// </summary>
-    public PlayerCountLimitDB(int count, ELRATEC_SAVEDATA key)
+    public PlayerCountLimitDB(int count, RRM_SAVEDATA key)
     {                      
-        if (count <= 0 || key == ELRATEC_SAVEDATA.ELRATEC_SAVEDATA_NONE
-            || key == ELRATEC_SAVEDATA.ELRATEC_SAVEDATA_MAX)
+        if (count <= 0 || key == RRM_SAVEDATA.RRM_SAVEDATA_INVAILED
+            || key == RRM_SAVEDATA.RRM_SAVEDATA_COUNT)
         {
             string ErrorString = "PlayerCountLimitDB Error Init Param";
             ClientLog.Instance.LogError(ErrorString);

@@ -21,13 +21,13 @@ public class RoomInfoUI
         objTemp = GameObject.Find(strRoot + "/Button/Style/Type");
         if(null != objTemp)
         {
-            UISprite sprite = objTemp.GetComponent<UISprite>();
-            if(null != sprite)
+            UISprite typeSprite = objTemp.GetComponent<UISprite>();
+            if(null != typeSprite)
             {
                 if(Info.IsWaiting)
-                    sprite.spriteName = "Type2";
+                    typeSprite.spriteName = "Type2";
                 else
-                    sprite.spriteName = "Type1"; 
+                    typeSprite.spriteName = "Type1"; 
             }
         }
 

@@ -556,7 +556,7 @@ public class RoomPlayer3DInfo {
 	}
 
 	public void ShowChatMsg(ChatMsgRecord ChatInfo) {
-		if(ChatInfo == null || null == m_objVoiceGroup || null == m_objTextGroup || WeddingProcessLogic.Instance.eWeddingProcessState != EProcessState.EProcessState_RunningProcessBefore) {
+		if(ChatInfo == null || null == m_objVoiceGroup || null == m_objTextGroup || WeddingProcessLogic.Instance.eWeddingProcessState != WeddingProcessState.WPS_NONE) {
 			return;
 		}
 

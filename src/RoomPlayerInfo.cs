@@ -37,7 +37,7 @@ public class RoomPlayerInfo
             }
             else
             {
-                if (MatchRoom.Instance.RoomState == EMatchRoomState.Unknown)
+                if (MatchRoom.Instance.RoomState == MatchRoom.ERoomState.Max)
                 {
                     GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.Visiable(false);
                 }

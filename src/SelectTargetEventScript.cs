@@ -37,7 +37,7 @@ public class SelectTargetEventScript : MonoBehaviour
             return;
         }
 
-        if( GUISelectTarget.GetType() == ESelectTargetType.UseProps )
+        if( GUISelectTarget.GetType() == ESelectTargetType.UseItem )
         {
             List<long> alist = new List<long>();
             alist.Add( mInfo.charId );

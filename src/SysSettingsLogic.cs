@@ -337,7 +337,7 @@ public class SysSettingsLogic
                         GlobalScriptInstanceMgr.Instance._DynamicUI.SysSettingsUI.NormalUI.EfxVolumeValue = bSwitch ? 0.0f : m_fEffectVolume;
                     }
                     m_SettingArray.Set((int)(ESysSwitch.RefreshMusicList), !bSwitch);
-                    m_SettingArray.Set((int)(ESysSwitch.Download_music), !bSwitch);
+                    m_SettingArray.Set((int)(ESysSwitch.BatchMusicDownload), !bSwitch);
                     int fpsNum = bSwitch ? 30 : 60;
                     Application.targetFrameRate = CommonDefines.VersionShowFPS() ? 200 : fpsNum;
                     break;

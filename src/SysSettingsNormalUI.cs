@@ -17,7 +17,7 @@ public class SysSettingsNormalUI
     private GameObject m_ExfVolumeLabelGroup = null;
     private GameObject m_GraphicsSettingTip = null;
 
-    private UISprite[] m_UISwitch = new UISprite[(int)ESysSwitch.COUNT]; 
+    private UISprite[] m_UISwitch = new UISprite[(int)ESysSwitch.Max]; 
 
     public SysSettingsNormalUI( string strUIRoot )
     {
@@ -29,11 +29,11 @@ public class SysSettingsNormalUI
         m_InfoLabel = NGUITools.FindChildComponent<UILabel>( m_MainObj, "Pic/Label2" );
         
 
-        m_UISwitch[(int)ESysSwitch.FlyCameraMode] = NGUITools.FindChildComponent<UISprite>( m_MainObj, "Middle/2Power/Button/Background" );
-        m_UISwitch[(int)ESysSwitch.OpenWebLink] = NGUITools.FindChildComponent<UISprite>(m_MainObj, "Middle/1Web/Button/Background");
-        m_UISwitch[(int)ESysSwitch.MusicDownload] = NGUITools.FindChildComponent<UISprite>(m_MainObj, "Middle/3MusicDownLoad/Button/Background");
+        m_UISwitch[(int)ESysSwitch.Power] = NGUITools.FindChildComponent<UISprite>( m_MainObj, "Middle/2Power/Button/Background" );
+        m_UISwitch[(int)ESysSwitch.Web] = NGUITools.FindChildComponent<UISprite>(m_MainObj, "Middle/1Web/Button/Background");
+        m_UISwitch[(int)ESysSwitch.BatchMusicDownload] = NGUITools.FindChildComponent<UISprite>(m_MainObj, "Middle/3MusicDownLoad/Button/Background");
 
-        for( int i = 0; i < (int)ESysSwitch.COUNT; ++i )
+        for( int i = 0; i < (int)ESysSwitch.Max; ++i )
         {
             if( null == m_UISwitch[i] )
                 continue;
@@ -74,7 +74,7 @@ public class SysSettingsNormalUI
             return;
 
         int index = (int)eSwitch;
-        if( index < 0 || index >= (int)ESysSwitch.COUNT )
+        if( index < 0 || index >= (int)ESysSwitch.Max )
             return;
 
         if( null == m_UISwitch[index] )

@@ -94,7 +94,7 @@ public class TimeLimitLotteryActivityMgr
         if ( bOK )
         {
             SCStartFreeLotteryMsg msg = param as SCStartFreeLotteryMsg;
-            if ( msg.Type == LotteryType.FRUIT )
+            if ( msg.Type == LotteryType.FRUITSLOT )
             {
                 FruitSlotsMgr.Instance.UseItemOpenUI( msg.ItemId );
             }
@@ -155,7 +155,7 @@ public class TimeLimitLotteryActivityMgr
                     }
                 }
             }
-            else if ( lottery.Type == LotteryType.FRUIT )
+            else if ( lottery.Type == LotteryType.FRUITSLOT )
             {
                 if ( m_NearestFruitActivity == lottery )
                 {

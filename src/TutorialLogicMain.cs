@@ -127,9 +127,9 @@ public class TutorialLogicMain
         #region 设置延时消失参数和隐藏错误点击时间
         if (m_ClinetLoader != null && m_ClinetLoader.GetClientCfg() != null && this.ClientTutoConfig != null)
         {
-            m_fDynBtnFlyDurationTime = this.ClientTutoConfig.FDynFlyDurationTime;
-            m_fDynBtnActiveScaleTime = this.ClientTutoConfig.FDynBtnActiveScaleTime;
-            m_fDynBtnActiveCenterTime = this.ClientTutoConfig.FDynBtnActiveCenterTime;
+            m_fDynBtnFlyDurationTime = (float)this.ClientTutoConfig.FDynFlyDurationTime;
+            m_fDynBtnActiveScaleTime = (float)this.ClientTutoConfig.FDynBtnActiveScaleTime;
+            m_fDynBtnActiveCenterTime = (float)this.ClientTutoConfig.FDynBtnActiveCenterTime;
         }
         #endregion
 
@@ -232,7 +232,7 @@ public class TutorialLogicMain
 
                 Color oldcolor = m_TutorialUI.InfoLabel.color;
                 Color newcolor = new Color(oldcolor.r, oldcolor.g, oldcolor.b, 1f);
-                TweenColor.Begin(m_TutorialUI.InfoLabelObj, ClientTutoConfig.FNextLater, newcolor);
+                TweenColor.Begin(m_TutorialUI.InfoLabelObj, (float)ClientTutoConfig.FNextLater, newcolor);
             }
         }
         else
@@ -243,7 +243,7 @@ public class TutorialLogicMain
 
                 Color oldcolor = m_TutorialUI.InfoLabel.color;
                 Color newcolor = new Color(oldcolor.r, oldcolor.g, oldcolor.b, 1f);
-                TweenColor.Begin(m_TutorialUI.InfoLabelObj, ClientTutoConfig.FNextLater, newcolor);
+                TweenColor.Begin(m_TutorialUI.InfoLabelObj, (float)ClientTutoConfig.FNextLater, newcolor);
             }
         }
         #endregion
@@ -570,7 +570,7 @@ public class TutorialLogicMain
             m_fTimerToNext -= fDeltaTime;
             if (m_fTimerToNext < 0)
             {
-                OnNextLater(this.ClientTutoConfig.FNextLater);
+                OnNextLater((float)this.ClientTutoConfig.FNextLater);
             }
         }
         if (m_fTouchTimer >= 0)
@@ -665,7 +665,7 @@ public class TutorialLogicMain
         {
             return;
         }
-        OnNextLater(ClientTutoConfig.FNextLater);
+        OnNextLater((float)ClientTutoConfig.FNextLater);
     }
 
     public void OnNext()
@@ -860,7 +860,7 @@ public class TutorialLogicMain
     {
         if (m_TutoInfo != null)
         {
-            OnNextLater(ClientTutoConfig.FNextLater);
+            OnNextLater((float)ClientTutoConfig.FNextLater);
         }
     }
 
@@ -921,7 +921,7 @@ public class TutorialLogicMain
         {
             m_TutorialUI.SkipButton.SetActive(true);
         }
-        if (ShowDisLater(ClientTutoConfig.FNextLater))
+        if (ShowDisLater((float)ClientTutoConfig.FNextLater))
         {
             RemoveAllNote();
             CreateDynamicNote();
@@ -989,7 +989,7 @@ public class TutorialLogicMain
             if ((m_TutoInfo.NMtualType == ETutorialMtualType.Slide && eType != ETutorialMtualType.NoResponse)
                 || m_TutoInfo.NMtualType == eType)
             {
-                OnNextLater(ClientTutoConfig.FNextLater);
+                OnNextLater((float)ClientTutoConfig.FNextLater);
             }
         }
         else
@@ -1103,7 +1103,7 @@ public class TutorialLogicMain
         {
             Color oldcolor = m_TutorialUI.InfoLabel.color;
             Color newcolor = new Color(oldcolor.r, oldcolor.g, oldcolor.b, 1f);
-            TweenColor.Begin(m_TutorialUI.InfoLabelObj, this.ClientTutoConfig.FNextLater, newcolor);
+            TweenColor.Begin(m_TutorialUI.InfoLabelObj, (float)this.ClientTutoConfig.FNextLater, newcolor);
             
             if (!m_bMale)
             {
@@ -1192,7 +1192,7 @@ public class TutorialLogicMain
         else if (m_TutoInfo.NMtualType == ETutorialMtualType.TrdJudge)
         {
             CreateTrdNotes(0, 0, 2, true, true);
-            m_fTouchTimer = this.ClientTutoConfig.TrdJudgeBeatTime;
+            m_fTouchTimer = (float)this.ClientTutoConfig.TrdJudgeBeatTime;
         }
         else if (m_TutoInfo.NMtualType == ETutorialMtualType.TrdFull)
         {
@@ -1200,7 +1200,7 @@ public class TutorialLogicMain
         }
         else if (m_TutoInfo.NMtualType == ETutorialMtualType.DynClickAfterRound)
         {
-            m_fTouchTimer = this.ClientTutoConfig.DynBeatTime;
+            m_fTouchTimer = (float)this.ClientTutoConfig.DynBeatTime;
             foreach (DynamicLogicMain.BaseNote tempDynamicNote in m_DynNoteList)
             {
                 tempDynamicNote.fCreateTime = Time.realtimeSinceStartup -0.01f;
@@ -1644,28 +1644,28 @@ public class TutorialLogicMain
         if (m_TutoInfo.NMtualType == ETutorialMtualType.DynSlide)
         {
             fStopEndTime += 1;
-            fFlyingEndTime = this.ClientTutoConfig.DynSlitherStopTime;
-            fScaleEndTime = this.ClientTutoConfig.DynSlitherScaleTime;
+            fFlyingEndTime = (float)this.ClientTutoConfig.DynSlitherStopTime;
+            fScaleEndTime = (float)this.ClientTutoConfig.DynSlitherScaleTime;
         }
         else if (m_TutoInfo.NMtualType == ETutorialMtualType.DynClick)
         {
-            fFlyingEndTime = this.ClientTutoConfig.DynClickStopTime;
-            fScaleEndTime = this.ClientTutoConfig.DynClickScaleTime;
+            fFlyingEndTime = (float)this.ClientTutoConfig.DynClickStopTime;
+            fScaleEndTime = (float)this.ClientTutoConfig.DynClickScaleTime;
         }
         else if (m_TutoInfo.NMtualType == ETutorialMtualType.DynHold)
         {
-            fFlyingEndTime = this.ClientTutoConfig.DynHoldStopTime;
-            fScaleEndTime = this.ClientTutoConfig.DynHoldScaleTime;
+            fFlyingEndTime = (float)this.ClientTutoConfig.DynHoldStopTime;
+            fScaleEndTime = (float)this.ClientTutoConfig.DynHoldScaleTime;
         }
         else if (m_TutoInfo.NMtualType == ETutorialMtualType.DynRound)
         {
-            fFlyingEndTime = this.ClientTutoConfig.DynFlyingTime;
+            fFlyingEndTime = (float)this.ClientTutoConfig.DynFlyingTime;
             fScaleEndTime = 99999f;
             fStopEndTime = 99999f;
         }
         else if (m_TutoInfo.NMtualType == ETutorialMtualType.DynClickAfterRound)
         {
-            fScaleEndTime = this.ClientTutoConfig.DynScaleTime;
+            fScaleEndTime = (float)this.ClientTutoConfig.DynScaleTime;
             fFlyingEndTime = 0.01f;
             fStopEndTime = 99999f;
         }
@@ -1959,7 +1959,7 @@ public class TutorialLogicMain
         FindNote.Destroy(0.5f);
         if (m_DynNoteList.Count == 0 && m_TutoInfo != null && m_TutoInfo.NBtnType == (int)Define.TUTORIAL_LINE_BTN_TYPE.BTNTYPE_EXIST)
         {
-            OnNextLater(ClientTutoConfig.FNextLater);
+            OnNextLater((float)ClientTutoConfig.FNextLater);
         }
     }
 
@@ -2132,9 +2132,9 @@ public class TutorialLogicMain
     
     public void CreateTrdUi()
     {
-        m_fTrdTotalBeatTime = this.ClientTutoConfig.FTrdBeatTime;
-        m_fTrdGoodTime = this.ClientTutoConfig.FTrdGoodTime;
-        m_fTrdPerfectTime = this.ClientTutoConfig.FTrdPerfectTime;
+        m_fTrdTotalBeatTime = (float)this.ClientTutoConfig.FTrdBeatTime;
+        m_fTrdGoodTime = (float)this.ClientTutoConfig.FTrdGoodTime;
+        m_fTrdPerfectTime = (float)this.ClientTutoConfig.FTrdPerfectTime;
 
         if (m_DynamicUI.TrdtMainUI == null || !m_DynamicUI.TrdtMainUI.IsActive())
         {
@@ -2286,7 +2286,7 @@ public class TutorialLogicMain
                 {
                     if (m_fTrdCurrBeatTime > m_fTrdGoodTime || (i != 2 && m_fTrdCurrBeatTime < m_fTrdGoodTime))
                     {
-                        OnNextLater(ClientTutoConfig.FNextLater);
+                        OnNextLater((float)ClientTutoConfig.FNextLater);
                         m_DynamicUI.TrdtMainUI.TouchNote(i, eValue, false);
                     }
                     else
@@ -2416,14 +2416,14 @@ public class TutorialLogicMain
 
             if (m_TutoInfo.NMtualType == ETutorialMtualType.TrdBefore)
             {
-                fTempTotalTime = this.ClientTutoConfig.TrdFrontTotalTime;
+                fTempTotalTime = (float)this.ClientTutoConfig.TrdFrontTotalTime;
                 fTempPerfectTime = fTempTotalTime;
-                fTempGoodTime = this.ClientTutoConfig.TrdFrontTime;
+                fTempGoodTime = (float)this.ClientTutoConfig.TrdFrontTime;
             }
             else if (m_TutoInfo.NMtualType == ETutorialMtualType.TrdJudge)
             {
-                fTempTotalTime = this.ClientTutoConfig.TrdJudgeTotalTime;
-                fTempPerfectTime = this.ClientTutoConfig.TrdJudgeTime;
+                fTempTotalTime = (float)this.ClientTutoConfig.TrdJudgeTotalTime;
+                fTempPerfectTime = (float)this.ClientTutoConfig.TrdJudgeTime;
                 fTempGoodTime = fTempPerfectTime - 0.1f;
             }
             if (m_fTrdCurrBeatTime > fTempGoodTime 
@@ -2835,11 +2835,11 @@ public class TutorialLogicMain
     }
     public void ResetBgSound()
     {
-        SoundRecord.SysMusicVolumeUp(ClientTutoConfig.MusicVolume);
+        SoundRecord.SysMusicVolumeUp((float)ClientTutoConfig.MusicVolume);
     }
     public void SetDownBgSound()
     {
-        SoundRecord.SysMusicVolumeDown(ClientTutoConfig.MusicVolume);
+        SoundRecord.SysMusicVolumeDown((float)ClientTutoConfig.MusicVolume);
     }
 
     public void LoadSoundFailed(string szName)

@@ -3,6 +3,7 @@ public enum ELayer
     Default = 0,
     UI2D = 1,
     UI3D = 2,
+    Max = 3,
 }
 
 public enum ELegType
@@ -382,7 +383,9 @@ public enum ESysSwitch
     Web = 7,
     Shake = 8,
     BatchMusicDownload = 9,
-    Max = 10,
+    RefreshMusicList = 10,
+    SaveZivi = 11,
+    Max = 12,
 }
 
 public enum ESystemSwitch
@@ -482,6 +485,7 @@ public enum ETutorialMtualType
     DynRound = 15,
     DynClickAfterRound = 16,
     TrdClickAfterJudge = 17,
+    Null = 18,
 }
 
 public enum EUpdatePriority

@@ -18,13 +18,13 @@ public class MessageSerializationTests
     {
         CSQueryWishMsg query = new CSQueryWishMsg();
         query.CharId = 0;
-        query.Type = WishType.OVER;
+        query.Type = WishType.DONATE;
 
         CSQueryWishMsg got = RoundTrip<CSQueryWishMsg>(query);
 
         Assert.True(got.__isset.charId && got.__isset.type);
         Assert.False(got.__isset.startIndex || got.__isset.size);
-        Assert.Equal(WishType.OVER, got.Type);
+        Assert.Equal(WishType.DONATE, got.Type);
 
         SCMyGiftsMsg gifts = new SCMyGiftsMsg();
         gifts.Datas = null;

@@ -3768,7 +3768,9 @@ namespace ZenmeTec
     private byte _lvl;
     private byte _mode;
     private short _musicId;
+    private string _password;
     private CreateRoomType _roomType;
+    private string _title;
     private bool _watch;
 
     public RoomChannel Channel
@@ -3795,10 +3797,22 @@ namespace ZenmeTec
       set { __isset.musicId = true; _musicId = value; }
     }
 
+    public string Password
+    {
+      get { return _password; }
+      set { __isset.password = true; _password = value; }
+    }
+
     public CreateRoomType RoomType
     {
       get { return _roomType; }
       set { __isset.roomType = true; _roomType = value; }
+    }
+
+    public string Title
+    {
+      get { return _title; }
+      set { __isset.title = true; _title = value; }
     }
 
     public bool Watch
@@ -3815,7 +3829,9 @@ namespace ZenmeTec
       public bool lvl;
       public bool mode;
       public bool musicId;
+      public bool password;
       public bool roomType;
+      public bool title;
       public bool watch;
     }
 
@@ -3854,12 +3870,24 @@ namespace ZenmeTec
               TProtocolUtil.Skip(iprot, field.Type);
             break;
           case 5:
+            if (field.Type == TType.String)
+              Password = iprot.ReadString();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 6:
             if (field.Type == TType.I32)
               RoomType = (CreateRoomType)iprot.ReadI32();
             else
               TProtocolUtil.Skip(iprot, field.Type);
             break;
-          case 6:
+          case 7:
+            if (field.Type == TType.String)
+              Title = iprot.ReadString();
+            else
+              TProtocolUtil.Skip(iprot, field.Type);
+            break;
+          case 8:
             if (field.Type == TType.Bool)
               Watch = iprot.ReadBool();
             else
@@ -3901,15 +3929,27 @@ namespace ZenmeTec
         oprot.WriteI16(MusicId);
         oprot.WriteFieldEnd();
       }
+      if (Password != null && __isset.password)
+      {
+        oprot.WriteFieldBegin(new TField("password", TType.String, 5));
+        oprot.WriteString(Password);
+        oprot.WriteFieldEnd();
+      }
       if (__isset.roomType)
       {
-        oprot.WriteFieldBegin(new TField("roomType", TType.I32, 5));
+        oprot.WriteFieldBegin(new TField("roomType", TType.I32, 6));
         oprot.WriteI32((int)RoomType);
+        oprot.WriteFieldEnd();
+      }
+      if (Title != null && __isset.title)
+      {
+        oprot.WriteFieldBegin(new TField("title", TType.String, 7));
+        oprot.WriteString(Title);
         oprot.WriteFieldEnd();
       }
       if (__isset.watch)
       {
-        oprot.WriteFieldBegin(new TField("watch", TType.Bool, 6));
+        oprot.WriteFieldBegin(new TField("watch", TType.Bool, 8));
         oprot.WriteBool(Watch);
         oprot.WriteFieldEnd();
       }
@@ -3928,8 +3968,12 @@ namespace ZenmeTec
       sb.Append(Mode);
       sb.Append(",MusicId: ");
       sb.Append(MusicId);
+      sb.Append(",Password: ");
+      sb.Append(Password);
       sb.Append(",RoomType: ");
       sb.Append(RoomType);
+      sb.Append(",Title: ");
+      sb.Append(Title);
       sb.Append(",Watch: ");
       sb.Append(Watch);
       sb.Append(")");

@@ -2,8 +2,8 @@ namespace ZenmeTec
 {
 	public enum WishType
 	{
-		NOT_OVER,
-		OVER,
+		MAKED,
+		OVERED,
 		DONATE
 	}
 }

@@ -14,7 +14,7 @@ namespace Player
         static readonly string[][] Objects =
         {
             new[] { "/CommonScript" },
-            new[] { "/CommonScript/GameLogic", "ClientDataLoader", "UIAssetManager", "MusicDemoMain", "PlayerControl", "DynamicUI", "MainLoopScript" },
+            new[] { "/CommonScript/GameLogic", "ClientDataLoader", "UIAssetManager", "MusicDemoMain", "PlayerControl", "DynamicUI", "MainLoopScript", "AssetLoader" },
             new[] { "/CommonScript/ClientNetwork", "ClientNetwork", "ClientLogin" },
             new[] { "/CommonScript/OfflinePlay", "OfflinePlay" },
             new[] { "/CommonScript/Chat", "PlayerChat", "SoundRecord" },
@@ -86,7 +86,17 @@ namespace Player
                     }
                 }
             }
+            AddView("Scene/Logo.bytes", made["/UI Root (2D)/UICamera/Anchor/UIRootPanel"]);
             return missing;
+        }
+
+        // A part of the scene kept as a view under assets/ (the stand-in's plain bundle format).
+        static void AddView(string file, GameObject parent)
+        {
+            AssetBundle view = AssetBundle.CreateFromMemory(System.IO.File.ReadAllBytes(Application.dataPath + "/" + file)).assetBundle;
+            var go = (GameObject)UnityEngine.Object.Instantiate(view.mainAsset);
+            go.name = view.mainAsset.name;
+            go.transform.parent = parent.transform;
         }
 
         public static void Run(int frames)

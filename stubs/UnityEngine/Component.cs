@@ -33,6 +33,11 @@ namespace UnityEngine
             get { return owner.GetComponent<Collider>(); }
         }
 
+        public Camera camera
+        {
+            get { return owner.GetComponent<Camera>(); }
+        }
+
         public T GetComponent<T>()
         {
             return owner.GetComponent<T>();

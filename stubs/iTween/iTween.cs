@@ -1,7 +1,8 @@
 // Stands in for the iTween tweening plug-in: MoveTo along a path, RotateTo, ShakePosition and
 // AudioTo, each a component on the target that advances with the engine's frames and, when done,
 // sends its "oncomplete" message to "oncompletetarget" (the target itself by default). Stop ends
-// every tween on an object. Hashtable keys are matched without regard to case.
+// every tween on an object. Hashtable keys are matched without regard to case. Every tween runs
+// linear, the one ease type the game names.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -158,7 +159,7 @@ public class iTween : MonoBehaviour
     {
         m_Elapsed += Time.deltaTime;
         float t = (m_Time <= 0f) ? 1f : Mathf.Clamp01(m_Elapsed / m_Time);
-        Apply(Ease(t), t >= 1f);
+        Apply(t, t >= 1f);
         if (t >= 1f)
         {
             enabled = false;
@@ -232,12 +233,6 @@ public class iTween : MonoBehaviour
         Vector3 p3 = m_Path[Mathf.Min(i + 2, count - 1)];
         return 0.5f * ((2f * p1) + (p2 - p0) * u + (2f * p0 - 5f * p1 + 4f * p2 - p3) * (u * u)
                        + (3f * p1 - p0 - 3f * p2 + p3) * (u * u * u));
-    }
-
-    float Ease(float t)
-    {
-        // linear is the one ease type the game names; any other name runs linear as well.
-        return t;
     }
 
     void Complete()
