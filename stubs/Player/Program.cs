@@ -40,6 +40,10 @@ namespace Player
                 {
                     Console.Error.WriteLine(line + ": " + e.Message);
                 }
+                if (Application.QuitRequested)
+                {
+                    break;
+                }
             }
             return 0;
         }

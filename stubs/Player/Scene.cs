@@ -69,7 +69,9 @@ namespace Player
                     Component c = null;
                     try
                     {
-                        c = go.AddComponent(entry[i]);
+                        // The engine's own components (Camera, AudioSource) by type, the game's scripts by class name.
+                        Type engineType = typeof(Camera).Assembly.GetType("UnityEngine." + entry[i]);
+                        c = engineType != null ? go.AddComponent(engineType) : go.AddComponent(entry[i]);
                     }
                     catch (Exception e)
                     {
