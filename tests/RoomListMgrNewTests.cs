@@ -36,6 +36,7 @@ public class RoomListMgrNewTests
 
     private static RoomListMgrNew Fresh()
     {
+        OfflinePlay.Offline = false; // the room list is only kept online
         RoomListMgrNew mgr = RoomListMgrNew.Instance;
         mgr.Destory();
         mgr.FilterRoomList(RoomChannel.FREE, RoomListMgrNew.ERoomFilter.All);
