@@ -19,7 +19,7 @@ public class ClientNetwork : MonoBehaviour
     private const float RECONNECT_TIME = 30.0f;
     private const float PING_DISCONNECT_TIME = 60;
     private const float SEND_PING_TIME = 5.0f;
-    private string m_strIPAddr = "127.0.0.1";
+    private string m_strIPAddr = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
 
     public string IPAddr
     {
@@ -33,7 +33,7 @@ public class ClientNetwork : MonoBehaviour
         }
     }
 
-    private string m_strServerPort = "7070";
+    private string m_strServerPort = Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "7070";
 
     public string ServerPort
     {

@@ -237,10 +237,11 @@ public class CommonDefines
     //region_list_v3
     public static string GetRegionURL()
     {
-        // Only development builds use the internal host; both URLs carry the client version and F
-        // value as query parameters, read each time the method runs.
-        return IsDevVersion() ? ("http://10.248.33.34/login_gateway/gateway/region_list_v3.json?version=" + GlobalValue.VersionClient + "&f_val=" + GlobalValue.GameFValue) :
-                          ("http://gateway.example/login_gateway/gateway/region_list_v3.json?version=" + GlobalValue.VersionClient + "&f_val=" + GlobalValue.GameFValue);
+        // The gateway is the setting GAME_GATEWAY_URL when set; otherwise only development builds use
+        // the internal host. The URL carries the client version and F value as query parameters, read
+        // each time the method runs.
+        return (System.Environment.GetEnvironmentVariable("GAME_GATEWAY_URL") ?? (IsDevVersion() ? "http://10.248.33.34" : "http://gateway.example")) +
+                          "/login_gateway/gateway/region_list_v3.json?version=" + GlobalValue.VersionClient + "&f_val=" + GlobalValue.GameFValue;
 
     }
 

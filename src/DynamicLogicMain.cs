@@ -262,6 +262,10 @@ public class DynamicLogicMain
                 obj = null != ui ? ui.GetDynPoint(iSurface) : null;
                 break;
         }
+        if (null != obj && (note is HitNote || note is SliderNote))
+        {
+            obj.AddComponent<DynTouchEvent>();
+        }
         note.eType = input.eStyle;
         note.Obj = obj;
         note.Id = (byte)input.nID;
@@ -275,7 +279,7 @@ public class DynamicLogicMain
             {
                 note.fEndTime = last.nTime * 0.001f;
             }
-            note.vFirstPos = new Vector3(input.vInputPoint[0].x, input.vInputPoint[0].y, input.nID * 10);
+            note.vFirstPos = new Vector3(input.vInputPoint[0].nPosX, input.vInputPoint[0].nPosY, input.nID * 10);
             if (null != obj)
             {
                 if (null != MusicMain.MusicUIRoot)

@@ -202,7 +202,7 @@ public static class LimitMethods
             }
         }
 
-        return Value;
+        return true;
     }
 
     static bool HANDLE_LIMIT_EXEC_POPULARITY(HandleTarget Target, LimitData Limit)
@@ -232,7 +232,7 @@ public static class LimitMethods
             }
         }
 
-        return Value;
+        return true;
     }
 
     static bool HANDLE_LIMIT_EXEC_Score(HandleTarget Target, LimitData Limit)
@@ -262,7 +262,7 @@ public static class LimitMethods
             }
         }
 
-        return Value;
+        return true;
     }
 
     static bool HANDLE_LIMIT_EXEC_FRIENDSHIP(HandleTarget Target, LimitData Limit)

@@ -1,12 +1,15 @@
-// The rows of the sound table (SoundListTabLine.M_wId): effects and background music.
+// The rows of the sound table (SoundListTabLine.M_wId): effects and background music. The
+// TRD_PLAY_INPUT_* are no rows but places in MusicDemoMain.PlayBeatSound's list of beat sounds:
+// GOOD and GREAT its TRADI_GOOD and TRADI_GREAT, ERR (an accepted beat press) its NOTE_SUCCEED and
+// NG (a combo break) its NOTE_FAILED.
 public enum SOUND_ID
 {
     MUSIC_ID_LOGIN_MUSIC = 1,
     MUSIC_ID_BACKGROUND_PROLP121 = 2,
-    TRD_PLAY_INPUT_GOOD = 3,
-    TRD_PLAY_INPUT_GREAT = 4,
-    TRD_PLAY_INPUT_NG = 5,
-    TRD_PLAY_INPUT_ERR = 6,
+    TRD_PLAY_INPUT_GOOD = 15,
+    TRD_PLAY_INPUT_GREAT = 16,
+    TRD_PLAY_INPUT_NG = 18,
+    TRD_PLAY_INPUT_ERR = 17,
     SOUND_ID_TRADI_GOOD = 7,
     SOUND_ID_TRADI_GREAT = 8,
     SOUND_ID_TRADI_MISS = 9,

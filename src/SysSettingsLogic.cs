@@ -8,7 +8,7 @@ public class SysSettingsLogic
     public const int MAX_GRAPHICS_QUALITY = 2;
 
     private bool m_bInit = false;
-    private static bool[] DefaultSwitch = { false, true, true, true, false, true, false, false, true, false };
+    private static bool[] DefaultSwitch = { false, true, true, true, false, true, false, false, true, false, true, false };
     private SettingData m_SetttingData = new SettingData();
 
     private MESSAGE_ID m_eTitleID = MESSAGE_ID.MAX;

@@ -1,23 +1,70 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
+// The start program run as a person runs it, in a process of its own (the game's singletons keep
+// their state for the whole process): 100 frames, then the screen it prints.
 public class StartTests
 {
-    const string LogoUI = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/Logo/LogoUI";
-
-    // The first scene as the start program builds it: the logo screen comes up and the resource
-    // check runs; with no resource server set (GAME_DATA_URL) and nothing installed before, the check
-    // fails and the logo screen leaves only the way out.
+    // With the installed packages under assets/StreamingAssets (GAME_DATA_URL unset: the resource
+    // check reads the version file there too), the logo screen gives way to the login screen.
     [Fact]
-    public void FirstSceneShowsTheLogoScreenAndStopsAtTheResourceCheck()
+    public void StartReachesTheLoginScreen()
     {
-        EngineLoop.Reset();
-        Player.Scene.Build();
-        Player.Scene.Run(60);
+        string screen = RunStart(null);
 
-        Assert.NotNull(GameObject.Find(LogoUI + "/ProgressBar"));
-        Assert.NotNull(GameObject.Find(LogoUI + "/MsgBox1/QuitButton"));
-        Assert.Null(GameObject.Find(LogoUI + "/MsgBox"));
-        EngineLoop.Reset();
+        Assert.Contains("LoginUI(Clone)", screen);
+        Assert.Contains("LoginButton [button]", screen);
+        Assert.DoesNotContain("LogoUI", screen);
+    }
+
+    // A resource server that has no version file, on a first install: the check fails and the
+    // logo screen leaves only the way out.
+    [Fact]
+    public void StartStopsAtTheResourceCheckWithoutAVersionFile()
+    {
+        string screen = RunStart("file://" + Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+
+        Assert.Contains("MsgBox1", screen);
+        Assert.Contains("QuitButton [button]", screen);
+        Assert.DoesNotContain("LoginUI", screen);
+    }
+
+    static string RunStart(string dataUrl)
+    {
+        string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", typeof(Player.Scene).Assembly.Location);
+        start.RedirectStandardInput = true;
+        start.RedirectStandardOutput = true;
+        start.RedirectStandardError = true;
+        start.Environment["UNITY_DATA_PATH"] = Application.dataPath;
+        start.Environment["UNITY_PERSISTENT_DATA_PATH"] = saved;
+        start.Environment.Remove("GAME_DATA_URL");
+        if (dataUrl != null)
+        {
+            start.Environment["GAME_DATA_URL"] = dataUrl;
+        }
+        try
+        {
+            using (Process player = Process.Start(start))
+            {
+                player.ErrorDataReceived += (sender, e) => { };
+                player.BeginErrorReadLine();
+                player.StandardInput.Write("frames 100\nscreen\nquit\n");
+                player.StandardInput.Close();
+                string screen = player.StandardOutput.ReadToEnd();
+                player.WaitForExit();
+                return screen;
+            }
+        }
+        finally
+        {
+            if (Directory.Exists(saved))
+            {
+                Directory.Delete(saved, true);
+            }
+        }
     }
 }

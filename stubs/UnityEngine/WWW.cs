@@ -49,7 +49,8 @@ namespace UnityEngine
         {
             if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
             {
-                return Uri.UnescapeDataString(url.Substring("file://".Length));
+                // A query ("?p=...", to get past caches) is no part of the file's path.
+                return Uri.UnescapeDataString(url.Substring("file://".Length).Split('?')[0]);
             }
             return url;
         }

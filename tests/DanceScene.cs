@@ -1,0 +1,28 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+// The first scene as the start program builds it, for the dance modes' tests that reach MusicDemoMain:
+// GlobalScriptInstanceMgr is pointed at this scene's objects (and at none after Clear), as
+// TestDataLoader does for the data loader alone; the loader gets the score option table the test gives.
+static class DanceScene
+{
+    public static MusicDemoMain Build(ScoreOption option)
+    {
+        EngineLoop.Reset();
+        Player.Scene.Build();
+        typeof(GlobalScriptInstanceMgr).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null)
+            .Invoke(GlobalScriptInstanceMgr.Instance, null);
+        Player.Scene.Run(1);
+        ClientDataLoader loader = GlobalScriptInstanceMgr.Instance._DataLoader;
+        XmlLoader xml = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(loader);
+        xml.ParseThriftScoreOption(TestDataLoader.Bytes(option));
+        return GlobalScriptInstanceMgr.Instance._MusicMain;
+    }
+
+    public static void Clear()
+    {
+        DynamicLogicMain.Instance.ClearDynData();
+        TestDataLoader.Remove();
+    }
+}

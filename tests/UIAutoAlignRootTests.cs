@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class UIAutoAlignRootTests
+{
+    // Runs body on a screen of the given size, then puts the default screen and its cached mode back.
+    static void OnScreen(int width, int height, Action body)
+    {
+        Environment.SetEnvironmentVariable("UNITY_SCREEN_WIDTH", width.ToString());
+        Environment.SetEnvironmentVariable("UNITY_SCREEN_HEIGHT", height.ToString());
+        try
+        {
+            body();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("UNITY_SCREEN_WIDTH", null);
+            Environment.SetEnvironmentVariable("UNITY_SCREEN_HEIGHT", null);
+            UIAutoAlignRoot.CurrentScreenWidth = 0;
+            UIAutoAlignRoot.CurrentScreenHeight = 0;
+            UIAutoAlignRoot.GetMatchAlignIndex(true);
+        }
+    }
+
+    // The UI root picks its layout from the screen when it starts and converts root units to pixels.
+    [Fact]
+    public void RootTakesTheModeOfTheScreenAndScalesToIt()
+    {
+        EngineLoop.Reset();
+        OnScreen(2048, 1536, () =>
+        {
+            UIAutoAlignRoot root = new GameObject("UI Root (2D)").AddComponent<UIAutoAlignRoot>();
+            EngineLoop.RunFrame(1f / 30f);
+
+            Assert.Equal(UIAutoAlign.AlignResolution.RES_4P3, root.m_AlignMode);
+            Assert.True(UIAutoAlignRoot.PerfectMatchAlign);
+            Assert.Equal(200f, root.Root2ScreenH(100f));
+            Assert.Equal(50f, root.Screen2RootH(100f));
+        });
+        EngineLoop.Reset();
+    }
+
+    [Fact]
+    public void RatioBetweenEntriesTakesTheLargestOneItExceeds()
+    {
+        OnScreen(1400, 1000, () =>
+        {
+            Assert.Equal((int)UIAutoAlign.AlignResolution.RES_4P3, UIAutoAlignRoot.GetMatchAlignIndex(true));
+            Assert.False(UIAutoAlignRoot.PerfectMatchAlign);
+        });
+        OnScreen(2000, 1000, () =>
+        {
+            Assert.Equal((int)UIAutoAlign.AlignResolution.RES_16P9_6, UIAutoAlignRoot.GetMatchAlignIndex(true));
+        });
+        OnScreen(1136, 640, () =>
+        {
+            Assert.Equal((int)UIAutoAlign.AlignResolution.RES_16P9, UIAutoAlignRoot.GetMatchAlignIndex(true));
+            Assert.True(UIAutoAlignRoot.PerfectMatchAlign);
+        });
+    }
+}
