@@ -175,7 +175,7 @@ public class FriendLogicMain
             {
                 FriendInfo info = new FriendInfo(card);
                 info.Online = card.Online;
-                info.isFriend = (type == EFriendType.Friend);
+                info.twoWay = (type == EFriendType.Friend);
                 list.Add(info);
             }
         }
@@ -254,7 +254,7 @@ public class FriendLogicMain
         FriendInfo info = GetFriendInfo(charId, true, EFriendType.Friend);
         info.BusinessCardInfo.Copy(msg.Info);
         info.Online = msg.Info.Online;
-        info.isFriend = true;
+        info.twoWay = true;
         EventMgr.Instance.FireEvent(EEventType.UpdateFriendList, new FriendListUpdate(EFriendType.Friend, GetFriendList(EFriendType.Friend)));
         if (null != FriendUI && null != FriendUI.searchPanel)
         {
@@ -375,7 +375,6 @@ public class FriendLogicMain
     //------------------------语音信箱------------------------
     public void QueryFriendVoiceBoxMsgList()
     {
-        TryVoiceMsgCache();
         GlobalScriptInstanceMgr.Instance._NetWork.StartSendMsg(new CSQueryConversationListMsg());
     }
 

@@ -968,9 +968,7 @@ public class MatchRoom
 		}
 		else
 		{
-			int index = GetRoomPlayerIndex(id);
-
-			EventMgr.Instance.FireEvent(EEventType.MatchRoom_ClearPlayerInfo, index);
+			RecvExitRoom(id, true, false);
 		}
 	}
 

@@ -86,8 +86,16 @@ public class ClientLoginTests
         ClientLogin.SelSrvName = ClientLogin.SelLineName = ClientLogin.SelLineGsId = string.Empty;
         ClientLogin.GameServerLst.Clear();
         ControlPlayer.UserInfo = null;
+        ClientLogin.FirstLogin = true;
         // The login message's send interval, kept per message type on the clock that EngineLoop.Reset restarts.
         ((IDictionary)typeof(CommonHeader).GetField("gMap_SendMsgTick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+        // The chat contacts that a login makes listen for the friend and guild events, which they can only take in a scene.
+        ChatContactInfoMgr contacts = ChatContactInfoMgr.Instance;
+        IDictionary map = (IDictionary)typeof(EventMgr).GetField("m_mapHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(EventMgr.Instance);
+        foreach (List<HandleEvent> handlers in map.Values)
+        {
+            handlers.RemoveAll(h => h.Target == contacts);
+        }
     }
 
     // The login message goes out once connected; the server's user info takes the player online under that account.

@@ -10,6 +10,8 @@ static class DanceScene
     public static MusicDemoMain Build(ScoreOption option)
     {
         EngineLoop.Reset();
+        // The asset loader's queues are static: loads that an earlier scene asked for are dropped, as a new process has none.
+        typeof(AssetLoader).GetField("m_bIsInitAssetLoad", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         Player.Scene.Build();
         typeof(GlobalScriptInstanceMgr).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null)
             .Invoke(GlobalScriptInstanceMgr.Instance, null);

@@ -1,3 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Thrift.Protocol;
+using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
@@ -22,5 +29,288 @@ public class MatchRoomTests
         room.RecvLock(Lock(0, "4321"));
         Assert.Equal(string.Empty, room.RoomPassword);
         Assert.Equal(0, room.IsLock);
+    }
+
+    // The game's whole first scene, signed in as player 7 ("Dancer") against a server on this machine;
+    // the singletons built before this scene (MatchRoom, Bag, StageMgr) are pointed at its objects. Returns the server's side.
+    internal static Socket SignIn(TcpListener listener)
+    {
+        DanceScene.Build(new ScoreOption());
+        s_Received.Clear();
+        ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsFirstDataLoad);
+        Socket server = ClientLoginTests.LoginTo(GameObject.Find("/CommonScript/ClientNetwork").GetComponent<ClientLogin>(), listener);
+        Tables();
+        SCUserInfoMsg info = new SCUserInfoMsg();
+        info.CharId = 7;
+        info.Name = "Dancer";
+        Send(server, SCMessageType.SC_USER_INFO_MSG, info);
+        Send(server, SCMessageType.SC_BODY_ITEMS_INFO_MSG, new SCBodyItemsInfoMsg());
+        ClientLoginTests.RunUntil(() => GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer != null);
+        s_RoomControl = RoomControl.GetValue(MatchRoom.Instance);
+        RoomControl.SetValue(MatchRoom.Instance, GlobalScriptInstanceMgr.Instance._PlayerControl);
+        s_BagLoader = BagLoader.GetValue(Bag.Instance);
+        BagLoader.SetValue(Bag.Instance, GlobalScriptInstanceMgr.Instance._DataLoader);
+        s_StageLoader = StageLoader.GetValue(StageMgr.Instance);
+        StageLoader.SetValue(StageMgr.Instance, GlobalScriptInstanceMgr.Instance._DataLoader);
+        return server;
+    }
+
+    // The tables a signed-in player needs (the shipped ones are empty; the data loads may still be running,
+    // so they are given again where used): no initial avatars, no action power cost, no stage points.
+    internal static void Tables()
+    {
+        BaseCfg cfg = new BaseCfg();
+        cfg.InitAvatar = new InitAvatar();
+        cfg.InitAvatar.vAvatar = new List<AvatarSettings>();
+        cfg.ActionPowerCfg = new ActionPowerCfg();
+        Loader().ParseThriftBaseCfg(TestDataLoader.Bytes(cfg));
+        StagePointArray points = new StagePointArray();
+        points.VStagePoint = new List<StagePoint>();
+        Loader().ParseThriftStagePoint(TestDataLoader.Bytes(points));
+    }
+
+    internal static XmlLoader Loader()
+    {
+        return (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+    }
+
+    internal static void SignOut(TcpListener listener)
+    {
+        listener.Stop();
+        if (GlobalScriptInstanceMgr.Instance._PlayerControl != null)
+        {
+            MatchRoom.Instance.Reset();
+        }
+        MatchRoom.Instance.MatchEndTime = 0f;
+        RoomControl.SetValue(MatchRoom.Instance, s_RoomControl);
+        BagLoader.SetValue(Bag.Instance, s_BagLoader);
+        StageLoader.SetValue(StageMgr.Instance, s_StageLoader);
+        ClientLoginTests.CleanUp();
+        DanceScene.Clear();
+    }
+
+    static readonly FieldInfo RoomControl = typeof(MatchRoom).GetField("m_PlayerControl", BindingFlags.NonPublic | BindingFlags.Instance);
+    static object s_RoomControl;
+    static readonly FieldInfo BagLoader = typeof(Bag).GetField("m_DataLoader", BindingFlags.NonPublic | BindingFlags.Instance);
+    static object s_BagLoader;
+    static readonly FieldInfo StageLoader = typeof(StageMgr).GetField("m_ClinetLoader", BindingFlags.NonPublic | BindingFlags.Instance);
+    static object s_StageLoader;
+    static readonly List<byte> s_Received = new List<byte>();
+
+    internal static void Send(Socket server, short msgType, TBase msg)
+    {
+        server.Send(SocketClient.BuildFrame(msgType, msg));
+    }
+
+    // The next message of type T the client sends (running frames meanwhile); the others are passed over.
+    internal static T Read<T>(Socket server, int nFrames = 200) where T : TBase, new()
+    {
+        short wanted = CSMessageHelper.getMessageType(typeof(T));
+        byte[] buffer = new byte[4096];
+        for (int i = 0; i < nFrames; i++)
+        {
+            short msgType;
+            byte[] body;
+            while (SocketClient.ReadFrame(s_Received, out msgType, out body))
+            {
+                if (msgType == wanted)
+                {
+                    T msg = new T();
+                    ClientThriftSerialize.DeSerialize(msg, body);
+                    return msg;
+                }
+            }
+            ClientLoginTests.Frames(1);
+            while (server.Available > 0)
+            {
+                s_Received.AddRange(new ArraySegment<byte>(buffer, 0, server.Receive(buffer)));
+            }
+        }
+        throw new Exception(typeof(T).Name + " was not sent");
+    }
+
+    // Whether the client sends a T within a few frames.
+    internal static bool Sends<T>(Socket server) where T : TBase, new()
+    {
+        try
+        {
+            Read<T>(server, 20);
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    private static RoomMemberInfo Member(long lCharId, int nSeat, byte bReady)
+    {
+        RoomMemberInfo info = new RoomMemberInfo();
+        info.CharId = lCharId;
+        info.SeatId = (short)nSeat;
+        info.Name = "P" + lCharId;
+        info.PrepareStatus = bReady;
+        info.PlayerBaseInfo = new PlayerBaseInfo();
+        info.AvatarInfos = new List<AvatarInfo>();
+        return info;
+    }
+
+    // The server's answer to a created room: the room with the player (7) in seat 0 as its leader.
+    private static void EnterRoom(Socket server, params RoomMemberInfo[] others)
+    {
+        SCJoinDanceRoomMsg join = new SCJoinDanceRoomMsg();
+        join.RoomId = 55;
+        join.LeaderCharId = 7;
+        join.SongId = 12;
+        join.Members = new List<RoomMemberInfo> { Member(7, 0, 1) };
+        join.Members.AddRange(others);
+        Tables();
+        Send(server, SCMessageType.SC_JOIN_DANCE_ROOM_MSG, join);
+        ClientLoginTests.RunUntil(() => MatchRoom.Instance.RoomID == 55);
+    }
+
+    [Fact]
+    public void CreatingARoomAsksTheServerAndItsAnswerSeatsThePlayerAsLeader()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            RoomListMgrNew.Instance.SureCreateRoom();
+            CSCreateDanceRoomMsg cs = Read<CSCreateDanceRoomMsg>(server);
+            Assert.Equal(RoomChannel.FREE, cs.Channel);
+            Assert.Equal(CreateRoomType.NORMAL, cs.RoomType);
+
+            EnterRoom(server);
+            MatchRoom room = MatchRoom.Instance;
+            Assert.Equal(MatchRoom.ERoomState.InRoom, room.RoomState);
+            Assert.True(room.IsLeader());
+            Assert.Equal(12, room.MusicID);
+            Assert.Same(GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer, room.GetRoomPlayer(0));
+        }
+        finally
+        {
+            SignOut(listener);
+        }
+    }
+
+    // A player who joins takes the seat the server names, and his ready state follows the server's.
+    [Fact]
+    public void AJoiningPlayerIsSeatedAndHisReadyStateFollowsTheServer()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            EnterRoom(server);
+            SCAddRoomMemberMsg add = new SCAddRoomMemberMsg();
+            add.MemberInfo = Member(9, 2, 0);
+            Send(server, SCMessageType.SC_ADD_ROOM_MEMBER_MSG, add);
+            MatchRoom room = MatchRoom.Instance;
+            ClientLoginTests.RunUntil(() => room.GetRoomPlayerInfo(9) != null);
+            Assert.Equal(2, room.GetRoomPlayerIndex(9));
+            Assert.Equal(9, room.GetRoomPlayer(2).CharId);
+            Assert.False(room.GetRoomPlayerInfo(9).IsReady());
+
+            SCPrepareDanceStatusMsg ready = new SCPrepareDanceStatusMsg();
+            ready.CharId = 9;
+            ready.Status = 1;
+            Send(server, SCMessageType.SC_PREPARE_DANCE_STATUS_MSG, ready);
+            ClientLoginTests.RunUntil(() => room.GetRoomPlayerInfo(9).IsReady());
+        }
+        finally
+        {
+            SignOut(listener);
+        }
+    }
+
+    // The leader's start is only sent once everyone seated is ready; the server's go loads the music.
+    [Fact]
+    public void TheLeaderStartsOnlyWhenAllAreReadyAndTheServersGoStartsLoading()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            EnterRoom(server, Member(9, 1, 0));
+            MatchRoom room = MatchRoom.Instance;
+            Assert.NotNull(room.GetRoomPlayer(1));
+            room.MatchEndTime = Time.realtimeSinceStartup - 9f;
+            room.Start();
+            Assert.False(Sends<CSReqStartRoomDanceMsg>(server));
+
+            SCPrepareDanceStatusMsg ready = new SCPrepareDanceStatusMsg();
+            ready.CharId = 9;
+            ready.Status = 1;
+            Send(server, SCMessageType.SC_PREPARE_DANCE_STATUS_MSG, ready);
+            ClientLoginTests.RunUntil(() => room.GetRoomPlayerInfo(9).IsReady());
+            room.Start();
+            Read<CSReqStartRoomDanceMsg>(server);
+
+            Send(server, SCMessageType.SC_BEGIN_LOAD_MUSIC_MSG, new SCBeginLoadMusicMsg());
+            ClientLoginTests.RunUntil(() => room.RoomState == MatchRoom.ERoomState.StartReady);
+            Send(server, SCMessageType.SC_BEGIN_COUNT_DOWN_MSG, new SCBeginCountDownMsg());
+            ClientLoginTests.RunUntil(() => room.IsCountDown);
+        }
+        finally
+        {
+            SignOut(listener);
+        }
+    }
+
+    // Right after a dance the start is held back, even with everyone ready.
+    [Fact]
+    public void TheStartIsHeldBackRightAfterADance()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            EnterRoom(server, Member(9, 1, 1));
+            MatchRoom room = MatchRoom.Instance;
+            room.MatchEndTime = Time.realtimeSinceStartup;
+            room.Start();
+            Assert.False(Sends<CSReqStartRoomDanceMsg>(server));
+
+            room.MatchEndTime = Time.realtimeSinceStartup - 9f;
+            room.Start();
+            Read<CSReqStartRoomDanceMsg>(server);
+        }
+        finally
+        {
+            SignOut(listener);
+        }
+    }
+
+    // A player who leaves frees his seat; when the leader leaves, the server names the new one.
+    [Fact]
+    public void ALeavingPlayerFreesHisSeatAndTheServerNamesTheNewLeader()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            EnterRoom(server, Member(9, 1, 0));
+            MatchRoom room = MatchRoom.Instance;
+            SCExitRoomMsg exit = new SCExitRoomMsg();
+            exit.CharId = 9;
+            Send(server, SCMessageType.SC_EXIT_ROOM_MSG, exit);
+            ClientLoginTests.RunUntil(() => room.GetRoomPlayer(1) == null);
+            Assert.Null(room.GetRoomPlayerInfo(9));
+
+            SCReplaceLeaderMsg leader = new SCReplaceLeaderMsg();
+            leader.NewLeaderCharId = 9;
+            Send(server, SCMessageType.SC_REPLACE_LEADER_MSG, leader);
+            ClientLoginTests.RunUntil(() => !room.IsLeader());
+        }
+        finally
+        {
+            SignOut(listener);
+        }
     }
 }

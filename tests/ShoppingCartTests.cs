@@ -1,4 +1,7 @@
+using System.Linq;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 using ZenmeTec;
 
@@ -55,5 +58,77 @@ public class ShoppingCartTests
         Assert.Same(msg.Items[0], ShoppingCart.Instance.GetMallItemInfo(60003));
         ShoppingCart.Instance.ClearMallItemCache();
         Assert.Null(ShoppingCart.Instance.GetMallItemInfo(60003));
+    }
+
+    private static SCOperResultMsg CartResult(int nResult)
+    {
+        SCOperResultMsg msg = new SCOperResultMsg();
+        msg.OperType = ResultOperType.BUY_FROM_CART;
+        msg.Result = nResult;
+        return msg;
+    }
+
+    // The cart is bought in one message; the server puts the items in the bag and its success empties the cart.
+    [Fact]
+    public void BuyingTheCartSendsItsItemsAndTheServersSuccessEmptiesItIntoTheBag()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            BaseItemArray table = new BaseItemArray();
+            BaseItem row = new BaseItem();
+            row.NId = 60010;
+            table.VBaseItem = new List<BaseItem> { row };
+            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(table));
+            ShoppingCart.Instance.AddItem(Prop(60010));
+            ShoppingCart.Instance.AddItem(Prop(60010));
+
+            ShoppingCart.Instance.Buy();
+            CSBuyMultiItemsMsg cs = MatchRoomTests.Read<CSBuyMultiItemsMsg>(server);
+            Assert.Equal(60010, cs.Items[0].ItemId);
+            Assert.Equal(2, cs.Items[0].Count);
+
+            SCAddBagItemsMsg add = new SCAddBagItemsMsg();
+            BaseItemInfo bought = new BaseItemInfo();
+            bought.Type = 1;
+            bought.TemplateId = 60010;
+            bought.InstanceId = 900;
+            bought.Count = 2;
+            add.BaseItems = new List<BaseItemInfo> { bought };
+            MatchRoomTests.Send(server, SCMessageType.SC_ADD_BAG_ITEMS_MSG, add);
+            MatchRoomTests.Send(server, SCMessageType.SC_OPER_RESULT_MSG, CartResult(1));
+            ClientLoginTests.RunUntil(() => ShoppingCart.Instance.ShoppingCartCount == 0);
+            Assert.Equal(2, Bag.Instance.GetItemCount(60010, false));
+        }
+        finally
+        {
+            Bag.Instance.ClearProps();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    [Fact]
+    public void AFailedCartBuyKeepsTheCart()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            ShoppingCart.Instance.AddItem(Prop(60011));
+            ShoppingCart.Instance.Buy();
+            MatchRoomTests.Read<CSBuyMultiItemsMsg>(server);
+
+            MatchRoomTests.Send(server, SCMessageType.SC_OPER_RESULT_MSG, CartResult(0));
+            ClientLoginTests.Frames(10);
+            Assert.Equal(1, ShoppingCart.Instance.ShoppingCartCount);
+        }
+        finally
+        {
+            ShoppingCart.Instance.MenuItems.ToList().ForEach(ShoppingCart.Instance.DeleteItem);
+            MatchRoomTests.SignOut(listener);
+        }
     }
 }

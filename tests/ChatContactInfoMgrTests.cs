@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+using ZenmeTec;
+
+public class ChatContactInfoMgrTests
+{
+    static BusinessCardInfo Card(long charId, string name, bool online)
+    {
+        BusinessCardInfo card = new BusinessCardInfo();
+        card.CharId = charId;
+        card.Name = name;
+        card.Online = online;
+        return card;
+    }
+
+    // A whisper from a stranger makes them a recent contact, online and with a new line, kept in the saved settings for the next login.
+    [Fact]
+    public void WhisperFromAStrangerIsKeptAsARecentContactForTheNextLogin()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            ChatContactInfoMgr mgr = ChatContactInfoMgr.Instance;
+            SCWhisperMsg whisper = new SCWhisperMsg();
+            whisper.FromCharId = 51;
+            whisper.FromAccountId = 510;
+            whisper.FromName = "Bea";
+            whisper.Content = "hi";
+            whisper.FromPlayer = PlayerChatTests.Player(51, "Bea");
+            PlayerChatTests.Receive(SCMessageType.SC_WHISPER_MSG, whisper, () => mgr.HaveContactInfo(EChatType.Relation, 51));
+
+            ChatContactInfo contact = mgr.GetContactInfo(EChatType.Relation, 51);
+            Assert.True(contact.online);
+            Assert.True(contact.newMsg);
+            mgr.DelContactInfo(EChatType.Relation, 51);
+            mgr.LoadAllContactInfo();
+            Assert.Equal("Bea", mgr.GetContactInfo(EChatType.Relation, 51).name);
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    // The server's friend list fills the chat's friend contacts; its online list then marks who is on.
+    [Fact]
+    public void FriendListAndOnlineListFromTheServerSetTheFriendContacts()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            ChatContactInfoMgr mgr = ChatContactInfoMgr.Instance;
+            SCFriendListMsg friends = new SCFriendListMsg();
+            friends.FriendType = (byte)EFriendType.Friend;
+            friends.FriendList = new List<BusinessCardInfo> { Card(61, "Cy", true), Card(62, "Di", false) };
+            PlayerChatTests.Receive(SCMessageType.SC_FRIEND_LIST_MSG, friends, () => mgr.GetContactCount(EChatType.Friend) == 2);
+            Assert.True(mgr.GetContactInfo(EChatType.Friend, 61).online);
+            Assert.Equal(0, mgr.GetContactCount(EChatType.Attention));
+
+            SCOnlineFriendListMsg online = new SCOnlineFriendListMsg();
+            online.Tid = (int)EONLINE_QUERY_TYPE.ONLINE_LIST_FRIEND;
+            online.OnlineFriendCharIdList = new List<long> { 62 };
+            PlayerChatTests.Receive(SCMessageType.SC_ONLINE_FRIEND_LIST_MSG, online, () => mgr.GetContactInfo(EChatType.Friend, 62).online);
+            Assert.False(mgr.GetContactInfo(EChatType.Friend, 61).online);
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    // Recent contacts hold twenty, dropping the oldest; the player is never a contact of their own.
+    [Fact]
+    public void RecentContactsHoldTwentyAndNeverThePlayer()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            ChatContactInfoMgr mgr = ChatContactInfoMgr.Instance;
+            Assert.Null(mgr.AddContactInfo(EChatType.Relation, 7, 0, "Dancer", "1", 0, 0, 0, 0, string.Empty));
+            for (long charId = 100; charId <= 120; charId++)
+            {
+                mgr.AddContactInfo(EChatType.Relation, charId, 0, "P" + charId, "1", 0, 0, 0, 0, string.Empty);
+            }
+
+            Assert.Equal(20, mgr.GetContactCount(EChatType.Relation));
+            Assert.False(mgr.HaveContactInfo(EChatType.Relation, 100));
+            Assert.True(mgr.HaveContactInfo(EChatType.Relation, 120));
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+}

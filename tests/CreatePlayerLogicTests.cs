@@ -1,0 +1,69 @@
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+using ZenmeTec;
+
+// Creating the role after a login that found none.
+public class CreatePlayerLogicTests
+{
+    private static SCCreateCharResultMsg Result(int nResult)
+    {
+        SCCreateCharResultMsg msg = new SCCreateCharResultMsg();
+        msg.Result = nResult;
+        return msg;
+    }
+
+    // The server's "no role yet" opens role creation, which asks a random name; the role is sent and accepted.
+    [Fact]
+    public void ANewAccountAsksANameAndSendsTheRoleWhichTheServerAccepts()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            CreatePlayerLogic logic = CreatePlayerLogic.Instance;
+            MatchRoomTests.Send(server, SCMessageType.SC_CREATE_NEW_CHAR_MSG, new SCCreateNewCharMsg());
+            ClientLoginTests.Frames(5);
+            logic.InitData();
+            Assert.Equal(logic.CreateData.Sex, MatchRoomTests.Read<CSRandCharNameMsg>(server).Sex);
+
+            logic.Send_CreatePlayer();
+            Assert.Equal(logic.CreateData.Sex, MatchRoomTests.Read<CSCreateNewCharMsg>(server).Sex);
+            MatchRoomTests.Send(server, SCMessageType.SC_CREATE_CHAR_RESULT_MSG, Result(1));
+            // The role is made; once the login's wait is over the game takes it into the main scene, which clears the mark.
+            ClientLoginTests.RunUntil(() => logic.CreatedPlayer || !ClientLogin.FirstLogin);
+        }
+        finally
+        {
+            MainLoopScript.DelUpdateHandler(CreatePlayerLogic.Instance.OnUpdateAnim);
+            CreatePlayerLogic.Instance.CreatedPlayer = false;
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    // A name already taken is refused: the role is not created.
+    [Fact]
+    public void ATakenNameLeavesTheRoleUncreated()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            CreatePlayerLogic logic = CreatePlayerLogic.Instance;
+            logic.InitData();
+            logic.CreateData.Name = "Taken";
+            logic.Send_CreatePlayer();
+            MatchRoomTests.Read<CSCreateNewCharMsg>(server);
+            MatchRoomTests.Send(server, SCMessageType.SC_CREATE_CHAR_RESULT_MSG, Result(0));
+            ClientLoginTests.Frames(10);
+            Assert.False(logic.CreatedPlayer);
+        }
+        finally
+        {
+            MainLoopScript.DelUpdateHandler(CreatePlayerLogic.Instance.OnUpdateAnim);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+}
