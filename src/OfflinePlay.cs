@@ -468,7 +468,7 @@ public class OfflinePlay:MonoBehaviour
 					info.MaxCombo = (short)pMain.MaxTotal;
 					info.MaxPerfectCombo = (short)pMain.PerfectMaxCombo;
 					info.MissCount = (short)pMain.MissTotal;
-					info.PerfectCount =(short)pMain.PerfectCombo;
+					info.PerfectCount =(short)pMain.PerfectTotal;
 					info.MasterPerfectRate = (short)((float)pMain.MasterPerfectTotal / (float)pMain.InputTotal * 100);
 					info.AppendMasterPerfectMark = (short)pMain.MasterPerfectScore;
 				}
