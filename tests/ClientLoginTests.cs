@@ -45,6 +45,33 @@ public class ClientLoginTests
         Assert.True(done());
     }
 
+    // Runs frames until the client sends a message of type T (the bytes read kept in received); the ones before it are passed over.
+    internal static T Read<T>(Socket server, List<byte> received, int nFrames) where T : Thrift.Protocol.TBase, new()
+    {
+        short wanted = CSMessageHelper.getMessageType(typeof(T));
+        byte[] buffer = new byte[4096];
+        for (int i = 0; i < nFrames; i++)
+        {
+            short msgType;
+            byte[] body;
+            while (SocketClient.ReadFrame(received, out msgType, out body))
+            {
+                if (msgType == wanted)
+                {
+                    T msg = new T();
+                    ClientThriftSerialize.DeSerialize(msg, body);
+                    return msg;
+                }
+            }
+            Frames(1);
+            while (server.Available > 0)
+            {
+                received.AddRange(new ArraySegment<byte>(buffer, 0, server.Receive(buffer)));
+            }
+        }
+        throw new Exception(typeof(T).Name + " was not sent");
+    }
+
     // Logs in with an account against a server listening on this machine; returns the server's side once the login message is read.
     internal static Socket LoginTo(ClientLogin login, TcpListener listener)
     {

@@ -105,28 +105,7 @@ public class MatchRoomTests
     // The next message of type T the client sends (running frames meanwhile); the others are passed over.
     internal static T Read<T>(Socket server, int nFrames = 200) where T : TBase, new()
     {
-        short wanted = CSMessageHelper.getMessageType(typeof(T));
-        byte[] buffer = new byte[4096];
-        for (int i = 0; i < nFrames; i++)
-        {
-            short msgType;
-            byte[] body;
-            while (SocketClient.ReadFrame(s_Received, out msgType, out body))
-            {
-                if (msgType == wanted)
-                {
-                    T msg = new T();
-                    ClientThriftSerialize.DeSerialize(msg, body);
-                    return msg;
-                }
-            }
-            ClientLoginTests.Frames(1);
-            while (server.Available > 0)
-            {
-                s_Received.AddRange(new ArraySegment<byte>(buffer, 0, server.Receive(buffer)));
-            }
-        }
-        throw new Exception(typeof(T).Name + " was not sent");
+        return ClientLoginTests.Read<T>(server, s_Received, nFrames);
     }
 
     // Whether the client sends a T within a few frames.

@@ -85,28 +85,7 @@ public class PlayerChatTests
     // Runs frames until the client sends a message of type T; the ones before it are passed over.
     internal static T Expect<T>() where T : Thrift.Protocol.TBase, new()
     {
-        short wanted = CSMessageHelper.getMessageType(typeof(T));
-        byte[] buffer = new byte[4096];
-        for (int i = 0; i < 400; i++)
-        {
-            short msgType;
-            byte[] body;
-            while (SocketClient.ReadFrame(s_Received, out msgType, out body))
-            {
-                if (msgType == wanted)
-                {
-                    T msg = new T();
-                    ClientThriftSerialize.DeSerialize(msg, body);
-                    return msg;
-                }
-            }
-            ClientLoginTests.Frames(1);
-            while (s_Server.Available > 0)
-            {
-                s_Received.AddRange(new ArraySegment<byte>(buffer, 0, s_Server.Receive(buffer)));
-            }
-        }
-        throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " sent");
+        return ClientLoginTests.Read<T>(s_Server, s_Received, 400);
     }
 
     // Drops what the client sent so far.
