@@ -48,6 +48,7 @@ namespace Player
         public static List<string> Build()
         {
             System.Reflection.Assembly.Load("Assembly-CSharp");
+            System.Reflection.Assembly.Load("UcSdk");
             var missing = new List<string>();
             var made = new Dictionary<string, GameObject>();
             foreach (string[] entry in Objects)

@@ -19,11 +19,11 @@ namespace UnityEngine
         {
         }
 
-        public void CallStatic(string methodName, params object[] args)
+        public virtual void CallStatic(string methodName, params object[] args)
         {
         }
 
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+        public virtual ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
         {
             return default(ReturnType);
         }
