@@ -17,6 +17,9 @@ namespace GameServer
     public partial class Player
     {
         public SCUserInfoMsg Info = new SCUserInfoMsg();
+        /// <summary>The items in the player's bag and the avatar parts worn (shared by the parts).</summary>
+        public List<BaseItemInfo> Bag = new List<BaseItemInfo>();
+        public List<AvatarItemInfo> Body = new List<AvatarItemInfo>();
     }
 
     public partial class Server
