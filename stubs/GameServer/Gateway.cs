@@ -23,6 +23,7 @@ namespace GameServer
                 {
                     HttpListenerContext context = http.GetContext();
                     bool known = context.Request.Url.AbsolutePath == "/login_gateway/gateway/region_list_v3.json";
+                    Console.WriteLine("gateway: " + context.Request.Url.AbsolutePath);
                     byte[] answer = Encoding.UTF8.GetBytes(known ? regions : "");
                     context.Response.StatusCode = known ? 200 : 404;
                     context.Response.ContentType = "application/json";

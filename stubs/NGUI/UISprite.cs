@@ -44,6 +44,8 @@ public class UISprite : UIWidget
         get
         {
             if (mSprite == null && mAtlas != null) mSprite = mAtlas.GetSprite(mSpriteName);
+            // No art here: without an atlas a named sprite is a blank one.
+            if (mSprite == null && mAtlas == null && !string.IsNullOrEmpty(mSpriteName)) mSprite = new UIAtlas.Sprite { name = mSpriteName };
             return mSprite;
         }
     }
@@ -63,7 +65,7 @@ public class UISprite : UIWidget
         if (sp != null)
         {
             Rect outer = sp.outer;
-            if (mAtlas.coordinates == UIAtlas.Coordinates.Pixels && outer.width > 0f && outer.height > 0f)
+            if (mAtlas != null && mAtlas.coordinates == UIAtlas.Coordinates.Pixels && outer.width > 0f && outer.height > 0f)
             {
                 Vector3 scale = cachedTransform.localScale;
                 scale.x = Mathf.RoundToInt(outer.width);

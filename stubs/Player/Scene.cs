@@ -107,6 +107,8 @@ namespace Player
             for (int i = 0; i < frames; i++)
             {
                 EngineLoop.RunFrame(FrameTime);
+                // Gives the game server's and gateway's answers time to arrive between frames.
+                System.Threading.Thread.Sleep(5);
             }
         }
     }
