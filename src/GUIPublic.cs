@@ -444,7 +444,7 @@ public  class GUIPublic : GUIBase
         }
 
         m_GameNotice.AddText(0, param as string, GlobalScriptInstanceMgr.Instance._DataLoader.GetClientCfg().chatOption.nNoticeRepeat);
-        m_GameNotice.Visible = ((!m_WorldNotice.Visible) && (0 < m_WorldNotice.textCount));
+        m_GameNotice.Visible = ((!m_WorldNotice.Visible) && (0 < m_GameNotice.textCount));
     }
 
     void OnRecvPresentMsg()
