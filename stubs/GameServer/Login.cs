@@ -125,6 +125,20 @@ namespace GameServer
             Enter(client, player);
         }
 
+        // The server's state: every system, activity, shop and ranking switch of this stand-in is open.
+        static SCServerInfoMsg ServerInfo()
+        {
+            SCServerInfoMsg info = new SCServerInfoMsg();
+            info.SystemSwitch = (1L << (int)ESystemSwitch.Max) - 1;
+            info.ActivitySwitch = -1;
+            info.MarketSwitch = -1;
+            info.RankSwitch = -1;
+            info.ServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            info.FemaleNum = Players.FindAll(p => p.Info.Sex == 1).Count;
+            info.MaleNum = Players.Count - info.FemaleNum;
+            return info;
+        }
+
         // The user info, then the bag and the body: the body's answer takes the client into the lobby.
         static void Enter(Client client, Player player)
         {
@@ -134,6 +148,7 @@ namespace GameServer
             {
                 other.Player = null;
             }
+            client.Send(ServerInfo());
             client.Send(player.Info);
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
             bag.Items = new List<BaseItemInfo>(player.Bag);
