@@ -27,7 +27,7 @@ static class TestDataLoader
         FindObjects();
     }
 
-    static void FindObjects()
+    internal static void FindObjects()
     {
         typeof(GlobalScriptInstanceMgr).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null)
             .Invoke(GlobalScriptInstanceMgr.Instance, null);

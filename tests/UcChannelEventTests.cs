@@ -21,6 +21,7 @@ public class UcChannelEventTests
         try
         {
             ClientLogin login = ClientLoginTests.BuildScene();
+            TestDataLoader.FindObjects();
             ClientLogin.FirstLogin = false;
             UcChannelEvent events = new GameObject("UCChannel").AddComponent<UcChannelEvent>();
             int before = UcChannelLogic.Instance.m_InvokingUcCount;
