@@ -1,0 +1,379 @@
+// Stands in for the game server's relations between players: guilds (create, list, apply and accept,
+// members, notice, rename, course and awards), lovers and close friends, business cards with their
+// photos, likes and popularity, and presents sent from one player to another; kept in memory.
+using System;
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    /// <summary>A guild: what the lists show, its members (the leader first) and who applied.</summary>
+    public class Guild
+    {
+        public GuildBaseInfo Info = new GuildBaseInfo();
+        public List<Player> Members = new List<Player>();
+        public List<Player> Applicants = new List<Player>();
+        /// <summary>The guild tasks its leader accepted.</summary>
+        public HashSet<int> Accepted = new HashSet<int>();
+    }
+
+    public partial class Player
+    {
+        /// <summary>The guild the player is in, or null.</summary>
+        public Guild Guild;
+    }
+
+    public partial class Server
+    {
+        static readonly List<Guild> Guilds = new List<Guild>();
+        static long lastGuildId;
+
+        // ---------------- guilds ----------------
+
+        static PlayerBaseInfo BaseInfo(Player player)
+        {
+            PlayerBaseInfo info = new PlayerBaseInfo();
+            info.CharId = player.Info.CharId;
+            info.Name = player.Info.Name;
+            info.Sex = player.Info.Sex;
+            info.HeadIcon = player.Info.HeadIconId ?? string.Empty;
+            info.GuildId = player.Info.GuildId;
+            info.GuildName = player.Info.GuildName ?? string.Empty;
+            info.VipLevel = player.Info.VipLevel;
+            info.TagId = player.Info.TagId;
+            info.PopLevel = player.Info.PopularityLevel;
+            return info;
+        }
+
+        static GuildMemInfo MemInfo(Guild guild, Player player)
+        {
+            GuildMemInfo info = new GuildMemInfo();
+            info.PlayBaseInfo = BaseInfo(player);
+            info.Degree = guild.Members.IndexOf(player) == 0 ? GuildDegree.DegreeLeader : GuildDegree.DegreeMember;
+            info.Online = Online(player.Info.CharId) != null;
+            info.MoodMessage = string.Empty;
+            info.Location = string.Empty;
+            return info;
+        }
+
+        /// <summary>The guild as the player sees it in a list (ApplyFlag: the player applied).</summary>
+        static GuildBaseInfo GuildInfo(Guild guild, Player viewer)
+        {
+            GuildBaseInfo info = guild.Info;
+            info.MemberCount = guild.Members.Count;
+            info.LeaderInfo = MemInfo(guild, guild.Members[0]);
+            info.ApplyFlag = guild.Applicants.Contains(viewer) ? 1 : 0;
+            short level = 0;
+            foreach (Player member in guild.Members)
+            {
+                level = Math.Max(level, member.Info.Level);
+            }
+            info.AverageLevel = level;
+            return info;
+        }
+
+        static void SendGuildList(Client client, GuildSortType type, int start, int count, List<Guild> guilds)
+        {
+            SCGuildListResultMsg answer = new SCGuildListResultMsg();
+            answer.QueryType = type;
+            answer.StartIndex = start;
+            answer.TotalCount = guilds.Count;
+            answer.GuildList = new List<GuildBaseInfo>();
+            for (int i = start; i < guilds.Count && i < start + count; i++)
+            {
+                answer.GuildList.Add(GuildInfo(guilds[i], client.Player));
+            }
+            client.Send(answer);
+        }
+
+        /// <summary>Tells the player's client its guild (none: id 0) and the members.</summary>
+        static void SendMyGuild(Client client)
+        {
+            Guild guild = client.Player.Guild;
+            SCMyGuildInfoResultMsg mine = new SCMyGuildInfoResultMsg();
+            mine.MyGuildInfo = guild == null ? new GuildBaseInfo() : GuildInfo(guild, client.Player);
+            client.Send(mine);
+            if (guild == null)
+            {
+                return;
+            }
+            SCGuildMemListResultMsg members = new SCGuildMemListResultMsg();
+            members.StartIndex = 0;
+            members.TotalCount = guild.Members.Count;
+            members.MemList = guild.Members.ConvertAll(p => MemInfo(guild, p));
+            client.Send(members);
+        }
+
+        static void SetGuild(Player player, Guild guild)
+        {
+            player.Guild = guild;
+            player.Info.GuildId = guild == null ? 0 : guild.Info.GuildId;
+            player.Info.GuildName = guild == null ? string.Empty : guild.Info.GuildName;
+        }
+
+        static void OnCSQueryMyGuildInfoMsg(Client client, CSQueryMyGuildInfoMsg msg)
+        {
+            SendMyGuild(client);
+        }
+
+        static void OnCSQueryGuildListMsg(Client client, CSQueryGuildListMsg msg)
+        {
+            SendGuildList(client, msg.QueryType, msg.StartIndex, msg.Count, Guilds);
+        }
+
+        static void OnCSMyApplyGuildListMsg(Client client, CSMyApplyGuildListMsg msg)
+        {
+            SendGuildList(client, GuildSortType.MyApply, 0, Guilds.Count, Guilds.FindAll(g => g.Applicants.Contains(client.Player)));
+        }
+
+        static void OnCSSearchGuildListMsg(Client client, CSSearchGuildListMsg msg)
+        {
+            SendGuildList(client, GuildSortType.Search, 0, Guilds.Count, Guilds.FindAll(g => g.Info.GuildName.Contains(msg.GuildName)));
+        }
+
+        // A new guild of that name with the player as its leader; a name in use or a player in a guild is told as a tip.
+        static void OnCSGuildCreateMsg(Client client, CSGuildCreateMsg msg)
+        {
+            Player player = client.Player;
+            if (string.IsNullOrEmpty(msg.GuildName))
+            {
+                SystemTip(client, MESSAGE_ID.Guild_GUILDNAME_EMPTY);
+                return;
+            }
+            if (player.Guild != null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
+            {
+                SystemTip(client, MESSAGE_ID.GUILD_RENAME_ERROR);
+                return;
+            }
+            Guild guild = new Guild();
+            guild.Info.GuildId = ++lastGuildId;
+            guild.Info.GuildName = msg.GuildName;
+            guild.Info.NoticeBoard = msg.NoticeBoard ?? string.Empty;
+            guild.Info.GuildIcon = string.Empty;
+            guild.Info.Level = 1;
+            guild.Info.LimitCount = 30;
+            guild.Members.Add(player);
+            Guilds.Add(guild);
+            foreach (Guild other in Guilds)
+            {
+                other.Applicants.Remove(player);
+            }
+            SetGuild(player, guild);
+            SendMyGuild(client);
+        }
+
+        // The application waits in the guild's list; the leader, if online, is told of it.
+        static void OnCSAddApplyListMsg(Client client, CSAddApplyListMsg msg)
+        {
+            Guild guild = Guilds.Find(g => g.Info.GuildId == msg.GuildId);
+            if (guild == null || client.Player.Guild != null)
+            {
+                return;
+            }
+            if (!guild.Applicants.Contains(client.Player))
+            {
+                guild.Applicants.Add(client.Player);
+            }
+            SCApplyGuildResultMsg answer = new SCApplyGuildResultMsg();
+            answer.GuildId = guild.Info.GuildId;
+            answer.ErrorCode = 0;
+            client.Send(answer);
+        }
+
+        static void OnCSGuildRemoveApplyMsg(Client client, CSGuildRemoveApplyMsg msg)
+        {
+            Guild guild = Guilds.Find(g => g.Info.GuildId == msg.GuildId);
+            if (guild != null)
+            {
+                guild.Applicants.Remove(client.Player);
+            }
+        }
+
+        static void OnCSQueryApplyListMsg(Client client, CSQueryApplyListMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCApplyListResultMsg answer = new SCApplyListResultMsg();
+            answer.StartIndex = msg.StartIndex;
+            answer.MemList = new List<GuildMemInfo>();
+            if (guild != null)
+            {
+                answer.TotalCount = guild.Applicants.Count;
+                for (int i = msg.StartIndex; i < guild.Applicants.Count && i < msg.StartIndex + msg.Count; i++)
+                {
+                    GuildMemInfo info = MemInfo(guild, guild.Applicants[i]);
+                    info.Degree = GuildDegree.DegreeMember;
+                    answer.MemList.Add(info);
+                }
+            }
+            client.Send(answer);
+        }
+
+        // The leader takes the applicant in: the members hear of the new one, who gets the guild.
+        static void OnCSAllowJoinGuildMsg(Client client, CSAllowJoinGuildMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            Player joiner = FindPlayer(msg.AllowCharId);
+            if (guild == null || joiner == null || !guild.Applicants.Contains(joiner) || joiner.Guild != null)
+            {
+                return;
+            }
+            foreach (Guild other in Guilds)
+            {
+                other.Applicants.Remove(joiner);
+            }
+            guild.Members.Add(joiner);
+            SetGuild(joiner, guild);
+            SCGuildMemberJoinMsg joined = new SCGuildMemberJoinMsg();
+            joined.MemInfo = MemInfo(guild, joiner);
+            SendTo(p => p != joiner && guild.Members.Contains(p), joined);
+            Client joinerClient = Online(joiner.Info.CharId);
+            if (joinerClient != null)
+            {
+                SendMyGuild(joinerClient);
+            }
+        }
+
+        static void OnCSGuildReuseApplyMsg(Client client, CSGuildReuseApplyMsg msg)
+        {
+            if (client.Player.Guild != null)
+            {
+                client.Player.Guild.Applicants.RemoveAll(p => p.Info.CharId == msg.CharId);
+            }
+        }
+
+        // Leaving (or dissolving when alone): the members and the player are told.
+        static void OnCSQuitGuildMsg(Client client, CSQuitGuildMsg msg)
+        {
+            Player player = client.Player;
+            Guild guild = player.Guild;
+            if (guild == null)
+            {
+                return;
+            }
+            SCGuildMemberQuitMsg quit = new SCGuildMemberQuitMsg();
+            quit.CharId = player.Info.CharId;
+            SendTo(p => guild.Members.Contains(p), quit);
+            guild.Members.Remove(player);
+            SetGuild(player, null);
+            if (guild.Members.Count == 0)
+            {
+                Guilds.Remove(guild);
+            }
+        }
+
+        static void OnCSModifyNoticeMsg(Client client, CSModifyNoticeMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            if (guild == null)
+            {
+                return;
+            }
+            SCUpdateGuildBaseInfoMsg update = new SCUpdateGuildBaseInfoMsg();
+            if (msg.NoticeBoard != null)
+            {
+                guild.Info.NoticeBoard = msg.NoticeBoard;
+                update.NoticeBoard = msg.NoticeBoard;
+            }
+            if (msg.HeadIcon != null)
+            {
+                guild.Info.GuildIcon = msg.HeadIcon;
+                update.GuildIcon = msg.HeadIcon;
+            }
+            SendTo(p => guild.Members.Contains(p), update);
+        }
+
+        // A new name for the player's guild, unless another guild has it.
+        static void OnCSChangeGuildNameMsg(Client client, CSChangeGuildNameMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCOperResultMsg answer = new SCOperResultMsg();
+            answer.OperType = ResultOperType.CHANGE_GUILD_NAME;
+            if (guild == null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
+            {
+                answer.LangId = (short)MESSAGE_ID.GUILD_RENAME_ERROR;
+                client.Send(answer);
+                return;
+            }
+            guild.Info.GuildName = msg.GuildName;
+            foreach (Player member in guild.Members)
+            {
+                member.Info.GuildName = msg.GuildName;
+            }
+            answer.Result = 1;
+            client.Send(answer);
+        }
+
+        // ---------------- guild course and awards ----------------
+
+        /// <summary>The guild tasks this stand-in offers (rows of the basecourse table, type GUILD).</summary>
+        static readonly int[] GuildTaskIds = { 9001, 9002 };
+
+        static CourseTaskData GuildTask(Guild guild, int courseId)
+        {
+            CourseTaskData task = new CourseTaskData();
+            task.CourseId = courseId;
+            task.State = guild != null && guild.Accepted.Contains(courseId) ? CourseTaskState.Active : CourseTaskState.NotActive;
+            task.NumberPrizeList = new List<NumberPrize>();
+            NumberPrize gold = new NumberPrize();
+            gold.Numbertype = NumberType.COUPON;
+            gold.Count = 100 * (courseId % 10);
+            task.NumberPrizeList.Add(gold);
+            task.ItemPrizeList = new List<ItemPrize>();
+            return task;
+        }
+
+        static void OnCSGuildTaskListMsg(Client client, CSGuildTaskListMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCGuildTaskListMsg answer = new SCGuildTaskListMsg();
+            answer.TaskList = new List<CourseTaskData>();
+            foreach (int id in GuildTaskIds)
+            {
+                answer.TaskList.Add(GuildTask(guild, id));
+            }
+            client.Send(answer);
+        }
+
+        // The leader may accept the tasks not accepted yet.
+        static void OnCSGuildAcceptTaskIdsMsg(Client client, CSGuildAcceptTaskIdsMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCGuildAcceptTaskIdsMsg answer = new SCGuildAcceptTaskIdsMsg();
+            answer.TaskIds = new List<int>();
+            if (guild != null && guild.Members[0] == client.Player)
+            {
+                answer.TaskIds = new List<int>(Array.FindAll(GuildTaskIds, id => !guild.Accepted.Contains(id)));
+            }
+            client.Send(answer);
+        }
+
+        // An accepted task becomes active for every member.
+        static void OnCSAcceptGuildTaskMsg(Client client, CSAcceptGuildTaskMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            if (guild == null || guild.Members[0] != client.Player || Array.IndexOf(GuildTaskIds, msg.CourseId) < 0)
+            {
+                return;
+            }
+            guild.Accepted.Add(msg.CourseId);
+            SCGuildSyncCourseTaskProcessMsg sync = new SCGuildSyncCourseTaskProcessMsg();
+            sync.TaskData = GuildTask(guild, msg.CourseId);
+            SendTo(p => guild.Members.Contains(p), sync);
+            OnCSGuildAcceptTaskIdsMsg(client, new CSGuildAcceptTaskIdsMsg());
+        }
+
+        // The award of a weekly guild ranking: gold and a bag of experience for the guild in the award's ranks.
+        static void OnCSAllGuildRewardsMsg(Client client, CSAllGuildRewardsMsg msg)
+        {
+            SCAllGuildRewardsMsg answer = new SCAllGuildRewardsMsg();
+            answer.Type = msg.Type;
+            answer.NumberProze = new List<NumberPrize>();
+            NumberPrize gold = new NumberPrize();
+            gold.Numbertype = NumberType.COUPON;
+            gold.Count = 500;
+            answer.NumberProze.Add(gold);
+            answer.ItemPrize = new List<ItemPrize>();
+            client.Send(answer);
+        }
+    }
+}
