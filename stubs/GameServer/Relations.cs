@@ -17,10 +17,35 @@ namespace GameServer
         public HashSet<int> Accepted = new HashSet<int>();
     }
 
+    /// <summary>Two players as close friends or lovers: what each calls the other, each one's mood words, the pose.</summary>
+    public class Relation
+    {
+        public Player A;
+        public Player B;
+        public bool Lover;
+        public int LoveVal;
+        public int PoseId;
+        public Dictionary<Player, string> Names = new Dictionary<Player, string>();
+        public Dictionary<Player, string> Moods = new Dictionary<Player, string>();
+
+        public Player Other(Player one)
+        {
+            return one == A ? B : A;
+        }
+
+        public bool Has(Player one)
+        {
+            return one == A || one == B;
+        }
+    }
+
     public partial class Player
     {
         /// <summary>The guild the player is in, or null.</summary>
         public Guild Guild;
+        /// <summary>Who asked this player to be close friends, or lovers, and waits for the answer.</summary>
+        public HashSet<long> AskedCloseFriend = new HashSet<long>();
+        public HashSet<long> AskedLover = new HashSet<long>();
     }
 
     public partial class Server
@@ -374,6 +399,268 @@ namespace GameServer
             answer.NumberProze.Add(gold);
             answer.ItemPrize = new List<ItemPrize>();
             client.Send(answer);
+        }
+
+        // ---------------- close friends and lovers ----------------
+
+        static readonly List<Relation> Relations = new List<Relation>();
+
+        static Relation RelationOf(Player a, Player b)
+        {
+            return Relations.Find(r => r.Has(a) && r.Has(b));
+        }
+
+        static Relation LoverOf(Player player)
+        {
+            return Relations.Find(r => r.Lover && r.Has(player));
+        }
+
+        static string Said(Dictionary<Player, string> words, Player who)
+        {
+            string said;
+            return words.TryGetValue(who, out said) ? said : string.Empty;
+        }
+
+        /// <summary>The relation as the viewer sees it: the other player, and what each of the two wrote.</summary>
+        static ZenmeTec.CloseFriendInfo RelationInfo(Relation relation, Player viewer)
+        {
+            Player other = relation.Other(viewer);
+            ZenmeTec.CloseFriendInfo info = new ZenmeTec.CloseFriendInfo();
+            info.PlayerBaseInfo = BaseInfo(other);
+            info.LoveVal = relation.LoveVal;
+            info.ModeId = other.Info.ModelId;
+            info.SkinColor = other.Info.SkinColor;
+            info.Stature = other.Info.Stature;
+            info.RelationshipSelf = Said(relation.Names, viewer);
+            info.RelationshipFriend = Said(relation.Names, other);
+            info.MoodMessageSelf = Said(relation.Moods, viewer);
+            info.MoodMessageFriend = Said(relation.Moods, other);
+            info.VoiceMessageSelf = string.Empty;
+            info.VoiceMessageFriend = string.Empty;
+            info.PoseIdSelf = relation.PoseId;
+            info.PoseIdFriend = relation.PoseId;
+            info.AvatarListFriend = new List<AvatarInfo>();
+            info.VipAvatarListFriend = new List<AvatarInfo>();
+            return info;
+        }
+
+        static void SendToPlayer(Player player, Thrift.Protocol.TBase msg)
+        {
+            Client client = Online(player.Info.CharId);
+            if (client != null)
+            {
+                client.Send(msg);
+            }
+        }
+
+        // The lover of a player (none: no lover info).
+        static void OnCSLoverInfoMsg(Client client, CSLoverInfoMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCLoverInfoMsg answer = new SCLoverInfoMsg();
+            answer.CharId = msg.CharId;
+            Relation lover = player == null ? null : LoverOf(player);
+            if (lover != null)
+            {
+                answer.LoverInfo = RelationInfo(lover, player);
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSSpecialDaysMsg(Client client, CSSpecialDaysMsg msg)
+        {
+            SCSpecialDaysMsg answer = new SCSpecialDaysMsg();
+            answer.CharId = msg.CharId;
+            answer.Days = new List<SpecialDay>();
+            client.Send(answer);
+        }
+
+        // No wedding rings taken.
+        static void OnCSYearsOfMarriedMsg(Client client, CSYearsOfMarriedMsg msg)
+        {
+            client.Send(new SCYearsOfMarriedMsg());
+        }
+
+        static void OnCSCloseFriendsListMsg(Client client, CSCloseFriendsListMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCCloseFriendsListMsg answer = new SCCloseFriendsListMsg();
+            answer.CharId = msg.CharId;
+            answer.CloseFriendList = new List<ZenmeTec.CloseFriendInfo>();
+            foreach (Relation relation in Relations)
+            {
+                if (player != null && !relation.Lover && relation.Has(player))
+                {
+                    answer.CloseFriendList.Add(RelationInfo(relation, player));
+                }
+            }
+            client.Send(answer);
+        }
+
+        // The other player is asked; one of the two with a lover already is told so.
+        static void OnCSBeMyLoverMsg(Client client, CSBeMyLoverMsg msg)
+        {
+            Player player = client.Player;
+            Player other = FindPlayer(msg.CharId);
+            if (other == null || other == player)
+            {
+                return;
+            }
+            sbyte refused = LoverOf(player) != null ? (sbyte)SCBeLoversResultMsg_Result.SELF_HAS_LOVER
+                : LoverOf(other) != null ? (sbyte)SCBeLoversResultMsg_Result.OTHER_HAS_LOVER : (sbyte)0;
+            if (refused != 0)
+            {
+                SCBeLoversResultMsg answer = new SCBeLoversResultMsg();
+                answer.Result = refused;
+                answer.Name = other.Info.Name;
+                client.Send(answer);
+                return;
+            }
+            other.AskedLover.Add(player.Info.CharId);
+            SCBeMyLoverRequestMsg request = new SCBeMyLoverRequestMsg();
+            request.CharId = player.Info.CharId;
+            request.Name = player.Info.Name;
+            SendToPlayer(other, request);
+        }
+
+        // The asked one answers: a refusal goes back to the asker; a yes makes both lovers (close friends become lovers).
+        static void OnCSAcceptLoverMsg(Client client, CSAcceptLoverMsg msg)
+        {
+            Player player = client.Player;
+            Player asker = FindPlayer(msg.CharId);
+            if (asker == null || !player.AskedLover.Remove(asker.Info.CharId))
+            {
+                return;
+            }
+            if (!msg.Agreed)
+            {
+                SCBeLoversResultMsg refusal = new SCBeLoversResultMsg();
+                refusal.Result = (sbyte)SCBeLoversResultMsg_Result.REFUSE;
+                refusal.Name = player.Info.Name;
+                SendToPlayer(asker, refusal);
+                return;
+            }
+            if (LoverOf(player) != null || LoverOf(asker) != null)
+            {
+                return;
+            }
+            Relation relation = RelationOf(player, asker);
+            if (relation == null)
+            {
+                relation = new Relation { A = asker, B = player };
+                Relations.Add(relation);
+            }
+            relation.Lover = true;
+            foreach (Player one in new Player[] { asker, player })
+            {
+                SCBeLoversResultMsg result = new SCBeLoversResultMsg();
+                result.Name = relation.Other(one).Info.Name;
+                result.Info = RelationInfo(relation, one);
+                SendToPlayer(one, result);
+            }
+        }
+
+        static void OnCSAddCloseFriendMsg(Client client, CSAddCloseFriendMsg msg)
+        {
+            Player player = client.Player;
+            Player other = FindPlayer(msg.CharId);
+            if (other == null || other == player || RelationOf(player, other) != null)
+            {
+                return;
+            }
+            other.AskedCloseFriend.Add(player.Info.CharId);
+            SCAddCloseFriendRequestMsg request = new SCAddCloseFriendRequestMsg();
+            request.CharId = player.Info.CharId;
+            request.Name = player.Info.Name;
+            SendToPlayer(other, request);
+        }
+
+        static void OnCSAcceptCloseFriendMsg(Client client, CSAcceptCloseFriendMsg msg)
+        {
+            Player player = client.Player;
+            Player asker = FindPlayer(msg.CharId);
+            if (asker == null || !player.AskedCloseFriend.Remove(asker.Info.CharId))
+            {
+                return;
+            }
+            if (!msg.Agreed || RelationOf(player, asker) != null)
+            {
+                SCAddCloseFriendResultMsg refusal = new SCAddCloseFriendResultMsg();
+                refusal.Name = player.Info.Name;
+                SendToPlayer(asker, refusal);
+                return;
+            }
+            Relation relation = new Relation { A = asker, B = player };
+            Relations.Add(relation);
+            foreach (Player one in new Player[] { asker, player })
+            {
+                SCAddCloseFriendResultMsg result = new SCAddCloseFriendResultMsg();
+                result.Result = 1;
+                result.Name = relation.Other(one).Info.Name;
+                result.Info = RelationInfo(relation, one);
+                SendToPlayer(one, result);
+            }
+        }
+
+        // Ends a close friendship or a love; the other is told.
+        static void OnCSDeleteCloseFriendMsg(Client client, CSDeleteCloseFriendMsg msg)
+        {
+            Player other = FindPlayer(msg.CharId);
+            Relation relation = other == null ? null : RelationOf(client.Player, other);
+            if (relation == null)
+            {
+                return;
+            }
+            Relations.Remove(relation);
+            SCDeleteCloseFriendResultMsg answer = new SCDeleteCloseFriendResultMsg();
+            answer.CharId = msg.CharId;
+            client.Send(answer);
+            SCDeleteCloseFriendNotifyMsg told = new SCDeleteCloseFriendNotifyMsg();
+            told.CharId = client.Player.Info.CharId;
+            SendToPlayer(other, told);
+        }
+
+        // What the player calls the other; both are told (ToCharId: the one each sees it with).
+        static void OnCSSaveRelationshipMsg(Client client, CSSaveRelationshipMsg msg)
+        {
+            Player other = FindPlayer(msg.ToCharId);
+            Relation relation = other == null ? null : RelationOf(client.Player, other);
+            if (relation == null)
+            {
+                return;
+            }
+            relation.Names[client.Player] = msg.Relationship ?? string.Empty;
+            SCSaveRelationshipResultMsg mine = new SCSaveRelationshipResultMsg();
+            mine.IsSelf = true;
+            mine.Result = relation.Names[client.Player];
+            mine.ToCharId = other.Info.CharId;
+            client.Send(mine);
+            SCSaveRelationshipResultMsg theirs = new SCSaveRelationshipResultMsg();
+            theirs.IsSelf = false;
+            theirs.Result = mine.Result;
+            theirs.ToCharId = client.Player.Info.CharId;
+            SendToPlayer(other, theirs);
+        }
+
+        static void OnCSSaveMoodWordsMsg(Client client, CSSaveMoodWordsMsg msg)
+        {
+            Player other = FindPlayer(msg.ToCharId);
+            Relation relation = other == null ? null : RelationOf(client.Player, other);
+            if (relation == null || msg.TextWords == null)
+            {
+                return;
+            }
+            relation.Moods[client.Player] = msg.TextWords;
+            SCSaveMoodMessageResultMsg mine = new SCSaveMoodMessageResultMsg();
+            mine.IsSelf = true;
+            mine.TextWords = msg.TextWords;
+            mine.ToCharId = other.Info.CharId;
+            client.Send(mine);
+            SCSaveMoodMessageResultMsg theirs = new SCSaveMoodMessageResultMsg();
+            theirs.IsSelf = false;
+            theirs.TextWords = msg.TextWords;
+            theirs.ToCharId = client.Player.Info.CharId;
+            SendToPlayer(other, theirs);
         }
     }
 }
