@@ -46,12 +46,17 @@ namespace GameServer
         /// <summary>Who asked this player to be close friends, or lovers, and waits for the answer.</summary>
         public HashSet<long> AskedCloseFriend = new HashSet<long>();
         public HashSet<long> AskedLover = new HashSet<long>();
+        /// <summary>What the player wrote on the card (birthday, height, weight, mood words, open or not).</summary>
+        public BusinessCardInfo Card = new BusinessCardInfo();
+        /// <summary>The presents the player got, newest first.</summary>
+        public List<Wish> Gifts = new List<Wish>();
     }
 
     public partial class Server
     {
         static readonly List<Guild> Guilds = new List<Guild>();
         static long lastGuildId;
+        static long lastGiftId;
 
         // ---------------- guilds ----------------
 
@@ -661,6 +666,109 @@ namespace GameServer
             theirs.TextWords = msg.TextWords;
             theirs.ToCharId = client.Player.Info.CharId;
             SendToPlayer(other, theirs);
+        }
+
+        // ---------------- business card, photos ----------------
+
+        // The card keeps what the player saved (set fields only); the client takes it over into its own card.
+        static void OnCSSaveBusinessCardInfoMsg(Client client, CSSaveBusinessCardInfoMsg msg)
+        {
+            BusinessCardInfo saved = msg.Info;
+            BusinessCardInfo card = client.Player.Card;
+            if (saved.__isset.birthday) card.Birthday = saved.Birthday;
+            if (saved.__isset.constellationId) card.ConstellationId = saved.ConstellationId;
+            if (saved.__isset.moodMessage) card.MoodMessage = saved.MoodMessage;
+            if (saved.__isset.height) card.Height = saved.Height;
+            if (saved.__isset.weight) card.Weight = saved.Weight;
+            if (saved.__isset.open) card.Open = saved.Open;
+            if (saved.__isset.tagId) client.Player.Info.TagId = saved.TagId;
+            if (saved.__isset.headIconId) client.Player.Info.HeadIconId = saved.HeadIconId;
+            client.Send(new SCSaveBusinessCardInfoOKMsg());
+        }
+
+        // No photo reaches this stand-in (the photo plug-in gives none): every album is empty.
+        static void OnCSPicShowMsg(Client client, CSPicShowMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCPicturesMsg answer = new SCPicturesMsg();
+            answer.CharId = msg.CharId;
+            answer.CharName = player == null ? string.Empty : player.Info.Name;
+            answer.Ps = new List<Picture>();
+            client.Send(answer);
+        }
+
+        // ---------------- presents and gift boxes ----------------
+
+        // The present goes into the receiver's bag and present list; the sender is told it went, the receiver that it came.
+        static void OnCSDonateMsg(Client client, CSDonateMsg msg)
+        {
+            Player receiver = FindPlayer(msg.ReciveCharId);
+            if (receiver == null || msg.Item == null)
+            {
+                return;
+            }
+            Player sender = client.Player;
+            Wish gift = new Wish();
+            gift.WishId = ++lastGiftId;
+            gift.CreateTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            gift.OverTime = gift.CreateTime;
+            gift.isOver = true;
+            gift.OverCharId = sender.Info.CharId;
+            gift.OverCharName = sender.Info.Name;
+            gift.OverSex = sender.Info.Sex;
+            gift.OverHeadIconId = sender.Info.HeadIconId ?? string.Empty;
+            SimpleMallItem item = new SimpleMallItem();
+            item.ItemId = msg.Item.ItemId;
+            item.Count = msg.Item.Count;
+            item.ValidTimeType = msg.Item.ValidTimeType;
+            gift.Items = new List<SimpleMallItem> { item };
+            receiver.Gifts.Insert(0, gift);
+            BaseItemInfo got = new BaseItemInfo();
+            got.InstanceId = 1000000 + gift.WishId;
+            got.TemplateId = item.ItemId;
+            got.Count = item.Count;
+            receiver.Bag.Add(got);
+            client.Send(new SCDonateOkMsg());
+            Client receiverClient = Online(receiver.Info.CharId);
+            if (receiverClient != null)
+            {
+                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+                update.UpdateItems = new List<BaseItemInfo> { got };
+                receiverClient.Send(update);
+                SCDonteGiftMsg told = new SCDonteGiftMsg();
+                told.SendCharId = sender.Info.CharId;
+                told.RecvCharId = receiver.Info.CharId;
+                told.ItemId = item.ItemId;
+                told.Content = msg.Content ?? string.Empty;
+                told.FuncRespParamList = new List<FuncParam>();
+                receiverClient.Send(told);
+            }
+        }
+
+        // The presents a player got, from StartIndex on.
+        static void OnCSMyGiftsMsg(Client client, CSMyGiftsMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCMyGiftsMsg answer = new SCMyGiftsMsg();
+            answer.CharId = msg.CharId;
+            answer.Datas = new List<Wish>();
+            for (int i = msg.StartIndex; player != null && i < player.Gifts.Count && i < msg.StartIndex + msg.Size; i++)
+            {
+                answer.Datas.Add(player.Gifts[i]);
+            }
+            client.Send(answer);
+        }
+
+        // What a gift box holds: the coupons this stand-in puts in every box.
+        static void OnCSLookTreaBoxMsg(Client client, CSLookTreaBoxMsg msg)
+        {
+            SCTreaBoxResultMsg answer = new SCTreaBoxResultMsg();
+            NumberPrize coupons = new NumberPrize();
+            coupons.Numbertype = NumberType.COUPON;
+            coupons.Count = 100;
+            answer.MoneyPrizes = new List<NumberPrize> { coupons };
+            answer.ItemPrizes = new List<ItemPrize>();
+            client.Send(answer);
         }
     }
 }
