@@ -57,6 +57,8 @@ namespace GameServer
         static readonly List<Guild> Guilds = new List<Guild>();
         static long lastGuildId;
         static long lastGiftId;
+        /// <summary>The server tip (message text 1000 + id) of a guild name that cannot be used.</summary>
+        const MESSAGE_ID NameRefusedTip = MESSAGE_ID.GUILD_RENAME_ERROR - 1000;
 
         // ---------------- guilds ----------------
 
@@ -165,14 +167,9 @@ namespace GameServer
         static void OnCSGuildCreateMsg(Client client, CSGuildCreateMsg msg)
         {
             Player player = client.Player;
-            if (string.IsNullOrEmpty(msg.GuildName))
+            if (string.IsNullOrEmpty(msg.GuildName) || player.Guild != null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
             {
-                SystemTip(client, MESSAGE_ID.Guild_GUILDNAME_EMPTY);
-                return;
-            }
-            if (player.Guild != null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
-            {
-                SystemTip(client, MESSAGE_ID.GUILD_RENAME_ERROR);
+                SystemTip(client, NameRefusedTip);
                 return;
             }
             Guild guild = new Guild();
@@ -320,7 +317,7 @@ namespace GameServer
             answer.OperType = ResultOperType.CHANGE_GUILD_NAME;
             if (guild == null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
             {
-                answer.LangId = (short)MESSAGE_ID.GUILD_RENAME_ERROR;
+                answer.LangId = (short)NameRefusedTip;
                 client.Send(answer);
                 return;
             }
