@@ -169,7 +169,10 @@ namespace GameServer
             Player player = client.Player;
             if (string.IsNullOrEmpty(msg.GuildName) || player.Guild != null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
             {
-                SystemTip(client, NameRefusedTip);
+                SCSystemInfoMsg tip = new SCSystemInfoMsg();
+                tip.TipId = (short)NameRefusedTip;
+                tip.Argv = new List<string>();
+                client.Send(tip);
                 return;
             }
             Guild guild = new Guild();
