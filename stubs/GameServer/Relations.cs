@@ -1,6 +1,6 @@
 // Stands in for the game server's relations between players: guilds (create, list, apply and accept,
 // members, notice, rename, course and awards), lovers and close friends, business cards with their
-// photos, likes and popularity, and presents sent from one player to another; kept in memory.
+// photo albums, presents sent from one player to another and gift boxes; kept in memory.
 using System;
 using System.Collections.Generic;
 using ZenmeTec;
@@ -17,14 +17,12 @@ namespace GameServer
         public HashSet<int> Accepted = new HashSet<int>();
     }
 
-    /// <summary>Two players as close friends or lovers: what each calls the other, each one's mood words, the pose.</summary>
+    /// <summary>Two players as close friends or lovers: what each calls the other and each one's mood words.</summary>
     public class Relation
     {
         public Player A;
         public Player B;
         public bool Lover;
-        public int LoveVal;
-        public int PoseId;
         public Dictionary<Player, string> Names = new Dictionary<Player, string>();
         public Dictionary<Player, string> Moods = new Dictionary<Player, string>();
 
@@ -95,12 +93,12 @@ namespace GameServer
             info.MemberCount = guild.Members.Count;
             info.LeaderInfo = MemInfo(guild, guild.Members[0]);
             info.ApplyFlag = guild.Applicants.Contains(viewer) ? 1 : 0;
-            short level = 0;
+            int levels = 0;
             foreach (Player member in guild.Members)
             {
-                level = Math.Max(level, member.Info.Level);
+                levels += member.Info.Level;
             }
-            info.AverageLevel = level;
+            info.AverageLevel = (short)(levels / guild.Members.Count);
             return info;
         }
 
@@ -432,7 +430,6 @@ namespace GameServer
             Player other = relation.Other(viewer);
             ZenmeTec.CloseFriendInfo info = new ZenmeTec.CloseFriendInfo();
             info.PlayerBaseInfo = BaseInfo(other);
-            info.LoveVal = relation.LoveVal;
             info.ModeId = other.Info.ModelId;
             info.SkinColor = other.Info.SkinColor;
             info.Stature = other.Info.Stature;
@@ -442,8 +439,6 @@ namespace GameServer
             info.MoodMessageFriend = Said(relation.Moods, other);
             info.VoiceMessageSelf = string.Empty;
             info.VoiceMessageFriend = string.Empty;
-            info.PoseIdSelf = relation.PoseId;
-            info.PoseIdFriend = relation.PoseId;
             info.AvatarListFriend = new List<AvatarInfo>();
             info.VipAvatarListFriend = new List<AvatarInfo>();
             return info;
