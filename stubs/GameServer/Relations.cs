@@ -60,7 +60,7 @@ namespace GameServer
 
         // ---------------- guilds ----------------
 
-        static PlayerBaseInfo BaseInfo(Player player)
+        static PlayerBaseInfo PlayerBase(Player player)
         {
             PlayerBaseInfo info = new PlayerBaseInfo();
             info.CharId = player.Info.CharId;
@@ -78,7 +78,7 @@ namespace GameServer
         static GuildMemInfo MemInfo(Guild guild, Player player)
         {
             GuildMemInfo info = new GuildMemInfo();
-            info.PlayBaseInfo = BaseInfo(player);
+            info.PlayBaseInfo = PlayerBase(player);
             info.Degree = guild.Members.IndexOf(player) == 0 ? GuildDegree.DegreeLeader : GuildDegree.DegreeMember;
             info.Online = Online(player.Info.CharId) != null;
             info.MoodMessage = string.Empty;
@@ -429,7 +429,7 @@ namespace GameServer
         {
             Player other = relation.Other(viewer);
             ZenmeTec.CloseFriendInfo info = new ZenmeTec.CloseFriendInfo();
-            info.PlayerBaseInfo = BaseInfo(other);
+            info.PlayerBaseInfo = PlayerBase(other);
             info.ModeId = other.Info.ModelId;
             info.SkinColor = other.Info.SkinColor;
             info.Stature = other.Info.Stature;
