@@ -301,6 +301,7 @@ public class ControlPlayer : DancePlayer
 		ActiveSingIn.Instance.CanShowSignInUI = true;
 
 		ClientLog.Instance.LogErrorEx("UC Login ===================" + UcChannelLogic.Instance.m_InvokingUcCount.ToString());
+		UcChannelLogic.Instance.UC_SumitPlayerInfo(UserInfo.CharId.ToString(), UserInfo.Name, ClientLogin.SelLineGsId, ClientLogin.SelSrvName);
 		CheckConversionTacking();
 	}
 

@@ -77,6 +77,18 @@ public class UcChannelLogic
         m_UcController.UC_OnGetSid();
     }
 
+    /// <summary>
+    /// 提交玩家游戏数据(进入游戏后)
+    /// </summary>
+    public void UC_SumitPlayerInfo(string roleid, string rolename, string serverid, string servername)
+    {
+        if (m_UcController == null)
+        {
+            m_UcController = new UcChannelController();
+        }
+        m_UcController.UC_OnSumitPlayerInfo(roleid, rolename, serverid, servername);
+    }
+
     public void UC_ShowToolsBar()
     {
         if (m_UcController == null)

@@ -1,0 +1,74 @@
+// Stands in for the game server (parts ui_misc and channels): the settings' chat switch, the web page
+// list, binding a temporary account, and the channel's order for a payment, which is never paid.
+// See Server.cs.
+using System;
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    public partial class Server
+    {
+        static int nextOrderNumber = 1;
+
+        // The world chat switch of the system settings: nothing to answer.
+        static void OnCSSettingsMsg(Client client, CSSettingsMsg msg)
+        {
+            Console.WriteLine("settings of " + (client.Player != null ? client.Player.Info.Name : "no player") + ": switches " + msg.CharSwitch);
+        }
+
+        // The pages of the web view's tabs.
+        static void OnCSGetUrlInfoMsg(Client client, CSGetUrlInfoMsg msg)
+        {
+            string site = "http://127.0.0.1:" + Setting("GAME_GATEWAY_PORT", 7071);
+            SCUrlInfoMsg answer = new SCUrlInfoMsg();
+            answer.UrlInfoList = new List<URLInfo>
+            {
+                new URLInfo { Id = 1, Title = "News", Url = site + "/news" },
+                new URLInfo { Id = 2, Title = "Forum", Url = site + "/forum" },
+            };
+            client.Send(answer);
+        }
+
+        // The account takes the name and password typed; error codes as BindLogic reads them: 1 the
+        // name is another account's, 3 no account signed in here.
+        static void OnCSTempUserBindMsg(Client client, CSTempUserBindMsg msg)
+        {
+            SCTempUserBindResMsg answer = new SCTempUserBindResMsg();
+            Account other;
+            if (client.Account == null)
+            {
+                answer.ErrorCode = 3;
+            }
+            else if (Accounts.TryGetValue(msg.UserName ?? "", out other) && other != client.Account)
+            {
+                answer.ErrorCode = 1;
+            }
+            else
+            {
+                Accounts[msg.UserName] = client.Account;
+                client.Account.Password = msg.Pswd;
+                if (client.Player != null)
+                {
+                    client.Player.Info.TempUser = false;
+                }
+                answer.Result = 1;
+            }
+            client.Send(answer);
+        }
+
+        // The order the channel's payment is made for; the channel never reports it paid.
+        static void OnCSGenerateOrderMsg(Client client, CSGenerateOrderMsg msg)
+        {
+            SCGenerateOrderMsg answer = new SCGenerateOrderMsg();
+            answer.OrderId = "order" + nextOrderNumber++;
+            client.Send(answer);
+        }
+
+        // The paid orders: none.
+        static void OnCSQueryRechargeSuccOrderMsg(Client client, CSQueryRechargeSuccOrderMsg msg)
+        {
+            client.Send(new SCRechargeSuccOrderListMsg());
+        }
+    }
+}
