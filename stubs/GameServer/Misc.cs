@@ -1,6 +1,6 @@
 // Stands in for the game server (parts ui_misc and channels): the settings' chat switch, the web page
-// list, binding a temporary account, and the channel's order for a payment, which is never paid.
-// See Server.cs.
+// list, binding a temporary account, and the channel payment's poll for paid orders, of which there are
+// none. See Server.cs.
 using System;
 using System.Collections.Generic;
 using ZenmeTec;
@@ -9,8 +9,6 @@ namespace GameServer
 {
     public partial class Server
     {
-        static int nextOrderNumber = 1;
-
         // The world chat switch of the system settings: nothing to answer.
         static void OnCSSettingsMsg(Client client, CSSettingsMsg msg)
         {
@@ -57,15 +55,7 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // The order the channel's payment is made for; the channel never reports it paid.
-        static void OnCSGenerateOrderMsg(Client client, CSGenerateOrderMsg msg)
-        {
-            SCGenerateOrderMsg answer = new SCGenerateOrderMsg();
-            answer.OrderId = "order" + nextOrderNumber++;
-            client.Send(answer);
-        }
-
-        // The paid orders: none.
+        // The paid orders that the channel payment polls for every 10 s: none, nothing is paid.
         static void OnCSQueryRechargeSuccOrderMsg(Client client, CSQueryRechargeSuccOrderMsg msg)
         {
             client.Send(new SCRechargeSuccOrderListMsg());
