@@ -1,6 +1,5 @@
 // Stands in for the game server (parts ui_misc and channels): the settings' chat switch, the web page
-// list, binding a temporary account, and the channel payment's poll for paid orders, of which there are
-// none. See Server.cs.
+// list and binding a temporary account. See Server.cs.
 using System;
 using System.Collections.Generic;
 using ZenmeTec;
@@ -53,12 +52,6 @@ namespace GameServer
                 answer.Result = 1;
             }
             client.Send(answer);
-        }
-
-        // The paid orders that the channel payment polls for every 10 s: none, nothing is paid.
-        static void OnCSQueryRechargeSuccOrderMsg(Client client, CSQueryRechargeSuccOrderMsg msg)
-        {
-            client.Send(new SCRechargeSuccOrderListMsg());
         }
     }
 }
