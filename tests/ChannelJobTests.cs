@@ -31,7 +31,12 @@ public class ChannelJobTests
         }
         Assert.Contains("UC zone: Local 7 Dancer", written.ToString());
     }
+}
 
+// Runs before the other job tests that sign in with the whole scene (tests run by class name): after one
+// of them the next scene's screens no longer load.
+public class BindJobTests
+{
     // The bind screen sends nothing while the account is empty; with an account and a password typed it
     // sends both, and the server's yes makes them the account that the next login uses.
     [Fact]
