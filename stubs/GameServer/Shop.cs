@@ -1,0 +1,275 @@
+// Stands in for the game server's mall, wardrobe, VIP, recharge and bag services: the catalogue the
+// mall pages through, buying (paid from the player's money in Player.Info, refused when it is too
+// little), the worn avatar parts, using and composing bag items, renaming, VIP and the recharge
+// records. The catalogue's ids are the rows of the baseitem and baseavatar tables.
+using System;
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        /// <summary>The last instance id given to a bag item of this player.</summary>
+        public long LastInstanceId = 1000;
+    }
+
+    public partial class Server
+    {
+        // One catalogue entry: the MallItem the client is sent and the table categories it lists under.
+        class Goods
+        {
+            public MallItem Item;
+            public byte First;
+            public byte Second;
+            public byte Third;
+        }
+
+        // Currency types of MallItem: 0 diamonds, 1 gift points (coupon), 3 points.
+        static readonly List<Goods> Catalogue = new List<Goods>
+        {
+            Sale(10101, "Pink Top", 1, 0, 2, 2, 0, 10, 0, 60),
+            Sale(10102, "Denim Skirt", 1, 0, 2, 3, 0, 8, 0, 40),
+            Sale(10103, "White Sneakers", 1, 0, 2, 4, 1, 300, 1, 1500),
+            Sale(10104, "Star Necklace", 1, 0, 3, 9, 0, 0, 0, 5000),
+            Sale(10201, "Blue Jacket", 0, 0, 2, 2, 0, 10, 0, 60),
+            Sale(10202, "Cargo Pants", 0, 0, 2, 3, 0, 8, 0, 40),
+            Sale(10203, "Black Boots", 0, 0, 2, 4, 1, 300, 1, 1500),
+            Sale(10204, "Silver Watch", 0, 0, 3, 8, 0, 0, 0, 5000),
+            Sale(60101, "Horn", 2, 0, 4, 0, 0, 0, 0, 5),
+            Sale(60102, "Gift Box", 2, 0, 4, 0, 0, 0, 0, 20),
+            Sale(60103, "Rose", 2, 0, 4, 0, 1, 0, 1, 100),
+        };
+
+        static Goods Sale(int id, string name, byte sex, byte first, byte second, byte third, int weekType, int week, int foreverType, int forever)
+        {
+            MallItem item = new MallItem();
+            item.ItemId = id;
+            item.ItemName = name;
+            item.ItemType = Item.IsAvatar(id) ? (int)EBagItemType.EBagItemType_BaseAvatar : (int)EBagItemType.EBagItemType_BaseItem;
+            item.Sex = sex;
+            item.WeekCurrencyType = weekType;
+            item.WeekCurrencyCount = week;
+            item.ForeverCurrencyType = foreverType;
+            item.ForeverCurrencyCount = forever;
+            item.Discount = 100;
+            return new Goods { Item = item, First = first, Second = second, Third = third };
+        }
+
+        const int RenameCardId = 60104;
+        const short RenameTakenLangId = 6;
+
+        static Goods FindGoods(int id)
+        {
+            return Catalogue.Find(g => g.Item.ItemId == id);
+        }
+
+        static void OnCSQueryMallVersionMsg(Client client, CSQueryMallVersionMsg msg)
+        {
+            client.Send(new SCMallVersionMsg { Version = 1 });
+        }
+
+        // The goods of the asked categories for the asked sex (props for both), from StartIndex.
+        static void OnCSQueryMallMsg(Client client, CSQueryMallMsg msg)
+        {
+            List<MallItem> all = new List<MallItem>();
+            foreach (Goods g in Catalogue)
+            {
+                if (g.First == msg.FirstCategory && (msg.SecondCategory == 0 || g.Second == msg.SecondCategory)
+                    && (msg.ThirdCategory == 0 || g.Third == msg.ThirdCategory) && (g.Item.Sex == 2 || g.Item.Sex == msg.Sex))
+                {
+                    all.Add(g.Item);
+                }
+            }
+            SCMallItemsInfoMsg reply = new SCMallItemsInfoMsg();
+            reply.FirstCategory = msg.FirstCategory;
+            reply.SecondCategory = msg.SecondCategory;
+            reply.ThirdCategory = msg.ThirdCategory;
+            reply.SortType = msg.SortType;
+            reply.Sex = msg.Sex;
+            reply.StartIndex = msg.StartIndex;
+            reply.TotalSize = all.Count;
+            reply.Items = all.GetRange(Math.Min(msg.StartIndex, all.Count), Math.Max(0, Math.Min(msg.Size, all.Count - msg.StartIndex)));
+            client.Send(reply);
+        }
+
+        static void OnCSQueryMallByIdsMsg(Client client, CSQueryMallByIdsMsg msg)
+        {
+            SCMallInfosMsg reply = new SCMallInfosMsg { Items = new List<MallItem>() };
+            foreach (int id in msg.ItemIds ?? new List<int>())
+            {
+                Goods g = FindGoods(id);
+                if (g != null)
+                {
+                    reply.Items.Add(g.Item);
+                }
+            }
+            client.Send(reply);
+        }
+
+        static void OnCSBuySingleItemMsg(Client client, CSBuySingleItemMsg msg)
+        {
+            List<BuyItemInfo> items = new List<BuyItemInfo> { new BuyItemInfo { ItemId = msg.ItemId, Count = msg.Count, ValidTimeType = msg.ValidTimeType } };
+            if (Buy(client, items))
+            {
+                client.Send(new SCBuySingleItemSuccMsg());
+            }
+        }
+
+        static void OnCSBuyMultiItemsMsg(Client client, CSBuyMultiItemsMsg msg)
+        {
+            bool bought = Buy(client, msg.Items ?? new List<BuyItemInfo>());
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_FROM_CART, Result = bought ? 1 : 0 });
+        }
+
+        // Takes the price of the goods from the player's money and puts them in the bag; with too
+        // little money nothing is taken and the client is told so (system message 19, NO_MONEY).
+        static bool Buy(Client client, List<BuyItemInfo> items)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            int[] cost = new int[4];
+            foreach (BuyItemInfo buy in items)
+            {
+                Goods g = FindGoods(buy.ItemId);
+                if (g == null)
+                {
+                    return false;
+                }
+                bool forever = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !g.Item.HaveCurrencyType(EShopBuyTime.Seven);
+                EShopBuyTime time = forever ? EShopBuyTime.Forever : EShopBuyTime.Seven;
+                cost[g.Item.GetCurrencyType(time)] += g.Item.GetPrice(time) * Math.Max(1, buy.Count);
+            }
+            if (cost[0] > info.RechargeIb || cost[1] > info.Coupon || cost[3] > info.Point)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return false;
+            }
+            info.RechargeIb -= cost[0];
+            info.Coupon -= cost[1];
+            info.Point -= cost[3];
+            SendMoney(client);
+            List<BaseItemInfo> added = new List<BaseItemInfo>();
+            foreach (BuyItemInfo buy in items)
+            {
+                bool forever = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !FindGoods(buy.ItemId).Item.HaveCurrencyType(EShopBuyTime.Seven);
+                added.Add(GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), forever ? -1 : ValidTime(DateTime.Now.AddDays(7))));
+            }
+            client.Send(new SCAddBagItemsMsg { BaseItems = added });
+            return true;
+        }
+
+        /// <summary>A valid-until time as the client reads it (yyMMddHHmm).</summary>
+        static int ValidTime(DateTime time)
+        {
+            return time.Minute + time.Hour * 100 + time.Day * 10000 + time.Month * 1000000 + time.Year % 100 * 100000000;
+        }
+
+        /// <summary>Puts the item in the player's bag (props of one kind on one stack) and gives its bag entry.</summary>
+        static BaseItemInfo GiveItem(Player player, int templateId, int count, int validTime)
+        {
+            bool avatar = Item.IsAvatar(templateId);
+            BaseItemInfo stack = avatar ? null : player.Bag.Find(b => b.TemplateId == templateId);
+            if (stack != null)
+            {
+                stack.Count += count;
+                return stack;
+            }
+            BaseItemInfo entry = new BaseItemInfo();
+            entry.InstanceId = ++player.LastInstanceId;
+            entry.TemplateId = templateId;
+            entry.Type = avatar ? 2 : 1;
+            entry.Count = count;
+            entry.ValidTime = validTime;
+            player.Bag.Add(entry);
+            return entry;
+        }
+
+        /// <summary>Tells the client the player's money as Player.Info holds it now.</summary>
+        static void SendMoney(Client client)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            client.Send(new SCUpdateCharPropertyMsg { RechargeIb = info.RechargeIb, FreeIb = info.FreeIb, Coupon = info.Coupon, Point = info.Point });
+        }
+
+        // The worn parts become the bag avatars of the ids sent; what was worn goes back to the bag.
+        static void OnCSChangeAvatarMsg(Client client, CSChangeAvatarMsg msg)
+        {
+            Player player = client.Player;
+            foreach (AvatarItemInfo worn in player.Body)
+            {
+                player.Bag.Add(new BaseItemInfo { InstanceId = worn.InstanceId, TemplateId = worn.TemplateId, Type = 2, Count = worn.Count, ValidTime = worn.ValidTime, DiyAreas = worn.DiyAreas, Bind = worn.Bind });
+            }
+            player.Body.Clear();
+            foreach (long id in msg.ChangedAvatarIds ?? new List<long>())
+            {
+                BaseItemInfo entry = player.Bag.Find(b => b.InstanceId == id && b.Type == 2);
+                if (entry != null)
+                {
+                    player.Bag.Remove(entry);
+                    player.Body.Add(new AvatarItemInfo { InstanceId = entry.InstanceId, TemplateId = entry.TemplateId, Count = entry.Count, ValidTime = entry.ValidTime, DiyAreas = entry.DiyAreas, Bind = entry.Bind });
+                }
+            }
+            client.Send(new SCSyncBodyAvatarMsg { BodyAvatars = new List<AvatarItemInfo>(player.Body), VipAvatars = new List<AvatarInfo>() });
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.UPDATE_AVATAR, Result = 1 });
+            SCChangeAvatarMsg change = new SCChangeAvatarMsg { CharId = player.Info.CharId, AvatarInfos = new List<AvatarInfo>() };
+            foreach (AvatarItemInfo worn in player.Body)
+            {
+                change.AvatarInfos.Add(new AvatarInfo { TemplateId = worn.TemplateId, DiyAreas = worn.DiyAreas });
+            }
+            SendTo(p => p != player, change);
+        }
+
+        // Uses count of the stack: the client is told the result first (it looks the item up by id), then the new count.
+        static void OnCSUseItemMsg(Client client, CSUseItemMsg msg)
+        {
+            Player player = client.Player;
+            BaseItemInfo entry = player.Bag.Find(b => b.InstanceId == msg.InstanceId && b.Type == 1);
+            int count = Math.Max(1, msg.Count);
+            SCUseItemResultMsg result = new SCUseItemResultMsg();
+            result.InstanceId = msg.InstanceId;
+            result.UserCharId = player.Info.CharId;
+            result.TargetCharIds = msg.TargetCharIds ?? new List<long>();
+            result.FuncRespParamList = new List<FuncParam>();
+            result.Result = entry != null && entry.Count >= count;
+            client.Send(result);
+            if (result.Result)
+            {
+                TakeItem(client, entry, count);
+            }
+        }
+
+        /// <summary>Takes count of the bag entry and tells the client its new count, or that it is gone.</summary>
+        static void TakeItem(Client client, BaseItemInfo entry, int count)
+        {
+            entry.Count -= count;
+            if (entry.Count <= 0)
+            {
+                client.Player.Bag.Remove(entry);
+                client.Send(new SCDeleteItemMsg { InstanceId = entry.InstanceId });
+            }
+            else
+            {
+                client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { entry } });
+            }
+        }
+
+        // A new name, if no other player has it (else system message 6, messagetxt row 1006); a
+        // rename card in the bag is used up.
+        static void OnCSChangeCharNameMsg(Client client, CSChangeCharNameMsg msg)
+        {
+            Player other = FindPlayer(msg.Name);
+            if (other != null && other != client.Player)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.CHANGE_NAME, Result = 0, LangId = RenameTakenLangId });
+                return;
+            }
+            client.Player.Info.Name = msg.Name;
+            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == RenameCardId);
+            if (card != null)
+            {
+                TakeItem(client, card, 1);
+            }
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.CHANGE_NAME, Result = 1 });
+        }
+    }
+}
