@@ -271,5 +271,21 @@ namespace GameServer
             }
             client.Send(new SCOperResultMsg { OperType = ResultOperType.CHANGE_NAME, Result = 1 });
         }
+
+        // The recharge products (diamonds for a price), as the channel's price list.
+        static void OnCSQueryPurchaseInfoMsg(Client client, CSQueryPurchaseInfoMsg msg)
+        {
+            SCAppPurchaseInfosMsg reply = new SCAppPurchaseInfosMsg { Version = 1, PurchaseInfos = new List<PurchaseInfo>() };
+            reply.PurchaseInfos.Add(new PurchaseInfo { Id = "diamond60", Name = "Diamond60", IconId = "Diamond1", Desc = "60 diamonds", Gold = 60, Price = "6", Flag = "$" });
+            reply.PurchaseInfos.Add(new PurchaseInfo { Id = "diamond300", Name = "Diamond300", IconId = "Diamond2", Desc = "300 diamonds", Gold = 300, Price = "30", Flag = "$" });
+            client.Send(reply);
+        }
+
+        // An order id for the channel's payment; nothing is credited until a payment is confirmed, which the
+        // payment SDK's stand-in never does.
+        static void OnCSGenerateOrderMsg(Client client, CSGenerateOrderMsg msg)
+        {
+            client.Send(new SCGenerateOrderMsg { OrderId = client.Player.Info.CharId + "-" + (++client.Player.LastInstanceId) });
+        }
     }
 }
