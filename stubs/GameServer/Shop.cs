@@ -287,5 +287,32 @@ namespace GameServer
         {
             client.Send(new SCGenerateOrderMsg { OrderId = client.Player.Info.CharId + "-" + (++client.Player.LastInstanceId) });
         }
+
+        // Months of red diamond membership and their price in diamonds.
+        static readonly List<VIPPrice> VipPrices = new List<VIPPrice>
+        {
+            new VIPPrice { Month = 1, Price = 30, ItemId = 60201 },
+            new VIPPrice { Month = 3, Price = 80, ItemId = 60202 },
+        };
+
+        static void OnCSQueryVIPPriceMsg(Client client, CSQueryVIPPriceMsg msg)
+        {
+            client.Send(new SCVIPPriceMsg { Prices = new Dictionary<VipDiamond, List<VIPPrice>> { { VipDiamond.RED, VipPrices } } });
+        }
+
+        // Membership (or more of it) for the price of the chosen months, paid in diamonds; too little refused as a buy.
+        static void OnCSBecomeVIPMsg(Client client, CSBecomeVIPMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            if (msg.Index >= VipPrices.Count || VipPrices[msg.Index].Price > info.RechargeIb)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            info.RechargeIb -= VipPrices[msg.Index].Price;
+            info.VipDiamond |= 1 << (int)msg.VipDiamond;
+            SendMoney(client);
+            client.Send(new SCBecomeVIPMsg { VipDiamond = info.VipDiamond });
+        }
     }
 }
