@@ -12,6 +12,8 @@ namespace GameServer
     {
         /// <summary>The last instance id given to a bag item of this player.</summary>
         public long LastInstanceId = 1000;
+        /// <summary>How often this player composed each compose good (by its index).</summary>
+        public Dictionary<short, short> Composed = new Dictionary<short, short>();
     }
 
     public partial class Server
@@ -313,6 +315,97 @@ namespace GameServer
             info.VipDiamond |= 1 << (int)msg.VipDiamond;
             SendMoney(client);
             client.Send(new SCBecomeVIPMsg { VipDiamond = info.VipDiamond });
+        }
+
+        // The compose rules: one activity whose goods are made of bag items (3 roses make a bouquet; 2 party
+        // poppers and a rose make a horn), each good one detail of the activity.
+        static readonly short ComposeActivityId = 1;
+        static readonly List<ComposeActivityDetail> ComposeRules = new List<ComposeActivityDetail>
+        {
+            Rule(1, "Three roses make a bouquet.", 60105, new ComposeRequireItem { ItemId = 60103, ItemCount = 3 }),
+            Rule(2, "Two party poppers and a rose make a horn.", 60101, new ComposeRequireItem { ItemId = 60102, ItemCount = 2 }, new ComposeRequireItem { ItemId = 60103, ItemCount = 1 }),
+        };
+
+        static ComposeActivityDetail Rule(short index, string desc, int prize, params ComposeRequireItem[] needs)
+        {
+            ComposeActivityDetail rule = new ComposeActivityDetail();
+            rule.Index = index;
+            rule.ComposeDesc = desc;
+            rule.RequireItems = new List<ComposeRequireItem>(needs);
+            rule.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = prize, Count = 1, ValidTimeType = (byte)EShopBuyTime.Forever } };
+            rule.Total = 99;
+            rule.DayTotal = 10;
+            return rule;
+        }
+
+        static void OnCSComposeActivityVesionMsg(Client client, CSComposeActivityVesionMsg msg)
+        {
+            client.Send(new SCComposeActivityVesionMsg { ActivityCount = 1, ActivityVersion = 1 });
+        }
+
+        static void OnCSGetComposeActivityMsg(Client client, CSGetComposeActivityMsg msg)
+        {
+            SCComposeActivityMsg reply = new SCComposeActivityMsg { ActivityCount = 1, Index = msg.Index, ActivityList = new List<ComposeActivity>() };
+            if (msg.Index == 0)
+            {
+                ComposeActivity activity = new ComposeActivity();
+                activity.ActivityId = ComposeActivityId;
+                activity.ActivityName = "Flower shop";
+                activity.Description = "Make flowers and horns of your items.";
+                activity.BeginTime = DateTimeOffset.Now.AddDays(-1).ToUnixTimeMilliseconds();
+                activity.EndTime = DateTimeOffset.Now.AddDays(30).ToUnixTimeMilliseconds();
+                activity.ItemIds = ComposeRules.ConvertAll(r => new ComposeItemIndex { Index = r.Index, ItemId = r.ItemPrizes[0].ItemId });
+                reply.ActivityList.Add(activity);
+            }
+            client.Send(reply);
+        }
+
+        static void OnCSGetComposeActivityDetailMsg(Client client, CSGetComposeActivityDetailMsg msg)
+        {
+            ComposeActivityDetail rule = ComposeRules.Find(r => r.Index == msg.Index);
+            if (rule != null)
+            {
+                short done;
+                client.Player.Composed.TryGetValue(rule.Index, out done);
+                rule.TotalCount = done;
+                rule.DayCount = done;
+                client.Send(new SCComposeActivityDetailMsg { ActivityId = msg.ActivityId, DetailInfo = rule });
+            }
+        }
+
+        // Takes the rule's items from the bag (Count times) and gives its prize; refused when the bag lacks them.
+        static void OnCSGetCollectExchangePrizeMsg(Client client, CSGetCollectExchangePrizeMsg msg)
+        {
+            ComposeActivityDetail rule = ComposeRules.Find(r => r.Index == msg.Index);
+            int times = Math.Max(1, (int)msg.Count);
+            SCGetCollectExchangePrizeResultMsg reply = new SCGetCollectExchangePrizeResultMsg { ActivityId = msg.ActivityId, Index = msg.Index };
+            reply.Result = rule != null && rule.RequireItems.TrueForAll(need => client.Player.Bag.Exists(b => b.TemplateId == need.ItemId && b.Count >= need.ItemCount * times));
+            if (reply.Result)
+            {
+                foreach (ComposeRequireItem need in rule.RequireItems)
+                {
+                    TakeItem(client, client.Player.Bag.Find(b => b.TemplateId == need.ItemId), need.ItemCount * times);
+                }
+                List<BaseItemInfo> added = new List<BaseItemInfo>();
+                foreach (ItemPrize prize in rule.ItemPrizes)
+                {
+                    added.Add(GiveItem(client.Player, prize.ItemId, prize.Count * times, -1));
+                }
+                client.Send(new SCAddBagItemsMsg { BaseItems = added });
+                short done;
+                client.Player.Composed.TryGetValue(rule.Index, out done);
+                client.Player.Composed[rule.Index] = (short)(done + times);
+            }
+            if (rule != null)
+            {
+                short done;
+                client.Player.Composed.TryGetValue(rule.Index, out done);
+                reply.ExchangedCount = done;
+                reply.ExchangeTotalCount = rule.Total;
+                reply.DayExchangedCount = done;
+                reply.DatExchangeTotalCount = rule.DayTotal;
+            }
+            client.Send(reply);
         }
     }
 }
