@@ -30,17 +30,18 @@ namespace GameServer
         // Currency types of MallItem: 0 diamonds, 1 gift points (coupon), 3 points.
         static readonly List<Goods> Catalogue = new List<Goods>
         {
-            Sale(10101, "Pink Top", 1, 0, 2, 2, 0, 10, 0, 60),
-            Sale(10102, "Denim Skirt", 1, 0, 2, 3, 0, 8, 0, 40),
-            Sale(10103, "White Sneakers", 1, 0, 2, 4, 1, 300, 1, 1500),
-            Sale(10104, "Star Necklace", 1, 0, 3, 9, 0, 0, 0, 5000),
-            Sale(10201, "Blue Jacket", 0, 0, 2, 2, 0, 10, 0, 60),
-            Sale(10202, "Cargo Pants", 0, 0, 2, 3, 0, 8, 0, 40),
-            Sale(10203, "Black Boots", 0, 0, 2, 4, 1, 300, 1, 1500),
-            Sale(10204, "Silver Watch", 0, 0, 3, 8, 0, 0, 0, 5000),
-            Sale(60101, "Horn", 2, 0, 4, 0, 0, 0, 0, 5),
-            Sale(60102, "Gift Box", 2, 0, 4, 0, 0, 0, 0, 20),
-            Sale(60103, "Rose", 2, 0, 4, 0, 1, 0, 1, 100),
+            Sale(10101, "Pink Top", 1, 0, 2, 2, 0, 10, 3, 300),
+            Sale(10102, "Denim Skirt", 1, 0, 2, 3, 0, 8, 3, 200),
+            Sale(10103, "White Sneakers", 1, 0, 2, 4, 0, 0, 0, 50),
+            Sale(10104, "Star Necklace", 1, 0, 3, 9, 0, 0, 0, 500),
+            Sale(10201, "Blue Jacket", 0, 0, 2, 2, 0, 10, 3, 300),
+            Sale(10202, "Cargo Pants", 0, 0, 2, 3, 0, 8, 3, 200),
+            Sale(10203, "Black Boots", 0, 0, 2, 4, 0, 0, 0, 50),
+            Sale(10204, "Silver Watch", 0, 0, 3, 8, 0, 0, 0, 500),
+            Sale(60101, "Horn", 2, 0, 4, 0, 0, 0, 3, 50),
+            Sale(60102, "Party Popper", 2, 0, 4, 0, 0, 0, 3, 20),
+            Sale(60103, "Rose", 2, 0, 4, 0, 0, 0, 3, 10),
+            Sale(60104, "Rename Card", 2, 0, 4, 0, 0, 0, 3, 100),
         };
 
         static Goods Sale(int id, string name, byte sex, byte first, byte second, byte third, int weekType, int week, int foreverType, int forever)
