@@ -16,9 +16,11 @@ public class InputNUmberEvent : MonoBehaviour
 
     void OnAdd()
     {
+        EventMgr.Instance.FireEvent(EEventType.InputNumberAdd);
     }
 
     void OnDec()
     {
+        EventMgr.Instance.FireEvent(EEventType.InputNumberDec);
     }
 }
