@@ -291,6 +291,12 @@ namespace GameServer
             client.Send(new SCGenerateOrderMsg { OrderId = client.Player.Info.CharId + "-" + (++client.Player.LastInstanceId) });
         }
 
+        // The client asks after its orders while a payment may be under way: none was paid.
+        static void OnCSQueryRechargeSuccOrderMsg(Client client, CSQueryRechargeSuccOrderMsg msg)
+        {
+            client.Send(new SCRechargeSuccOrderListMsg());
+        }
+
         // Months of red diamond membership and their price in diamonds.
         static readonly List<VIPPrice> VipPrices = new List<VIPPrice>
         {
