@@ -321,7 +321,31 @@ namespace GameServer
             info.RechargeIb -= VipPrices[msg.Index].Price;
             info.VipDiamond |= 1 << (int)msg.VipDiamond;
             SendMoney(client);
+            // The membership is the first price's item in the bag, valid for the months bought (or that much longer).
+            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == VipPrices[0].ItemId);
+            if (card == null)
+            {
+                card = GiveItem(client.Player, VipPrices[0].ItemId, 1, ValidTime(DateTime.Now.AddMonths(VipPrices[msg.Index].Month)));
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
+            }
+            else
+            {
+                DateTime until = new DateTime(2000 + card.ValidTime / 100000000, card.ValidTime / 1000000 % 100, card.ValidTime / 10000 % 100, card.ValidTime / 100 % 100, card.ValidTime % 100, 0);
+                card.ValidTime = ValidTime(until.AddMonths(VipPrices[msg.Index].Month));
+                client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
+            }
             client.Send(new SCBecomeVIPMsg { VipDiamond = info.VipDiamond });
+        }
+
+        // The VIP wardrobe: clothes that members wear without buying; this stand-in has none.
+        static void OnCSQueryVipAlmirahVersionMsg(Client client, CSQueryVipAlmirahVersionMsg msg)
+        {
+            client.Send(new SCVipAlmirahVersionMsg { Version = 1 });
+        }
+
+        static void OnCSQueryVipAlmirahMsg(Client client, CSQueryVipAlmirahMsg msg)
+        {
+            client.Send(new SCVipAlmirahListMsg { Version = 1, StartIndex = msg.StartIndex, TotalSize = 0, Items = new List<MallItem>() });
         }
 
         // The compose rules: one activity whose goods are made of bag items (3 roses make a bouquet; 2 party
