@@ -438,5 +438,47 @@ namespace GameServer
             }
             client.Send(reply);
         }
+
+        // The limit buy: one sale whose goods have a stock, shared by all players, paid like the mall's.
+        static readonly List<LimitSaleItem> LimitSale = new List<LimitSaleItem>
+        {
+            new LimitSaleItem { ItemId = 60103, Count = 20, Price = 5, PriceType = 3, RemainTime = 48, Sex = 2 },
+            new LimitSaleItem { ItemId = 60101, Count = 5, Price = 30, PriceType = 3, RemainTime = 48, Sex = 2 },
+        };
+
+        static void OnCSLimitSaleActivityMsg(Client client, CSLimitSaleActivityMsg msg)
+        {
+            LimitSaleActivity sale = new LimitSaleActivity { ActivityId = 1, Name = "Weekend sale", Description = "Roses and horns for less, while they last." };
+            sale.LimitTime = new List<LimitSaleTime> { new LimitSaleTime { StartTime = DateTime.Now.ToString("yyyy-MM-dd"), EndTime = DateTime.Now.AddDays(2).ToString("yyyy-MM-dd") } };
+            client.Send(new SCLimitSaleActivityMsg { LimitSaleActivity = new List<LimitSaleActivity> { sale } });
+        }
+
+        static void OnCSLimitSaleActivityItemMsg(Client client, CSLimitSaleActivityItemMsg msg)
+        {
+            client.Send(new SCLimitSaleActivityItemMsg { LimitSaleItems = new List<LimitSaleItem>(LimitSale) });
+        }
+
+        // Paid from the player's money (refused as a buy when it is too little or the stock is short).
+        static void OnCSLimitSaleActivityBuyMsg(Client client, CSLimitSaleActivityBuyMsg msg)
+        {
+            LimitSaleItem goods = LimitSale.Find(g => g.ItemId == msg.ItemId);
+            int count = Math.Max(1, msg.Count);
+            SCUserInfoMsg info = client.Player.Info;
+            int cost = goods == null ? 0 : goods.Price * count;
+            int money = goods == null ? 0 : goods.PriceType == 0 ? info.RechargeIb : goods.PriceType == 1 ? info.Coupon : info.Point;
+            if (goods == null || goods.Count < count || cost > money)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            if (goods.PriceType == 0) info.RechargeIb -= cost;
+            else if (goods.PriceType == 1) info.Coupon -= cost;
+            else info.Point -= cost;
+            goods.Count -= count;
+            SendMoney(client);
+            client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, goods.ItemId, count, -1) } });
+            client.Send(new SCLimitSaleActivityBuyMsg());
+            client.Send(new SCLimitSaleActivityItemMsg { LimitSaleItems = new List<LimitSaleItem>(LimitSale) });
+        }
     }
 }
