@@ -14,6 +14,8 @@ namespace GameServer
         public long LastInstanceId = 1000;
         /// <summary>How often this player composed each compose good (by its index).</summary>
         public Dictionary<short, short> Composed = new Dictionary<short, short>();
+        /// <summary>The VIP levels whose gift this player took.</summary>
+        public List<int> VipGiftsTaken = new List<int>();
     }
 
     public partial class Server
@@ -479,6 +481,32 @@ namespace GameServer
             client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, goods.ItemId, count, -1) } });
             client.Send(new SCLimitSaleActivityBuyMsg());
             client.Send(new SCLimitSaleActivityItemMsg { LimitSaleItems = new List<LimitSaleItem>(LimitSale) });
+        }
+
+        // The gift of each VIP level (as the viplevel table names it): level 1 party poppers, 2 horns, 3 a necklace.
+        static readonly int[][] VipLevelGifts = { null, new[] { 60102, 5 }, new[] { 60101, 5 }, new[] { 10104, 1 } };
+
+        static void OnCSVipLevelPrizeMsg(Client client, CSVipLevelPrizeMsg msg)
+        {
+            SCVipLevelPrizeMsg reply = new SCVipLevelPrizeMsg { Id = msg.Id, ItemPrizeList = new List<ItemPrize>(), NumberPrizeList = new List<NumberPrize>() };
+            if (msg.Id > 0 && msg.Id < VipLevelGifts.Length)
+            {
+                reply.ItemPrizeList.Add(new ItemPrize { ItemId = VipLevelGifts[msg.Id][0], Count = VipLevelGifts[msg.Id][1], ValidTimeType = (byte)EShopBuyTime.Forever });
+            }
+            client.Send(reply);
+        }
+
+        // A level's gift goes to a player of that VIP level or higher, once.
+        static void OnCSVipGetLevelPrizeMsg(Client client, CSVipGetLevelPrizeMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            bool ok = msg.Id > 0 && msg.Id < VipLevelGifts.Length && info.VipLevel >= msg.Id && !client.Player.VipGiftsTaken.Contains(msg.Id);
+            if (ok)
+            {
+                client.Player.VipGiftsTaken.Add(msg.Id);
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, VipLevelGifts[msg.Id][0], VipLevelGifts[msg.Id][1], -1) } });
+            }
+            client.Send(new SCVipGetLevelPrizeMsg { Id = msg.Id, Result = ok ? 1 : 0 });
         }
     }
 }
