@@ -1,0 +1,512 @@
+// Stands in for the game server's mall, wardrobe, VIP, recharge and bag services: the catalogue the
+// mall pages through, buying (paid from the player's money in Player.Info, refused when it is too
+// little), the worn avatar parts, using and composing bag items, renaming, VIP and the recharge
+// records. The catalogue's ids are the rows of the baseitem and baseavatar tables.
+using System;
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        /// <summary>The last instance id given to a bag item of this player.</summary>
+        public long LastInstanceId = 1000;
+        /// <summary>How often this player composed each compose good (by its index).</summary>
+        public Dictionary<short, short> Composed = new Dictionary<short, short>();
+        /// <summary>The VIP levels whose gift this player took.</summary>
+        public List<int> VipGiftsTaken = new List<int>();
+    }
+
+    public partial class Server
+    {
+        // One catalogue entry: the MallItem the client is sent and the table categories it lists under.
+        class Goods
+        {
+            public MallItem Item;
+            public byte First;
+            public byte Second;
+            public byte Third;
+        }
+
+        // Currency types of MallItem: 0 diamonds, 1 gift points (coupon), 3 points.
+        static readonly List<Goods> Catalogue = new List<Goods>
+        {
+            Sale(10101, "Pink Top", 1, 0, 2, 2, 0, 10, 3, 300),
+            Sale(10102, "Denim Skirt", 1, 0, 2, 3, 0, 8, 3, 200),
+            Sale(10103, "White Sneakers", 1, 0, 2, 4, 0, 0, 0, 50),
+            Sale(10104, "Star Necklace", 1, 0, 3, 9, 0, 0, 0, 500),
+            Sale(10201, "Blue Jacket", 0, 0, 2, 2, 0, 10, 3, 300),
+            Sale(10202, "Cargo Pants", 0, 0, 2, 3, 0, 8, 3, 200),
+            Sale(10203, "Black Boots", 0, 0, 2, 4, 0, 0, 0, 50),
+            Sale(10204, "Silver Watch", 0, 0, 3, 8, 0, 0, 0, 500),
+            Sale(60101, "Horn", 2, 0, 4, 0, 0, 0, 3, 50),
+            Sale(60102, "Party Popper", 2, 0, 4, 0, 0, 0, 3, 20),
+            Sale(60103, "Rose", 2, 0, 4, 0, 0, 0, 3, 10),
+            Sale(60104, "Rename Card", 2, 0, 4, 0, 0, 0, 3, 100),
+        };
+
+        static Goods Sale(int id, string name, byte sex, byte first, byte second, byte third, int weekType, int week, int foreverType, int forever)
+        {
+            MallItem item = new MallItem();
+            item.ItemId = id;
+            item.ItemName = name;
+            item.ItemType = Item.IsAvatar(id) ? (int)EBagItemType.EBagItemType_BaseAvatar : (int)EBagItemType.EBagItemType_BaseItem;
+            item.Sex = sex;
+            item.WeekCurrencyType = weekType;
+            item.WeekCurrencyCount = week;
+            item.ForeverCurrencyType = foreverType;
+            item.ForeverCurrencyCount = forever;
+            item.Discount = 100;
+            return new Goods { Item = item, First = first, Second = second, Third = third };
+        }
+
+        const int RenameCardId = 60104;
+        const short RenameTakenLangId = 6;
+
+        static Goods FindGoods(int id)
+        {
+            return Catalogue.Find(g => g.Item.ItemId == id);
+        }
+
+        static void OnCSQueryMallVersionMsg(Client client, CSQueryMallVersionMsg msg)
+        {
+            client.Send(new SCMallVersionMsg { Version = 1 });
+        }
+
+        // The goods of the asked categories for the asked sex (props for both), from StartIndex.
+        static void OnCSQueryMallMsg(Client client, CSQueryMallMsg msg)
+        {
+            List<MallItem> all = new List<MallItem>();
+            foreach (Goods g in Catalogue)
+            {
+                if (g.First == msg.FirstCategory && (msg.SecondCategory == 0 || g.Second == msg.SecondCategory)
+                    && (msg.ThirdCategory == 0 || g.Third == msg.ThirdCategory) && (g.Item.Sex == 2 || g.Item.Sex == msg.Sex))
+                {
+                    all.Add(g.Item);
+                }
+            }
+            SCMallItemsInfoMsg reply = new SCMallItemsInfoMsg();
+            reply.FirstCategory = msg.FirstCategory;
+            reply.SecondCategory = msg.SecondCategory;
+            reply.ThirdCategory = msg.ThirdCategory;
+            reply.SortType = msg.SortType;
+            reply.Sex = msg.Sex;
+            reply.StartIndex = msg.StartIndex;
+            reply.TotalSize = all.Count;
+            reply.Items = all.GetRange(Math.Min(msg.StartIndex, all.Count), Math.Max(0, Math.Min(msg.Size, all.Count - msg.StartIndex)));
+            client.Send(reply);
+        }
+
+        static void OnCSQueryMallByIdsMsg(Client client, CSQueryMallByIdsMsg msg)
+        {
+            SCMallInfosMsg reply = new SCMallInfosMsg { Items = new List<MallItem>() };
+            foreach (int id in msg.ItemIds ?? new List<int>())
+            {
+                Goods g = FindGoods(id);
+                if (g != null)
+                {
+                    reply.Items.Add(g.Item);
+                }
+            }
+            client.Send(reply);
+        }
+
+        static void OnCSBuySingleItemMsg(Client client, CSBuySingleItemMsg msg)
+        {
+            List<BuyItemInfo> items = new List<BuyItemInfo> { new BuyItemInfo { ItemId = msg.ItemId, Count = msg.Count, ValidTimeType = msg.ValidTimeType } };
+            if (Buy(client, items))
+            {
+                client.Send(new SCBuySingleItemSuccMsg());
+            }
+        }
+
+        static void OnCSBuyMultiItemsMsg(Client client, CSBuyMultiItemsMsg msg)
+        {
+            bool bought = Buy(client, msg.Items ?? new List<BuyItemInfo>());
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_FROM_CART, Result = bought ? 1 : 0 });
+        }
+
+        // Takes the price of the goods from the player's money and puts them in the bag; with too
+        // little money nothing is taken and the client is told so (system message 19, NO_MONEY).
+        static bool Buy(Client client, List<BuyItemInfo> items)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            int[] cost = new int[4];
+            foreach (BuyItemInfo buy in items)
+            {
+                Goods g = FindGoods(buy.ItemId);
+                if (g == null)
+                {
+                    return false;
+                }
+                bool forever = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !g.Item.HaveCurrencyType(EShopBuyTime.Seven);
+                EShopBuyTime time = forever ? EShopBuyTime.Forever : EShopBuyTime.Seven;
+                cost[g.Item.GetCurrencyType(time)] += g.Item.GetPrice(time) * Math.Max(1, buy.Count);
+            }
+            if (cost[0] > info.RechargeIb || cost[1] > info.Coupon || cost[3] > info.Point)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return false;
+            }
+            info.RechargeIb -= cost[0];
+            info.Coupon -= cost[1];
+            info.Point -= cost[3];
+            SendMoney(client);
+            List<BaseItemInfo> added = new List<BaseItemInfo>();
+            foreach (BuyItemInfo buy in items)
+            {
+                bool forever = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !FindGoods(buy.ItemId).Item.HaveCurrencyType(EShopBuyTime.Seven);
+                added.Add(GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), forever ? -1 : ValidTime(DateTime.Now.AddDays(7))));
+            }
+            client.Send(new SCAddBagItemsMsg { BaseItems = added });
+            return true;
+        }
+
+        /// <summary>A valid-until time as the client reads it (yyMMddHHmm).</summary>
+        static int ValidTime(DateTime time)
+        {
+            return time.Minute + time.Hour * 100 + time.Day * 10000 + time.Month * 1000000 + time.Year % 100 * 100000000;
+        }
+
+        /// <summary>Puts the item in the player's bag (props of one kind on one stack) and gives its bag entry.</summary>
+        static BaseItemInfo GiveItem(Player player, int templateId, int count, int validTime)
+        {
+            bool avatar = Item.IsAvatar(templateId);
+            BaseItemInfo stack = avatar ? null : player.Bag.Find(b => b.TemplateId == templateId);
+            if (stack != null)
+            {
+                stack.Count += count;
+                return stack;
+            }
+            BaseItemInfo entry = new BaseItemInfo();
+            entry.InstanceId = ++player.LastInstanceId;
+            entry.TemplateId = templateId;
+            entry.Type = avatar ? 2 : 1;
+            entry.Count = count;
+            entry.ValidTime = validTime;
+            player.Bag.Add(entry);
+            return entry;
+        }
+
+        /// <summary>Tells the client the player's money as Player.Info holds it now.</summary>
+        static void SendMoney(Client client)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            client.Send(new SCUpdateCharPropertyMsg { RechargeIb = info.RechargeIb, FreeIb = info.FreeIb, Coupon = info.Coupon, Point = info.Point });
+        }
+
+        // The worn parts become the bag avatars of the ids sent; what was worn goes back to the bag.
+        static void OnCSChangeAvatarMsg(Client client, CSChangeAvatarMsg msg)
+        {
+            Player player = client.Player;
+            foreach (AvatarItemInfo worn in player.Body)
+            {
+                player.Bag.Add(new BaseItemInfo { InstanceId = worn.InstanceId, TemplateId = worn.TemplateId, Type = 2, Count = worn.Count, ValidTime = worn.ValidTime, DiyAreas = worn.DiyAreas, Bind = worn.Bind });
+            }
+            player.Body.Clear();
+            foreach (long id in msg.ChangedAvatarIds ?? new List<long>())
+            {
+                BaseItemInfo entry = player.Bag.Find(b => b.InstanceId == id && b.Type == 2);
+                if (entry != null)
+                {
+                    player.Bag.Remove(entry);
+                    player.Body.Add(new AvatarItemInfo { InstanceId = entry.InstanceId, TemplateId = entry.TemplateId, Count = entry.Count, ValidTime = entry.ValidTime, DiyAreas = entry.DiyAreas, Bind = entry.Bind });
+                }
+            }
+            client.Send(new SCSyncBodyAvatarMsg { BodyAvatars = new List<AvatarItemInfo>(player.Body), VipAvatars = new List<AvatarInfo>() });
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.UPDATE_AVATAR, Result = 1 });
+            SCChangeAvatarMsg change = new SCChangeAvatarMsg { CharId = player.Info.CharId, AvatarInfos = new List<AvatarInfo>() };
+            foreach (AvatarItemInfo worn in player.Body)
+            {
+                change.AvatarInfos.Add(new AvatarInfo { TemplateId = worn.TemplateId, DiyAreas = worn.DiyAreas });
+            }
+            SendTo(p => p != player, change);
+        }
+
+        // Uses count of the stack: the client is told the result first (it looks the item up by id), then the new count.
+        static void OnCSUseItemMsg(Client client, CSUseItemMsg msg)
+        {
+            Player player = client.Player;
+            BaseItemInfo entry = player.Bag.Find(b => b.InstanceId == msg.InstanceId && b.Type == 1);
+            int count = Math.Max(1, msg.Count);
+            SCUseItemResultMsg result = new SCUseItemResultMsg();
+            result.InstanceId = msg.InstanceId;
+            result.UserCharId = player.Info.CharId;
+            result.TargetCharIds = msg.TargetCharIds ?? new List<long>();
+            result.FuncRespParamList = new List<FuncParam>();
+            result.Result = entry != null && entry.Count >= count;
+            client.Send(result);
+            if (result.Result)
+            {
+                TakeItem(client, entry, count);
+            }
+        }
+
+        /// <summary>Takes count of the bag entry and tells the client its new count, or that it is gone.</summary>
+        static void TakeItem(Client client, BaseItemInfo entry, int count)
+        {
+            entry.Count -= count;
+            if (entry.Count <= 0)
+            {
+                client.Player.Bag.Remove(entry);
+                client.Send(new SCDeleteItemMsg { InstanceId = entry.InstanceId });
+            }
+            else
+            {
+                client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { entry } });
+            }
+        }
+
+        // A new name, if no other player has it (else system message 6, messagetxt row 1006); a
+        // rename card in the bag is used up.
+        static void OnCSChangeCharNameMsg(Client client, CSChangeCharNameMsg msg)
+        {
+            Player other = FindPlayer(msg.Name);
+            if (other != null && other != client.Player)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.CHANGE_NAME, Result = 0, LangId = RenameTakenLangId });
+                return;
+            }
+            client.Player.Info.Name = msg.Name;
+            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == RenameCardId);
+            if (card != null)
+            {
+                TakeItem(client, card, 1);
+            }
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.CHANGE_NAME, Result = 1 });
+        }
+
+        // The recharge products (diamonds for a price), as the channel's price list.
+        static void OnCSQueryPurchaseInfoMsg(Client client, CSQueryPurchaseInfoMsg msg)
+        {
+            SCAppPurchaseInfosMsg reply = new SCAppPurchaseInfosMsg { Version = 1, PurchaseInfos = new List<PurchaseInfo>() };
+            reply.PurchaseInfos.Add(new PurchaseInfo { Id = "diamond60", Name = "Diamond60", IconId = "Diamond1", Desc = "60 diamonds", Gold = 60, Price = "6", Flag = "$" });
+            reply.PurchaseInfos.Add(new PurchaseInfo { Id = "diamond300", Name = "Diamond300", IconId = "Diamond2", Desc = "300 diamonds", Gold = 300, Price = "30", Flag = "$" });
+            client.Send(reply);
+        }
+
+        // An order id for the channel's payment; nothing is credited until a payment is confirmed, which the
+        // payment SDK's stand-in never does.
+        static void OnCSGenerateOrderMsg(Client client, CSGenerateOrderMsg msg)
+        {
+            client.Send(new SCGenerateOrderMsg { OrderId = client.Player.Info.CharId + "-" + (++client.Player.LastInstanceId) });
+        }
+
+        // The client asks after its orders while a payment may be under way: none was paid.
+        static void OnCSQueryRechargeSuccOrderMsg(Client client, CSQueryRechargeSuccOrderMsg msg)
+        {
+            client.Send(new SCRechargeSuccOrderListMsg());
+        }
+
+        // Months of red diamond membership and their price in diamonds.
+        static readonly List<VIPPrice> VipPrices = new List<VIPPrice>
+        {
+            new VIPPrice { Month = 1, Price = 30, ItemId = 60201 },
+            new VIPPrice { Month = 3, Price = 80, ItemId = 60202 },
+        };
+
+        static void OnCSQueryVIPPriceMsg(Client client, CSQueryVIPPriceMsg msg)
+        {
+            client.Send(new SCVIPPriceMsg { Prices = new Dictionary<VipDiamond, List<VIPPrice>> { { VipDiamond.RED, VipPrices } } });
+        }
+
+        // Membership (or more of it) for the price of the chosen months, paid in diamonds; too little refused as a buy.
+        static void OnCSBecomeVIPMsg(Client client, CSBecomeVIPMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            if (msg.Index >= VipPrices.Count || VipPrices[msg.Index].Price > info.RechargeIb)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            info.RechargeIb -= VipPrices[msg.Index].Price;
+            info.VipDiamond |= 1 << (int)msg.VipDiamond;
+            SendMoney(client);
+            // The membership is the first price's item in the bag, valid for the months bought (or that much longer).
+            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == VipPrices[0].ItemId);
+            if (card == null)
+            {
+                card = GiveItem(client.Player, VipPrices[0].ItemId, 1, ValidTime(DateTime.Now.AddMonths(VipPrices[msg.Index].Month)));
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
+            }
+            else
+            {
+                DateTime until = new DateTime(2000 + card.ValidTime / 100000000, card.ValidTime / 1000000 % 100, card.ValidTime / 10000 % 100, card.ValidTime / 100 % 100, card.ValidTime % 100, 0);
+                card.ValidTime = ValidTime(until.AddMonths(VipPrices[msg.Index].Month));
+                client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
+            }
+            client.Send(new SCBecomeVIPMsg { VipDiamond = info.VipDiamond });
+        }
+
+        // The VIP wardrobe: clothes that members wear without buying; this stand-in has none.
+        static void OnCSQueryVipAlmirahVersionMsg(Client client, CSQueryVipAlmirahVersionMsg msg)
+        {
+            client.Send(new SCVipAlmirahVersionMsg { Version = 1 });
+        }
+
+        static void OnCSQueryVipAlmirahMsg(Client client, CSQueryVipAlmirahMsg msg)
+        {
+            client.Send(new SCVipAlmirahListMsg { Version = 1, StartIndex = msg.StartIndex, TotalSize = 0, Items = new List<MallItem>() });
+        }
+
+        // The compose rules: one activity whose goods are made of bag items (3 roses make a bouquet; 2 party
+        // poppers and a rose make a horn), each good one detail of the activity.
+        static readonly short ComposeActivityId = 1;
+        static readonly List<ComposeActivityDetail> ComposeRules = new List<ComposeActivityDetail>
+        {
+            Rule(1, "Three roses make a bouquet.", 60105, new ComposeRequireItem { ItemId = 60103, ItemCount = 3 }),
+            Rule(2, "Two party poppers and a rose make a horn.", 60101, new ComposeRequireItem { ItemId = 60102, ItemCount = 2 }, new ComposeRequireItem { ItemId = 60103, ItemCount = 1 }),
+        };
+
+        static ComposeActivityDetail Rule(short index, string desc, int prize, params ComposeRequireItem[] needs)
+        {
+            ComposeActivityDetail rule = new ComposeActivityDetail();
+            rule.Index = index;
+            rule.ComposeDesc = desc;
+            rule.RequireItems = new List<ComposeRequireItem>(needs);
+            rule.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = prize, Count = 1, ValidTimeType = (byte)EShopBuyTime.Forever } };
+            rule.Total = 99;
+            rule.DayTotal = 10;
+            return rule;
+        }
+
+        static void OnCSComposeActivityVesionMsg(Client client, CSComposeActivityVesionMsg msg)
+        {
+            client.Send(new SCComposeActivityVesionMsg { ActivityCount = 1, ActivityVersion = 1 });
+        }
+
+        static void OnCSGetComposeActivityMsg(Client client, CSGetComposeActivityMsg msg)
+        {
+            SCComposeActivityMsg reply = new SCComposeActivityMsg { ActivityCount = 1, Index = msg.Index, ActivityList = new List<ComposeActivity>() };
+            if (msg.Index == 0)
+            {
+                ComposeActivity activity = new ComposeActivity();
+                activity.ActivityId = ComposeActivityId;
+                activity.ActivityName = "Flower shop";
+                activity.Description = "Make flowers and horns of your items.";
+                activity.BeginTime = DateTimeOffset.Now.AddDays(-1).ToUnixTimeMilliseconds();
+                activity.EndTime = DateTimeOffset.Now.AddDays(30).ToUnixTimeMilliseconds();
+                activity.ItemIds = ComposeRules.ConvertAll(r => new ComposeItemIndex { Index = r.Index, ItemId = r.ItemPrizes[0].ItemId });
+                reply.ActivityList.Add(activity);
+            }
+            client.Send(reply);
+        }
+
+        static void OnCSGetComposeActivityDetailMsg(Client client, CSGetComposeActivityDetailMsg msg)
+        {
+            ComposeActivityDetail rule = ComposeRules.Find(r => r.Index == msg.Index);
+            if (rule != null)
+            {
+                short done;
+                client.Player.Composed.TryGetValue(rule.Index, out done);
+                rule.TotalCount = done;
+                rule.DayCount = done;
+                client.Send(new SCComposeActivityDetailMsg { ActivityId = msg.ActivityId, DetailInfo = rule });
+            }
+        }
+
+        // Takes the rule's items from the bag (Count times) and gives its prize; refused when the bag lacks them.
+        static void OnCSGetCollectExchangePrizeMsg(Client client, CSGetCollectExchangePrizeMsg msg)
+        {
+            ComposeActivityDetail rule = ComposeRules.Find(r => r.Index == msg.Index);
+            int times = Math.Max(1, (int)msg.Count);
+            SCGetCollectExchangePrizeResultMsg reply = new SCGetCollectExchangePrizeResultMsg { ActivityId = msg.ActivityId, Index = msg.Index };
+            reply.Result = rule != null && rule.RequireItems.TrueForAll(need => client.Player.Bag.Exists(b => b.TemplateId == need.ItemId && b.Count >= need.ItemCount * times));
+            if (reply.Result)
+            {
+                foreach (ComposeRequireItem need in rule.RequireItems)
+                {
+                    TakeItem(client, client.Player.Bag.Find(b => b.TemplateId == need.ItemId), need.ItemCount * times);
+                }
+                List<BaseItemInfo> added = new List<BaseItemInfo>();
+                foreach (ItemPrize prize in rule.ItemPrizes)
+                {
+                    added.Add(GiveItem(client.Player, prize.ItemId, prize.Count * times, -1));
+                }
+                client.Send(new SCAddBagItemsMsg { BaseItems = added });
+                short done;
+                client.Player.Composed.TryGetValue(rule.Index, out done);
+                client.Player.Composed[rule.Index] = (short)(done + times);
+            }
+            if (rule != null)
+            {
+                short done;
+                client.Player.Composed.TryGetValue(rule.Index, out done);
+                reply.ExchangedCount = done;
+                reply.ExchangeTotalCount = rule.Total;
+                reply.DayExchangedCount = done;
+                reply.DatExchangeTotalCount = rule.DayTotal;
+            }
+            client.Send(reply);
+        }
+
+        // The limit buy: one sale whose goods have a stock, shared by all players, paid like the mall's.
+        static readonly List<LimitSaleItem> LimitSale = new List<LimitSaleItem>
+        {
+            new LimitSaleItem { ItemId = 60103, Count = 20, Price = 5, PriceType = 3, RemainTime = 48, Sex = 2 },
+            new LimitSaleItem { ItemId = 60101, Count = 5, Price = 30, PriceType = 3, RemainTime = 48, Sex = 2 },
+        };
+
+        static void OnCSLimitSaleActivityMsg(Client client, CSLimitSaleActivityMsg msg)
+        {
+            LimitSaleActivity sale = new LimitSaleActivity { ActivityId = 1, Name = "Weekend sale", Description = "Roses and horns for less, while they last." };
+            sale.LimitTime = new List<LimitSaleTime> { new LimitSaleTime { StartTime = DateTime.Now.ToString("yyyy-MM-dd"), EndTime = DateTime.Now.AddDays(2).ToString("yyyy-MM-dd") } };
+            client.Send(new SCLimitSaleActivityMsg { LimitSaleActivity = new List<LimitSaleActivity> { sale } });
+        }
+
+        static void OnCSLimitSaleActivityItemMsg(Client client, CSLimitSaleActivityItemMsg msg)
+        {
+            client.Send(new SCLimitSaleActivityItemMsg { LimitSaleItems = new List<LimitSaleItem>(LimitSale) });
+        }
+
+        // Paid from the player's money (refused as a buy when it is too little or the stock is short).
+        static void OnCSLimitSaleActivityBuyMsg(Client client, CSLimitSaleActivityBuyMsg msg)
+        {
+            LimitSaleItem goods = LimitSale.Find(g => g.ItemId == msg.ItemId);
+            int count = Math.Max(1, msg.Count);
+            SCUserInfoMsg info = client.Player.Info;
+            int cost = goods == null ? 0 : goods.Price * count;
+            int money = goods == null ? 0 : goods.PriceType == 0 ? info.RechargeIb : goods.PriceType == 1 ? info.Coupon : info.Point;
+            if (goods == null || goods.Count < count || cost > money)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            if (goods.PriceType == 0) info.RechargeIb -= cost;
+            else if (goods.PriceType == 1) info.Coupon -= cost;
+            else info.Point -= cost;
+            goods.Count -= count;
+            SendMoney(client);
+            client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, goods.ItemId, count, -1) } });
+            client.Send(new SCLimitSaleActivityBuyMsg());
+            client.Send(new SCLimitSaleActivityItemMsg { LimitSaleItems = new List<LimitSaleItem>(LimitSale) });
+        }
+
+        // The gift of each VIP level (as the viplevel table names it): level 1 party poppers, 2 horns, 3 a necklace.
+        static readonly int[][] VipLevelGifts = { null, new[] { 60102, 5 }, new[] { 60101, 5 }, new[] { 10104, 1 } };
+
+        static void OnCSVipLevelPrizeMsg(Client client, CSVipLevelPrizeMsg msg)
+        {
+            SCVipLevelPrizeMsg reply = new SCVipLevelPrizeMsg { Id = msg.Id, ItemPrizeList = new List<ItemPrize>(), NumberPrizeList = new List<NumberPrize>() };
+            if (msg.Id > 0 && msg.Id < VipLevelGifts.Length)
+            {
+                reply.ItemPrizeList.Add(new ItemPrize { ItemId = VipLevelGifts[msg.Id][0], Count = VipLevelGifts[msg.Id][1], ValidTimeType = (byte)EShopBuyTime.Forever });
+            }
+            client.Send(reply);
+        }
+
+        // A level's gift goes to a player of that VIP level or higher, once.
+        static void OnCSVipGetLevelPrizeMsg(Client client, CSVipGetLevelPrizeMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            bool ok = msg.Id > 0 && msg.Id < VipLevelGifts.Length && info.VipLevel >= msg.Id && !client.Player.VipGiftsTaken.Contains(msg.Id);
+            if (ok)
+            {
+                client.Player.VipGiftsTaken.Add(msg.Id);
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, VipLevelGifts[msg.Id][0], VipLevelGifts[msg.Id][1], -1) } });
+            }
+            client.Send(new SCVipGetLevelPrizeMsg { Id = msg.Id, Result = ok ? 1 : 0 });
+        }
+    }
+}
