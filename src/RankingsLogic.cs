@@ -153,7 +153,7 @@ public class RankingsLogic
     public bool isSingleRanking(ERankingType eType)
     {
         // The three lover types are two-person boards. ShowRankingDetailByType uses this result to
-        // choose the RankingListDouble layout over RankingList.
+        // choose the RankingDetailDouble screen over RankingDetailSingle.
         if (eType == ERankingType.LoversWeek)
         {
             return false;
@@ -557,7 +557,7 @@ public class RankingsLogic
             CloseMainUIDg = ReturnToRankingSlongList;
         }
 
-        UI_ASSET_ID eUIAssetID = isSingleRanking(eType) == true ? UI_ASSET_ID.RankingList : UI_ASSET_ID.RankingListDouble;
+        UI_ASSET_ID eUIAssetID = isSingleRanking(eType) == true ? UI_ASSET_ID.RankingDetailSingle : UI_ASSET_ID.RankingDetailDouble;
         GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyAllUI(true);
         PublicUIMgr.Instance.SetPublicUIParam(CloseMainUIDg, null, true);    //公屏函数
         GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(eUIAssetID, GUIBase.EUIShowType.Main);

@@ -149,14 +149,15 @@ namespace GameServer
             info.Lvl = room.SongLvl;
             info.RoomType = room.Type;
             info.State = room.State;
+            // Two bits a dancer from the highest down (RoomInfo.GetFlag): there, and a girl.
             int dancers = 0;
             int sexes = 0;
-            for (int i = 0; i < room.Seats.Length; ++i)
+            foreach (Player p in room.Seats)
             {
-                if (room.Seats[i] != null)
+                if (p != null)
                 {
+                    sexes |= (p.Info.Sex != 0 ? 3 : 2) << (6 - dancers * 2);
                     ++dancers;
-                    sexes |= room.Seats[i].Info.Sex << (i * 2);
                 }
             }
             info.CurDanceSize = dancers;
