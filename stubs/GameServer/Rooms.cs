@@ -455,6 +455,7 @@ namespace GameServer
                 SCExitRoomMsg exit = new SCExitRoomMsg();
                 exit.CharId = kicked.Info.CharId;
                 c.Send(exit);
+                Tip(c, (short)MESSAGE_ID.PLAYER_BE_KICKED);
             }
         }
 

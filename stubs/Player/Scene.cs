@@ -42,6 +42,8 @@ namespace Player
             new[] { "/UI Root (2D)/UICamera/Anchor/UIRootPanel", "UIPanel" },
             new[] { "/UI Root (2D)/UICamera/Anchor/UIRootPanel/MusicPlayUIRoot" },
             new[] { "/UI Root (2D)/UICamera/Anchor/UIRootPanel/MusicUIParticleRoot" },
+            new[] { "/UI Root (2D)/UICamera3D/Anchor" },
+            new[] { "/UI Root (2D)/UICamera3D/Anchor/UIRootPanel", "UIPanel" },
         };
 
         /// <summary>Builds the scene; returns what could not be added (a component class not in the build).</summary>
