@@ -656,7 +656,7 @@ namespace GameServer
             }
         }
 
-        // What a ranking counts, from the player's user info.
+        // What a ranking counts, from the player's user info (sex 1: a girl, on the goddess board).
         static long RankScore(Player p, ERankingType type)
         {
             switch (type)
@@ -684,11 +684,11 @@ namespace GameServer
                 case ERankingType.Goddess:
                 case ERankingType.GoddessWeek:
                 case ERankingType.GoddessDay:
-                    return p.Info.Sex == 0 ? p.Info.PopularityTotal : -1;
+                    return p.Info.Sex == 1 ? p.Info.PopularityTotal : -1;
                 case ERankingType.God:
                 case ERankingType.GodWeek:
                 case ERankingType.GodDay:
-                    return p.Info.Sex == 1 ? p.Info.PopularityTotal : -1;
+                    return p.Info.Sex == 0 ? p.Info.PopularityTotal : -1;
             }
             return 0;
         }

@@ -126,13 +126,13 @@ public static class NGUITools
     }
 
     /// <summary>
-    /// Empties the label and hides its object.
+    /// Empties the label and turns the widget off; its object stays active, so the text set next is found.
     /// </summary>
     public static void ClearAndDeactiveLabel(UILabel label)
     {
         if (label == null) return;
         label.text = "";
-        label.gameObject.SetActive(false);
+        label.enabled = false;
     }
 
     public static void SetLayer(GameObject go, int layer)
