@@ -1,0 +1,380 @@
+// Stands in for the game server's social part: mail (the mailbox, reading, taking the items, and
+// PostMail for what sends a player mail), friends (lists with the online state, search by name, add,
+// delete, each told to the other player) and chat (channels, whisper, horn), passed on to the players
+// they concern.
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    /// <summary>One mail in a mailbox: its list entry, its content and whether its items were taken.</summary>
+    public class MailEntry
+    {
+        public Mail Mail;
+        public SCShowMailInfoMsg Info;
+        public bool Taken;
+    }
+
+    public partial class Player
+    {
+        /// <summary>The players this one added; both ways is a friend, one way shows as attention to the other.</summary>
+        public HashSet<long> Follows = new HashSet<long>();
+        public List<MailEntry> Mails = new List<MailEntry>();
+        /// <summary>Whether the friends were told that this player is online.</summary>
+        public bool ToldOnline;
+    }
+
+    public partial class Server
+    {
+        static long lastMailId;
+
+        // ---------------- mail ----------------
+
+        /// <summary>Puts a mail into the player's mailbox and tells the player if online.</summary>
+        public static void PostMail(Player to, MailType type, string from, string title, string content, List<SimpleMallItem> items)
+        {
+            MailEntry entry = new MailEntry();
+            entry.Mail = new Mail();
+            entry.Mail.MailId = ++lastMailId;
+            entry.Mail.Type = type;
+            entry.Mail.Name = from;
+            entry.Mail.Title = title;
+            entry.Mail.Content = content;
+            entry.Mail.CreateTime = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            entry.Info = new SCShowMailInfoMsg();
+            entry.Info.MailId = entry.Mail.MailId;
+            entry.Info.Title = title;
+            entry.Info.Content = content;
+            entry.Info.Items = items ?? new List<SimpleMallItem>();
+            entry.Info.MoneyPrizeList = new List<MoneyPrize>();
+            to.Mails.Add(entry);
+            Client client = Online(to.Info.CharId);
+            if (client != null)
+            {
+                SCNewMailMsg msg = new SCNewMailMsg();
+                msg.Mail = entry.Mail;
+                client.Send(msg);
+            }
+        }
+
+        static MailEntry FindMail(Client client, long mailId)
+        {
+            return client.Player == null ? null : client.Player.Mails.Find(m => m.Mail.MailId == mailId);
+        }
+
+        // Newest first, the page after the mail the client got last.
+        static void OnCSQueryReciveMailMsg(Client client, CSQueryReciveMailMsg msg)
+        {
+            SCReciveMailMsg answer = new SCReciveMailMsg();
+            answer.Mails = new List<Mail>();
+            for (int i = client.Player.Mails.Count - 1; i >= 0 && answer.Mails.Count < msg.PageSize; i--)
+            {
+                Mail mail = client.Player.Mails[i].Mail;
+                if (msg.CurrentMailId == 0 || mail.MailId < msg.CurrentMailId)
+                {
+                    answer.Mails.Add(mail);
+                }
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSShowMailInfoMsg(Client client, CSShowMailInfoMsg msg)
+        {
+            MailEntry entry = FindMail(client, msg.MailId);
+            if (entry != null)
+            {
+                client.Send(entry.Info);
+            }
+        }
+
+        // The mail's items go into the bag, once.
+        static void OnCSGetRewardByMailMsg(Client client, CSGetRewardByMailMsg msg)
+        {
+            MailEntry entry = FindMail(client, msg.MailId);
+            if (entry == null)
+            {
+                return;
+            }
+            if (!entry.Taken)
+            {
+                entry.Taken = true;
+                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+                update.UpdateItems = new List<BaseItemInfo>();
+                foreach (SimpleMallItem item in entry.Info.Items)
+                {
+                    BaseItemInfo got = new BaseItemInfo();
+                    got.InstanceId = ++lastMailId;
+                    got.TemplateId = item.ItemId;
+                    got.Count = item.Count;
+                    client.Player.Bag.Add(got);
+                    update.UpdateItems.Add(got);
+                }
+                client.Send(update);
+            }
+            SCGetRewardByMailOkMsg answer = new SCGetRewardByMailOkMsg();
+            answer.MailId = msg.MailId;
+            client.Send(answer);
+        }
+
+        // ---------------- friends ----------------
+
+        /// <summary>The card of a player as the friend lists show it.</summary>
+        static BusinessCardInfo FriendCard(Player player)
+        {
+            BusinessCardInfo card = new BusinessCardInfo();
+            card.CharId = player.Info.CharId;
+            card.Name = player.Info.Name;
+            card.Sex = player.Info.Sex;
+            card.HeadIconId = player.Info.HeadIconId;
+            card.Level = player.Info.Level;
+            card.VipLevel = player.Info.VipLevel;
+            card.TagId = player.Info.TagId;
+            card.GuildId = player.Info.GuildId;
+            card.GuildName = player.Info.GuildName ?? string.Empty;
+            card.Online = Online(player.Info.CharId) != null;
+            card.AvatarList = new List<AvatarInfo>();
+            card.VipAvatarList = new List<AvatarInfo>();
+            return card;
+        }
+
+        static bool AreFriends(Player a, Player b)
+        {
+            return a.Follows.Contains(b.Info.CharId) && b.Follows.Contains(a.Info.CharId);
+        }
+
+        /// <summary>The players of one of the player's lists: friends both ways, attention those who added the player alone.</summary>
+        static List<Player> FriendsOf(Player player, EFriendType type)
+        {
+            List<Player> list = new List<Player>();
+            foreach (Player other in Players)
+            {
+                if (other == player)
+                {
+                    continue;
+                }
+                if (type == EFriendType.Friend && AreFriends(player, other))
+                {
+                    list.Add(other);
+                }
+                else if (type == EFriendType.Attention && other.Follows.Contains(player.Info.CharId) && !player.Follows.Contains(other.Info.CharId))
+                {
+                    list.Add(other);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>Tells the online friends that the player came or went.</summary>
+        static void TellFriendsOnline(Player player, bool online)
+        {
+            SCFriendOnlineStatusMsg msg = new SCFriendOnlineStatusMsg();
+            msg.CharId = player.Info.CharId;
+            msg.Online = online;
+            List<Player> friends = FriendsOf(player, EFriendType.Friend);
+            SendTo(p => friends.Contains(p), msg);
+        }
+
+        // The client asks for its friends' ids at the start, then for each list when the friend screen opens.
+        static void OnCSQueryFriendListMsg(Client client, CSQueryFriendListMsg msg)
+        {
+            Player player = client.Player;
+            if (!player.ToldOnline)
+            {
+                player.ToldOnline = true;
+                TellFriendsOnline(player, true);
+            }
+            if (msg.OnlyCharId)
+            {
+                SCFriendCharIdListMsg ids = new SCFriendCharIdListMsg();
+                ids.CharIds = FriendsOf(player, EFriendType.Friend).ConvertAll(p => p.Info.CharId);
+                client.Send(ids);
+                return;
+            }
+            SCFriendListMsg answer = new SCFriendListMsg();
+            answer.FriendType = msg.FriendType;
+            answer.FriendList = FriendsOf(player, (EFriendType)msg.FriendType).ConvertAll(FriendCard);
+            client.Send(answer);
+        }
+
+        // Which of the asked players are online (chat contacts).
+        static void OnCSQueryOnlineCharMsg(Client client, CSQueryOnlineCharMsg msg)
+        {
+            SCOnlineFriendListMsg answer = new SCOnlineFriendListMsg();
+            answer.Tid = msg.Tid;
+            answer.OnlineFriendCharIdList = new List<long>();
+            answer.OnlineFriendRomeIdList = new Dictionary<long, int>();
+            if (msg.CharIdList != null)
+            {
+                answer.OnlineFriendCharIdList = msg.CharIdList.FindAll(id => Online(id) != null);
+            }
+            client.Send(answer);
+        }
+
+        // A player's card: by id (friend info) or by name (search); a name nobody has is told as a tip.
+        static void OnCSShowBusinessCardInfoMsg(Client client, CSShowBusinessCardInfoMsg msg)
+        {
+            Player found = string.IsNullOrEmpty(msg.FindPlayName) ? FindPlayer(msg.FriendCharId) : FindPlayer(msg.FindPlayName);
+            if (found == null)
+            {
+                SCSystemInfoMsg tip = new SCSystemInfoMsg();
+                tip.TipId = (short)MESSAGE_ID.ACCOUNT_NOT_EXIST;
+                tip.Argv = new List<string>();
+                client.Send(tip);
+                return;
+            }
+            SCShowBusinessCardInfoResultMsg answer = new SCShowBusinessCardInfoResultMsg();
+            answer.CardInfo = FriendCard(found);
+            client.Send(answer);
+        }
+
+        // Adding one who added the player already makes both friends; else the other is told of the request.
+        static void OnCSAddFriendMsg(Client client, CSAddFriendMsg msg)
+        {
+            Player player = client.Player;
+            Player other = FindPlayer(msg.CharId);
+            if (other == null || other == player)
+            {
+                return;
+            }
+            player.Follows.Add(other.Info.CharId);
+            Client otherClient = Online(other.Info.CharId);
+            if (AreFriends(player, other))
+            {
+                SCBecomeFriendMsg mine = new SCBecomeFriendMsg();
+                mine.Info = FriendCard(other);
+                client.Send(mine);
+                if (otherClient != null)
+                {
+                    SCBecomeFriendMsg theirs = new SCBecomeFriendMsg();
+                    theirs.Info = FriendCard(player);
+                    otherClient.Send(theirs);
+                }
+                return;
+            }
+            SystemTip(client, MESSAGE_ID.ADD_FRIEND_SENDER, other.Info.Name);
+            if (otherClient != null)
+            {
+                SCAddFriendNotifyMsg notify = new SCAddFriendNotifyMsg();
+                notify.Info = FriendCard(player);
+                otherClient.Send(notify);
+                SystemTip(otherClient, MESSAGE_ID.ADD_FRIEND_RECVER, player.Info.Name);
+            }
+        }
+
+        // Deleting ends the friendship both ways; the other is told.
+        static void OnCSDeleteFriendMsg(Client client, CSDeleteFriendMsg msg)
+        {
+            Player player = client.Player;
+            Player other = FindPlayer(msg.CharId);
+            player.Follows.Remove(msg.CharId);
+            SCDeleteFriendMsg answer = new SCDeleteFriendMsg();
+            answer.CharId = msg.CharId;
+            client.Send(answer);
+            if (other == null)
+            {
+                return;
+            }
+            other.Follows.Remove(player.Info.CharId);
+            Client otherClient = Online(other.Info.CharId);
+            if (otherClient != null)
+            {
+                SCDeletedByFriendMsg told = new SCDeletedByFriendMsg();
+                told.CharId = player.Info.CharId;
+                otherClient.Send(told);
+            }
+        }
+
+        static void SystemTip(Client client, MESSAGE_ID id, params string[] args)
+        {
+            SCSystemInfoMsg tip = new SCSystemInfoMsg();
+            tip.TipId = (short)id;
+            tip.Argv = new List<string>(args);
+            client.Send(tip);
+        }
+
+        static void OnLeaveSocial(Client client)
+        {
+            if (client.Player != null && client.Player.ToldOnline)
+            {
+                client.Player.ToldOnline = false;
+                TellFriendsOnline(client.Player, false);
+            }
+        }
+
+        // ---------------- chat ----------------
+
+        static PlayerBaseInfo BaseInfo(Player player)
+        {
+            PlayerBaseInfo info = new PlayerBaseInfo();
+            info.CharId = player.Info.CharId;
+            info.Name = player.Info.Name;
+            info.Sex = player.Info.Sex;
+            info.HeadIcon = player.Info.HeadIconId;
+            info.VipLevel = player.Info.VipLevel;
+            info.TagId = player.Info.TagId;
+            info.GuildId = player.Info.GuildId;
+            info.GuildName = player.Info.GuildName ?? string.Empty;
+            return info;
+        }
+
+        // World and horn go to everyone online, the guild channel to the guild, the room channel to the sender's room.
+        static void OnCSChatMsg(Client client, CSChatMsg msg)
+        {
+            Player player = client.Player;
+            SCChatMsg line = new SCChatMsg();
+            line.Scope = msg.Scope;
+            line.Content = msg.Content ?? string.Empty;
+            line.SoundNameKey = msg.SoundNameKey ?? string.Empty;
+            line.FromAccountId = player.Info.AccountId;
+            line.FromCharId = player.Info.CharId;
+            line.FromName = player.Info.Name;
+            line.Sex = player.Info.Sex;
+            line.FromCharHeadIcon = player.Info.HeadIconId ?? string.Empty;
+            line.FromCharVipLevel = player.Info.VipLevel;
+            line.FromPlayer = BaseInfo(player);
+            switch ((ECHAT_CHANNEL)msg.Scope)
+            {
+                case ECHAT_CHANNEL.CHAT_CHANNEL_COMPANY:
+                    SendTo(p => p.Info.GuildId != 0 && p.Info.GuildId == player.Info.GuildId, line);
+                    break;
+                case ECHAT_CHANNEL.CHAT_CHANNEL_ROOM:
+                    client.Send(line);
+                    break;
+                default:
+                    SendTo(p => true, line);
+                    break;
+            }
+        }
+
+        // The target gets the line from the sender; the sender gets it back as its own (status 1) under the target's name.
+        static void OnCSWhisperMsg(Client client, CSWhisperMsg msg)
+        {
+            Player player = client.Player;
+            Player target = msg.TargetCharId != 0 ? FindPlayer(msg.TargetCharId) : FindPlayer(msg.TargetName);
+            Client targetClient = target == null ? null : Online(target.Info.CharId);
+            if (targetClient == null)
+            {
+                SystemTip(client, MESSAGE_ID.FRIEND_OFFLINE_CAN_NOT_CHAT);
+                return;
+            }
+            targetClient.Send(Whisper(player, msg, 0));
+            client.Send(Whisper(target, msg, 1));
+        }
+
+        static SCWhisperMsg Whisper(Player from, CSWhisperMsg msg, byte status)
+        {
+            SCWhisperMsg line = new SCWhisperMsg();
+            line.Content = msg.Content ?? string.Empty;
+            line.SoundNameKey = msg.SoundNameKey ?? string.Empty;
+            line.FromAccountId = from.Info.AccountId;
+            line.FromCharId = from.Info.CharId;
+            line.FromName = from.Info.Name;
+            line.FromSex = from.Info.Sex;
+            line.FromHeaderIcon = from.Info.HeadIconId ?? string.Empty;
+            line.FromVipLevel = from.Info.VipLevel;
+            line.FromPlayer = BaseInfo(from);
+            line.Status = status;
+            return line;
+        }
+    }
+}
