@@ -341,6 +341,16 @@ public class FriendLogicMain
         BusinessCardMgr.Instance.QueryBusinessCardInfo(charName, BusinessCardQueryType.BusinessCard);
     }
 
+    // 按昵称查找的结果：名字相符的个性档显示在查找页
+    void OnSearchNameCard(object param)
+    {
+        BusinessCardInfo card = ((SCShowBusinessCardInfoResultMsg)param).CardInfo;
+        if (CurrentFriendPage == EFriendUIPage.Search && card.Name == GUIFriendMain.SearchFriendName && null != FriendUI.searchPanel)
+        {
+            FriendUI.searchPanel.RefreshSearchFriend(new List<BusinessCardInfo> { card }, false);
+        }
+    }
+
     public void OnRandomCharacterMsg(SCRandomCharacterMsg msg)
     {
         if (null != FriendUI && null != FriendUI.searchPanel)
@@ -518,6 +528,7 @@ public class FriendLogicMain
 
     public void OnUIInit()
     {
+        EventMgr.Instance.RegisterEvent(EEventType.ShowBusinessCardInfo, OnSearchNameCard);
         TryQueryFriendList();
         RefreshVoiceUnreadTip();
         ShowPage(openPage);
@@ -525,6 +536,7 @@ public class FriendLogicMain
 
     public void OnUIClose()
     {
+        EventMgr.Instance.UnRegisterEvent(EEventType.ShowBusinessCardInfo, OnSearchNameCard);
         CurrentFriendPage = EFriendUIPage.Max;
         openPage = EFriendUIPage.Friend;
     }

@@ -303,7 +303,7 @@ namespace GameServer
 
         // ---------------- chat ----------------
 
-        static PlayerBaseInfo BaseInfo(Player player)
+        static PlayerBaseInfo ChatPlayer(Player player)
         {
             PlayerBaseInfo info = new PlayerBaseInfo();
             info.CharId = player.Info.CharId;
@@ -331,7 +331,7 @@ namespace GameServer
             line.Sex = player.Info.Sex;
             line.FromCharHeadIcon = player.Info.HeadIconId ?? string.Empty;
             line.FromCharVipLevel = player.Info.VipLevel;
-            line.FromPlayer = BaseInfo(player);
+            line.FromPlayer = ChatPlayer(player);
             switch ((ECHAT_CHANNEL)msg.Scope)
             {
                 case ECHAT_CHANNEL.CHAT_CHANNEL_COMPANY:
@@ -372,7 +372,7 @@ namespace GameServer
             line.FromSex = from.Info.Sex;
             line.FromHeaderIcon = from.Info.HeadIconId ?? string.Empty;
             line.FromVipLevel = from.Info.VipLevel;
-            line.FromPlayer = BaseInfo(from);
+            line.FromPlayer = ChatPlayer(from);
             line.Status = status;
             return line;
         }
