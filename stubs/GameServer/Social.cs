@@ -27,6 +27,8 @@ namespace GameServer
     public partial class Server
     {
         static long lastMailId;
+        // The server's tips of this part; the client shows message text 1000 + id.
+        const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipFriendRequest = (MESSAGE_ID)503, TipOffline = (MESSAGE_ID)504;
 
         // ---------------- mail ----------------
 
@@ -216,10 +218,7 @@ namespace GameServer
             Player found = string.IsNullOrEmpty(msg.FindPlayName) ? FindPlayer(msg.FriendCharId) : FindPlayer(msg.FindPlayName);
             if (found == null)
             {
-                SCSystemInfoMsg tip = new SCSystemInfoMsg();
-                tip.TipId = (short)MESSAGE_ID.ACCOUNT_NOT_EXIST;
-                tip.Argv = new List<string>();
-                client.Send(tip);
+                SystemTip(client, TipNoSuchPlayer, msg.FindPlayName ?? string.Empty);
                 return;
             }
             SCShowBusinessCardInfoResultMsg answer = new SCShowBusinessCardInfoResultMsg();
@@ -251,13 +250,13 @@ namespace GameServer
                 }
                 return;
             }
-            SystemTip(client, MESSAGE_ID.ADD_FRIEND_SENDER, other.Info.Name);
+            SystemTip(client, TipFriendRequestSent, other.Info.Name);
             if (otherClient != null)
             {
                 SCAddFriendNotifyMsg notify = new SCAddFriendNotifyMsg();
                 notify.Info = FriendCard(player);
                 otherClient.Send(notify);
-                SystemTip(otherClient, MESSAGE_ID.ADD_FRIEND_RECVER, player.Info.Name);
+                SystemTip(otherClient, TipFriendRequest, player.Info.Name);
             }
         }
 
@@ -284,6 +283,7 @@ namespace GameServer
             }
         }
 
+        /// <summary>A tip the client shows (message text 1000 + id), with its arguments.</summary>
         static void SystemTip(Client client, MESSAGE_ID id, params string[] args)
         {
             SCSystemInfoMsg tip = new SCSystemInfoMsg();
@@ -354,7 +354,7 @@ namespace GameServer
             Client targetClient = target == null ? null : Online(target.Info.CharId);
             if (targetClient == null)
             {
-                SystemTip(client, MESSAGE_ID.FRIEND_OFFLINE_CAN_NOT_CHAT);
+                SystemTip(client, TipOffline, msg.TargetName ?? string.Empty);
                 return;
             }
             targetClient.Send(Whisper(player, msg, 0));
