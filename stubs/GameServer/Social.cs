@@ -118,6 +118,37 @@ namespace GameServer
             client.Send(answer);
         }
 
+        // An item given from the bag to another player reaches that player by mail (the text the giver wrote, the item).
+        static void OnCSDonateItemMsg(Client client, CSDonateItemMsg msg)
+        {
+            Player receiver = FindPlayer(msg.TargetCharId);
+            BaseItemInfo item = client.Player.Bag.Find(i => i.InstanceId == msg.InstanceId);
+            if (receiver == null || item == null)
+            {
+                return;
+            }
+            int count = System.Math.Max(1, System.Math.Min(msg.Count, item.Count));
+            item.Count -= count;
+            if (item.Count <= 0)
+            {
+                client.Player.Bag.Remove(item);
+                SCDeleteItemMsg deleted = new SCDeleteItemMsg();
+                deleted.InstanceId = item.InstanceId;
+                client.Send(deleted);
+            }
+            else
+            {
+                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+                update.UpdateItems = new List<BaseItemInfo> { item };
+                client.Send(update);
+            }
+            client.Send(new SCDonateOkMsg());
+            SimpleMallItem given = new SimpleMallItem();
+            given.ItemId = item.TemplateId;
+            given.Count = count;
+            PostMail(receiver, MailType.PACK_DONATE, client.Player.Info.Name, string.Empty, msg.Content ?? string.Empty, new List<SimpleMallItem> { given });
+        }
+
         // ---------------- friends ----------------
 
         /// <summary>The card of a player as the friend lists show it.</summary>
