@@ -115,6 +115,7 @@ namespace GameServer
             info.Level = 1;
             info.Point = 5000;
             info.Ib = 100;
+            info.RechargeIb = 100;
             info.MailPageSize = 50;
             info.Flags = new byte[0];
             info.GuildName = "";
@@ -152,7 +153,7 @@ namespace GameServer
             client.Send(player.Info);
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
             bag.Items = new List<BaseItemInfo>(player.Bag);
-            bag.BagCount = player.Bag.Count;
+            bag.BagCount = 30;
             bag.MaxBagCount = 200;
             client.Send(bag);
             SCBodyItemsInfoMsg body = new SCBodyItemsInfoMsg();
