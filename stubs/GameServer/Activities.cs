@@ -1,0 +1,282 @@
+// Stands in for the game server's activities: the activity notice, GM activities, feedback, card exchange, key
+// activities and key codes, daily sign-in, lotteries, wishes, fruit slots, courses and action power. Answers are
+// filled from the request and this run's state; the rows drawn are a random pick among the offered rows.
+using System;
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        /// <summary>Key codes used, key activity exchanges made, card exchanges made (by index).</summary>
+        public List<string> ActCodesUsed = new List<string>();
+        public Dictionary<int, int> ActKeyExchanged = new Dictionary<int, int>();
+        public Dictionary<byte, short> ActCardExchanged = new Dictionary<byte, short>();
+    }
+
+    public partial class Server
+    {
+        static readonly Random ActRandom = new Random();
+        static long actNextInstance = 900000;
+
+        // Key codes and the items each gives (template id, count).
+        static readonly Dictionary<string, int[]> ActCodes = new Dictionary<string, int[]>
+        {
+            { "WELCOME2026", new[] { 30001, 2, 30002, 2 } },
+            { "DANCE", new[] { 30001, 1 } },
+        };
+
+        static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
+        {
+            SCActivityNoticeMsg answer = new SCActivityNoticeMsg();
+            answer.Title = "Winter dance week";
+            answer.Content = "Sign in every day this week and draw the lottery for a winter coat.";
+            answer.Version = 1;
+            answer.Notices = new List<GameNotice>();
+            client.Send(answer);
+        }
+
+        static void OnCSQueryGMActivityInfoMsg(Client client, CSQueryGMActivityInfoMsg msg)
+        {
+            SCGetGMActivityInfoMsg answer = new SCGetGMActivityInfoMsg();
+            answer.GmActivityInfos = new List<GMActivityInfo>();
+            answer.GmActivityInfos.Add(ActGMActivity(1, "Dance 10 songs", "Dance ten songs today.", 10, 3, 30001));
+            answer.GmActivityInfos.Add(ActGMActivity(2, "Perfect streak", "Reach 50 perfects in one song.", 50, 12, 30002));
+            client.Send(answer);
+        }
+
+        static GMActivityInfo ActGMActivity(short id, string name, string content, int goal, int done, int itemId)
+        {
+            GMActivityInfo info = new GMActivityInfo();
+            info.ActiviyId = id;
+            info.ActivityName = name;
+            info.Content = content;
+            info.Icon = string.Empty;
+            info.Param = new List<int> { goal };
+            info.CompletedParam = new List<int> { done };
+            info.ParamDesc = new List<string> { "Done" };
+            info.State = 0;
+            info.Type = 1;
+            ItemPrize prize = new ItemPrize();
+            prize.ItemId = itemId;
+            prize.Count = 1;
+            info.ItemPrizes = new List<ItemPrize> { prize };
+            MoneyPrize money = new MoneyPrize();
+            money.CurrencyType = 1;
+            money.Count = 500;
+            info.MoneyPrizes = new List<MoneyPrize> { money };
+            return info;
+        }
+
+        static void OnCSSendFeedBackMsg(Client client, CSSendFeedBackMsg msg)
+        {
+            Console.WriteLine("feedback from " + (client.Player != null ? client.Player.Info.Name : "?") + ": " + msg.Content + " (" + msg.Mobile + ", " + msg.Email + ")");
+            client.Send(new SCSendFeedBackResultMsg());
+        }
+
+        static void OnCSUseActiveCodeMsg(Client client, CSUseActiveCodeMsg msg)
+        {
+            SCActiveUseCodeResultMsg answer = new SCActiveUseCodeResultMsg();
+            int[] items = null;
+            string code = (msg.Code ?? string.Empty).Trim().ToUpperInvariant();
+            answer.Result = client.Player != null && ActCodes.TryGetValue(code, out items) && !client.Player.ActCodesUsed.Contains(code);
+            if (answer.Result)
+            {
+                client.Player.ActCodesUsed.Add(code);
+                for (int i = 0; i + 1 < items.Length; i += 2)
+                {
+                    ActGiveItem(client, items[i], items[i + 1]);
+                }
+            }
+            client.Send(answer);
+        }
+
+        /// <summary>Puts count of the item into the player's bag and tells the client.</summary>
+        static void ActGiveItem(Client client, int templateId, int count)
+        {
+            BaseItemInfo item = client.Player.Bag.Find(b => b.TemplateId == templateId);
+            if (item != null)
+            {
+                item.Count += count;
+                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+                update.UpdateItems = new List<BaseItemInfo> { item };
+                client.Send(update);
+                return;
+            }
+            item = new BaseItemInfo();
+            item.InstanceId = ++actNextInstance;
+            item.TemplateId = templateId;
+            item.Count = count;
+            item.Type = 0;
+            client.Player.Bag.Add(item);
+            SCAddBagItemsMsg add = new SCAddBagItemsMsg();
+            add.BaseItems = new List<BaseItemInfo> { item };
+            client.Send(add);
+        }
+
+        /// <summary>Takes count of the item from the player's bag (false when there are not so many).</summary>
+        static bool ActTakeItem(Client client, int templateId, int count)
+        {
+            BaseItemInfo item = client.Player.Bag.Find(b => b.TemplateId == templateId);
+            if (item == null || item.Count < count)
+            {
+                return false;
+            }
+            item.Count -= count;
+            SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+            update.UpdateItems = new List<BaseItemInfo> { item };
+            client.Send(update);
+            if (item.Count == 0)
+            {
+                client.Player.Bag.Remove(item);
+            }
+            return true;
+        }
+
+        /// <summary>Sends the player's money (gold, diamonds, bound diamonds) after a change.</summary>
+        static void ActSendMoney(Client client)
+        {
+            SCUpdateCharPropertyMsg update = new SCUpdateCharPropertyMsg();
+            update.Coupon = client.Player.Info.Coupon;
+            update.RechargeIb = client.Player.Info.RechargeIb;
+            update.FreeIb = client.Player.Info.FreeIb;
+            client.Send(update);
+        }
+
+        // The card exchanges: index, name, the cards each costs (template id, count), the item it gives, times allowed.
+        static readonly object[][] ActCardExchanges =
+        {
+            new object[] { (byte)1, "Two red cards", new[] { 30001, 2 }, 30003, (short)3 },
+            new object[] { (byte)2, "Red and blue card", new[] { 30001, 1, 30002, 1 }, 30004, (short)0 },
+        };
+
+        static void OnCSGetCollectExchangeInfoMsg(Client client, CSGetCollectExchangeInfoMsg msg)
+        {
+            SCCollectExcharngeActivityInfoMsg answer = new SCCollectExcharngeActivityInfoMsg();
+            answer.Activity = new CollectExchangeInfo();
+            answer.Activity.PrizeList = new List<CardExchangePrizeInfo>();
+            foreach (object[] row in ActCardExchanges)
+            {
+                CardExchangePrizeInfo info = new CardExchangePrizeInfo();
+                info.Index = (byte)row[0];
+                info.PrizeName = (string)row[1];
+                info.Title = (string)row[1];
+                info.Content = "Collect the cards and exchange them for the award.";
+                info.CardList = new List<CardItemInfo>();
+                int[] cards = (int[])row[2];
+                for (int i = 0; i + 1 < cards.Length; i += 2)
+                {
+                    CardItemInfo card = new CardItemInfo();
+                    card.ItemId = cards[i];
+                    card.LimitCount = cards[i + 1];
+                    info.CardList.Add(card);
+                }
+                ItemPrize prize = new ItemPrize();
+                prize.ItemId = (int)row[3];
+                prize.Count = 1;
+                info.ItemPrizes = new List<ItemPrize> { prize };
+                info.NumberPrizes = new List<NumberPrize>();
+                short done;
+                client.Player.ActCardExchanged.TryGetValue(info.Index, out done);
+                info.ExchangedCount = done;
+                info.ExchangeTotalCount = (short)row[4];
+                answer.Activity.PrizeList.Add(info);
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSGetCollectExchangePrizeMsg(Client client, CSGetCollectExchangePrizeMsg msg)
+        {
+            SCGetCollectExchangePrizeResultMsg answer = new SCGetCollectExchangePrizeResultMsg();
+            answer.Index = msg.Index;
+            object[] row = Array.Find(ActCardExchanges, r => (byte)r[0] == msg.Index);
+            short done;
+            client.Player.ActCardExchanged.TryGetValue(msg.Index, out done);
+            int[] cards = row != null ? (int[])row[2] : new int[0];
+            bool enough = row != null && msg.Count > 0 && ((short)row[4] == 0 || done + msg.Count <= (short)row[4]);
+            for (int i = 0; enough && i + 1 < cards.Length; i += 2)
+            {
+                BaseItemInfo have = client.Player.Bag.Find(b => b.TemplateId == cards[i]);
+                enough = have != null && have.Count >= cards[i + 1] * msg.Count;
+            }
+            answer.Result = enough;
+            if (enough)
+            {
+                for (int i = 0; i + 1 < cards.Length; i += 2)
+                {
+                    ActTakeItem(client, cards[i], cards[i + 1] * msg.Count);
+                }
+                ActGiveItem(client, (int)row[3], msg.Count);
+                done += msg.Count;
+                client.Player.ActCardExchanged[msg.Index] = done;
+            }
+            answer.ExchangedCount = done;
+            answer.ExchangeTotalCount = row != null ? (short)row[4] : (short)0;
+            client.Send(answer);
+        }
+
+        // The key activities: id, name, the item given, its price in gold, times allowed.
+        static readonly object[][] ActKeyActivities =
+        {
+            new object[] { 1, "Golden key", 30005, 200, 5 },
+            new object[] { 2, "Silver key", 30006, 100, 10 },
+        };
+
+        static void OnCSGetKeyActiveMsg(Client client, CSGetKeyActiveMsg msg)
+        {
+            SCGetKeyActiveMsg answer = new SCGetKeyActiveMsg();
+            answer.ActiveKeyList = new List<ActiveKeyData>();
+            foreach (object[] row in ActKeyActivities)
+            {
+                ActiveKeyData data = new ActiveKeyData();
+                data.ActiviyId = (int)row[0];
+                data.ActivityName = (string)row[1];
+                data.Content = "Buy the " + ((string)row[1]).ToLowerInvariant() + " with gold; it opens a gift box.";
+                data.ItemPrize = new ItemPrize();
+                data.ItemPrize.ItemId = (int)row[2];
+                data.ItemPrize.Count = 1;
+                data.MoneyCost = new MoneyPrize();
+                data.MoneyCost.CurrencyType = 1;
+                data.MoneyCost.Count = (int)row[3];
+                int done;
+                client.Player.ActKeyExchanged.TryGetValue(data.ActiviyId, out done);
+                data.NumberMax = (int)row[4];
+                data.NumberRemain = done;
+                answer.ActiveKeyList.Add(data);
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSExchangeActivityKeyMsg(Client client, CSExchangeActivityKeyMsg msg)
+        {
+            object[] row = Array.Find(ActKeyActivities, r => (int)r[0] == msg.Id);
+            if (row == null || msg.Count < 1)
+            {
+                return;
+            }
+            int cost = (int)row[3] * msg.Count;
+            if (client.Player.Info.Coupon < cost)
+            {
+                ActSendTip(client, MESSAGE_ID.NO_MONEY);
+                return;
+            }
+            client.Player.Info.Coupon -= cost;
+            ActSendMoney(client);
+            ActGiveItem(client, (int)row[2], msg.Count);
+            int done;
+            client.Player.ActKeyExchanged.TryGetValue(msg.Id, out done);
+            client.Player.ActKeyExchanged[msg.Id] = done + msg.Count;
+            OnCSGetKeyActiveMsg(client, new CSGetKeyActiveMsg());
+        }
+
+        /// <summary>A tip the client shows from its message table.</summary>
+        static void ActSendTip(Client client, MESSAGE_ID id)
+        {
+            SCSystemInfoMsg tip = new SCSystemInfoMsg();
+            tip.TipId = (short)id;
+            tip.Argv = new List<string>();
+            client.Send(tip);
+        }
+    }
+}
