@@ -13,6 +13,12 @@ namespace GameServer
         public List<string> ActCodesUsed = new List<string>();
         public Dictionary<int, int> ActKeyExchanged = new Dictionary<int, int>();
         public Dictionary<byte, short> ActCardExchanged = new Dictionary<byte, short>();
+        /// <summary>The month's sign-in: a state a day (0 not, 1 signed, 2 renewed), the collective awards taken.</summary>
+        public List<byte> ActSignIn;
+        public List<int> ActSignInCollective = new List<int>();
+        /// <summary>The main course the player is on (basecourse ids 101..103, 0 when all are done) and its progress.</summary>
+        public int ActCourseId = 101;
+        public int ActCourseDone = 1;
     }
 
     public partial class Server
@@ -277,6 +283,180 @@ namespace GameServer
             tip.TipId = (short)id;
             tip.Argv = new List<string>();
             client.Send(tip);
+        }
+
+        // The month's sign-in began two days ago: days 1 and 2 can be renewed (for diamonds), day 3 is today.
+        const int ActSignInDays = 7;
+        static readonly int[] ActSignInCollectiveDays = { 3, 5 };
+
+        static int ActSignInFirstDay()
+        {
+            return (int)(new DateTimeOffset(DateTime.Today.AddDays(-2)).ToUnixTimeSeconds());
+        }
+
+        static void OnCSSignInAwardsMsg(Client client, CSSignInAwardsMsg msg)
+        {
+            SCSignInAwardsMsg awards = new SCSignInAwardsMsg();
+            awards.CommonAwards = new List<ConmmonSignInAward>();
+            for (int day = 1; day <= ActSignInDays; day++)
+            {
+                ConmmonSignInAward award = new ConmmonSignInAward();
+                award.DayIndex = day;
+                bool item = day % 3 == 0;
+                award.MaleAwardType = award.FemaleAwardType = item ? (int)ActiveSignAwardType.ITEM : (int)ActiveSignAwardType.NORMAL;
+                award.MaleAwardItemId = award.FemaleAwardItemId = item ? 30001 : 0;
+                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = item ? 1 : 100 * day;
+                award.VipAward = new List<VipSignAward>();
+                awards.CommonAwards.Add(award);
+            }
+            awards.CollectiveAwards = new List<CollectiveSignInAward>();
+            foreach (int days in ActSignInCollectiveDays)
+            {
+                CollectiveSignInAward award = new CollectiveSignInAward();
+                award.DayAmount = days;
+                award.MaleAwardType = award.FemaleAwardType = (int)ActiveSignAwardType.BIND_DIAMOND;
+                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = 10 * days;
+                award.VipAward = new List<VipSignAward>();
+                awards.CollectiveAwards.Add(award);
+            }
+            client.Send(awards);
+            if (client.Player.ActSignIn == null)
+            {
+                client.Player.ActSignIn = new List<byte>(new byte[ActSignInDays]);
+            }
+            ActSendSignInState(client);
+        }
+
+        static void ActSendSignInState(Client client)
+        {
+            SCSignInStateMsg state = new SCSignInStateMsg();
+            state.FirstDayTimestamp = ActSignInFirstDay();
+            state.DailyState = new List<byte>(client.Player.ActSignIn);
+            state.CollectiveState = new List<int>(client.Player.ActSignInCollective);
+            client.Send(state);
+        }
+
+        static void OnCSSignInMsg(Client client, CSSignInMsg msg)
+        {
+            SCSignInResultMsg answer = new SCSignInResultMsg();
+            answer.DayIndex = msg.DayIndex;
+            List<byte> days = client.Player.ActSignIn;
+            int today = 2;
+            answer.Successful = days != null && msg.DayIndex < days.Count && msg.DayIndex <= today && days[msg.DayIndex] == 0;
+            int pay = 0;
+            if (answer.Successful && msg.DayIndex < today)
+            {
+                // renewing a past day costs diamonds: 10 for the first renewal, 20 for the second, 30 after
+                pay = 10 * Math.Min(3, 1 + days.FindAll(d => d == 2).Count);
+                if (client.Player.Info.RechargeIb < pay)
+                {
+                    answer.Successful = false;
+                    ActSendTip(client, MESSAGE_ID.NO_MONEY);
+                }
+            }
+            if (answer.Successful)
+            {
+                days[msg.DayIndex] = (byte)(msg.DayIndex < today ? 2 : 1);
+                client.Player.Info.RechargeIb -= pay;
+                int day = msg.DayIndex + 1;
+                if (day % 3 == 0)
+                {
+                    ActGiveItem(client, 30001, 1);
+                }
+                else
+                {
+                    client.Player.Info.Coupon += 100 * day;
+                }
+                int signed = days.FindAll(d => d != 0).Count;
+                foreach (int collective in ActSignInCollectiveDays)
+                {
+                    if (signed >= collective && client.Player.ActSignInCollective.Count < Array.IndexOf(ActSignInCollectiveDays, collective) + 1)
+                    {
+                        client.Player.ActSignInCollective.Add(1);
+                        client.Player.Info.FreeIb += 10 * collective;
+                    }
+                }
+                ActSendMoney(client);
+            }
+            client.Send(answer);
+        }
+
+        // The main courses: id, songs to dance, gold and item awarded.
+        static readonly int[][] ActCourses = { new[] { 101, 1, 200, 30001 }, new[] { 102, 3, 300, 30002 }, new[] { 103, 5, 500, 30003 } };
+
+        static CourseTaskData ActCourseData(int courseId, int done, bool current)
+        {
+            int[] row = Array.Find(ActCourses, r => r[0] == courseId);
+            CourseTaskData data = new CourseTaskData();
+            data.CourseId = courseId;
+            data.State = !current ? CourseTaskState.NotActive : done >= row[1] ? CourseTaskState.Complete : CourseTaskState.Active;
+            CourseTaskProcess process = new CourseTaskProcess();
+            process.MessageId = 90001;
+            process.MaxIntCount = row[1];
+            process.IntCount = Math.Min(done, row[1]);
+            data.CouterProcessList = new List<CourseTaskProcess> { process };
+            data.OtherProcessList = new List<CourseTaskProcess>();
+            NumberPrize gold = new NumberPrize();
+            gold.Numbertype = NumberType.COUPON;
+            gold.Count = row[2];
+            data.NumberPrizeList = new List<NumberPrize> { gold };
+            ItemPrize item = new ItemPrize();
+            item.ItemId = row[3];
+            item.Count = 1;
+            data.ItemPrizeList = new List<ItemPrize> { item };
+            return data;
+        }
+
+        static void OnCSSyncCourseTaskProcessMsg(Client client, CSSyncCourseTaskProcessMsg msg)
+        {
+            SCSyncCourseTaskProcessMsg answer = new SCSyncCourseTaskProcessMsg();
+            answer.CourseTaskList = new List<CourseTaskData>();
+            if (client.Player.ActCourseId != 0)
+            {
+                answer.CourseTaskList.Add(ActCourseData(client.Player.ActCourseId, client.Player.ActCourseDone, true));
+            }
+            answer.ShelveCourseIdList = new List<CourseTaskData>();
+            client.Send(answer);
+        }
+
+        static void OnCSQueryNextCourseMsg(Client client, CSQueryNextCourseMsg msg)
+        {
+            int index = Array.FindIndex(ActCourses, r => r[0] == msg.CurCourseId);
+            if (index < 0 || index + 1 >= ActCourses.Length)
+            {
+                return;
+            }
+            SCNextCourseMsg answer = new SCNextCourseMsg();
+            answer.CurCourseId = msg.CurCourseId;
+            answer.NextCourseTaskData = ActCourseData(ActCourses[index + 1][0], 0, false);
+            client.Send(answer);
+        }
+
+        static void OnCSCompleteCourseTaskMsg(Client client, CSCompleteCourseTaskMsg msg)
+        {
+            Player player = client.Player;
+            int index = Array.FindIndex(ActCourses, r => r[0] == msg.CourseId);
+            SCCompleteCourseTaskResultMsg answer = new SCCompleteCourseTaskResultMsg();
+            answer.CourseId = msg.CourseId;
+            answer.Result = index >= 0 && player.ActCourseId == msg.CourseId && player.ActCourseDone >= ActCourses[index][1];
+            if (answer.Result)
+            {
+                player.Info.Coupon += ActCourses[index][2];
+                ActSendMoney(client);
+                ActGiveItem(client, ActCourses[index][3], 1);
+            }
+            client.Send(answer);
+            if (answer.Result)
+            {
+                player.ActCourseId = index + 1 < ActCourses.Length ? ActCourses[index + 1][0] : 0;
+                player.ActCourseDone = 0;
+                if (player.ActCourseId != 0)
+                {
+                    SCAcceptCourseTaskMsg accept = new SCAcceptCourseTaskMsg();
+                    accept.AcceptCourse = ActCourseData(player.ActCourseId, 0, true);
+                    client.Send(accept);
+                }
+            }
         }
     }
 }
