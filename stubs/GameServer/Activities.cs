@@ -19,6 +19,9 @@ namespace GameServer
         /// <summary>The main course the player is on (basecourse ids 101..103, 0 when all are done) and its progress.</summary>
         public int ActCourseId = 101;
         public int ActCourseDone = 1;
+        /// <summary>Action power now, and whether the power reward of this hour was taken.</summary>
+        public int ActPower = 30;
+        public bool ActPowerRewardTaken;
     }
 
     public partial class Server
@@ -325,6 +328,14 @@ namespace GameServer
                 client.Player.ActSignIn = new List<byte>(new byte[ActSignInDays]);
             }
             ActSendSignInState(client);
+            // at login the server also tells the player's action power and the power reward of this hour
+            ActSendPower(client);
+            if (!client.Player.ActPowerRewardTaken)
+            {
+                SCHasPowerRewardMsg reward = new SCHasPowerRewardMsg();
+                reward.ThisRewardEndTime = new DateTimeOffset(DateTime.Now.AddHours(1)).ToUnixTimeMilliseconds();
+                client.Send(reward);
+            }
         }
 
         static void ActSendSignInState(Client client)
@@ -457,6 +468,64 @@ namespace GameServer
                     client.Send(accept);
                 }
             }
+        }
+
+        // Buying action power: the buys of the day are the user's day counter 0 (basecfg ActionPowerCfg.BuyTimesEverydayCounter);
+        // the n-th buy costs 20, 40, 80 diamonds (actionpowermarketinfo) for 10 power.
+        static readonly int[] ActPowerPrices = { 20, 40, 80 };
+
+        static void ActSendPower(Client client)
+        {
+            SCPeriodAddPowerResultMsg power = new SCPeriodAddPowerResultMsg();
+            power.Increment = client.Player.ActPower;
+            client.Send(power);
+        }
+
+        static void OnCSBuyPowerMsg(Client client, CSBuyPowerMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            if (info.ByteDayLoopCounterList == null)
+            {
+                info.ByteDayLoopCounterList = new List<short>();
+            }
+            if (info.ByteDayLoopCounterList.Count == 0)
+            {
+                info.ByteDayLoopCounterList.Add(0);
+            }
+            int bought = info.ByteDayLoopCounterList[0];
+            if (bought >= ActPowerPrices.Length)
+            {
+                return;
+            }
+            if (info.RechargeIb < ActPowerPrices[bought])
+            {
+                client.Send(new SCDiamondNotEnoughForPowerMsg());
+                return;
+            }
+            info.RechargeIb -= ActPowerPrices[bought];
+            info.ByteDayLoopCounterList[0] = (short)(bought + 1);
+            SCUpdateCharPropertyMsg update = new SCUpdateCharPropertyMsg();
+            update.RechargeIb = info.RechargeIb;
+            update.ByteDayLoopCounterList = new List<short>(info.ByteDayLoopCounterList);
+            client.Send(update);
+            client.Player.ActPower += 10;
+            ActSendPower(client);
+        }
+
+        static void OnCSTakePowerRewradMsg(Client client, CSTakePowerRewradMsg msg)
+        {
+            if (client.Player.ActPowerRewardTaken)
+            {
+                return;
+            }
+            client.Player.ActPowerRewardTaken = true;
+            client.Player.ActPower += 20;
+            ActSendPower(client);
+            SCTakePowerRewardResultMsg answer = new SCTakePowerRewardResultMsg();
+            answer.RewardValue = 20;
+            answer.NextRewardStartTime = new DateTimeOffset(DateTime.Today.AddDays(1).AddHours(12)).ToUnixTimeMilliseconds();
+            answer.NextRewardEndTime = new DateTimeOffset(DateTime.Today.AddDays(1).AddHours(14)).ToUnixTimeMilliseconds();
+            client.Send(answer);
         }
     }
 }
