@@ -32,8 +32,8 @@ namespace GameServer
         // Key codes and the items each gives (template id, count).
         static readonly Dictionary<string, int[]> ActCodes = new Dictionary<string, int[]>
         {
-            { "WELCOME2026", new[] { 30001, 2, 30002, 2 } },
-            { "DANCE", new[] { 30001, 1 } },
+            { "WELCOME2026", new[] { 61001, 2, 61002, 2 } },
+            { "DANCE", new[] { 61001, 1 } },
         };
 
         static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
@@ -50,8 +50,8 @@ namespace GameServer
         {
             SCGetGMActivityInfoMsg answer = new SCGetGMActivityInfoMsg();
             answer.GmActivityInfos = new List<GMActivityInfo>();
-            answer.GmActivityInfos.Add(ActGMActivity(1, "Dance 10 songs", "Dance ten songs today.", 10, 3, 30001));
-            answer.GmActivityInfos.Add(ActGMActivity(2, "Perfect streak", "Reach 50 perfects in one song.", 50, 12, 30002));
+            answer.GmActivityInfos.Add(ActGMActivity(1, "Dance 10 songs", "Dance ten songs today.", 10, 3, 61001));
+            answer.GmActivityInfos.Add(ActGMActivity(2, "Perfect streak", "Reach 50 perfects in one song.", 50, 12, 61002));
             client.Send(answer);
         }
 
@@ -156,8 +156,8 @@ namespace GameServer
         // The card exchanges: index, name, the cards each costs (template id, count), the item it gives, times allowed.
         static readonly object[][] ActCardExchanges =
         {
-            new object[] { (byte)1, "Two red cards", new[] { 30001, 2 }, 30003, (short)3 },
-            new object[] { (byte)2, "Red and blue card", new[] { 30001, 1, 30002, 1 }, 30004, (short)0 },
+            new object[] { (byte)1, "Two red cards", new[] { 61001, 2 }, 61003, (short)3 },
+            new object[] { (byte)2, "Red and blue card", new[] { 61001, 1, 61002, 1 }, 61004, (short)0 },
         };
 
         static void OnCSGetCollectExchangeInfoMsg(Client client, CSGetCollectExchangeInfoMsg msg)
@@ -228,8 +228,8 @@ namespace GameServer
         // The key activities: id, name, the item given, its price in gold, times allowed.
         static readonly object[][] ActKeyActivities =
         {
-            new object[] { 1, "Golden key", 30005, 200, 5 },
-            new object[] { 2, "Silver key", 30006, 100, 10 },
+            new object[] { 1, "Golden key", 61005, 200, 5 },
+            new object[] { 2, "Silver key", 61006, 100, 10 },
         };
 
         static void OnCSGetKeyActiveMsg(Client client, CSGetKeyActiveMsg msg)
@@ -307,7 +307,7 @@ namespace GameServer
                 award.DayIndex = day;
                 bool item = day % 3 == 0;
                 award.MaleAwardType = award.FemaleAwardType = item ? (int)ActiveSignAwardType.ITEM : (int)ActiveSignAwardType.NORMAL;
-                award.MaleAwardItemId = award.FemaleAwardItemId = item ? 30001 : 0;
+                award.MaleAwardItemId = award.FemaleAwardItemId = item ? 61001 : 0;
                 award.MaleAwardItemAmount = award.FemaleAwardItemAmount = item ? 1 : 100 * day;
                 award.VipAward = new List<VipSignAward>();
                 awards.CommonAwards.Add(award);
@@ -372,7 +372,7 @@ namespace GameServer
                 int day = msg.DayIndex + 1;
                 if (day % 3 == 0)
                 {
-                    ActGiveItem(client, 30001, 1);
+                    ActGiveItem(client, 61001, 1);
                 }
                 else
                 {
@@ -393,7 +393,7 @@ namespace GameServer
         }
 
         // The main courses: id, songs to dance, gold and item awarded.
-        static readonly int[][] ActCourses = { new[] { 101, 1, 200, 30001 }, new[] { 102, 3, 300, 30002 }, new[] { 103, 5, 500, 30003 } };
+        static readonly int[][] ActCourses = { new[] { 101, 1, 200, 61001 }, new[] { 102, 3, 300, 61002 }, new[] { 103, 5, 500, 61003 } };
 
         static CourseTaskData ActCourseData(int courseId, int done, bool current)
         {
