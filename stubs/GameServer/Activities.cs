@@ -117,7 +117,7 @@ namespace GameServer
             item.InstanceId = ++actNextInstance;
             item.TemplateId = templateId;
             item.Count = count;
-            item.Type = 0;
+            item.Type = 1;
             client.Player.Bag.Add(item);
             SCAddBagItemsMsg add = new SCAddBagItemsMsg();
             add.BaseItems = new List<BaseItemInfo> { item };
