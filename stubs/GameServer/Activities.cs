@@ -279,22 +279,33 @@ namespace GameServer
             OnCSGetKeyActiveMsg(client, new CSGetKeyActiveMsg());
         }
 
-        /// <summary>A tip the client shows from its message table.</summary>
+        /// <summary>A tip the client shows from its message table (system tips are the messages from 1000 on).</summary>
         static void ActSendTip(Client client, MESSAGE_ID id)
         {
             SCSystemInfoMsg tip = new SCSystemInfoMsg();
-            tip.TipId = (short)id;
+            tip.TipId = (short)((int)id - 1000);
             tip.Argv = new List<string>();
             client.Send(tip);
         }
 
-        // The month's sign-in began two days ago: days 1 and 2 can be renewed (for diamonds), day 3 is today.
+        // The month's sign-in began yesterday: day 1 can be renewed (for bound diamonds), day 2 is today.
         const int ActSignInDays = 7;
-        static readonly int[] ActSignInCollectiveDays = { 3, 5 };
+        static readonly int[] ActSignInCollectiveDays = { 2, 5 };
+
+        // A day's award: every third day a red card, every other day bound diamonds, else gold.
+        static int ActSignInAwardType(int day)
+        {
+            return day % 3 == 0 ? (int)ActiveSignAwardType.ITEM : day % 2 == 0 ? (int)ActiveSignAwardType.BIND_DIAMOND : (int)ActiveSignAwardType.NORMAL;
+        }
+
+        static int ActSignInAwardCount(int day)
+        {
+            return day % 3 == 0 ? 1 : day % 2 == 0 ? 10 * day : 100 * day;
+        }
 
         static int ActSignInFirstDay()
         {
-            return (int)(new DateTimeOffset(DateTime.Today.AddDays(-2)).ToUnixTimeSeconds());
+            return (int)(new DateTimeOffset(DateTime.Today.AddDays(-1)).ToUnixTimeSeconds());
         }
 
         static void OnCSSignInAwardsMsg(Client client, CSSignInAwardsMsg msg)
@@ -305,10 +316,10 @@ namespace GameServer
             {
                 ConmmonSignInAward award = new ConmmonSignInAward();
                 award.DayIndex = day;
-                bool item = day % 3 == 0;
-                award.MaleAwardType = award.FemaleAwardType = item ? (int)ActiveSignAwardType.ITEM : (int)ActiveSignAwardType.NORMAL;
-                award.MaleAwardItemId = award.FemaleAwardItemId = item ? 61001 : 0;
-                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = item ? 1 : 100 * day;
+                int type = ActSignInAwardType(day);
+                award.MaleAwardType = award.FemaleAwardType = type;
+                award.MaleAwardItemId = award.FemaleAwardItemId = type == (int)ActiveSignAwardType.ITEM ? 61001 : 0;
+                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = ActSignInAwardCount(day);
                 award.VipAward = new List<VipSignAward>();
                 awards.CommonAwards.Add(award);
             }
@@ -352,14 +363,14 @@ namespace GameServer
             SCSignInResultMsg answer = new SCSignInResultMsg();
             answer.DayIndex = msg.DayIndex;
             List<byte> days = client.Player.ActSignIn;
-            int today = 2;
+            int today = 1;
             answer.Successful = days != null && msg.DayIndex < days.Count && msg.DayIndex <= today && days[msg.DayIndex] == 0;
             int pay = 0;
             if (answer.Successful && msg.DayIndex < today)
             {
-                // renewing a past day costs diamonds: 10 for the first renewal, 20 for the second, 30 after
+                // renewing a past day costs bound diamonds: 10 for the first renewal, 20 for the second, 30 after (renewsign)
                 pay = 10 * Math.Min(3, 1 + days.FindAll(d => d == 2).Count);
-                if (client.Player.Info.RechargeIb < pay)
+                if (client.Player.Info.FreeIb < pay)
                 {
                     answer.Successful = false;
                     ActSendTip(client, MESSAGE_ID.NO_MONEY);
@@ -368,15 +379,20 @@ namespace GameServer
             if (answer.Successful)
             {
                 days[msg.DayIndex] = (byte)(msg.DayIndex < today ? 2 : 1);
-                client.Player.Info.RechargeIb -= pay;
+                client.Player.Info.FreeIb -= pay;
                 int day = msg.DayIndex + 1;
-                if (day % 3 == 0)
+                int type = ActSignInAwardType(day);
+                if (type == (int)ActiveSignAwardType.ITEM)
                 {
-                    ActGiveItem(client, 61001, 1);
+                    ActGiveItem(client, 61001, ActSignInAwardCount(day));
+                }
+                else if (type == (int)ActiveSignAwardType.BIND_DIAMOND)
+                {
+                    client.Player.Info.FreeIb += ActSignInAwardCount(day);
                 }
                 else
                 {
-                    client.Player.Info.Coupon += 100 * day;
+                    client.Player.Info.Coupon += ActSignInAwardCount(day);
                 }
                 int signed = days.FindAll(d => d != 0).Count;
                 foreach (int collective in ActSignInCollectiveDays)
