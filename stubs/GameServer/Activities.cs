@@ -32,7 +32,7 @@ namespace GameServer
         // Key codes and the items each gives (template id, count).
         static readonly Dictionary<string, int[]> ActCodes = new Dictionary<string, int[]>
         {
-            { "WELCOME2026", new[] { 61001, 2, 61002, 2 } },
+            { "WELCOME2026", new[] { 61001, 2, 61002, 2, 61007, 2 } },
             { "DANCE", new[] { 61001, 1 } },
         };
 
@@ -542,6 +542,59 @@ namespace GameServer
             answer.NextRewardStartTime = new DateTimeOffset(DateTime.Today.AddDays(1).AddHours(12)).ToUnixTimeMilliseconds();
             answer.NextRewardEndTime = new DateTimeOffset(DateTime.Today.AddDays(1).AddHours(14)).ToUnixTimeMilliseconds();
             client.Send(answer);
+        }
+
+        // The egg lottery (lottery row 1): a draw breaks one Lucky Egg (61007) and gives a row of its pool, picked at random
+        // by the rows' rates.
+        static readonly int[][] ActLotteryPool = { new[] { 61001, 2, 1, 50 }, new[] { 61003, 1, 2, 30 }, new[] { 61005, 1, 3, 20 } };
+
+        static void OnCSGetFreeLotteryCountMsg(Client client, CSGetFreeLotteryCountMsg msg)
+        {
+            SCGetFreeLotteryCountMsg answer = new SCGetFreeLotteryCountMsg();
+            answer.ItemId = msg.ItemId;
+            answer.Count = 0;
+            client.Send(answer);
+        }
+
+        static void OnCSLotteryMsg(Client client, CSLotteryMsg msg)
+        {
+            SCLotteryResultMsg answer = new SCLotteryResultMsg();
+            answer.ItemList = new List<ConstellationLotteryItem>();
+            if (msg.LotteryId == 1 && msg.LotteryCount > 0 && ActTakeItem(client, 61007, msg.LotteryCount))
+            {
+                for (int i = 0; i < msg.LotteryCount; i++)
+                {
+                    int[] row = ActDraw(ActLotteryPool);
+                    ConstellationLotteryItem item = new ConstellationLotteryItem();
+                    item.ItemId = row[0];
+                    item.Count = row[1];
+                    item.Rare = row[2];
+                    item.Rate = row[3];
+                    answer.ItemList.Add(item);
+                    ActGiveItem(client, row[0], row[1]);
+                }
+            }
+            client.Send(answer);
+        }
+
+        /// <summary>A row of the pool picked at random, each by its rate (the last number of the row).</summary>
+        static int[] ActDraw(int[][] pool)
+        {
+            int total = 0;
+            foreach (int[] row in pool)
+            {
+                total += row[row.Length - 1];
+            }
+            int pick = ActRandom.Next(total);
+            foreach (int[] row in pool)
+            {
+                pick -= row[row.Length - 1];
+                if (pick < 0)
+                {
+                    return row;
+                }
+            }
+            return pool[pool.Length - 1];
         }
     }
 }
