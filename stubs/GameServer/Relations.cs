@@ -1,0 +1,769 @@
+// Stands in for the game server's relations between players: guilds (create, list, apply and accept,
+// members, notice, rename, course and awards), lovers and close friends, business cards with their
+// photo albums, presents sent from one player to another and gift boxes; kept in memory.
+using System;
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    /// <summary>A guild: what the lists show, its members (the leader first) and who applied.</summary>
+    public class Guild
+    {
+        public GuildBaseInfo Info = new GuildBaseInfo();
+        public List<Player> Members = new List<Player>();
+        public List<Player> Applicants = new List<Player>();
+        /// <summary>The guild tasks its leader accepted.</summary>
+        public HashSet<int> Accepted = new HashSet<int>();
+    }
+
+    /// <summary>Two players as close friends or lovers: what each calls the other and each one's mood words.</summary>
+    public class Relation
+    {
+        public Player A;
+        public Player B;
+        public bool Lover;
+        public Dictionary<Player, string> Names = new Dictionary<Player, string>();
+        public Dictionary<Player, string> Moods = new Dictionary<Player, string>();
+
+        public Player Other(Player one)
+        {
+            return one == A ? B : A;
+        }
+
+        public bool Has(Player one)
+        {
+            return one == A || one == B;
+        }
+    }
+
+    public partial class Player
+    {
+        /// <summary>The guild the player is in, or null.</summary>
+        public Guild Guild;
+        /// <summary>Who asked this player to be close friends, or lovers, and waits for the answer.</summary>
+        public HashSet<long> AskedCloseFriend = new HashSet<long>();
+        public HashSet<long> AskedLover = new HashSet<long>();
+        /// <summary>What the player wrote on the card (birthday, height, weight, mood words, open or not).</summary>
+        public BusinessCardInfo Card = new BusinessCardInfo();
+        /// <summary>The presents the player got, newest first.</summary>
+        public List<Wish> Gifts = new List<Wish>();
+    }
+
+    public partial class Server
+    {
+        static readonly List<Guild> Guilds = new List<Guild>();
+        static long lastGuildId;
+        static long lastGiftId;
+        /// <summary>The server tip (message text 1000 + id) of a guild name that cannot be used.</summary>
+        const MESSAGE_ID NameRefusedTip = MESSAGE_ID.GUILD_RENAME_ERROR - 1000;
+
+        // ---------------- guilds ----------------
+
+        static PlayerBaseInfo PlayerBase(Player player)
+        {
+            PlayerBaseInfo info = new PlayerBaseInfo();
+            info.CharId = player.Info.CharId;
+            info.Name = player.Info.Name;
+            info.Sex = player.Info.Sex;
+            info.HeadIcon = player.Info.HeadIconId ?? string.Empty;
+            info.GuildId = player.Info.GuildId;
+            info.GuildName = player.Info.GuildName ?? string.Empty;
+            info.VipLevel = player.Info.VipLevel;
+            info.TagId = player.Info.TagId;
+            info.PopLevel = player.Info.PopularityLevel;
+            return info;
+        }
+
+        static GuildMemInfo MemInfo(Guild guild, Player player)
+        {
+            GuildMemInfo info = new GuildMemInfo();
+            info.PlayBaseInfo = PlayerBase(player);
+            info.Degree = guild.Members.IndexOf(player) == 0 ? GuildDegree.DegreeLeader : GuildDegree.DegreeMember;
+            info.Online = Online(player.Info.CharId) != null;
+            info.MoodMessage = string.Empty;
+            info.Location = string.Empty;
+            return info;
+        }
+
+        /// <summary>The guild as the player sees it in a list (ApplyFlag: the player applied).</summary>
+        static GuildBaseInfo GuildInfo(Guild guild, Player viewer)
+        {
+            GuildBaseInfo info = guild.Info;
+            info.MemberCount = guild.Members.Count;
+            info.LeaderInfo = MemInfo(guild, guild.Members[0]);
+            info.ApplyFlag = guild.Applicants.Contains(viewer) ? 1 : 0;
+            int levels = 0;
+            foreach (Player member in guild.Members)
+            {
+                levels += member.Info.Level;
+            }
+            info.AverageLevel = (short)(levels / guild.Members.Count);
+            return info;
+        }
+
+        static void SendGuildList(Client client, GuildSortType type, int start, int count, List<Guild> guilds)
+        {
+            SCGuildListResultMsg answer = new SCGuildListResultMsg();
+            answer.QueryType = type;
+            answer.StartIndex = start;
+            answer.TotalCount = guilds.Count;
+            answer.GuildList = new List<GuildBaseInfo>();
+            for (int i = start; i < guilds.Count && i < start + count; i++)
+            {
+                answer.GuildList.Add(GuildInfo(guilds[i], client.Player));
+            }
+            client.Send(answer);
+        }
+
+        /// <summary>Tells the player's client its guild (none: id 0) and the members.</summary>
+        static void SendMyGuild(Client client)
+        {
+            Guild guild = client.Player.Guild;
+            SCMyGuildInfoResultMsg mine = new SCMyGuildInfoResultMsg();
+            mine.MyGuildInfo = guild == null ? new GuildBaseInfo() : GuildInfo(guild, client.Player);
+            client.Send(mine);
+            if (guild == null)
+            {
+                return;
+            }
+            SCGuildMemListResultMsg members = new SCGuildMemListResultMsg();
+            members.StartIndex = 0;
+            members.TotalCount = guild.Members.Count;
+            members.MemList = guild.Members.ConvertAll(p => MemInfo(guild, p));
+            client.Send(members);
+        }
+
+        static void SetGuild(Player player, Guild guild)
+        {
+            player.Guild = guild;
+            player.Info.GuildId = guild == null ? 0 : guild.Info.GuildId;
+            player.Info.GuildName = guild == null ? string.Empty : guild.Info.GuildName;
+        }
+
+        static void OnCSQueryMyGuildInfoMsg(Client client, CSQueryMyGuildInfoMsg msg)
+        {
+            SendMyGuild(client);
+        }
+
+        static void OnCSQueryGuildListMsg(Client client, CSQueryGuildListMsg msg)
+        {
+            SendGuildList(client, msg.QueryType, msg.StartIndex, msg.Count, Guilds);
+        }
+
+        static void OnCSMyApplyGuildListMsg(Client client, CSMyApplyGuildListMsg msg)
+        {
+            SendGuildList(client, GuildSortType.MyApply, 0, Guilds.Count, Guilds.FindAll(g => g.Applicants.Contains(client.Player)));
+        }
+
+        static void OnCSSearchGuildListMsg(Client client, CSSearchGuildListMsg msg)
+        {
+            SendGuildList(client, GuildSortType.Search, 0, Guilds.Count, Guilds.FindAll(g => g.Info.GuildName.Contains(msg.GuildName)));
+        }
+
+        // A new guild of that name with the player as its leader; a name in use or a player in a guild is told as a tip.
+        static void OnCSGuildCreateMsg(Client client, CSGuildCreateMsg msg)
+        {
+            Player player = client.Player;
+            if (string.IsNullOrEmpty(msg.GuildName) || player.Guild != null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
+            {
+                SCSystemInfoMsg tip = new SCSystemInfoMsg();
+                tip.TipId = (short)NameRefusedTip;
+                tip.Argv = new List<string>();
+                client.Send(tip);
+                return;
+            }
+            Guild guild = new Guild();
+            guild.Info.GuildId = ++lastGuildId;
+            guild.Info.GuildName = msg.GuildName;
+            guild.Info.NoticeBoard = msg.NoticeBoard ?? string.Empty;
+            guild.Info.GuildIcon = string.Empty;
+            guild.Info.Level = 1;
+            guild.Info.LimitCount = 30;
+            guild.Members.Add(player);
+            Guilds.Add(guild);
+            foreach (Guild other in Guilds)
+            {
+                other.Applicants.Remove(player);
+            }
+            SetGuild(player, guild);
+            SendMyGuild(client);
+        }
+
+        // The application waits in the guild's list; the leader, if online, is told of it.
+        static void OnCSAddApplyListMsg(Client client, CSAddApplyListMsg msg)
+        {
+            Guild guild = Guilds.Find(g => g.Info.GuildId == msg.GuildId);
+            if (guild == null || client.Player.Guild != null)
+            {
+                return;
+            }
+            if (!guild.Applicants.Contains(client.Player))
+            {
+                guild.Applicants.Add(client.Player);
+            }
+            SCApplyGuildResultMsg answer = new SCApplyGuildResultMsg();
+            answer.GuildId = guild.Info.GuildId;
+            answer.ErrorCode = 0;
+            client.Send(answer);
+        }
+
+        static void OnCSGuildRemoveApplyMsg(Client client, CSGuildRemoveApplyMsg msg)
+        {
+            Guild guild = Guilds.Find(g => g.Info.GuildId == msg.GuildId);
+            if (guild != null)
+            {
+                guild.Applicants.Remove(client.Player);
+            }
+        }
+
+        static void OnCSQueryApplyListMsg(Client client, CSQueryApplyListMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCApplyListResultMsg answer = new SCApplyListResultMsg();
+            answer.StartIndex = msg.StartIndex;
+            answer.MemList = new List<GuildMemInfo>();
+            if (guild != null)
+            {
+                answer.TotalCount = guild.Applicants.Count;
+                for (int i = msg.StartIndex; i < guild.Applicants.Count && i < msg.StartIndex + msg.Count; i++)
+                {
+                    GuildMemInfo info = MemInfo(guild, guild.Applicants[i]);
+                    info.Degree = GuildDegree.DegreeMember;
+                    answer.MemList.Add(info);
+                }
+            }
+            client.Send(answer);
+        }
+
+        // The leader takes the applicant in: the members hear of the new one, who gets the guild.
+        static void OnCSAllowJoinGuildMsg(Client client, CSAllowJoinGuildMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            Player joiner = FindPlayer(msg.AllowCharId);
+            if (guild == null || joiner == null || !guild.Applicants.Contains(joiner) || joiner.Guild != null)
+            {
+                return;
+            }
+            foreach (Guild other in Guilds)
+            {
+                other.Applicants.Remove(joiner);
+            }
+            guild.Members.Add(joiner);
+            SetGuild(joiner, guild);
+            SCGuildMemberJoinMsg joined = new SCGuildMemberJoinMsg();
+            joined.MemInfo = MemInfo(guild, joiner);
+            SendTo(p => p != joiner && guild.Members.Contains(p), joined);
+            Client joinerClient = Online(joiner.Info.CharId);
+            if (joinerClient != null)
+            {
+                SendMyGuild(joinerClient);
+            }
+        }
+
+        static void OnCSGuildReuseApplyMsg(Client client, CSGuildReuseApplyMsg msg)
+        {
+            if (client.Player.Guild != null)
+            {
+                client.Player.Guild.Applicants.RemoveAll(p => p.Info.CharId == msg.CharId);
+            }
+        }
+
+        // Leaving (or dissolving when alone): the members and the player are told.
+        static void OnCSQuitGuildMsg(Client client, CSQuitGuildMsg msg)
+        {
+            Player player = client.Player;
+            Guild guild = player.Guild;
+            if (guild == null)
+            {
+                return;
+            }
+            SCGuildMemberQuitMsg quit = new SCGuildMemberQuitMsg();
+            quit.CharId = player.Info.CharId;
+            SendTo(p => guild.Members.Contains(p), quit);
+            guild.Members.Remove(player);
+            SetGuild(player, null);
+            if (guild.Members.Count == 0)
+            {
+                Guilds.Remove(guild);
+            }
+        }
+
+        static void OnCSModifyNoticeMsg(Client client, CSModifyNoticeMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            if (guild == null)
+            {
+                return;
+            }
+            SCUpdateGuildBaseInfoMsg update = new SCUpdateGuildBaseInfoMsg();
+            if (msg.NoticeBoard != null)
+            {
+                guild.Info.NoticeBoard = msg.NoticeBoard;
+                update.NoticeBoard = msg.NoticeBoard;
+            }
+            if (msg.HeadIcon != null)
+            {
+                guild.Info.GuildIcon = msg.HeadIcon;
+                update.GuildIcon = msg.HeadIcon;
+            }
+            SendTo(p => guild.Members.Contains(p), update);
+        }
+
+        // A new name for the player's guild, unless another guild has it.
+        static void OnCSChangeGuildNameMsg(Client client, CSChangeGuildNameMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCOperResultMsg answer = new SCOperResultMsg();
+            answer.OperType = ResultOperType.CHANGE_GUILD_NAME;
+            if (guild == null || Guilds.Exists(g => g.Info.GuildName == msg.GuildName))
+            {
+                answer.LangId = (short)NameRefusedTip;
+                client.Send(answer);
+                return;
+            }
+            guild.Info.GuildName = msg.GuildName;
+            foreach (Player member in guild.Members)
+            {
+                member.Info.GuildName = msg.GuildName;
+            }
+            answer.Result = 1;
+            client.Send(answer);
+        }
+
+        // ---------------- guild course and awards ----------------
+
+        /// <summary>The guild tasks this stand-in offers (rows of the basecourse table, type GUILD).</summary>
+        static readonly int[] GuildTaskIds = { 9001, 9002 };
+
+        static CourseTaskData GuildTask(Guild guild, int courseId)
+        {
+            CourseTaskData task = new CourseTaskData();
+            task.CourseId = courseId;
+            task.State = guild != null && guild.Accepted.Contains(courseId) ? CourseTaskState.Active : CourseTaskState.NotActive;
+            task.NumberPrizeList = new List<NumberPrize>();
+            NumberPrize gold = new NumberPrize();
+            gold.Numbertype = NumberType.COUPON;
+            gold.Count = 100 * (courseId % 10);
+            task.NumberPrizeList.Add(gold);
+            task.ItemPrizeList = new List<ItemPrize>();
+            return task;
+        }
+
+        static void OnCSGuildTaskListMsg(Client client, CSGuildTaskListMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCGuildTaskListMsg answer = new SCGuildTaskListMsg();
+            answer.TaskList = new List<CourseTaskData>();
+            foreach (int id in GuildTaskIds)
+            {
+                answer.TaskList.Add(GuildTask(guild, id));
+            }
+            client.Send(answer);
+        }
+
+        // The leader may accept the tasks not accepted yet.
+        static void OnCSGuildAcceptTaskIdsMsg(Client client, CSGuildAcceptTaskIdsMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            SCGuildAcceptTaskIdsMsg answer = new SCGuildAcceptTaskIdsMsg();
+            answer.TaskIds = new List<int>();
+            if (guild != null && guild.Members[0] == client.Player)
+            {
+                answer.TaskIds = new List<int>(Array.FindAll(GuildTaskIds, id => !guild.Accepted.Contains(id)));
+            }
+            client.Send(answer);
+        }
+
+        // An accepted task becomes active for every member.
+        static void OnCSAcceptGuildTaskMsg(Client client, CSAcceptGuildTaskMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            if (guild == null || guild.Members[0] != client.Player || Array.IndexOf(GuildTaskIds, msg.CourseId) < 0)
+            {
+                return;
+            }
+            guild.Accepted.Add(msg.CourseId);
+            SCGuildSyncCourseTaskProcessMsg sync = new SCGuildSyncCourseTaskProcessMsg();
+            sync.TaskData = GuildTask(guild, msg.CourseId);
+            SendTo(p => guild.Members.Contains(p), sync);
+            OnCSGuildAcceptTaskIdsMsg(client, new CSGuildAcceptTaskIdsMsg());
+        }
+
+        // The award of a weekly guild ranking: gold and a bag of experience for the guild in the award's ranks.
+        static void OnCSAllGuildRewardsMsg(Client client, CSAllGuildRewardsMsg msg)
+        {
+            SCAllGuildRewardsMsg answer = new SCAllGuildRewardsMsg();
+            answer.Type = msg.Type;
+            answer.NumberProze = new List<NumberPrize>();
+            NumberPrize gold = new NumberPrize();
+            gold.Numbertype = NumberType.COUPON;
+            gold.Count = 500;
+            answer.NumberProze.Add(gold);
+            answer.ItemPrize = new List<ItemPrize>();
+            client.Send(answer);
+        }
+
+        // ---------------- close friends and lovers ----------------
+
+        static readonly List<Relation> Relations = new List<Relation>();
+
+        static Relation RelationOf(Player a, Player b)
+        {
+            return Relations.Find(r => r.Has(a) && r.Has(b));
+        }
+
+        static Relation LoverOf(Player player)
+        {
+            return Relations.Find(r => r.Lover && r.Has(player));
+        }
+
+        static string Said(Dictionary<Player, string> words, Player who)
+        {
+            string said;
+            return words.TryGetValue(who, out said) ? said : string.Empty;
+        }
+
+        /// <summary>The relation as the viewer sees it: the other player, and what each of the two wrote.</summary>
+        static ZenmeTec.CloseFriendInfo RelationInfo(Relation relation, Player viewer)
+        {
+            Player other = relation.Other(viewer);
+            ZenmeTec.CloseFriendInfo info = new ZenmeTec.CloseFriendInfo();
+            info.PlayerBaseInfo = PlayerBase(other);
+            info.ModeId = other.Info.ModelId;
+            info.SkinColor = other.Info.SkinColor;
+            info.Stature = other.Info.Stature;
+            info.RelationshipSelf = Said(relation.Names, viewer);
+            info.RelationshipFriend = Said(relation.Names, other);
+            info.MoodMessageSelf = Said(relation.Moods, viewer);
+            info.MoodMessageFriend = Said(relation.Moods, other);
+            info.VoiceMessageSelf = string.Empty;
+            info.VoiceMessageFriend = string.Empty;
+            info.AvatarListFriend = new List<AvatarInfo>();
+            info.VipAvatarListFriend = new List<AvatarInfo>();
+            return info;
+        }
+
+        static void SendToPlayer(Player player, Thrift.Protocol.TBase msg)
+        {
+            Client client = Online(player.Info.CharId);
+            if (client != null)
+            {
+                client.Send(msg);
+            }
+        }
+
+        // The lover of a player (none: no lover info).
+        static void OnCSLoverInfoMsg(Client client, CSLoverInfoMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCLoverInfoMsg answer = new SCLoverInfoMsg();
+            answer.CharId = msg.CharId;
+            Relation lover = player == null ? null : LoverOf(player);
+            if (lover != null)
+            {
+                answer.LoverInfo = RelationInfo(lover, player);
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSSpecialDaysMsg(Client client, CSSpecialDaysMsg msg)
+        {
+            SCSpecialDaysMsg answer = new SCSpecialDaysMsg();
+            answer.CharId = msg.CharId;
+            answer.Days = new List<SpecialDay>();
+            client.Send(answer);
+        }
+
+        // No wedding rings taken.
+        static void OnCSYearsOfMarriedMsg(Client client, CSYearsOfMarriedMsg msg)
+        {
+            client.Send(new SCYearsOfMarriedMsg());
+        }
+
+        static void OnCSCloseFriendsListMsg(Client client, CSCloseFriendsListMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCCloseFriendsListMsg answer = new SCCloseFriendsListMsg();
+            answer.CharId = msg.CharId;
+            answer.CloseFriendList = new List<ZenmeTec.CloseFriendInfo>();
+            foreach (Relation relation in Relations)
+            {
+                if (player != null && !relation.Lover && relation.Has(player))
+                {
+                    answer.CloseFriendList.Add(RelationInfo(relation, player));
+                }
+            }
+            client.Send(answer);
+        }
+
+        // The other player is asked; one of the two with a lover already is told so.
+        static void OnCSBeMyLoverMsg(Client client, CSBeMyLoverMsg msg)
+        {
+            Player player = client.Player;
+            Player other = FindPlayer(msg.CharId);
+            if (other == null || other == player)
+            {
+                return;
+            }
+            sbyte refused = LoverOf(player) != null ? (sbyte)SCBeLoversResultMsg_Result.SELF_HAS_LOVER
+                : LoverOf(other) != null ? (sbyte)SCBeLoversResultMsg_Result.OTHER_HAS_LOVER : (sbyte)0;
+            if (refused != 0)
+            {
+                SCBeLoversResultMsg answer = new SCBeLoversResultMsg();
+                answer.Result = refused;
+                answer.Name = other.Info.Name;
+                client.Send(answer);
+                return;
+            }
+            other.AskedLover.Add(player.Info.CharId);
+            SCBeMyLoverRequestMsg request = new SCBeMyLoverRequestMsg();
+            request.CharId = player.Info.CharId;
+            request.Name = player.Info.Name;
+            SendToPlayer(other, request);
+        }
+
+        // The asked one answers: a refusal goes back to the asker; a yes makes both lovers (close friends become lovers).
+        static void OnCSAcceptLoverMsg(Client client, CSAcceptLoverMsg msg)
+        {
+            Player player = client.Player;
+            Player asker = FindPlayer(msg.CharId);
+            if (asker == null || !player.AskedLover.Remove(asker.Info.CharId))
+            {
+                return;
+            }
+            if (!msg.Agreed)
+            {
+                SCBeLoversResultMsg refusal = new SCBeLoversResultMsg();
+                refusal.Result = (sbyte)SCBeLoversResultMsg_Result.REFUSE;
+                refusal.Name = player.Info.Name;
+                SendToPlayer(asker, refusal);
+                return;
+            }
+            if (LoverOf(player) != null || LoverOf(asker) != null)
+            {
+                return;
+            }
+            Relation relation = RelationOf(player, asker);
+            if (relation == null)
+            {
+                relation = new Relation { A = asker, B = player };
+                Relations.Add(relation);
+            }
+            relation.Lover = true;
+            foreach (Player one in new Player[] { asker, player })
+            {
+                SCBeLoversResultMsg result = new SCBeLoversResultMsg();
+                result.Name = relation.Other(one).Info.Name;
+                result.Info = RelationInfo(relation, one);
+                SendToPlayer(one, result);
+            }
+        }
+
+        static void OnCSAddCloseFriendMsg(Client client, CSAddCloseFriendMsg msg)
+        {
+            Player player = client.Player;
+            Player other = FindPlayer(msg.CharId);
+            if (other == null || other == player || RelationOf(player, other) != null)
+            {
+                return;
+            }
+            other.AskedCloseFriend.Add(player.Info.CharId);
+            SCAddCloseFriendRequestMsg request = new SCAddCloseFriendRequestMsg();
+            request.CharId = player.Info.CharId;
+            request.Name = player.Info.Name;
+            SendToPlayer(other, request);
+        }
+
+        static void OnCSAcceptCloseFriendMsg(Client client, CSAcceptCloseFriendMsg msg)
+        {
+            Player player = client.Player;
+            Player asker = FindPlayer(msg.CharId);
+            if (asker == null || !player.AskedCloseFriend.Remove(asker.Info.CharId))
+            {
+                return;
+            }
+            if (!msg.Agreed || RelationOf(player, asker) != null)
+            {
+                SCAddCloseFriendResultMsg refusal = new SCAddCloseFriendResultMsg();
+                refusal.Name = player.Info.Name;
+                SendToPlayer(asker, refusal);
+                return;
+            }
+            Relation relation = new Relation { A = asker, B = player };
+            Relations.Add(relation);
+            foreach (Player one in new Player[] { asker, player })
+            {
+                SCAddCloseFriendResultMsg result = new SCAddCloseFriendResultMsg();
+                result.Result = 1;
+                result.Name = relation.Other(one).Info.Name;
+                result.Info = RelationInfo(relation, one);
+                SendToPlayer(one, result);
+            }
+        }
+
+        // Ends a close friendship or a love; the other is told.
+        static void OnCSDeleteCloseFriendMsg(Client client, CSDeleteCloseFriendMsg msg)
+        {
+            Player other = FindPlayer(msg.CharId);
+            Relation relation = other == null ? null : RelationOf(client.Player, other);
+            if (relation == null)
+            {
+                return;
+            }
+            Relations.Remove(relation);
+            SCDeleteCloseFriendResultMsg answer = new SCDeleteCloseFriendResultMsg();
+            answer.CharId = msg.CharId;
+            client.Send(answer);
+            SCDeleteCloseFriendNotifyMsg told = new SCDeleteCloseFriendNotifyMsg();
+            told.CharId = client.Player.Info.CharId;
+            SendToPlayer(other, told);
+        }
+
+        // What the player calls the other; both are told (ToCharId: the one each sees it with).
+        static void OnCSSaveRelationshipMsg(Client client, CSSaveRelationshipMsg msg)
+        {
+            Player other = FindPlayer(msg.ToCharId);
+            Relation relation = other == null ? null : RelationOf(client.Player, other);
+            if (relation == null)
+            {
+                return;
+            }
+            relation.Names[client.Player] = msg.Relationship ?? string.Empty;
+            SCSaveRelationshipResultMsg mine = new SCSaveRelationshipResultMsg();
+            mine.IsSelf = true;
+            mine.Result = relation.Names[client.Player];
+            mine.ToCharId = other.Info.CharId;
+            client.Send(mine);
+            SCSaveRelationshipResultMsg theirs = new SCSaveRelationshipResultMsg();
+            theirs.IsSelf = false;
+            theirs.Result = mine.Result;
+            theirs.ToCharId = client.Player.Info.CharId;
+            SendToPlayer(other, theirs);
+        }
+
+        static void OnCSSaveMoodWordsMsg(Client client, CSSaveMoodWordsMsg msg)
+        {
+            Player other = FindPlayer(msg.ToCharId);
+            Relation relation = other == null ? null : RelationOf(client.Player, other);
+            if (relation == null || msg.TextWords == null)
+            {
+                return;
+            }
+            relation.Moods[client.Player] = msg.TextWords;
+            SCSaveMoodMessageResultMsg mine = new SCSaveMoodMessageResultMsg();
+            mine.IsSelf = true;
+            mine.TextWords = msg.TextWords;
+            mine.ToCharId = other.Info.CharId;
+            client.Send(mine);
+            SCSaveMoodMessageResultMsg theirs = new SCSaveMoodMessageResultMsg();
+            theirs.IsSelf = false;
+            theirs.TextWords = msg.TextWords;
+            theirs.ToCharId = client.Player.Info.CharId;
+            SendToPlayer(other, theirs);
+        }
+
+        // ---------------- business card, photos ----------------
+
+        // The card keeps what the player saved (set fields only); the client takes it over into its own card.
+        static void OnCSSaveBusinessCardInfoMsg(Client client, CSSaveBusinessCardInfoMsg msg)
+        {
+            BusinessCardInfo saved = msg.Info;
+            BusinessCardInfo card = client.Player.Card;
+            if (saved.__isset.birthday) card.Birthday = saved.Birthday;
+            if (saved.__isset.constellationId) card.ConstellationId = saved.ConstellationId;
+            if (saved.__isset.moodMessage) card.MoodMessage = saved.MoodMessage;
+            if (saved.__isset.height) card.Height = saved.Height;
+            if (saved.__isset.weight) card.Weight = saved.Weight;
+            if (saved.__isset.open) card.Open = saved.Open;
+            if (saved.__isset.tagId) client.Player.Info.TagId = saved.TagId;
+            if (saved.__isset.headIconId) client.Player.Info.HeadIconId = saved.HeadIconId;
+            client.Send(new SCSaveBusinessCardInfoOKMsg());
+        }
+
+        // No photo reaches this stand-in (the photo plug-in gives none): every album is empty.
+        static void OnCSPicShowMsg(Client client, CSPicShowMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCPicturesMsg answer = new SCPicturesMsg();
+            answer.CharId = msg.CharId;
+            answer.CharName = player == null ? string.Empty : player.Info.Name;
+            answer.Ps = new List<Picture>();
+            client.Send(answer);
+        }
+
+        // ---------------- presents and gift boxes ----------------
+
+        // The present goes into the receiver's bag and present list; the sender is told it went, the receiver that it came.
+        static void OnCSDonateMsg(Client client, CSDonateMsg msg)
+        {
+            Player receiver = FindPlayer(msg.ReciveCharId);
+            if (receiver == null || msg.Item == null)
+            {
+                return;
+            }
+            Player sender = client.Player;
+            Wish gift = new Wish();
+            gift.WishId = ++lastGiftId;
+            gift.CreateTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            gift.OverTime = gift.CreateTime;
+            gift.isOver = true;
+            gift.OverCharId = sender.Info.CharId;
+            gift.OverCharName = sender.Info.Name;
+            gift.OverSex = sender.Info.Sex;
+            gift.OverHeadIconId = sender.Info.HeadIconId ?? string.Empty;
+            SimpleMallItem item = new SimpleMallItem();
+            item.ItemId = msg.Item.ItemId;
+            item.Count = msg.Item.Count;
+            item.ValidTimeType = msg.Item.ValidTimeType;
+            gift.Items = new List<SimpleMallItem> { item };
+            receiver.Gifts.Insert(0, gift);
+            BaseItemInfo got = new BaseItemInfo();
+            got.InstanceId = 1000000 + gift.WishId;
+            got.TemplateId = item.ItemId;
+            got.Count = item.Count;
+            receiver.Bag.Add(got);
+            client.Send(new SCDonateOkMsg());
+            Client receiverClient = Online(receiver.Info.CharId);
+            if (receiverClient != null)
+            {
+                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+                update.UpdateItems = new List<BaseItemInfo> { got };
+                receiverClient.Send(update);
+                SCDonteGiftMsg told = new SCDonteGiftMsg();
+                told.SendCharId = sender.Info.CharId;
+                told.RecvCharId = receiver.Info.CharId;
+                told.ItemId = item.ItemId;
+                told.Content = msg.Content ?? string.Empty;
+                told.FuncRespParamList = new List<FuncParam>();
+                receiverClient.Send(told);
+            }
+        }
+
+        // The presents a player got, from StartIndex on.
+        static void OnCSMyGiftsMsg(Client client, CSMyGiftsMsg msg)
+        {
+            Player player = FindPlayer(msg.CharId);
+            SCMyGiftsMsg answer = new SCMyGiftsMsg();
+            answer.CharId = msg.CharId;
+            answer.Datas = new List<Wish>();
+            for (int i = msg.StartIndex; player != null && i < player.Gifts.Count && i < msg.StartIndex + msg.Size; i++)
+            {
+                answer.Datas.Add(player.Gifts[i]);
+            }
+            client.Send(answer);
+        }
+
+        // What a gift box holds: the coupons this stand-in puts in every box.
+        static void OnCSLookTreaBoxMsg(Client client, CSLookTreaBoxMsg msg)
+        {
+            SCTreaBoxResultMsg answer = new SCTreaBoxResultMsg();
+            NumberPrize coupons = new NumberPrize();
+            coupons.Numbertype = NumberType.COUPON;
+            coupons.Count = 100;
+            answer.MoneyPrizes = new List<NumberPrize> { coupons };
+            answer.ItemPrizes = new List<ItemPrize>();
+            client.Send(answer);
+        }
+    }
+}
