@@ -1,0 +1,600 @@
+// Stands in for the game server's activities: the activity notice, GM activities, feedback, card exchange, key
+// activities and key codes, daily sign-in, lotteries, wishes, fruit slots, courses and action power. Answers are
+// filled from the request and this run's state; the rows drawn are a random pick among the offered rows.
+using System;
+using System.Collections.Generic;
+using ZenmeTec;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        /// <summary>Key codes used, key activity exchanges made, card exchanges made (by index).</summary>
+        public List<string> ActCodesUsed = new List<string>();
+        public Dictionary<int, int> ActKeyExchanged = new Dictionary<int, int>();
+        public Dictionary<byte, short> ActCardExchanged = new Dictionary<byte, short>();
+        /// <summary>The month's sign-in: a state a day (0 not, 1 signed, 2 renewed), the collective awards taken.</summary>
+        public List<byte> ActSignIn;
+        public List<int> ActSignInCollective = new List<int>();
+        /// <summary>The main course the player is on (basecourse ids 101..103, 0 when all are done) and its progress.</summary>
+        public int ActCourseId = 101;
+        public int ActCourseDone = 1;
+        /// <summary>Action power now, and whether the power reward of this hour was taken.</summary>
+        public int ActPower = 30;
+        public bool ActPowerRewardTaken;
+    }
+
+    public partial class Server
+    {
+        static readonly Random ActRandom = new Random();
+        static long actNextInstance = 900000;
+
+        // Key codes and the items each gives (template id, count).
+        static readonly Dictionary<string, int[]> ActCodes = new Dictionary<string, int[]>
+        {
+            { "WELCOME2026", new[] { 61001, 2, 61002, 2, 61007, 2 } },
+            { "DANCE", new[] { 61001, 1 } },
+        };
+
+        static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
+        {
+            SCActivityNoticeMsg answer = new SCActivityNoticeMsg();
+            answer.Title = "Winter dance week";
+            answer.Content = "Sign in every day this week and draw the lottery for a winter coat.";
+            answer.Version = 1;
+            answer.Notices = new List<GameNotice>();
+            client.Send(answer);
+        }
+
+        static void OnCSQueryGMActivityInfoMsg(Client client, CSQueryGMActivityInfoMsg msg)
+        {
+            SCGetGMActivityInfoMsg answer = new SCGetGMActivityInfoMsg();
+            answer.GmActivityInfos = new List<GMActivityInfo>();
+            answer.GmActivityInfos.Add(ActGMActivity(1, "Dance 10 songs", "Dance ten songs today.", 10, 3, 61001));
+            answer.GmActivityInfos.Add(ActGMActivity(2, "Perfect streak", "Reach 50 perfects in one song.", 50, 12, 61002));
+            client.Send(answer);
+        }
+
+        static GMActivityInfo ActGMActivity(short id, string name, string content, int goal, int done, int itemId)
+        {
+            GMActivityInfo info = new GMActivityInfo();
+            info.ActiviyId = id;
+            info.ActivityName = name;
+            info.Content = content;
+            info.Icon = string.Empty;
+            info.Param = new List<int> { goal };
+            info.CompletedParam = new List<int> { done };
+            info.ParamDesc = new List<string> { "Done" };
+            info.State = 0;
+            info.Type = 1;
+            ItemPrize prize = new ItemPrize();
+            prize.ItemId = itemId;
+            prize.Count = 1;
+            info.ItemPrizes = new List<ItemPrize> { prize };
+            MoneyPrize money = new MoneyPrize();
+            money.CurrencyType = 1;
+            money.Count = 500;
+            info.MoneyPrizes = new List<MoneyPrize> { money };
+            return info;
+        }
+
+        static void OnCSSendFeedBackMsg(Client client, CSSendFeedBackMsg msg)
+        {
+            Console.WriteLine("feedback from " + (client.Player != null ? client.Player.Info.Name : "?") + ": " + msg.Content + " (" + msg.Mobile + ", " + msg.Email + ")");
+            client.Send(new SCSendFeedBackResultMsg());
+        }
+
+        static void OnCSUseActiveCodeMsg(Client client, CSUseActiveCodeMsg msg)
+        {
+            SCActiveUseCodeResultMsg answer = new SCActiveUseCodeResultMsg();
+            int[] items = null;
+            string code = (msg.Code ?? string.Empty).Trim().ToUpperInvariant();
+            answer.Result = client.Player != null && ActCodes.TryGetValue(code, out items) && !client.Player.ActCodesUsed.Contains(code);
+            if (answer.Result)
+            {
+                client.Player.ActCodesUsed.Add(code);
+                for (int i = 0; i + 1 < items.Length; i += 2)
+                {
+                    ActGiveItem(client, items[i], items[i + 1]);
+                }
+            }
+            client.Send(answer);
+        }
+
+        /// <summary>Puts count of the item into the player's bag and tells the client.</summary>
+        static void ActGiveItem(Client client, int templateId, int count)
+        {
+            BaseItemInfo item = client.Player.Bag.Find(b => b.TemplateId == templateId);
+            if (item != null)
+            {
+                item.Count += count;
+                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+                update.UpdateItems = new List<BaseItemInfo> { item };
+                client.Send(update);
+                return;
+            }
+            item = new BaseItemInfo();
+            item.InstanceId = ++actNextInstance;
+            item.TemplateId = templateId;
+            item.Count = count;
+            item.Type = 1;
+            client.Player.Bag.Add(item);
+            SCAddBagItemsMsg add = new SCAddBagItemsMsg();
+            add.BaseItems = new List<BaseItemInfo> { item };
+            client.Send(add);
+        }
+
+        /// <summary>Takes count of the item from the player's bag (false when there are not so many).</summary>
+        static bool ActTakeItem(Client client, int templateId, int count)
+        {
+            BaseItemInfo item = client.Player.Bag.Find(b => b.TemplateId == templateId);
+            if (item == null || item.Count < count)
+            {
+                return false;
+            }
+            item.Count -= count;
+            SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+            update.UpdateItems = new List<BaseItemInfo> { item };
+            client.Send(update);
+            if (item.Count == 0)
+            {
+                client.Player.Bag.Remove(item);
+            }
+            return true;
+        }
+
+        /// <summary>Sends the player's money (gold, diamonds, bound diamonds) after a change.</summary>
+        static void ActSendMoney(Client client)
+        {
+            SCUpdateCharPropertyMsg update = new SCUpdateCharPropertyMsg();
+            update.Coupon = client.Player.Info.Coupon;
+            update.RechargeIb = client.Player.Info.RechargeIb;
+            update.FreeIb = client.Player.Info.FreeIb;
+            client.Send(update);
+        }
+
+        // The card exchanges: index, name, the cards each costs (template id, count), the item it gives, times allowed.
+        static readonly object[][] ActCardExchanges =
+        {
+            new object[] { (byte)1, "Two red cards", new[] { 61001, 2 }, 61003, (short)3 },
+            new object[] { (byte)2, "Red and blue card", new[] { 61001, 1, 61002, 1 }, 61004, (short)0 },
+        };
+
+        static void OnCSGetCollectExchangeInfoMsg(Client client, CSGetCollectExchangeInfoMsg msg)
+        {
+            SCCollectExcharngeActivityInfoMsg answer = new SCCollectExcharngeActivityInfoMsg();
+            answer.Activity = new CollectExchangeInfo();
+            answer.Activity.PrizeList = new List<CardExchangePrizeInfo>();
+            foreach (object[] row in ActCardExchanges)
+            {
+                CardExchangePrizeInfo info = new CardExchangePrizeInfo();
+                info.Index = (byte)row[0];
+                info.PrizeName = (string)row[1];
+                info.Title = (string)row[1];
+                info.Content = "Collect the cards and exchange them for the award.";
+                info.CardList = new List<CardItemInfo>();
+                int[] cards = (int[])row[2];
+                for (int i = 0; i + 1 < cards.Length; i += 2)
+                {
+                    CardItemInfo card = new CardItemInfo();
+                    card.ItemId = cards[i];
+                    card.LimitCount = cards[i + 1];
+                    info.CardList.Add(card);
+                }
+                ItemPrize prize = new ItemPrize();
+                prize.ItemId = (int)row[3];
+                prize.Count = 1;
+                info.ItemPrizes = new List<ItemPrize> { prize };
+                info.NumberPrizes = new List<NumberPrize>();
+                short done;
+                client.Player.ActCardExchanged.TryGetValue(info.Index, out done);
+                info.ExchangedCount = done;
+                info.ExchangeTotalCount = (short)row[4];
+                answer.Activity.PrizeList.Add(info);
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSGetCollectExchangePrizeMsg(Client client, CSGetCollectExchangePrizeMsg msg)
+        {
+            SCGetCollectExchangePrizeResultMsg answer = new SCGetCollectExchangePrizeResultMsg();
+            answer.Index = msg.Index;
+            object[] row = Array.Find(ActCardExchanges, r => (byte)r[0] == msg.Index);
+            short done;
+            client.Player.ActCardExchanged.TryGetValue(msg.Index, out done);
+            int[] cards = row != null ? (int[])row[2] : new int[0];
+            bool enough = row != null && msg.Count > 0 && ((short)row[4] == 0 || done + msg.Count <= (short)row[4]);
+            for (int i = 0; enough && i + 1 < cards.Length; i += 2)
+            {
+                BaseItemInfo have = client.Player.Bag.Find(b => b.TemplateId == cards[i]);
+                enough = have != null && have.Count >= cards[i + 1] * msg.Count;
+            }
+            answer.Result = enough;
+            if (enough)
+            {
+                for (int i = 0; i + 1 < cards.Length; i += 2)
+                {
+                    ActTakeItem(client, cards[i], cards[i + 1] * msg.Count);
+                }
+                ActGiveItem(client, (int)row[3], msg.Count);
+                done += msg.Count;
+                client.Player.ActCardExchanged[msg.Index] = done;
+            }
+            answer.ExchangedCount = done;
+            answer.ExchangeTotalCount = row != null ? (short)row[4] : (short)0;
+            client.Send(answer);
+        }
+
+        // The key activities: id, name, the item given, its price in gold, times allowed.
+        static readonly object[][] ActKeyActivities =
+        {
+            new object[] { 1, "Golden key", 61005, 200, 5 },
+            new object[] { 2, "Silver key", 61006, 100, 10 },
+        };
+
+        static void OnCSGetKeyActiveMsg(Client client, CSGetKeyActiveMsg msg)
+        {
+            SCGetKeyActiveMsg answer = new SCGetKeyActiveMsg();
+            answer.ActiveKeyList = new List<ActiveKeyData>();
+            foreach (object[] row in ActKeyActivities)
+            {
+                ActiveKeyData data = new ActiveKeyData();
+                data.ActiviyId = (int)row[0];
+                data.ActivityName = (string)row[1];
+                data.Content = "Buy the " + ((string)row[1]).ToLowerInvariant() + " with gold; it opens a gift box.";
+                data.ItemPrize = new ItemPrize();
+                data.ItemPrize.ItemId = (int)row[2];
+                data.ItemPrize.Count = 1;
+                data.MoneyCost = new MoneyPrize();
+                data.MoneyCost.CurrencyType = 1;
+                data.MoneyCost.Count = (int)row[3];
+                int done;
+                client.Player.ActKeyExchanged.TryGetValue(data.ActiviyId, out done);
+                data.NumberMax = (int)row[4];
+                data.NumberRemain = done;
+                answer.ActiveKeyList.Add(data);
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSExchangeActivityKeyMsg(Client client, CSExchangeActivityKeyMsg msg)
+        {
+            object[] row = Array.Find(ActKeyActivities, r => (int)r[0] == msg.Id);
+            if (row == null || msg.Count < 1)
+            {
+                return;
+            }
+            int cost = (int)row[3] * msg.Count;
+            if (client.Player.Info.Coupon < cost)
+            {
+                ActSendTip(client, MESSAGE_ID.NO_MONEY);
+                return;
+            }
+            client.Player.Info.Coupon -= cost;
+            ActSendMoney(client);
+            ActGiveItem(client, (int)row[2], msg.Count);
+            int done;
+            client.Player.ActKeyExchanged.TryGetValue(msg.Id, out done);
+            client.Player.ActKeyExchanged[msg.Id] = done + msg.Count;
+            OnCSGetKeyActiveMsg(client, new CSGetKeyActiveMsg());
+        }
+
+        /// <summary>A tip the client shows from its message table (system tips are the messages from 1000 on).</summary>
+        static void ActSendTip(Client client, MESSAGE_ID id)
+        {
+            SCSystemInfoMsg tip = new SCSystemInfoMsg();
+            tip.TipId = (short)((int)id - 1000);
+            tip.Argv = new List<string>();
+            client.Send(tip);
+        }
+
+        // The month's sign-in began yesterday: day 1 can be renewed (for bound diamonds), day 2 is today.
+        const int ActSignInDays = 7;
+        static readonly int[] ActSignInCollectiveDays = { 2, 5 };
+
+        // A day's award: every third day a red card, every other day bound diamonds, else gold.
+        static int ActSignInAwardType(int day)
+        {
+            return day % 3 == 0 ? (int)ActiveSignAwardType.ITEM : day % 2 == 0 ? (int)ActiveSignAwardType.BIND_DIAMOND : (int)ActiveSignAwardType.NORMAL;
+        }
+
+        static int ActSignInAwardCount(int day)
+        {
+            return day % 3 == 0 ? 1 : day % 2 == 0 ? 10 * day : 100 * day;
+        }
+
+        static int ActSignInFirstDay()
+        {
+            return (int)(new DateTimeOffset(DateTime.Today.AddDays(-1)).ToUnixTimeSeconds());
+        }
+
+        static void OnCSSignInAwardsMsg(Client client, CSSignInAwardsMsg msg)
+        {
+            SCSignInAwardsMsg awards = new SCSignInAwardsMsg();
+            awards.CommonAwards = new List<ConmmonSignInAward>();
+            for (int day = 1; day <= ActSignInDays; day++)
+            {
+                ConmmonSignInAward award = new ConmmonSignInAward();
+                award.DayIndex = day;
+                int type = ActSignInAwardType(day);
+                award.MaleAwardType = award.FemaleAwardType = type;
+                award.MaleAwardItemId = award.FemaleAwardItemId = type == (int)ActiveSignAwardType.ITEM ? 61001 : 0;
+                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = ActSignInAwardCount(day);
+                award.VipAward = new List<VipSignAward>();
+                awards.CommonAwards.Add(award);
+            }
+            awards.CollectiveAwards = new List<CollectiveSignInAward>();
+            foreach (int days in ActSignInCollectiveDays)
+            {
+                CollectiveSignInAward award = new CollectiveSignInAward();
+                award.DayAmount = days;
+                award.MaleAwardType = award.FemaleAwardType = (int)ActiveSignAwardType.BIND_DIAMOND;
+                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = 10 * days;
+                award.VipAward = new List<VipSignAward>();
+                awards.CollectiveAwards.Add(award);
+            }
+            client.Send(awards);
+            if (client.Player.ActSignIn == null)
+            {
+                client.Player.ActSignIn = new List<byte>(new byte[ActSignInDays]);
+            }
+            ActSendSignInState(client);
+            // at login the server also tells the player's action power and the power reward of this hour
+            ActSendPower(client);
+            if (!client.Player.ActPowerRewardTaken)
+            {
+                SCHasPowerRewardMsg reward = new SCHasPowerRewardMsg();
+                reward.ThisRewardEndTime = new DateTimeOffset(DateTime.Now.AddHours(1)).ToUnixTimeMilliseconds();
+                client.Send(reward);
+            }
+        }
+
+        static void ActSendSignInState(Client client)
+        {
+            SCSignInStateMsg state = new SCSignInStateMsg();
+            state.FirstDayTimestamp = ActSignInFirstDay();
+            state.DailyState = new List<byte>(client.Player.ActSignIn);
+            state.CollectiveState = new List<int>(client.Player.ActSignInCollective);
+            client.Send(state);
+        }
+
+        static void OnCSSignInMsg(Client client, CSSignInMsg msg)
+        {
+            SCSignInResultMsg answer = new SCSignInResultMsg();
+            answer.DayIndex = msg.DayIndex;
+            List<byte> days = client.Player.ActSignIn;
+            int today = 1;
+            answer.Successful = days != null && msg.DayIndex < days.Count && msg.DayIndex <= today && days[msg.DayIndex] == 0;
+            int pay = 0;
+            if (answer.Successful && msg.DayIndex < today)
+            {
+                // renewing a past day costs bound diamonds: 10 for the first renewal, 20 for the second, 30 after (renewsign)
+                pay = 10 * Math.Min(3, 1 + days.FindAll(d => d == 2).Count);
+                if (client.Player.Info.FreeIb < pay)
+                {
+                    answer.Successful = false;
+                    ActSendTip(client, MESSAGE_ID.NO_MONEY);
+                }
+            }
+            if (answer.Successful)
+            {
+                days[msg.DayIndex] = (byte)(msg.DayIndex < today ? 2 : 1);
+                client.Player.Info.FreeIb -= pay;
+                int day = msg.DayIndex + 1;
+                int type = ActSignInAwardType(day);
+                if (type == (int)ActiveSignAwardType.ITEM)
+                {
+                    ActGiveItem(client, 61001, ActSignInAwardCount(day));
+                }
+                else if (type == (int)ActiveSignAwardType.BIND_DIAMOND)
+                {
+                    client.Player.Info.FreeIb += ActSignInAwardCount(day);
+                }
+                else
+                {
+                    client.Player.Info.Coupon += ActSignInAwardCount(day);
+                }
+                int signed = days.FindAll(d => d != 0).Count;
+                foreach (int collective in ActSignInCollectiveDays)
+                {
+                    if (signed >= collective && client.Player.ActSignInCollective.Count < Array.IndexOf(ActSignInCollectiveDays, collective) + 1)
+                    {
+                        client.Player.ActSignInCollective.Add(1);
+                        client.Player.Info.FreeIb += 10 * collective;
+                    }
+                }
+                ActSendMoney(client);
+            }
+            client.Send(answer);
+        }
+
+        // The main courses: id, songs to dance, gold and item awarded.
+        static readonly int[][] ActCourses = { new[] { 101, 1, 200, 61001 }, new[] { 102, 3, 300, 61002 }, new[] { 103, 5, 500, 61003 } };
+
+        static CourseTaskData ActCourseData(int courseId, int done, bool current)
+        {
+            int[] row = Array.Find(ActCourses, r => r[0] == courseId);
+            CourseTaskData data = new CourseTaskData();
+            data.CourseId = courseId;
+            data.State = !current ? CourseTaskState.NotActive : done >= row[1] ? CourseTaskState.Complete : CourseTaskState.Active;
+            CourseTaskProcess process = new CourseTaskProcess();
+            process.MessageId = 90001;
+            process.MaxIntCount = row[1];
+            process.IntCount = Math.Min(done, row[1]);
+            data.CouterProcessList = new List<CourseTaskProcess> { process };
+            data.OtherProcessList = new List<CourseTaskProcess>();
+            NumberPrize gold = new NumberPrize();
+            gold.Numbertype = NumberType.COUPON;
+            gold.Count = row[2];
+            data.NumberPrizeList = new List<NumberPrize> { gold };
+            ItemPrize item = new ItemPrize();
+            item.ItemId = row[3];
+            item.Count = 1;
+            data.ItemPrizeList = new List<ItemPrize> { item };
+            return data;
+        }
+
+        static void OnCSSyncCourseTaskProcessMsg(Client client, CSSyncCourseTaskProcessMsg msg)
+        {
+            SCSyncCourseTaskProcessMsg answer = new SCSyncCourseTaskProcessMsg();
+            answer.CourseTaskList = new List<CourseTaskData>();
+            if (client.Player.ActCourseId != 0)
+            {
+                answer.CourseTaskList.Add(ActCourseData(client.Player.ActCourseId, client.Player.ActCourseDone, true));
+            }
+            answer.ShelveCourseIdList = new List<CourseTaskData>();
+            client.Send(answer);
+        }
+
+        static void OnCSQueryNextCourseMsg(Client client, CSQueryNextCourseMsg msg)
+        {
+            int index = Array.FindIndex(ActCourses, r => r[0] == msg.CurCourseId);
+            if (index < 0 || index + 1 >= ActCourses.Length)
+            {
+                return;
+            }
+            SCNextCourseMsg answer = new SCNextCourseMsg();
+            answer.CurCourseId = msg.CurCourseId;
+            answer.NextCourseTaskData = ActCourseData(ActCourses[index + 1][0], 0, false);
+            client.Send(answer);
+        }
+
+        static void OnCSCompleteCourseTaskMsg(Client client, CSCompleteCourseTaskMsg msg)
+        {
+            Player player = client.Player;
+            int index = Array.FindIndex(ActCourses, r => r[0] == msg.CourseId);
+            SCCompleteCourseTaskResultMsg answer = new SCCompleteCourseTaskResultMsg();
+            answer.CourseId = msg.CourseId;
+            answer.Result = index >= 0 && player.ActCourseId == msg.CourseId && player.ActCourseDone >= ActCourses[index][1];
+            if (answer.Result)
+            {
+                player.Info.Coupon += ActCourses[index][2];
+                ActSendMoney(client);
+                ActGiveItem(client, ActCourses[index][3], 1);
+            }
+            client.Send(answer);
+            if (answer.Result)
+            {
+                player.ActCourseId = index + 1 < ActCourses.Length ? ActCourses[index + 1][0] : 0;
+                player.ActCourseDone = 0;
+                if (player.ActCourseId != 0)
+                {
+                    SCAcceptCourseTaskMsg accept = new SCAcceptCourseTaskMsg();
+                    accept.AcceptCourse = ActCourseData(player.ActCourseId, 0, true);
+                    client.Send(accept);
+                }
+            }
+        }
+
+        // Buying action power: the buys of the day are the user's day counter 0 (basecfg ActionPowerCfg.BuyTimesEverydayCounter);
+        // the n-th buy costs 20, 40, 80 diamonds (actionpowermarketinfo) for 10 power.
+        static readonly int[] ActPowerPrices = { 20, 40, 80 };
+
+        static void ActSendPower(Client client)
+        {
+            SCPeriodAddPowerResultMsg power = new SCPeriodAddPowerResultMsg();
+            power.Increment = client.Player.ActPower;
+            client.Send(power);
+        }
+
+        static void OnCSBuyPowerMsg(Client client, CSBuyPowerMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            if (info.ByteDayLoopCounterList == null)
+            {
+                info.ByteDayLoopCounterList = new List<short>();
+            }
+            if (info.ByteDayLoopCounterList.Count == 0)
+            {
+                info.ByteDayLoopCounterList.Add(0);
+            }
+            int bought = info.ByteDayLoopCounterList[0];
+            if (bought >= ActPowerPrices.Length)
+            {
+                return;
+            }
+            if (info.RechargeIb < ActPowerPrices[bought])
+            {
+                client.Send(new SCDiamondNotEnoughForPowerMsg());
+                return;
+            }
+            info.RechargeIb -= ActPowerPrices[bought];
+            info.ByteDayLoopCounterList[0] = (short)(bought + 1);
+            SCUpdateCharPropertyMsg update = new SCUpdateCharPropertyMsg();
+            update.RechargeIb = info.RechargeIb;
+            update.ByteDayLoopCounterList = new List<short>(info.ByteDayLoopCounterList);
+            client.Send(update);
+            client.Player.ActPower += 10;
+            ActSendPower(client);
+        }
+
+        static void OnCSTakePowerRewradMsg(Client client, CSTakePowerRewradMsg msg)
+        {
+            if (client.Player.ActPowerRewardTaken)
+            {
+                return;
+            }
+            client.Player.ActPowerRewardTaken = true;
+            client.Player.ActPower += 20;
+            ActSendPower(client);
+            SCTakePowerRewardResultMsg answer = new SCTakePowerRewardResultMsg();
+            answer.RewardValue = 20;
+            answer.NextRewardStartTime = new DateTimeOffset(DateTime.Today.AddDays(1).AddHours(12)).ToUnixTimeMilliseconds();
+            answer.NextRewardEndTime = new DateTimeOffset(DateTime.Today.AddDays(1).AddHours(14)).ToUnixTimeMilliseconds();
+            client.Send(answer);
+        }
+
+        // The egg lottery (lottery row 1): a draw breaks one Lucky Egg (61007) and gives a row of its pool, picked at random
+        // by the rows' rates.
+        static readonly int[][] ActLotteryPool = { new[] { 61001, 2, 1, 50 }, new[] { 61003, 1, 2, 30 }, new[] { 61005, 1, 3, 20 } };
+
+        static void OnCSGetFreeLotteryCountMsg(Client client, CSGetFreeLotteryCountMsg msg)
+        {
+            SCGetFreeLotteryCountMsg answer = new SCGetFreeLotteryCountMsg();
+            answer.ItemId = msg.ItemId;
+            answer.Count = 0;
+            client.Send(answer);
+        }
+
+        static void OnCSLotteryMsg(Client client, CSLotteryMsg msg)
+        {
+            SCLotteryResultMsg answer = new SCLotteryResultMsg();
+            answer.ItemList = new List<ConstellationLotteryItem>();
+            if (msg.LotteryId == 1 && msg.LotteryCount > 0 && ActTakeItem(client, 61007, msg.LotteryCount))
+            {
+                for (int i = 0; i < msg.LotteryCount; i++)
+                {
+                    int[] row = ActDraw(ActLotteryPool);
+                    ConstellationLotteryItem item = new ConstellationLotteryItem();
+                    item.ItemId = row[0];
+                    item.Count = row[1];
+                    item.Rare = row[2];
+                    item.Rate = row[3];
+                    answer.ItemList.Add(item);
+                    ActGiveItem(client, row[0], row[1]);
+                }
+            }
+            client.Send(answer);
+        }
+
+        /// <summary>A row of the pool picked at random, each by its rate (the last number of the row).</summary>
+        static int[] ActDraw(int[][] pool)
+        {
+            int total = 0;
+            foreach (int[] row in pool)
+            {
+                total += row[row.Length - 1];
+            }
+            int pick = ActRandom.Next(total);
+            foreach (int[] row in pool)
+            {
+                pick -= row[row.Length - 1];
+                if (pick < 0)
+                {
+                    return row;
+                }
+            }
+            return pool[pool.Length - 1];
+        }
+    }
+}
