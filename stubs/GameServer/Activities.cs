@@ -195,7 +195,8 @@ namespace GameServer
             client.Send(answer);
         }
 
-        static void OnCSGetCollectExchangePrizeMsg(Client client, CSGetCollectExchangePrizeMsg msg)
+        // The activity card exchange: the exchange message without an activity id (Shop.cs hands it on).
+        static void ActivityCardExchange(Client client, CSGetCollectExchangePrizeMsg msg)
         {
             SCGetCollectExchangePrizeResultMsg answer = new SCGetCollectExchangePrizeResultMsg();
             answer.Index = msg.Index;

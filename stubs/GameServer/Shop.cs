@@ -409,6 +409,12 @@ namespace GameServer
         // Takes the rule's items from the bag (Count times) and gives its prize; refused when the bag lacks them.
         static void OnCSGetCollectExchangePrizeMsg(Client client, CSGetCollectExchangePrizeMsg msg)
         {
+            // ComposeMgr names its compose activity; ActiveExchangeMgr's card exchange names none.
+            if (msg.ActivityId == 0)
+            {
+                ActivityCardExchange(client, msg);
+                return;
+            }
             ComposeActivityDetail rule = ComposeRules.Find(r => r.Index == msg.Index);
             int times = Math.Max(1, (int)msg.Count);
             SCGetCollectExchangePrizeResultMsg reply = new SCGetCollectExchangePrizeResultMsg { ActivityId = msg.ActivityId, Index = msg.Index };
