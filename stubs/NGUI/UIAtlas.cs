@@ -4,6 +4,7 @@ using UnityEngine;
 
 public class UIAtlas : MonoBehaviour
 {
+    [System.Serializable]
     public class Sprite
     {
         public string name = "Unity Bug";

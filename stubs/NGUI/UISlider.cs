@@ -1,5 +1,5 @@
 // Stands in for NGUI: UISlider, keeps a value from 0 to 1, shows it
-// on its foreground, and tells eventReceiver's functionName and onValueChange when it changes.
+// on its foreground (and moves its thumb along the foreground's full size), and tells eventReceiver's functionName and onValueChange when it changes.
 // A drag moves the value by the drag's length over fullSize.
 using UnityEngine;
 
@@ -16,6 +16,7 @@ public class UISlider : IgnoreTimeScale
     public static UISlider current;
 
     public Transform foreground;
+    public Transform thumb;
     public Direction direction = Direction.Horizontal;
     public GameObject eventReceiver;
     public string functionName = "OnSliderChange";
@@ -62,6 +63,14 @@ public class UISlider : IgnoreTimeScale
             if (direction == Direction.Horizontal) scale.x = fullSize.x * val;
             else scale.y = fullSize.y * val;
             foreground.localScale = scale;
+        }
+
+        if (thumb != null && foreground != null)
+        {
+            Vector3 pos = thumb.localPosition;
+            if (direction == Direction.Horizontal) pos.x = foreground.localPosition.x + fullSize.x * val;
+            else pos.y = foreground.localPosition.y + fullSize.y * val;
+            thumb.localPosition = pos;
         }
 
         current = this;

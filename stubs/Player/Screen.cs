@@ -1,5 +1,6 @@
 // Stands in for the display: prints the active UI under /UI Root (2D) as an indented tree with each
-// label's text, each input's text, each checkbox's state and each button.
+// label's text, each input's text, each checkbox's state, each button and the sprite that a sprite
+// with an atlas shows.
 using System.Text;
 using UnityEngine;
 
@@ -35,6 +36,11 @@ namespace Player
             else if (label != null)
             {
                 text.Append(" \"").Append(label.text).Append('"');
+            }
+            UISprite sprite = t.GetComponent<UISprite>();
+            if (sprite != null && sprite.atlas != null)
+            {
+                text.Append(" [sprite ").Append(sprite.spriteName).Append(']');
             }
             if (box != null)
             {

@@ -326,6 +326,13 @@ namespace UnityEngine
                 {
                     return Reference(s, type, value);
                 }
+                FieldInfo nameField = type.GetField("name");
+                if (type.IsClass && nameField != null && nameField.FieldType == typeof(string) && type.GetConstructor(Type.EmptyTypes) != null)
+                {
+                    object named = Activator.CreateInstance(type);
+                    nameField.SetValue(named, Unquote(value));
+                    return named;
+                }
                 try
                 {
                     if (type.IsEnum)
