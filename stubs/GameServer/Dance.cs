@@ -116,6 +116,20 @@ namespace GameServer
             player.DanceMaxCombo = Math.Max(player.DanceMaxCombo, player.DanceCombo);
         }
 
+        // The stand-in's own grade (the client's result view shows one): by the share of perfects and misses.
+        static EScoreRank Grade(int perfect, int miss, int total)
+        {
+            if (total == 0 || miss * 2 > total)
+            {
+                return EScoreRank.EScoreRank_C;
+            }
+            if (miss == 0)
+            {
+                return perfect == total ? EScoreRank.EScoreRank_SSS : EScoreRank.EScoreRank_S;
+            }
+            return miss * 5 <= total ? EScoreRank.EScoreRank_A : EScoreRank.EScoreRank_B;
+        }
+
         // The song's result: the player's counts and mark, experience and money; a level-up past the line.
         static void OnCSDanceFinishMsg(Client client, CSDanceFinishMsg msg)
         {
@@ -134,7 +148,7 @@ namespace GameServer
             mark.GoodCount = (short)counts[(int)EInputResult.EInputResult_Good];
             mark.MissCount = (short)counts[(int)EInputResult.EInputResult_Miss];
             mark.MaxCombo = (short)player.DanceMaxCombo;
-            mark.Grade = (byte)EScoreRank.EScoreRank_NONE;
+            mark.Grade = (byte)Grade(mark.PerfectCount, mark.MissCount, mark.PerfectCount + mark.GreatCount + mark.GoodCount + mark.MissCount);
 
             SCDanceMarkResultMsg result = new SCDanceMarkResultMsg();
             result.Marks = new List<DanceMarkInfo> { mark };
