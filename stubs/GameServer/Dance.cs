@@ -14,6 +14,8 @@ namespace GameServer
         public int[] DanceResults = new int[6];
         public int DanceCombo;
         public int DanceMaxCombo;
+        public int DanceMark;
+        public short DanceSyncs;
     }
 
     public partial class Server
@@ -22,6 +24,8 @@ namespace GameServer
         const int ExpPerLevel = 100;
         const int DanceExp = 60;
         const int DanceMoney = 20;
+        /// <summary>The traditional mode's mark an input, by EInputResult (the client leaves that mode's marking to the server).</summary>
+        static readonly int[] TraditionalPoints = { 0, 0, 300, 600, 1000, 1200 };
 
         // The song starts at once, with the player alone on the stage; the traditional modes get their arrows.
         static void OnCSQuickStartMsg(Client client, CSQuickStartMsg msg)
@@ -35,6 +39,8 @@ namespace GameServer
             player.DanceResults = new int[6];
             player.DanceCombo = 0;
             player.DanceMaxCombo = 0;
+            player.DanceMark = 0;
+            player.DanceSyncs = 0;
 
             PartnerInfo self = new PartnerInfo();
             self.CharId = player.Info.CharId;
@@ -94,7 +100,19 @@ namespace GameServer
             }
             if (msg.TraditionalInput != null)
             {
-                Count(player, msg.TraditionalInput.Result);
+                // Each report is answered with the mark so far, under the report's number.
+                byte result = msg.TraditionalInput.Result;
+                Count(player, result);
+                player.DanceMark += result < TraditionalPoints.Length ? TraditionalPoints[result] : 0;
+                DanceSyncMarkInfo mark = new DanceSyncMarkInfo();
+                mark.CharId = player.Info.CharId;
+                mark.Mark = player.DanceMark;
+                mark.KeyResult = result;
+                mark.Combos = (short)player.DanceCombo;
+                mark.Index = player.DanceSyncs++;
+                SCSyncMarkInfoMsg marks = new SCSyncMarkInfoMsg();
+                marks.Marks = new List<DanceSyncMarkInfo> { mark };
+                client.Send(marks);
             }
             if (msg.DynamicInput != null && msg.DynamicInput.InputInfoList != null)
             {
@@ -141,7 +159,7 @@ namespace GameServer
             int[] counts = player.DanceResults;
             DanceMarkInfo mark = new DanceMarkInfo();
             mark.Name = player.Info.Name;
-            mark.Mark = msg.TotalMark;
+            mark.Mark = player.DanceSyncs > 0 ? player.DanceMark : msg.TotalMark;
             mark.Rank = 1;
             mark.PerfectCount = (short)(counts[(int)EInputResult.EInputResult_Perfect] + counts[(int)EInputResult.EInputResult_MasterPerfect]);
             mark.GreatCount = (short)counts[(int)EInputResult.EInputResult_Great];
@@ -154,7 +172,7 @@ namespace GameServer
             result.Marks = new List<DanceMarkInfo> { mark };
             result.Exp = DanceExp;
             result.Coupon = DanceMoney;
-            result.TotalMark = msg.TotalMark;
+            result.TotalMark = mark.Mark;
             client.Send(result);
 
             int sourceLevel = player.Info.Level;
