@@ -225,6 +225,22 @@ public class DynamicLogicMain
             }
             ++i;
         }
+
+        // 小节结束进入下一段, 最后一段结束音乐结束
+        if (MusicMain.SectionIndex < m_DynData.vSection.Length && fNow > m_DynData.vSection[MusicMain.SectionIndex].nEndTime * 0.001f)
+        {
+            ++MusicMain.SectionIndex;
+            if (MusicMain.SectionIndex < m_DynData.vSection.Length)
+            {
+                MusicMain.InitSection(m_DynData.vSection[MusicMain.SectionIndex].eType);
+                SetSectionIndex();
+            }
+            else
+            {
+                MusicMain.SetAthleticsState(EAthleticsState.END_STATE_WAIT);
+                MusicMain.m_bCanInput = false;
+            }
+        }
     }
 
     private BaseNote CreateNote(ActiveNoteInputData input, float fNow)
