@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using ZenmeTec;
+
+// The dance jobs as the start program runs them: the song list of a mode, a dynamic song that ends by
+// itself, and the result with its level-up coming from the server.
+public class DanceJobTests
+{
+    static MusicLevelInfo Level(string displayTime)
+    {
+        MusicLevelInfo level = new MusicLevelInfo();
+        level.M_nStarLevel = 1;
+        level.M_szDisplayTime = displayTime;
+        return level;
+    }
+
+    // A song whose traditional chart has the easy level only when traditional is true; none of the dynamic levels.
+    static MusicListTabLine Song(short id, string name, EMusicType filter, bool traditional)
+    {
+        MusicListTabLine song = new MusicListTabLine();
+        song.M_wId = id;
+        song.M_szName = name;
+        song.M_sFilter = filter;
+        song.M_PrefabsName = name.ToLower();
+        List<MusicLevelInfo> none = new List<MusicLevelInfo> { Level("0"), Level("0"), Level("0"), Level("0") };
+        song.M_sTrd2LevelInfo = traditional ? new List<MusicLevelInfo> { Level("0:30"), Level("0"), Level("0"), Level("0") } : none;
+        song.M_sTrd4LevelInfo = none;
+        song.M_sDynLevelInfo = none;
+        song.LvsTraLevelInfo = none;
+        song.LvsDynLevelInfo = none;
+        return song;
+    }
+
+    static readonly MethodInfo ProcessMsg = typeof(ClientNetwork).GetMethod("ProcessMsg", BindingFlags.NonPublic | BindingFlags.Instance);
+
+    static void Receive(Thrift.Protocol.TBase msg, short type)
+    {
+        GameObject net = GameObject.Find("/CommonScript/ClientNetwork");
+        ProcessMsg.Invoke(net.GetComponent<ClientNetwork>(), new object[] { new ThriftSCMessage(type, msg) });
+    }
+
+    // The traditional mode's list holds the songs with a traditional chart, under All and under their own filter.
+    [Fact]
+    public void SongListOfAModeHoldsTheSongsWithItsChartAndTheFilterNarrowsIt()
+    {
+        DanceScene.Build(new ScoreOption());
+        XmlLoader tables = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+        MusicListArray songs = new MusicListArray();
+        songs.VMusic = new List<MusicListTabLine>
+        {
+            Song(1, "Moonlight", EMusicType.Chn, true),
+            Song(2, "City", EMusicType.EurUsa, true),
+            Song(3, "Dynamic only", EMusicType.EurUsa, false),
+        };
+        tables.ParseThriftMusicList(TestDataLoader.Bytes(songs));
+        SelectMuscMgr.Instance.MusicMode = EDanceMode.DANCE_MODE_TRADITIONAL;
+
+        SelectMuscMgr.Instance.InitData();
+
+        Assert.Equal(new short[] { 1, 2 }, SelectMuscMgr.Instance.GetMusicDataLst(EMusicType.All).ConvertAll(s => s.M_wId));
+        Assert.Equal(new short[] { 2 }, SelectMuscMgr.Instance.GetMusicDataLst(EMusicType.EurUsa).ConvertAll(s => s.M_wId));
+        SelectMuscMgr.Instance.DestoryData();
+        DanceScene.Clear();
+    }
+
+    // The dynamic mode goes on to the next section when one ends, and the song ends with its last section.
+    [Fact]
+    public void DynamicSongEndsWhenItsLastSectionEnds()
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        main.DanceMode = EDanceMode.DANCE_MODE_DYNAMIC;
+        ActiveSectionInfo input = new ActiveSectionInfo();
+        input.eType = ESectionType.ESectionType_Input;
+        input.nEndTime = 1000;
+        input.vInput = new ActiveNoteInputData[0];
+        ActiveSectionInfo rest = new ActiveSectionInfo();
+        rest.eType = ESectionType.ESectionType_Rest;
+        rest.nEndTime = 2000;
+        DynInputData data = new DynInputData();
+        data.vSection = new[] { input, rest };
+        DynamicLogicMain.Instance.DynData = data;
+        DynamicLogicMain.Instance.InitDynMode();
+
+        main.m_fMusicCurTime = 1.5f;
+        DynamicLogicMain.Instance.UpdateDynMode(0f);
+        Assert.Equal(1, main.SectionIndex);
+        Assert.NotEqual(EAthleticsState.END_STATE_WAIT, main.GetAthleticsState());
+
+        main.m_fMusicCurTime = 2.5f;
+        DynamicLogicMain.Instance.UpdateDynMode(0f);
+        Assert.Equal(EAthleticsState.END_STATE_WAIT, main.GetAthleticsState());
+        main.SectionIndex = 0;
+        DanceScene.Clear();
+    }
+
+    // The server's result gives the dancer's counts, experience and money; its level-up raises the level and opens the level-up screen.
+    [Fact]
+    public void ResultFromTheServerGivesExperienceAndMoneyAndItsLevelUpOpensTheLevelUpScreen()
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        // The scene's own table loads are over before the test's tables go in.
+        Player.Scene.Run(120);
+        XmlLoader tables = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+        LevelArray levels = new LevelArray();
+        levels.VLevel = new List<Level>();
+        for (int i = 1; i <= 2; i++)
+        {
+            Level level = new Level();
+            level.NLevel = i;
+            level.NExp = 100 * i;
+            levels.VLevel.Add(level);
+        }
+        tables.ParseThriftLevel(TestDataLoader.Bytes(levels));
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        control.ControlPlayer.PlayerName = "Dancer";
+        control.ControlPlayer.Level = 1;
+        PartnerInfo self = new PartnerInfo();
+        self.CharId = 7;
+        self.Name = "Dancer";
+        main.SetPartnersData(new List<PartnerInfo> { self });
+        main.DanceMode = EDanceMode.DANCE_MODE_TRADITIONAL;
+
+        DanceMarkInfo mark = new DanceMarkInfo();
+        mark.Name = "Dancer";
+        mark.Mark = 4800;
+        mark.PerfectCount = 4;
+        mark.MissCount = 1;
+        SCDanceMarkResultMsg result = new SCDanceMarkResultMsg();
+        result.Marks = new List<DanceMarkInfo> { mark };
+        result.Exp = 60;
+        result.Coupon = 20;
+        Receive(result, SCMessageType.SC_DANCE_MARK_RESULT_MSG);
+        SCLevelUpMsg levelUp = new SCLevelUpMsg();
+        levelUp.SourceLevel = 1;
+        levelUp.CurrentLevel = 2;
+        Receive(levelUp, SCMessageType.SC_LEVEL_UP_MSG);
+        Player.Scene.Run(10);
+
+        Assert.Equal(60, main.CurrGameExp);
+        Assert.Equal(20, main.CurrGameCoupon);
+        Assert.Equal(4, main.GetDancePlayerDataSelf().MarkInfo.PerfectCount);
+        Assert.Equal(2, control.ControlPlayer.Level);
+        Assert.NotNull(GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/LevUp(Clone)/LevUpView"));
+        LevUpWithUIMgr.Instance.Clear();
+        DanceScene.Clear();
+    }
+}
