@@ -41,7 +41,9 @@ public class LobbyNoticeJobTests
                     player.ErrorDataReceived += (sender, e) => { };
                     player.BeginErrorReadLine();
                     player.StandardInput.Write("frames 250\nclick " + Login + "Panel/Grid/ServerBase(Clone)0000/ServerName0\nclick " + Login + "LoginButton\nframes 100\n" +
-                        "type " + Create + "InputName Dora\nclick " + Create + "StartButton\nframes 60\nscreen\nquit\n");
+                        "type " + Create + "InputName Dora\nclick " + Create + "StartButton\nframes 200\n" +
+                        // the day's sign-in comes up over the lobby at the first login: closed
+                        "click /UI Root (2D)/UICamera/Anchor/UIRootPanel/ActiveMenu(Clone)/CloseButton\nframes 60\nscreen\nquit\n");
                     player.StandardInput.Close();
                     screen = player.StandardOutput.ReadToEnd();
                     player.WaitForExit();
