@@ -60,25 +60,10 @@ namespace GameServer
 
         // ---------------- guilds ----------------
 
-        static PlayerBaseInfo PlayerBase(Player player)
-        {
-            PlayerBaseInfo info = new PlayerBaseInfo();
-            info.CharId = player.Info.CharId;
-            info.Name = player.Info.Name;
-            info.Sex = player.Info.Sex;
-            info.HeadIcon = player.Info.HeadIconId ?? string.Empty;
-            info.GuildId = player.Info.GuildId;
-            info.GuildName = player.Info.GuildName ?? string.Empty;
-            info.VipLevel = player.Info.VipLevel;
-            info.TagId = player.Info.TagId;
-            info.PopLevel = player.Info.PopularityLevel;
-            return info;
-        }
-
         static GuildMemInfo MemInfo(Guild guild, Player player)
         {
             GuildMemInfo info = new GuildMemInfo();
-            info.PlayBaseInfo = PlayerBase(player);
+            info.PlayBaseInfo = BaseInfo(player);
             info.Degree = guild.Members.IndexOf(player) == 0 ? GuildDegree.DegreeLeader : GuildDegree.DegreeMember;
             info.Online = Online(player.Info.CharId) != null;
             info.MoodMessage = string.Empty;
@@ -429,7 +414,7 @@ namespace GameServer
         {
             Player other = relation.Other(viewer);
             ZenmeTec.CloseFriendInfo info = new ZenmeTec.CloseFriendInfo();
-            info.PlayerBaseInfo = PlayerBase(other);
+            info.PlayerBaseInfo = BaseInfo(other);
             info.ModeId = other.Info.ModelId;
             info.SkinColor = other.Info.SkinColor;
             info.Stature = other.Info.Stature;
