@@ -334,20 +334,6 @@ namespace GameServer
 
         // ---------------- chat ----------------
 
-        static PlayerBaseInfo ChatPlayer(Player player)
-        {
-            PlayerBaseInfo info = new PlayerBaseInfo();
-            info.CharId = player.Info.CharId;
-            info.Name = player.Info.Name;
-            info.Sex = player.Info.Sex;
-            info.HeadIcon = player.Info.HeadIconId;
-            info.VipLevel = player.Info.VipLevel;
-            info.TagId = player.Info.TagId;
-            info.GuildId = player.Info.GuildId;
-            info.GuildName = player.Info.GuildName ?? string.Empty;
-            return info;
-        }
-
         // World and horn go to everyone online, the guild channel to the guild, the room channel to the sender's room.
         static void OnCSChatMsg(Client client, CSChatMsg msg)
         {
@@ -362,7 +348,7 @@ namespace GameServer
             line.Sex = player.Info.Sex;
             line.FromCharHeadIcon = player.Info.HeadIconId ?? string.Empty;
             line.FromCharVipLevel = player.Info.VipLevel;
-            line.FromPlayer = ChatPlayer(player);
+            line.FromPlayer = BaseInfo(player);
             switch ((ECHAT_CHANNEL)msg.Scope)
             {
                 case ECHAT_CHANNEL.CHAT_CHANNEL_COMPANY:
@@ -403,7 +389,7 @@ namespace GameServer
             line.FromSex = from.Info.Sex;
             line.FromHeaderIcon = from.Info.HeadIconId ?? string.Empty;
             line.FromVipLevel = from.Info.VipLevel;
-            line.FromPlayer = ChatPlayer(from);
+            line.FromPlayer = BaseInfo(from);
             line.Status = status;
             return line;
         }
