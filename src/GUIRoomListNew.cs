@@ -240,6 +240,8 @@ public class GUIRoomListNew : GUIBase
                 }
             }
         }
+        // The list's answer can come before the view is built: show what it left in the cache.
+        RoomListMgrNew.Instance.UpdateUIRoomInfo(0);
     }
 
     public override EBackgroundState showBackgroundState
