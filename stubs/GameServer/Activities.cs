@@ -22,6 +22,8 @@ namespace GameServer
         /// <summary>Action power now, and whether the power reward of this hour was taken.</summary>
         public int ActPower = 30;
         public bool ActPowerRewardTaken;
+        /// <summary>The player's wishes, made and achieved.</summary>
+        public List<Wish> ActWishes = new List<Wish>();
     }
 
     public partial class Server
@@ -576,6 +578,92 @@ namespace GameServer
                 }
             }
             client.Send(answer);
+        }
+
+        // Wishes: a wish lists mall goods at their price; achieving one buys them for the wisher.
+        static long actNextWish = 1;
+
+        static void OnCSQueryWishMsg(Client client, CSQueryWishMsg msg)
+        {
+            SCWishListMsg answer = new SCWishListMsg();
+            answer.CharId = msg.CharId;
+            answer.Type = msg.Type;
+            answer.Wishes = new List<Wish>();
+            Player owner = FindPlayer(msg.CharId);
+            if (owner != null && msg.Type != WishType.DONATE)
+            {
+                answer.Wishes = owner.ActWishes.FindAll(w => w.isOver == (msg.Type == WishType.OVERED));
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSMakeWishMsg(Client client, CSMakeWishMsg msg)
+        {
+            Wish wish = new Wish();
+            wish.WishId = actNextWish++;
+            wish.CreateTime = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            wish.Items = new List<SimpleMallItem>();
+            foreach (BuyItemInfo buy in msg.Items)
+            {
+                Goods g = FindGoods(buy.ItemId);
+                if (g == null)
+                {
+                    continue;
+                }
+                EShopBuyTime time = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !g.Item.HaveCurrencyType(EShopBuyTime.Seven) ? EShopBuyTime.Forever : EShopBuyTime.Seven;
+                SimpleMallItem item = new SimpleMallItem();
+                item.ItemId = buy.ItemId;
+                item.Count = Math.Max(1, buy.Count);
+                item.ValidTimeType = (byte)time;
+                item.CurrencyType = (byte)g.Item.GetCurrencyType(time);
+                item.Price = g.Item.GetPrice(time);
+                wish.Items.Add(item);
+            }
+            client.Player.ActWishes.Add(wish);
+            client.Send(new SCMakeWishOkMsg { Wish = wish });
+        }
+
+        static void OnCSDelWishMsg(Client client, CSDelWishMsg msg)
+        {
+            client.Player.ActWishes.RemoveAll(w => w.WishId == msg.WishId);
+            client.Send(new SCDelWishOkMsg { WishId = msg.WishId });
+        }
+
+        // The achiever pays the wish's goods at the wish's prices; they go to the wisher's bag.
+        static void OnCSOverWishMsg(Client client, CSOverWishMsg msg)
+        {
+            Player owner = FindPlayer(msg.CharId);
+            Wish wish = owner == null ? null : owner.ActWishes.Find(w => w.WishId == msg.WishId && !w.isOver);
+            if (wish == null)
+            {
+                return;
+            }
+            SCUserInfoMsg self = client.Player.Info;
+            int[] cost = new int[4];
+            wish.Items.ForEach(i => cost[i.CurrencyType] += i.Price * i.Count);
+            if (cost[0] > self.RechargeIb || cost[1] > self.Coupon || cost[3] > self.Point)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            self.RechargeIb -= cost[0];
+            self.Coupon -= cost[1];
+            self.Point -= cost[3];
+            SendMoney(client);
+            List<BaseItemInfo> given = wish.Items.ConvertAll(i => GiveItem(owner, i.ItemId, i.Count,
+                i.ValidTimeType == (byte)EShopBuyTime.Forever ? -1 : ValidTime(DateTime.Now.AddDays(7))));
+            wish.isOver = true;
+            wish.OverCharId = self.CharId;
+            wish.OverCharName = self.Name;
+            wish.OverSex = self.Sex;
+            wish.OverHeadIconId = "";
+            wish.OverTime = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            client.Send(new SCOverWishOkMsg { WishId = wish.WishId });
+            Client wisher = Online(owner.Info.CharId);
+            if (wisher != null)
+            {
+                wisher.Send(new SCAddBagItemsMsg { BaseItems = given });
+            }
         }
 
         /// <summary>A row of the pool picked at random, each by its rate (the last number of the row).</summary>
