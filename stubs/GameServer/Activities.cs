@@ -24,6 +24,8 @@ namespace GameServer
         public bool ActPowerRewardTaken;
         /// <summary>The player's wishes, made and achieved.</summary>
         public List<Wish> ActWishes = new List<Wish>();
+        /// <summary>The fruit slot places drawn and not yet taken.</summary>
+        public List<int> ActSlotDrawn = new List<int>();
     }
 
     public partial class Server
@@ -36,6 +38,7 @@ namespace GameServer
         {
             { "WELCOME2026", new[] { 61001, 2, 61002, 2, 61007, 2 } },
             { "DANCE", new[] { 61001, 1 } },
+            { "FRUIT", new[] { 61008, 3 } },
         };
 
         static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
@@ -664,6 +667,59 @@ namespace GameServer
             {
                 wisher.Send(new SCAddBagItemsMsg { BaseItems = given });
             }
+        }
+
+        // Fruit slots (basefruitslots row 1, token 61008): a spin takes a token and lands on a place of the wheel, picked
+        // by the places' rates: place, man's item, woman's item, count, rate. Places 0 and 6 are the diamond pools.
+        static readonly int[][] ActSlotPlaces =
+        {
+            new[] { 0, 0, 0, 10, 2 }, new[] { 1, 61001, 61002, 1, 15 }, new[] { 2, 61003, 61003, 1, 10 },
+            new[] { 3, 61004, 61004, 1, 10 }, new[] { 4, 61005, 61005, 1, 8 }, new[] { 5, 61006, 61006, 1, 8 },
+            new[] { 6, 0, 0, 10, 5 }, new[] { 7, 10201, 10101, 1, 8 }, new[] { 8, 10202, 10102, 1, 8 },
+            new[] { 9, 10203, 10103, 1, 8 }, new[] { 10, 10204, 10104, 1, 3 }, new[] { 11, 61001, 61001, 1, 15 },
+        };
+        static int actSlotDiamondPool = 1200;
+        static int actSlotBindDiamondPool = 3400;
+
+        static void OnCSSlotPrizePoolMsg(Client client, CSSlotPrizePoolMsg msg)
+        {
+            client.Send(new SCSlotPrizePoolMsg { DiamondPoolSize = actSlotDiamondPool, BindDiamondPoolSize = actSlotBindDiamondPool });
+        }
+
+        static void OnCSSlotDoDrawMsg(Client client, CSSlotDoDrawMsg msg)
+        {
+            SCSlotDoDrawMsg answer = new SCSlotDoDrawMsg();
+            answer.Result = new List<SlotDrawResult>();
+            if (msg.ItemId == 61008 && msg.Times > 0 && ActTakeItem(client, msg.ItemId, msg.Times))
+            {
+                for (int i = 0; i < msg.Times; i++)
+                {
+                    int[] place = ActDraw(ActSlotPlaces);
+                    client.Player.ActSlotDrawn.Add(place[0]);
+                    answer.Result.Add(new SlotDrawResult { Position = place[0] });
+                }
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSTakeSlotPrizeMsg(Client client, CSTakeSlotPrizeMsg msg)
+        {
+            foreach (int position in client.Player.ActSlotDrawn)
+            {
+                int[] place = Array.Find(ActSlotPlaces, p => p[0] == position);
+                if (place[1] == 0)
+                {
+                    client.Player.Info.RechargeIb += position == 0 ? place[3] : 0;
+                    client.Player.Info.FreeIb += position == 6 ? place[3] : 0;
+                    ActSendMoney(client);
+                }
+                else
+                {
+                    BaseItemInfo given = GiveItem(client.Player, client.Player.Info.Sex == 0 ? place[1] : place[2], place[3], -1);
+                    client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });
+                }
+            }
+            client.Player.ActSlotDrawn.Clear();
         }
 
         /// <summary>A row of the pool picked at random, each by its rate (the last number of the row).</summary>
