@@ -722,6 +722,66 @@ namespace GameServer
             client.Player.ActSlotDrawn.Clear();
         }
 
+        // The constellation lottery: all twelve constellations open, the player's own first; lottery rows 2 (even
+        // constellations) and 3 (odd): item, count, rare, rate, the man's pool then the woman's. A draw takes a Star Key
+        // (61009) a time, the missing ones paid in diamonds at the key's mall price, which the mall sells once asked.
+        const int ActStarKey = 61009;
+        const int ActStarKeyPrice = 30;
+        static readonly int[][][] ActConsPools =
+        {
+            new[] { new[] { 61001, 3, 1, 40 }, new[] { 61003, 1, 2, 30 }, new[] { 10201, 1, 3, 20 }, new[] { 61005, 2, 3, 10 } },
+            new[] { new[] { 61002, 3, 1, 40 }, new[] { 61003, 1, 2, 30 }, new[] { 10101, 1, 3, 20 }, new[] { 61005, 2, 3, 10 } },
+            new[] { new[] { 61002, 2, 1, 40 }, new[] { 61004, 1, 2, 30 }, new[] { 10204, 1, 3, 20 }, new[] { 61006, 2, 3, 10 } },
+            new[] { new[] { 61001, 2, 1, 40 }, new[] { 61004, 1, 2, 30 }, new[] { 10104, 1, 3, 20 }, new[] { 61006, 2, 3, 10 } },
+        };
+
+        static void OnCSGetConstellationIdsMsg(Client client, CSGetConstellationIdsMsg msg)
+        {
+            if (FindGoods(ActStarKey) == null)
+            {
+                Catalogue.Add(Sale(ActStarKey, "Star Key", 2, 0, 0, 0, 0, 0, 0, ActStarKeyPrice));
+            }
+            SCGetConstellationIdsMsg answer = new SCGetConstellationIdsMsg();
+            answer.ConstellationIds = new List<byte>();
+            for (byte i = 0; i < 12; i++)
+            {
+                answer.ConstellationIds.Add(i);
+            }
+            answer.CurrentConstellationId = (int)client.Player.Info.Constellation;
+            client.Send(answer);
+        }
+
+        static void OnCSReqConstellationLotteryMsg(Client client, CSReqConstellationLotteryMsg msg)
+        {
+            SCReqConstellationLotteryMsg answer = new SCReqConstellationLotteryMsg();
+            answer.ItemList = new List<ConstellationLotteryItem>();
+            BaseItemInfo keys = client.Player.Bag.Find(b => b.TemplateId == ActStarKey);
+            int missing = Math.Max(0, msg.Count - (keys == null ? 0 : keys.Count));
+            SCUserInfoMsg info = client.Player.Info;
+            if (msg.Count <= 0 || msg.ConstellationId >= 12 || missing * ActStarKeyPrice > info.RechargeIb + info.FreeIb)
+            {
+                client.Send(answer);
+                return;
+            }
+            if (missing < msg.Count)
+            {
+                ActTakeItem(client, ActStarKey, msg.Count - missing);
+            }
+            int bound = Math.Min(info.FreeIb, missing * ActStarKeyPrice);
+            info.FreeIb -= bound;
+            info.RechargeIb -= missing * ActStarKeyPrice - bound;
+            ActSendMoney(client);
+            int[][] pool = ActConsPools[msg.ConstellationId % 2 * 2 + (info.Sex == 0 ? 0 : 1)];
+            for (int i = 0; i < msg.Count; i++)
+            {
+                int[] row = ActDraw(pool);
+                answer.ItemList.Add(new ConstellationLotteryItem { ItemId = row[0], Count = row[1], Rare = row[2], Rate = row[3], Affiche = row[2] >= 3 });
+                BaseItemInfo given = GiveItem(client.Player, row[0], row[1], -1);
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });
+            }
+            client.Send(answer);
+        }
+
         /// <summary>A row of the pool picked at random, each by its rate (the last number of the row).</summary>
         static int[] ActDraw(int[][] pool)
         {
