@@ -26,6 +26,9 @@ namespace GameServer
         public List<Wish> ActWishes = new List<Wish>();
         /// <summary>The fruit slot places drawn and not yet taken.</summary>
         public List<int> ActSlotDrawn = new List<int>();
+        /// <summary>Constellation lottery draws by constellation (each lights the next star), and the stars swapped.</summary>
+        public Dictionary<byte, int> ActConsDraws = new Dictionary<byte, int>();
+        public List<int> ActConsSwapped = new List<int>();
     }
 
     public partial class Server
@@ -747,7 +750,7 @@ namespace GameServer
             {
                 answer.ConstellationIds.Add(i);
             }
-            answer.CurrentConstellationId = (int)client.Player.Info.Constellation;
+            answer.CurrentConstellationId = (int)DateFunc.ConverConstellation(DateTime.Now);
             client.Send(answer);
         }
 
@@ -771,6 +774,8 @@ namespace GameServer
             info.FreeIb -= bound;
             info.RechargeIb -= missing * ActStarKeyPrice - bound;
             ActSendMoney(client);
+            client.Player.ActConsDraws.TryGetValue(msg.ConstellationId, out int drawn);
+            client.Player.ActConsDraws[msg.ConstellationId] = drawn + msg.Count;
             int[][] pool = ActConsPools[msg.ConstellationId % 2 * 2 + (info.Sex == 0 ? 0 : 1)];
             for (int i = 0; i < msg.Count; i++)
             {
@@ -780,6 +785,52 @@ namespace GameServer
                 client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });
             }
             client.Send(answer);
+        }
+
+        // The constellation swap: three stars a constellation (constellationswapline), lit one a draw of its lottery; a lit
+        // star is swapped once for one of its goods (the man's or the woman's, by index) at 20 diamonds.
+        static readonly int[][] ActSwapGoods = { new[] { 10201, 10202 }, new[] { 10203, 61003 }, new[] { 10204, 61005 }, new[] { 10101, 10102 }, new[] { 10103, 61004 }, new[] { 10104, 61006 } };
+
+        static void ActSendConsItems(Client client, byte cons)
+        {
+            SCConstellationItemsMsg answer = new SCConstellationItemsMsg();
+            answer.ConstellationId = cons;
+            answer.DataList = new List<ConstellationData>();
+            client.Player.ActConsDraws.TryGetValue(cons, out int drawn);
+            for (int star = 0; star < 3; star++)
+            {
+                StarItemState state = client.Player.ActConsSwapped.Contains(cons * 10 + star) ? StarItemState.Excharge
+                    : star < drawn ? StarItemState.EnableExcharge : StarItemState.NotExcharge;
+                answer.DataList.Add(new ConstellationData { Star = star, ItemState = state });
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSReqConstellationItemsMsg(Client client, CSReqConstellationItemsMsg msg)
+        {
+            ActSendConsItems(client, msg.ConstellationId);
+        }
+
+        static void OnCSConstellationSwapItemMsg(Client client, CSConstellationSwapItemMsg msg)
+        {
+            client.Player.ActConsDraws.TryGetValue(msg.ConstellationId, out int drawn);
+            int key = msg.ConstellationId * 10 + msg.Star;
+            SCUserInfoMsg info = client.Player.Info;
+            if (msg.Star < 0 || msg.Star >= Math.Min(3, drawn) || client.Player.ActConsSwapped.Contains(key) || msg.ItemIndex < 0 || msg.ItemIndex > 1)
+            {
+                return;
+            }
+            if (info.RechargeIb < 20)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            info.RechargeIb -= 20;
+            ActSendMoney(client);
+            client.Player.ActConsSwapped.Add(key);
+            BaseItemInfo given = GiveItem(client.Player, ActSwapGoods[msg.Star + (msg.Sex == 0 ? 0 : 3)][msg.ItemIndex], 1, -1);
+            client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });
+            ActSendConsItems(client, msg.ConstellationId);
         }
 
         /// <summary>A row of the pool picked at random, each by its rate (the last number of the row).</summary>
