@@ -32,6 +32,11 @@ public class ShopMainUIEvent : MonoBehaviour
         ShoppingCart.Instance.AddItem(mMallItem);
     }
 
+    private void OnOpenShoppingCart()
+    {
+        Mall.Instance.OpenShoppingCart();
+    }
+
     private void OnExchange()
     {
         if (OfflinePlay.Offline)
