@@ -33,8 +33,6 @@ public class ChannelJobTests
     }
 }
 
-// Runs before the other job tests that sign in with the whole scene (tests run by class name): after one
-// of them the next scene's screens no longer load.
 public class BindJobTests
 {
     // The bind screen sends nothing while the account is empty; with an account and a password typed it
