@@ -1,5 +1,5 @@
-// Stands in for the game server (parts ui_misc and channels): the settings' chat switch, the web page
-// list and binding a temporary account. See Server.cs.
+// Stands in for the game server (parts ui_misc and channels): the settings' chat switch and update check,
+// the web page list and binding a temporary account. See Server.cs.
 using System;
 using System.Collections.Generic;
 using ZenmeTec;
@@ -12,6 +12,12 @@ namespace GameServer
         static void OnCSSettingsMsg(Client client, CSSettingsMsg msg)
         {
             Console.WriteLine("settings of " + (client.Player != null ? client.Player.Info.Name : "no player") + ": switches " + msg.CharSwitch);
+        }
+
+        // The settings' update check: the client that signed in is the current one.
+        static void OnCSCheckClientUpdateMsg(Client client, CSCheckClientUpdateMsg msg)
+        {
+            client.Send(new SCCheckClientVersionMsg { VersionType = VersionUpdateType.None });
         }
 
         // The pages of the web view's tabs.

@@ -1,0 +1,45 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using ZenmeTec;
+
+public class SettingsJobTests
+{
+    // The settings' update check asks the server; its answer of no newer client leads to the data version
+    // check, which finds nothing newer and says so.
+    [Fact]
+    public void CheckingForAnUpdateAsksTheServerOnceAndTellsThatTheVersionIsTheNewest()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            XmlLoader xml = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+            TestDataLoader.Messages(xml, ((int)MESSAGE_ID.VERSION_ALREADY_NEW).ToString(), "Newest");
+            PlayerChatTests.Drain();
+
+            GameObject settings = new GameObject("SysSettings");
+            settings.AddComponent<SysSettingsEvent>();
+            settings.SendMessage("OnCheckUpdate");
+            PlayerChatTests.Expect<CSCheckClientUpdateMsg>();
+
+            SCCheckClientVersionMsg answer = new SCCheckClientVersionMsg();
+            answer.VersionType = VersionUpdateType.None;
+            PlayerChatTests.Receive(SCMessageType.SC_CHECK_CLIENT_VERSION_MSG, answer, () => Tips().Contains("Newest"));
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    static string[] Tips()
+    {
+        GameObject tip = GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/PublicUI(Clone)/SysTip");
+        return tip == null ? new string[0] : tip.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToArray();
+    }
+}
