@@ -161,9 +161,10 @@ public class ConfigUpdate
         return szURL;
     }
 
+    // GAME_PICTURE_URL points the uploaded pictures' server at this machine; unset, the resource server's place.
     public string MergePictureDownloadURL(string szServerId)
     {
-        string szURL = m_szPicDownloadURLBegin + szServerId + m_szDownloadURLEnd;
+        string szURL = Environment.GetEnvironmentVariable("GAME_PICTURE_URL") ?? DataDownURL;
         return szURL;
     }
 
