@@ -1,6 +1,7 @@
-// Stands in for the game server (part dance): a quick start of a song, the dance's steps (prepare,
-// show, start), the judged inputs the client reports, and the result with experience and money, which
-// brings a level-up when the level line is crossed. See Server.cs.
+// Stands in for the game server (part dance): a quick start of a song, a room's song for its dancers
+// (Rooms.cs starts it), the dance's steps (prepare, show, start), the judged inputs the client reports,
+// and the result with experience and money, which brings a level-up when the level line is crossed;
+// a room's result, with every dancer's marks, comes once all of them have finished. See Server.cs.
 using System;
 using System.Collections.Generic;
 using ZenmeTec;
@@ -16,6 +17,8 @@ namespace GameServer
         public int DanceMaxCombo;
         public int DanceMark;
         public short DanceSyncs;
+        /// <summary>The player's marks once his song has finished in a room, until the room's result.</summary>
+        public DanceMarkInfo DanceMarks;
     }
 
     public partial class Server
@@ -27,45 +30,83 @@ namespace GameServer
         /// <summary>The traditional mode's mark an input, by EInputResult (the client leaves that mode's marking to the server).</summary>
         static readonly int[] TraditionalPoints = { 0, 0, 300, 600, 1000, 1200 };
 
-        // The song starts at once, with the player alone on the stage; the traditional modes get their arrows.
+        // The song starts at once, with the player alone on the stage (the quick match finds no one else).
         static void OnCSQuickStartMsg(Client client, CSQuickStartMsg msg)
         {
-            Player player = client.Player;
-            if (player == null)
+            if (client.Player == null)
             {
                 return;
             }
-            player.Dance = msg;
-            player.DanceResults = new int[6];
-            player.DanceCombo = 0;
-            player.DanceMaxCombo = 0;
-            player.DanceMark = 0;
-            player.DanceSyncs = 0;
+            List<Client> dancers = new List<Client> { client };
+            QuickMatched(dancers);
+            StartDance(dancers, new List<Client>(), msg, 4);
+        }
 
-            PartnerInfo self = new PartnerInfo();
-            self.CharId = player.Info.CharId;
-            self.Name = player.Info.Name;
-            self.Sex = player.Info.Sex;
-            self.HeadIconId = player.Info.HeadIconId;
-            self.ModelId = player.Info.ModelId;
-            self.AvatarInfos = new List<AvatarInfo>();
-            self.Robot = false;
+        // The room's song: its dancers and watchers go on the stage together.
+        static partial void StartRoomDance(List<Client> dancers, int mode, int songId, int level, int stageId)
+        {
+            if (dancers.Count == 0)
+            {
+                return;
+            }
+            Room room = dancers[0].Player.Room;
+            room.State = RoomState.DANCE;
+            List<Client> watchers = new List<Client>();
+            foreach (Player p in room.Observers)
+            {
+                Client c = Online(p.Info.CharId);
+                if (c != null)
+                {
+                    watchers.Add(c);
+                }
+            }
+            CSQuickStartMsg song = new CSQuickStartMsg();
+            song.Mode = (byte)mode;
+            song.SongId = (short)songId;
+            song.SongLevel = (byte)level;
+            StartDance(dancers, watchers, song, stageId > 0 ? stageId : 4);
+        }
 
+        // Each dancer's counts start afresh; everyone gets the stage with the dancers on it, and the
+        // traditional modes their arrows.
+        static void StartDance(List<Client> dancers, List<Client> watchers, CSQuickStartMsg msg, int stageId)
+        {
             SCStartPrepareDanceMsg prepare = new SCStartPrepareDanceMsg();
             prepare.Mode = msg.Mode;
             prepare.SongId = msg.SongId;
             prepare.SongLevel = msg.SongLevel;
-            prepare.StageId = 4;
+            prepare.StageId = (byte)stageId;
             prepare.LightId = 1;
             prepare.RandParam = Environment.TickCount;
-            prepare.Partners = new List<PartnerInfo> { self };
-            client.Send(prepare);
+            prepare.Partners = new List<PartnerInfo>();
+            foreach (Client c in dancers)
+            {
+                Player player = c.Player;
+                player.Dance = msg;
+                player.DanceResults = new int[6];
+                player.DanceCombo = 0;
+                player.DanceMaxCombo = 0;
+                player.DanceMark = 0;
+                player.DanceSyncs = 0;
+                player.DanceMarks = null;
 
+                PartnerInfo partner = new PartnerInfo();
+                partner.CharId = player.Info.CharId;
+                partner.Name = player.Info.Name;
+                partner.Sex = player.Info.Sex;
+                partner.HeadIconId = player.Info.HeadIconId;
+                partner.ModelId = player.Info.ModelId;
+                partner.AvatarInfos = new List<AvatarInfo>();
+                partner.Robot = false;
+                prepare.Partners.Add(partner);
+            }
+
+            SCGenerateTraditionalInputMsg inputs = null;
             if (msg.Mode == (byte)EDanceMode.DANCE_MODE_TRADITIONAL || msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL)
             {
                 // One row of arrows an input (left, right, left-down, right-down), one more arrow a level.
                 byte[] keys = { 0, 1, 3, 4 };
-                SCGenerateTraditionalInputMsg inputs = new SCGenerateTraditionalInputMsg();
+                inputs = new SCGenerateTraditionalInputMsg();
                 inputs.InputKeyList = new List<byte[]>();
                 for (int i = 0; i < 64; i++)
                 {
@@ -76,7 +117,16 @@ namespace GameServer
                     }
                     inputs.InputKeyList.Add(row);
                 }
-                client.Send(inputs);
+            }
+            List<Client> everyone = new List<Client>(dancers);
+            everyone.AddRange(watchers);
+            foreach (Client c in everyone)
+            {
+                c.Send(prepare);
+                if (inputs != null)
+                {
+                    c.Send(inputs);
+                }
             }
         }
 
@@ -149,6 +199,7 @@ namespace GameServer
         }
 
         // The song's result: the player's counts and mark, experience and money; a level-up past the line.
+        // In a room the result waits for every dancer's marks, and then goes to everyone in the room.
         static void OnCSDanceFinishMsg(Client client, CSDanceFinishMsg msg)
         {
             Player player = client.Player;
@@ -167,13 +218,64 @@ namespace GameServer
             mark.MissCount = (short)counts[(int)EInputResult.EInputResult_Miss];
             mark.MaxCombo = (short)player.DanceMaxCombo;
             mark.Grade = (byte)Grade(mark.PerfectCount, mark.MissCount, mark.PerfectCount + mark.GreatCount + mark.GoodCount + mark.MissCount);
+            player.DanceMarks = mark;
 
+            Room room = player.Room;
+            if (room == null || room.State != RoomState.DANCE)
+            {
+                SendResult(client, new List<DanceMarkInfo> { mark });
+                return;
+            }
+            FinishRoomDance(room);
+        }
+
+        // Once no dancer of the room is still dancing, the room's result goes to its members.
+        static void FinishRoomDance(Room room)
+        {
+            List<Player> dancers = new List<Player>();
+            foreach (Player p in room.Seats)
+            {
+                if (p != null && p.Dance != null)
+                {
+                    if (p.DanceMarks == null)
+                    {
+                        return;
+                    }
+                    dancers.Add(p);
+                }
+            }
+            List<DanceMarkInfo> marks = dancers.ConvertAll(p => p.DanceMarks);
+            marks.Sort((a, b) => b.Mark.CompareTo(a.Mark));
+            for (int i = 0; i < marks.Count; i++)
+            {
+                marks[i].Rank = (byte)(i + 1);
+            }
+            RoomDanceEnded(room);
+            foreach (Player p in new List<Player>(room.Members))
+            {
+                Client c = Online(p.Info.CharId);
+                if (c != null)
+                {
+                    SendResult(c, marks);
+                }
+            }
+        }
+
+        // The result to one player; a dancer gets his experience and money.
+        static void SendResult(Client client, List<DanceMarkInfo> marks)
+        {
+            Player player = client.Player;
+            bool danced = player.Dance != null;
             SCDanceMarkResultMsg result = new SCDanceMarkResultMsg();
-            result.Marks = new List<DanceMarkInfo> { mark };
-            result.Exp = DanceExp;
-            result.Coupon = DanceMoney;
-            result.TotalMark = mark.Mark;
+            result.Marks = marks;
+            result.Exp = (short)(danced ? DanceExp : 0);
+            result.Coupon = (short)(danced ? DanceMoney : 0);
+            result.TotalMark = danced ? player.DanceMarks.Mark : 0;
             client.Send(result);
+            if (!danced)
+            {
+                return;
+            }
 
             int sourceLevel = player.Info.Level;
             player.Info.Exp += DanceExp;
@@ -187,6 +289,26 @@ namespace GameServer
                 client.Send(levelUp);
             }
             player.Dance = null;
+            player.DanceMarks = null;
+        }
+
+        // A dancer who leaves no longer holds up his room's result.
+        static void OnLeaveDance(Client client)
+        {
+            Player player = client.Player;
+            if (player == null || player.Dance == null)
+            {
+                return;
+            }
+            player.Dance = null;
+            player.DanceMarks = null;
+            foreach (Room room in Rooms.ToArray())
+            {
+                if (room.State == RoomState.DANCE)
+                {
+                    FinishRoomDance(room);
+                }
+            }
         }
     }
 }
