@@ -4,6 +4,7 @@
 // a room's result, with every dancer's marks, comes once all of them have finished. See Server.cs.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using ZenmeTec;
 
 namespace GameServer
@@ -27,6 +28,9 @@ namespace GameServer
         const int ExpPerLevel = 100;
         const int DanceExp = 60;
         const int DanceMoney = 20;
+        /// <summary>Popularity a dance gives (the stand-in's own number); its levels' lines are the shipped popularitylevel table's.</summary>
+        const int DancePopularity = 40;
+        static List<PopularityLevel> s_PopularityLevels;
         /// <summary>The traditional mode's mark an input, by EInputResult (the client leaves that mode's marking to the server).</summary>
         static readonly int[] TraditionalPoints = { 0, 0, 300, 600, 1000, 1200 };
 
@@ -288,8 +292,40 @@ namespace GameServer
                 levelUp.CurrentLevel = player.Info.Level;
                 client.Send(levelUp);
             }
+
+            int sourcePopularity = player.Info.PopularityLevel;
+            player.Info.PopularityTotal += DancePopularity;
+            foreach (PopularityLevel line in PopularityLevels())
+            {
+                if (line.NPopularity <= player.Info.PopularityTotal && line.NLevel > player.Info.PopularityLevel)
+                {
+                    player.Info.PopularityLevel = line.NLevel;
+                }
+            }
+            if (player.Info.PopularityLevel > sourcePopularity)
+            {
+                SCPopularityLevelUpMsg popularityUp = new SCPopularityLevelUpMsg();
+                popularityUp.SourceLevel = sourcePopularity;
+                popularityUp.CurrentLevel = player.Info.PopularityLevel;
+                client.Send(popularityUp);
+            }
             player.Dance = null;
             player.DanceMarks = null;
+        }
+
+        // The client's popularitylevel table ("UnityWeb text" line, then the Thrift binary), read once.
+        static List<PopularityLevel> PopularityLevels()
+        {
+            if (s_PopularityLevels == null)
+            {
+                string path = Path.Combine(UnityEngine.Application.streamingAssetsPath, "TxtData/popularitylevel_txtpkg.bytes");
+                byte[] bytes = File.ReadAllBytes(path);
+                int start = Array.IndexOf(bytes, (byte)'\n') + 1;
+                PopularityLevelArray table = new PopularityLevelArray();
+                ClientThriftSerialize.DeSerialize(table, bytes[start..]);
+                s_PopularityLevels = table.VPopularityLevel;
+            }
+            return s_PopularityLevels;
         }
 
         // A dancer who leaves no longer holds up his room's result.
