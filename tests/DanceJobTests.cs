@@ -148,4 +148,44 @@ public class DanceJobTests
         LevUpWithUIMgr.Instance.Clear();
         DanceScene.Clear();
     }
+
+    // A room's song: every dancer on the stage gets his own marks from the room's result, found by name.
+    [Fact]
+    public void RoomResultGivesEachDancerHisMarks()
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        control.ControlPlayer.PlayerName = "Host";
+        List<PartnerInfo> partners = new List<PartnerInfo>();
+        string[] names = { "Host", "Guest" };
+        for (int i = 0; i < names.Length; i++)
+        {
+            PartnerInfo partner = new PartnerInfo();
+            partner.CharId = 7 + i;
+            partner.Name = names[i];
+            partners.Add(partner);
+        }
+        main.SetPartnersData(partners);
+        main.DanceMode = EDanceMode.DANCE_MODE_TRADITIONAL;
+
+        SCDanceMarkResultMsg result = new SCDanceMarkResultMsg();
+        result.Marks = new List<DanceMarkInfo>();
+        int[] points = { 1200, 6000 };
+        for (int i = 0; i < names.Length; i++)
+        {
+            DanceMarkInfo mark = new DanceMarkInfo();
+            mark.Name = names[1 - i];
+            mark.Mark = points[1 - i];
+            mark.Rank = (byte)(i + 1);
+            result.Marks.Add(mark);
+        }
+        Receive(result, SCMessageType.SC_DANCE_MARK_RESULT_MSG);
+
+        Assert.Equal(1200, main.GetDancePlayerDataByCharId(7).MarkInfo.Mark);
+        Assert.Equal(2, main.GetDancePlayerDataByCharId(7).MarkInfo.Rank);
+        Assert.Equal(6000, main.GetDancePlayerDataByCharId(8).MarkInfo.Mark);
+        DanceScene.Clear();
+    }
 }
