@@ -52,6 +52,19 @@ public class LevUpWithUIMgr
         return item;
     }
 
+    // 点击界面：显示下一条升级提示，没有时关闭界面
+    public void Next()
+    {
+        if (m_lstItem.Count > 0)
+        {
+            EventMgr.Instance.FireEvent(EEventType.NextLevUp, null);
+        }
+        else
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.LEV_UP);
+        }
+    }
+
     public void Clear()
     {
         m_lstItem.Clear();
