@@ -22,6 +22,13 @@ namespace GameServer
         /// <summary>Action power now, and whether the power reward of this hour was taken.</summary>
         public int ActPower = 30;
         public bool ActPowerRewardTaken;
+        /// <summary>The player's wishes, made and achieved.</summary>
+        public List<Wish> ActWishes = new List<Wish>();
+        /// <summary>The fruit slot places drawn and not yet taken.</summary>
+        public List<int> ActSlotDrawn = new List<int>();
+        /// <summary>Constellation lottery draws by constellation (each lights the next star), and the stars swapped.</summary>
+        public Dictionary<byte, int> ActConsDraws = new Dictionary<byte, int>();
+        public List<int> ActConsSwapped = new List<int>();
     }
 
     public partial class Server
@@ -34,6 +41,7 @@ namespace GameServer
         {
             { "WELCOME2026", new[] { 61001, 2, 61002, 2, 61007, 2 } },
             { "DANCE", new[] { 61001, 1 } },
+            { "FRUIT", new[] { 61008, 3 } },
         };
 
         static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
@@ -576,6 +584,253 @@ namespace GameServer
                 }
             }
             client.Send(answer);
+        }
+
+        // Wishes: a wish lists mall goods at their price; achieving one buys them for the wisher.
+        static long actNextWish = 1;
+
+        static void OnCSQueryWishMsg(Client client, CSQueryWishMsg msg)
+        {
+            SCWishListMsg answer = new SCWishListMsg();
+            answer.CharId = msg.CharId;
+            answer.Type = msg.Type;
+            answer.Wishes = new List<Wish>();
+            Player owner = FindPlayer(msg.CharId);
+            if (owner != null && msg.Type != WishType.DONATE)
+            {
+                answer.Wishes = owner.ActWishes.FindAll(w => w.isOver == (msg.Type == WishType.OVERED));
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSMakeWishMsg(Client client, CSMakeWishMsg msg)
+        {
+            Wish wish = new Wish();
+            wish.WishId = actNextWish++;
+            wish.CreateTime = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            wish.Items = new List<SimpleMallItem>();
+            foreach (BuyItemInfo buy in msg.Items)
+            {
+                Goods g = FindGoods(buy.ItemId);
+                if (g == null)
+                {
+                    continue;
+                }
+                EShopBuyTime time = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !g.Item.HaveCurrencyType(EShopBuyTime.Seven) ? EShopBuyTime.Forever : EShopBuyTime.Seven;
+                SimpleMallItem item = new SimpleMallItem();
+                item.ItemId = buy.ItemId;
+                item.Count = Math.Max(1, buy.Count);
+                item.ValidTimeType = (byte)time;
+                item.CurrencyType = (byte)g.Item.GetCurrencyType(time);
+                item.Price = g.Item.GetPrice(time);
+                wish.Items.Add(item);
+            }
+            client.Player.ActWishes.Add(wish);
+            client.Send(new SCMakeWishOkMsg { Wish = wish });
+        }
+
+        static void OnCSDelWishMsg(Client client, CSDelWishMsg msg)
+        {
+            client.Player.ActWishes.RemoveAll(w => w.WishId == msg.WishId);
+            client.Send(new SCDelWishOkMsg { WishId = msg.WishId });
+        }
+
+        // The achiever pays the wish's goods at the wish's prices; they go to the wisher's bag.
+        static void OnCSOverWishMsg(Client client, CSOverWishMsg msg)
+        {
+            Player owner = FindPlayer(msg.CharId);
+            Wish wish = owner == null ? null : owner.ActWishes.Find(w => w.WishId == msg.WishId && !w.isOver);
+            if (wish == null)
+            {
+                return;
+            }
+            SCUserInfoMsg self = client.Player.Info;
+            int[] cost = new int[4];
+            wish.Items.ForEach(i => cost[i.CurrencyType] += i.Price * i.Count);
+            if (cost[0] > self.RechargeIb || cost[1] > self.Coupon || cost[3] > self.Point)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            self.RechargeIb -= cost[0];
+            self.Coupon -= cost[1];
+            self.Point -= cost[3];
+            SendMoney(client);
+            List<BaseItemInfo> given = wish.Items.ConvertAll(i => GiveItem(owner, i.ItemId, i.Count,
+                i.ValidTimeType == (byte)EShopBuyTime.Forever ? -1 : ValidTime(DateTime.Now.AddDays(7))));
+            wish.isOver = true;
+            wish.OverCharId = self.CharId;
+            wish.OverCharName = self.Name;
+            wish.OverSex = self.Sex;
+            wish.OverHeadIconId = "";
+            wish.OverTime = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            client.Send(new SCOverWishOkMsg { WishId = wish.WishId });
+            Client wisher = Online(owner.Info.CharId);
+            if (wisher != null)
+            {
+                wisher.Send(new SCAddBagItemsMsg { BaseItems = given });
+            }
+        }
+
+        // Fruit slots (basefruitslots row 1, token 61008): a spin takes a token and lands on a place of the wheel, picked
+        // by the places' rates: place, man's item, woman's item, count, rate. Places 0 and 6 are the diamond pools.
+        static readonly int[][] ActSlotPlaces =
+        {
+            new[] { 0, 0, 0, 10, 2 }, new[] { 1, 61001, 61002, 1, 15 }, new[] { 2, 61003, 61003, 1, 10 },
+            new[] { 3, 61004, 61004, 1, 10 }, new[] { 4, 61005, 61005, 1, 8 }, new[] { 5, 61006, 61006, 1, 8 },
+            new[] { 6, 0, 0, 10, 5 }, new[] { 7, 10201, 10101, 1, 8 }, new[] { 8, 10202, 10102, 1, 8 },
+            new[] { 9, 10203, 10103, 1, 8 }, new[] { 10, 10204, 10104, 1, 3 }, new[] { 11, 61001, 61001, 1, 15 },
+        };
+        static int actSlotDiamondPool = 1200;
+        static int actSlotBindDiamondPool = 3400;
+
+        static void OnCSSlotPrizePoolMsg(Client client, CSSlotPrizePoolMsg msg)
+        {
+            client.Send(new SCSlotPrizePoolMsg { DiamondPoolSize = actSlotDiamondPool, BindDiamondPoolSize = actSlotBindDiamondPool });
+        }
+
+        static void OnCSSlotDoDrawMsg(Client client, CSSlotDoDrawMsg msg)
+        {
+            SCSlotDoDrawMsg answer = new SCSlotDoDrawMsg();
+            answer.Result = new List<SlotDrawResult>();
+            if (msg.ItemId == 61008 && msg.Times > 0 && ActTakeItem(client, msg.ItemId, msg.Times))
+            {
+                for (int i = 0; i < msg.Times; i++)
+                {
+                    int[] place = ActDraw(ActSlotPlaces);
+                    client.Player.ActSlotDrawn.Add(place[0]);
+                    answer.Result.Add(new SlotDrawResult { Position = place[0] });
+                }
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSTakeSlotPrizeMsg(Client client, CSTakeSlotPrizeMsg msg)
+        {
+            foreach (int position in client.Player.ActSlotDrawn)
+            {
+                int[] place = Array.Find(ActSlotPlaces, p => p[0] == position);
+                if (place[1] == 0)
+                {
+                    client.Player.Info.RechargeIb += position == 0 ? place[3] : 0;
+                    client.Player.Info.FreeIb += position == 6 ? place[3] : 0;
+                    ActSendMoney(client);
+                }
+                else
+                {
+                    BaseItemInfo given = GiveItem(client.Player, client.Player.Info.Sex == 0 ? place[1] : place[2], place[3], -1);
+                    client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });
+                }
+            }
+            client.Player.ActSlotDrawn.Clear();
+        }
+
+        // The constellation lottery: all twelve constellations open, the player's own first; lottery rows 2 (even
+        // constellations) and 3 (odd): item, count, rare, rate, the man's pool then the woman's. A draw takes a Star Key
+        // (61009) a time, the missing ones paid in diamonds at the key's mall price, which the mall sells once asked.
+        const int ActStarKey = 61009;
+        const int ActStarKeyPrice = 30;
+        static readonly int[][][] ActConsPools =
+        {
+            new[] { new[] { 61001, 3, 1, 40 }, new[] { 61003, 1, 2, 30 }, new[] { 10201, 1, 3, 20 }, new[] { 61005, 2, 3, 10 } },
+            new[] { new[] { 61002, 3, 1, 40 }, new[] { 61003, 1, 2, 30 }, new[] { 10101, 1, 3, 20 }, new[] { 61005, 2, 3, 10 } },
+            new[] { new[] { 61002, 2, 1, 40 }, new[] { 61004, 1, 2, 30 }, new[] { 10204, 1, 3, 20 }, new[] { 61006, 2, 3, 10 } },
+            new[] { new[] { 61001, 2, 1, 40 }, new[] { 61004, 1, 2, 30 }, new[] { 10104, 1, 3, 20 }, new[] { 61006, 2, 3, 10 } },
+        };
+
+        static void OnCSGetConstellationIdsMsg(Client client, CSGetConstellationIdsMsg msg)
+        {
+            if (FindGoods(ActStarKey) == null)
+            {
+                Catalogue.Add(Sale(ActStarKey, "Star Key", 2, 0, 0, 0, 0, 0, 0, ActStarKeyPrice));
+            }
+            SCGetConstellationIdsMsg answer = new SCGetConstellationIdsMsg();
+            answer.ConstellationIds = new List<byte>();
+            for (byte i = 0; i < 12; i++)
+            {
+                answer.ConstellationIds.Add(i);
+            }
+            answer.CurrentConstellationId = (int)DateFunc.ConverConstellation(DateTime.Now);
+            client.Send(answer);
+        }
+
+        static void OnCSReqConstellationLotteryMsg(Client client, CSReqConstellationLotteryMsg msg)
+        {
+            SCReqConstellationLotteryMsg answer = new SCReqConstellationLotteryMsg();
+            answer.ItemList = new List<ConstellationLotteryItem>();
+            BaseItemInfo keys = client.Player.Bag.Find(b => b.TemplateId == ActStarKey);
+            int missing = Math.Max(0, msg.Count - (keys == null ? 0 : keys.Count));
+            SCUserInfoMsg info = client.Player.Info;
+            if (msg.Count <= 0 || msg.ConstellationId >= 12 || missing * ActStarKeyPrice > info.RechargeIb + info.FreeIb)
+            {
+                client.Send(answer);
+                return;
+            }
+            if (missing < msg.Count)
+            {
+                ActTakeItem(client, ActStarKey, msg.Count - missing);
+            }
+            int bound = Math.Min(info.FreeIb, missing * ActStarKeyPrice);
+            info.FreeIb -= bound;
+            info.RechargeIb -= missing * ActStarKeyPrice - bound;
+            ActSendMoney(client);
+            client.Player.ActConsDraws.TryGetValue(msg.ConstellationId, out int drawn);
+            client.Player.ActConsDraws[msg.ConstellationId] = drawn + msg.Count;
+            int[][] pool = ActConsPools[msg.ConstellationId % 2 * 2 + (info.Sex == 0 ? 0 : 1)];
+            for (int i = 0; i < msg.Count; i++)
+            {
+                int[] row = ActDraw(pool);
+                answer.ItemList.Add(new ConstellationLotteryItem { ItemId = row[0], Count = row[1], Rare = row[2], Rate = row[3], Affiche = row[2] >= 3 });
+                BaseItemInfo given = GiveItem(client.Player, row[0], row[1], -1);
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });
+            }
+            client.Send(answer);
+        }
+
+        // The constellation swap: three stars a constellation (constellationswapline), lit one a draw of its lottery; a lit
+        // star is swapped once for one of its goods (the man's or the woman's, by index) at 20 diamonds.
+        static readonly int[][] ActSwapGoods = { new[] { 10201, 10202 }, new[] { 10203, 61003 }, new[] { 10204, 61005 }, new[] { 10101, 10102 }, new[] { 10103, 61004 }, new[] { 10104, 61006 } };
+
+        static void ActSendConsItems(Client client, byte cons)
+        {
+            SCConstellationItemsMsg answer = new SCConstellationItemsMsg();
+            answer.ConstellationId = cons;
+            answer.DataList = new List<ConstellationData>();
+            client.Player.ActConsDraws.TryGetValue(cons, out int drawn);
+            for (int star = 0; star < 3; star++)
+            {
+                StarItemState state = client.Player.ActConsSwapped.Contains(cons * 10 + star) ? StarItemState.Excharge
+                    : star < drawn ? StarItemState.EnableExcharge : StarItemState.NotExcharge;
+                answer.DataList.Add(new ConstellationData { Star = star, ItemState = state });
+            }
+            client.Send(answer);
+        }
+
+        static void OnCSReqConstellationItemsMsg(Client client, CSReqConstellationItemsMsg msg)
+        {
+            ActSendConsItems(client, msg.ConstellationId);
+        }
+
+        static void OnCSConstellationSwapItemMsg(Client client, CSConstellationSwapItemMsg msg)
+        {
+            client.Player.ActConsDraws.TryGetValue(msg.ConstellationId, out int drawn);
+            int key = msg.ConstellationId * 10 + msg.Star;
+            SCUserInfoMsg info = client.Player.Info;
+            if (msg.Star < 0 || msg.Star >= Math.Min(3, drawn) || client.Player.ActConsSwapped.Contains(key) || msg.ItemIndex < 0 || msg.ItemIndex > 1)
+            {
+                return;
+            }
+            if (info.RechargeIb < 20)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            info.RechargeIb -= 20;
+            ActSendMoney(client);
+            client.Player.ActConsSwapped.Add(key);
+            BaseItemInfo given = GiveItem(client.Player, ActSwapGoods[msg.Star + (msg.Sex == 0 ? 0 : 3)][msg.ItemIndex], 1, -1);
+            client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });
+            ActSendConsItems(client, msg.ConstellationId);
         }
 
         /// <summary>A row of the pool picked at random, each by its rate (the last number of the row).</summary>
