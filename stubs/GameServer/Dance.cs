@@ -1,10 +1,12 @@
 // Stands in for the game server (part dance): a quick start of a song, a room's song for its dancers
 // (Rooms.cs starts it), the dance's steps (prepare, show, start), the judged inputs the client reports,
 // and the result with experience and money, which brings a level-up when the level line is crossed;
-// a room's result, with every dancer's marks, comes once all of them have finished. See Server.cs.
+// a room's result, with every dancer's marks, comes once all of them have finished, and the cross card's prizes.
+// See Server.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ZenmeTec;
 
 namespace GameServer
@@ -275,11 +277,13 @@ namespace GameServer
             result.Exp = (short)(danced ? DanceExp : 0);
             result.Coupon = (short)(danced ? DanceMoney : 0);
             result.TotalMark = danced ? player.DanceMarks.Mark : 0;
+            result.CardItemPrizes = danced ? CardPrizes() : new List<ItemPrize>();
             client.Send(result);
             if (!danced)
             {
                 return;
             }
+            ActGiveItem(client, result.CardItemPrizes[0].ItemId, result.CardItemPrizes[0].Count);
 
             int sourceLevel = player.Info.Level;
             player.Info.Exp += DanceExp;
@@ -311,6 +315,20 @@ namespace GameServer
             }
             player.Dance = null;
             player.DanceMarks = null;
+        }
+
+        // The cross card's six cards after a song: the pool's goods in a random order; the card the dancer turns shows
+        // the first, which is his.
+        static readonly int[][] CardPool = { new[] { 61001, 2 }, new[] { 61002, 3 }, new[] { 61003, 1 }, new[] { 61004, 1 }, new[] { 61005, 1 }, new[] { 61006, 1 } };
+
+        static List<ItemPrize> CardPrizes()
+        {
+            List<ItemPrize> prizes = new List<ItemPrize>();
+            foreach (int[] row in CardPool.OrderBy(r => ActRandom.Next()))
+            {
+                prizes.Add(new ItemPrize { ItemId = row[0], Count = row[1] });
+            }
+            return prizes;
         }
 
         // The client's popularitylevel table ("UnityWeb text" line, then the Thrift binary), read once.
