@@ -13,6 +13,7 @@ public class GUIShoppingCart : GUIBase
     private UILabel m_IBLabel;
     private UILabel m_FreeIBLabel;
     private UILabel m_LotteryLabel;
+    private UILabel m_GoldLabel;
     private GameObject m_objSelect7;
     private GameObject m_objSelectForever;
     private List<GameObject> m_lstRow = new List<GameObject>();
@@ -35,6 +36,7 @@ public class GUIShoppingCart : GUIBase
         m_IBLabel = FindLabel("/Main/Money/IB");
         m_FreeIBLabel = FindLabel("/Main/Money/FreeIB");
         m_LotteryLabel = FindLabel("/Main/Money/Lottery");
+        m_GoldLabel = FindLabel("/Main/Money/Gold");
         m_objSelect7 = GameObject.Find(m_strUIRoot + "/Main/Time7/Checkmark");
         m_objSelectForever = GameObject.Find(m_strUIRoot + "/Main/TimeForever/Checkmark");
 
@@ -90,6 +92,7 @@ public class GUIShoppingCart : GUIBase
         SetLabel(m_IBLabel, ShoppingCart.Instance.GetTotalPrice(ECurrencyType.EShopCurrencyIB));
         SetLabel(m_FreeIBLabel, ShoppingCart.Instance.GetTotalPrice(ECurrencyType.EShopCurrencyNewFree));
         SetLabel(m_LotteryLabel, ShoppingCart.Instance.GetTotalPrice(ECurrencyType.EShopCurrencyLottery));
+        SetLabel(m_GoldLabel, ShoppingCart.Instance.GetTotalPrice(ECurrencyType.EShopCurrencyMM));
     }
 
     private static void SetLabel(UILabel label, int nValue)

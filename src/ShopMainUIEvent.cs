@@ -1,6 +1,7 @@
 /*
  * Attached to the buttons of one mall item cell (the cell, its detail button, add-to-cart and
- * score exchange). Each carries the cell's item and forwards its click to Mall or ShoppingCart.
+ * score exchange), each carrying the cell's item, and to the mall's own buttons (tabs, sort, sex,
+ * cart), the tabs and sort entries carrying their index. Forwards each click to Mall or ShoppingCart.
  */
 using ZenmeTec;
 using UnityEngine;
@@ -10,6 +11,8 @@ public class ShopMainUIEvent : MonoBehaviour
     public MallItem mMallItem;
     //代表详细在上面还是下面
     public bool mbUpShowDetail = false;
+    //一级/二级/三级菜单或排序的序号
+    public int mIndex = 0;
 
     private void OnClickSlot()
     {
@@ -40,5 +43,40 @@ public class ShopMainUIEvent : MonoBehaviour
             return;
         }
         Mall.Instance.ExchangeScore();
+    }
+
+    private void OnSelectLv1()
+    {
+        Mall.Instance.SelectLv1(mIndex);
+    }
+
+    private void OnSelectLv2()
+    {
+        Mall.Instance.SelectLv2(mIndex);
+    }
+
+    private void OnSelectLv3()
+    {
+        Mall.Instance.SelectLv3(mIndex);
+    }
+
+    private void OnSort()
+    {
+        EventMgr.Instance.FireEvent(EEventType.Mall_UpdateStyle);
+    }
+
+    private void OnSelectSort()
+    {
+        Mall.Instance.SelectSortType(mIndex);
+    }
+
+    private void OnChangeSex()
+    {
+        Mall.Instance.ChangeSex();
+    }
+
+    private void OnShoppingCart()
+    {
+        Mall.Instance.OpenShoppingCart();
     }
 }

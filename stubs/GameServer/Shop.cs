@@ -44,6 +44,11 @@ namespace GameServer
             Sale(60102, "Party Popper", 2, 0, 4, 0, 0, 0, 3, 20),
             Sale(60103, "Rose", 2, 0, 4, 0, 0, 0, 3, 10),
             Sale(60104, "Rename Card", 2, 0, 4, 0, 0, 0, 3, 100),
+            // Gifts (first category 4), the mall's tab when giving presents.
+            Sale(60103, "Rose", 2, 4, 4, 0, 0, 0, 3, 10),
+            Sale(60102, "Party Popper", 2, 4, 4, 0, 0, 0, 3, 20),
+            Sale(10101, "Pink Top", 1, 4, 2, 2, 0, 10, 3, 300),
+            Sale(10201, "Blue Jacket", 0, 4, 2, 2, 0, 10, 3, 300),
         };
 
         static Goods Sale(int id, string name, byte sex, byte first, byte second, byte third, int weekType, int week, int foreverType, int forever)
@@ -85,6 +90,11 @@ namespace GameServer
                 {
                     all.Add(g.Item);
                 }
+            }
+            // Sort 1 and 3 (EShopSort): dearest first; 2 and 4: cheapest first.
+            if (msg.SortType > 0)
+            {
+                all.Sort((a, b) => msg.SortType % 2 == 1 ? b.ForeverCurrencyCount - a.ForeverCurrencyCount : a.ForeverCurrencyCount - b.ForeverCurrencyCount);
             }
             SCMallItemsInfoMsg reply = new SCMallItemsInfoMsg();
             reply.FirstCategory = msg.FirstCategory;
