@@ -1,7 +1,7 @@
 /*
  * Attached to the buttons of one mall item cell (the cell, its detail button, add-to-cart and
  * score exchange), each carrying the cell's item, and to the mall's own buttons (tabs, sort, sex,
- * cart), the tabs and sort entries carrying their index. Forwards each click to Mall or ShoppingCart.
+ * cart, the score mall's instructions, mail and orders), the tabs and sort entries carrying their index. Forwards each click to Mall or ShoppingCart.
  */
 using ZenmeTec;
 using UnityEngine;
@@ -78,5 +78,20 @@ public class ShopMainUIEvent : MonoBehaviour
     private void OnShoppingCart()
     {
         Mall.Instance.OpenShoppingCart();
+    }
+
+    private void OnInstruction()
+    {
+        GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.Score_Mall_Tip1, GUIBase.EUIShowType.Child);
+    }
+
+    private void OnBindMail()
+    {
+        GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.Score_Mall_BindMail, GUIBase.EUIShowType.Child);
+    }
+
+    private void OnOrderInfo()
+    {
+        GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.Score_Mall_OrderaInfo, GUIBase.EUIShowType.Child);
     }
 }

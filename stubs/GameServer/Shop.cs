@@ -16,6 +16,13 @@ namespace GameServer
         public Dictionary<short, short> Composed = new Dictionary<short, short>();
         /// <summary>The VIP levels whose gift this player took.</summary>
         public List<int> VipGiftsTaken = new List<int>();
+        /// <summary>The mail asked to bind and the check code "mailed" to it; the point order waiting for its code.</summary>
+        public string MailToBind;
+        public string MailCode;
+        public PointOrderInfo PendingOrder;
+        public string OrderCode;
+        /// <summary>The point orders this player exchanged.</summary>
+        public List<PointOrderInfo> PointOrders = new List<PointOrderInfo>();
     }
 
     public partial class Server
@@ -49,6 +56,9 @@ namespace GameServer
             Sale(60102, "Party Popper", 2, 4, 4, 0, 0, 0, 3, 20),
             Sale(10101, "Pink Top", 1, 4, 2, 2, 0, 10, 3, 300),
             Sale(10201, "Blue Jacket", 0, 4, 2, 2, 0, 10, 3, 300),
+            // The score mall (first category 3): goods exchanged for points by an order.
+            Sale(10104, "Star Necklace", 2, 3, 3, 0, 0, 0, 3, 800),
+            Sale(60101, "Horn", 2, 3, 4, 0, 0, 0, 3, 300),
         };
 
         static Goods Sale(int id, string name, byte sex, byte first, byte second, byte third, int weekType, int week, int foreverType, int forever)
@@ -523,6 +533,94 @@ namespace GameServer
                 client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, VipLevelGifts[msg.Id][0], VipLevelGifts[msg.Id][1], -1) } });
             }
             client.Send(new SCVipGetLevelPrizeMsg { Id = msg.Id, Result = ok ? 1 : 0 });
+        }
+
+        // ---------------- the score mall ----------------
+
+        // A check code for a mail or an order: no mail leaves this machine, so the code is written to the
+        // server's log, where the person running it reads it.
+        static string MailedCode(string to)
+        {
+            string code = new Random().Next(1000, 10000).ToString();
+            Console.WriteLine("mail to " + to + ": check code " + code);
+            return code;
+        }
+
+        static void OnCSEmailCheckCodeMsg(Client client, CSEmailCheckCodeMsg msg)
+        {
+            client.Player.MailToBind = msg.Email;
+            client.Player.MailCode = MailedCode(msg.Email);
+            client.Send(new SCEmailCheckCodeMsg());
+        }
+
+        // The mail is bound when the code is the one mailed to it.
+        static void OnCSBindEmailMsg(Client client, CSBindEmailMsg msg)
+        {
+            Player player = client.Player;
+            bool ok = player.MailCode != null && msg.CheckCode == player.MailCode && msg.Email == player.MailToBind;
+            if (ok)
+            {
+                player.Info.BindEmail = msg.Email;
+                player.MailCode = null;
+                client.Send(new SCUpdateCharPropertyMsg { BindEmail = msg.Email });
+            }
+            client.Send(new SCBindEmailMsg { Result = ok ? 1 : 0 });
+        }
+
+        // An order for a score good; its check code goes to the bound mail.
+        static void OnCSBuyPointItemMsg(Client client, CSBuyPointItemMsg msg)
+        {
+            Player player = client.Player;
+            Goods g = Catalogue.Find(c => c.First == (byte)EFirstCategory.Score && c.Item.ItemId == msg.PointItem);
+            if (g == null)
+            {
+                return;
+            }
+            PointOrderInfo order = new PointOrderInfo();
+            order.OrderId = (int)(msg.OrderId != 0 ? msg.OrderId : ++player.LastInstanceId);
+            order.CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            order.CostPoint = g.Item.ForeverCurrencyCount;
+            order.Status = 0;
+            player.PendingOrder = order;
+            player.OrderCode = MailedCode(player.Info.BindEmail);
+            client.Send(new SCPointOrderIdMsg { OrderId = order.OrderId });
+        }
+
+        // The order's code: the points are taken and the order recorded; a wrong code is told and the order waits.
+        static void OnCSPointOrderCheckMsg(Client client, CSPointOrderCheckMsg msg)
+        {
+            Player player = client.Player;
+            PointOrderInfo order = player.PendingOrder;
+            SCPointOrderCheckMsg reply = new SCPointOrderCheckMsg { OrderId = msg.OrderId };
+            if (order == null || order.OrderId != msg.OrderId || msg.CheckCode != player.OrderCode)
+            {
+                reply.ErrorCode = PointMallErrorCode.ORDER_CODE_ERROR;
+            }
+            else if (order.CostPoint > player.Info.Point)
+            {
+                reply.ErrorCode = PointMallErrorCode.JNET_RECHARGE_FAILE;
+                player.PendingOrder = null;
+            }
+            else
+            {
+                player.Info.Point -= order.CostPoint;
+                player.PointOrders.Add(order);
+                player.PendingOrder = null;
+                reply.Result = 1;
+                SendMoney(client);
+            }
+            client.Send(reply);
+        }
+
+        static void OnCSQueryPointOrderMsg(Client client, CSQueryPointOrderMsg msg)
+        {
+            client.Send(new SCPointOrderMsg { Orders = new List<PointOrderInfo>(client.Player.PointOrders) });
+        }
+
+        // The points the server still gives out today (shown on the score mall).
+        static void OnCSServerPointLimitMsg(Client client, CSServerPointLimitMsg msg)
+        {
+            client.Send(new SCServerPointLimitMsg { LimitPoint = 10000 });
         }
     }
 }
