@@ -578,7 +578,7 @@ namespace GameServer
             }
             PointOrderInfo order = new PointOrderInfo();
             order.OrderId = (int)(msg.OrderId != 0 ? msg.OrderId : ++player.LastInstanceId);
-            order.CreateTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            order.CreateTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             order.CostPoint = g.Item.ForeverCurrencyCount;
             order.Status = 0;
             player.PendingOrder = order;
@@ -604,6 +604,7 @@ namespace GameServer
             else
             {
                 player.Info.Point -= order.CostPoint;
+                order.Status = (int)PointOrderStatus.SUCCESS;
                 player.PointOrders.Add(order);
                 player.PendingOrder = null;
                 reply.Result = 1;
