@@ -35,11 +35,6 @@ public class ShopMainUIEvent : MonoBehaviour
         ShoppingCart.Instance.AddItem(mMallItem);
     }
 
-    private void OnOpenShoppingCart()
-    {
-        Mall.Instance.OpenShoppingCart();
-    }
-
     private void OnExchange()
     {
         if (OfflinePlay.Offline)
