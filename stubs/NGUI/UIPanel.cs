@@ -82,14 +82,14 @@ public class UIPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// How far content reaches past each edge of the clip rectangle: x left, y top, z right,
-    /// w bottom (positive when the content goes beyond that edge).
+    /// How far each edge of the content lies inside that edge of the clip rectangle: x left, y top,
+    /// z right, w bottom (negative when the content goes beyond that edge).
     /// </summary>
     public Vector4 CalculateInvConstrainOffset(Vector2 min, Vector2 max)
     {
         Vector2 cMin, cMax;
         GetClipArea(out cMin, out cMax);
-        return new Vector4(cMin.x - min.x, max.y - cMax.y, max.x - cMax.x, cMin.y - min.y);
+        return new Vector4(min.x - cMin.x, cMax.y - max.y, cMax.x - max.x, min.y - cMin.y);
     }
 
     /// <summary>
