@@ -28,7 +28,7 @@ namespace GameServer
     {
         static long lastMailId;
         // The server's tips of this part; the client shows message text 1000 + id.
-        const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipFriendRequest = (MESSAGE_ID)503, TipOffline = (MESSAGE_ID)504;
+        const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipOffline = (MESSAGE_ID)504;
 
         // ---------------- mail ----------------
 
@@ -257,7 +257,7 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // Adding one who added the player already makes both friends; else the other is told of the request.
+        // Adding one who added the player already makes both friends; else the other is told of the request (a notice that waits while offline).
         static void OnCSAddFriendMsg(Client client, CSAddFriendMsg msg)
         {
             Player player = client.Player;
@@ -287,8 +287,8 @@ namespace GameServer
                 SCAddFriendNotifyMsg notify = new SCAddFriendNotifyMsg();
                 notify.Info = FriendCard(player);
                 otherClient.Send(notify);
-                SystemTip(otherClient, TipFriendRequest, player.Info.Name);
             }
+            Notify(other, NotificationType.ADD_FRIEND, player, 300, player.Info.Name);
         }
 
         // Deleting ends the friendship both ways; the other is told.
