@@ -89,7 +89,7 @@ namespace GameServer
             }
         }
 
-        // The mail's items go into the bag, once.
+        // The mail's items go into the bag (as the mall's do), once.
         static void OnCSGetRewardByMailMsg(Client client, CSGetRewardByMailMsg msg)
         {
             MailEntry entry = FindMail(client, msg.MailId);
@@ -100,18 +100,13 @@ namespace GameServer
             if (!entry.Taken)
             {
                 entry.Taken = true;
-                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
-                update.UpdateItems = new List<BaseItemInfo>();
+                SCAddBagItemsMsg added = new SCAddBagItemsMsg();
+                added.BaseItems = new List<BaseItemInfo>();
                 foreach (SimpleMallItem item in entry.Info.Items)
                 {
-                    BaseItemInfo got = new BaseItemInfo();
-                    got.InstanceId = ++lastMailId;
-                    got.TemplateId = item.ItemId;
-                    got.Count = item.Count;
-                    client.Player.Bag.Add(got);
-                    update.UpdateItems.Add(got);
+                    added.BaseItems.Add(GiveItem(client.Player, item.ItemId, item.Count, -1));
                 }
-                client.Send(update);
+                client.Send(added);
             }
             SCGetRewardByMailOkMsg answer = new SCGetRewardByMailOkMsg();
             answer.MailId = msg.MailId;
