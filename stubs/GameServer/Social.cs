@@ -27,6 +27,8 @@ namespace GameServer
     public partial class Server
     {
         static long lastMailId;
+        // The horn item (baseitem row, first type horn) the horn channel uses up.
+        const int HornId = 60101;
         // The server's tips of this part; the client shows message text 1000 + id.
         const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipOffline = (MESSAGE_ID)504;
 
@@ -329,7 +331,7 @@ namespace GameServer
 
         // ---------------- chat ----------------
 
-        // World and horn go to everyone online, the guild channel to the guild, the room channel to the sender's room.
+        // World and horn go to everyone online (a horn in the bag is used up), the guild channel to the guild, the room channel to the sender's room.
         static void OnCSChatMsg(Client client, CSChatMsg msg)
         {
             Player player = client.Player;
@@ -351,6 +353,14 @@ namespace GameServer
                     break;
                 case ECHAT_CHANNEL.CHAT_CHANNEL_ROOM:
                     client.Send(line);
+                    break;
+                case ECHAT_CHANNEL.CHAT_CHANNEL_SPEAKER:
+                    BaseItemInfo horn = player.Bag.Find(b => b.TemplateId == HornId);
+                    if (horn != null)
+                    {
+                        TakeItem(client, horn, 1);
+                    }
+                    SendTo(p => true, line);
                     break;
                 default:
                     SendTo(p => true, line);
