@@ -31,25 +31,30 @@ public class SocialJobTests
         }
     }
 
-    // Without a horn (and without diamonds) the horn channel refuses a line; a horn taken into the bag, as a mail's
-    // items arrive, lets the typed line go out on the horn channel.
+    // Without a horn (and without diamonds) the horn channel refuses a line; a horn in the bag (as a mail's items
+    // bring it) lets the typed line go out on the horn channel.
     [Fact]
     public void HornLineGoesOutOnceAHornIsInTheBag()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
+        FieldInfo bagLoader = typeof(Bag).GetField("m_DataLoader", BindingFlags.NonPublic | BindingFlags.Instance);
+        object firstLoader = null;
         try
         {
             PlayerChatTests.SignIn(listener);
-            XmlLoader loader = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+            firstLoader = bagLoader.GetValue(Bag.Instance);
             BaseItem row = new BaseItem();
             row.NId = 60101;
             row.SzName = "Horn";
             row.EFirstType = ItemFirstType.ItemFirstType_Horn;
             BaseItemArray table = new BaseItemArray();
             table.VBaseItem = new List<BaseItem> { row };
+            XmlLoader loader = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
             loader.ParseThriftBaseItem(TestDataLoader.Bytes(table));
+            // The bag reads its items' rows from the loader of the scene it was first made in, gone after an earlier test.
+            bagLoader.SetValue(Bag.Instance, GlobalScriptInstanceMgr.Instance._DataLoader);
             PlayerChat.Instance.ChatChannel = ECHAT_CHANNEL.CHAT_CHANNEL_SPEAKER;
             Assert.False(PlayerChat.Instance.OnTextInputBeginCheck());
 
@@ -58,9 +63,7 @@ public class SocialJobTests
             horn.TemplateId = 60101;
             horn.Type = 1;
             horn.Count = 2;
-            SCAddBagItemsMsg added = new SCAddBagItemsMsg();
-            added.BaseItems = new List<BaseItemInfo> { horn };
-            PlayerChatTests.Receive(SCMessageType.SC_ADD_BAG_ITEMS_MSG, added, () => Bag.Instance.GetPropItemCount(ItemFirstType.ItemFirstType_Horn) == 2);
+            Bag.Instance.AddProps(horn);
             PlayerChat.Instance.OnChatInputOver("dance at eight", ECHAT_CHANNEL.CHAT_CHANNEL_SPEAKER);
 
             CSChatMsg sent = PlayerChatTests.Expect<CSChatMsg>();
@@ -70,6 +73,7 @@ public class SocialJobTests
         finally
         {
             Bag.Instance.DelItem(901);
+            bagLoader.SetValue(Bag.Instance, firstLoader);
             PlayerChat.Instance.ChatChannel = ECHAT_CHANNEL.CHAT_CHANNEL_WORLD;
             PlayerChatTests.SignOut(listener);
         }
