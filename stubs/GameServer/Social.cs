@@ -27,8 +27,10 @@ namespace GameServer
     public partial class Server
     {
         static long lastMailId;
+        // The horn item (baseitem row, first type horn) the horn channel uses up.
+        const int HornId = 60101;
         // The server's tips of this part; the client shows message text 1000 + id.
-        const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipFriendRequest = (MESSAGE_ID)503, TipOffline = (MESSAGE_ID)504;
+        const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipOffline = (MESSAGE_ID)504;
 
         // ---------------- mail ----------------
 
@@ -89,7 +91,7 @@ namespace GameServer
             }
         }
 
-        // The mail's items go into the bag, once.
+        // The mail's items go into the bag (as the mall's do), once.
         static void OnCSGetRewardByMailMsg(Client client, CSGetRewardByMailMsg msg)
         {
             MailEntry entry = FindMail(client, msg.MailId);
@@ -100,18 +102,13 @@ namespace GameServer
             if (!entry.Taken)
             {
                 entry.Taken = true;
-                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
-                update.UpdateItems = new List<BaseItemInfo>();
+                SCAddBagItemsMsg added = new SCAddBagItemsMsg();
+                added.BaseItems = new List<BaseItemInfo>();
                 foreach (SimpleMallItem item in entry.Info.Items)
                 {
-                    BaseItemInfo got = new BaseItemInfo();
-                    got.InstanceId = ++lastMailId;
-                    got.TemplateId = item.ItemId;
-                    got.Count = item.Count;
-                    client.Player.Bag.Add(got);
-                    update.UpdateItems.Add(got);
+                    added.BaseItems.Add(GiveItem(client.Player, item.ItemId, item.Count, -1));
                 }
-                client.Send(update);
+                client.Send(added);
             }
             SCGetRewardByMailOkMsg answer = new SCGetRewardByMailOkMsg();
             answer.MailId = msg.MailId;
@@ -257,7 +254,7 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // Adding one who added the player already makes both friends; else the other is told of the request.
+        // Adding one who added the player already makes both friends; else the other is told of the request (a notice that waits while offline).
         static void OnCSAddFriendMsg(Client client, CSAddFriendMsg msg)
         {
             Player player = client.Player;
@@ -287,8 +284,8 @@ namespace GameServer
                 SCAddFriendNotifyMsg notify = new SCAddFriendNotifyMsg();
                 notify.Info = FriendCard(player);
                 otherClient.Send(notify);
-                SystemTip(otherClient, TipFriendRequest, player.Info.Name);
             }
+            Notify(other, NotificationType.ADD_FRIEND, player, 300, player.Info.Name);
         }
 
         // Deleting ends the friendship both ways; the other is told.
@@ -334,7 +331,7 @@ namespace GameServer
 
         // ---------------- chat ----------------
 
-        // World and horn go to everyone online, the guild channel to the guild, the room channel to the sender's room.
+        // World and horn go to everyone online (a horn in the bag is used up), the guild channel to the guild, the room channel to the sender's room.
         static void OnCSChatMsg(Client client, CSChatMsg msg)
         {
             Player player = client.Player;
@@ -356,6 +353,14 @@ namespace GameServer
                     break;
                 case ECHAT_CHANNEL.CHAT_CHANNEL_ROOM:
                     client.Send(line);
+                    break;
+                case ECHAT_CHANNEL.CHAT_CHANNEL_SPEAKER:
+                    BaseItemInfo horn = player.Bag.Find(b => b.TemplateId == HornId);
+                    if (horn != null)
+                    {
+                        TakeItem(client, horn, 1);
+                    }
+                    SendTo(p => true, line);
                     break;
                 default:
                     SendTo(p => true, line);
