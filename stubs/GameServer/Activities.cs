@@ -34,7 +34,6 @@ namespace GameServer
     public partial class Server
     {
         static readonly Random ActRandom = new Random();
-        static long actNextInstance = 900000;
 
         // Key codes and the items each gives (template id, count).
         static readonly Dictionary<string, int[]> ActCodes = new Dictionary<string, int[]>
@@ -112,21 +111,15 @@ namespace GameServer
         /// <summary>Puts count of the item into the player's bag and tells the client.</summary>
         static void ActGiveItem(Client client, int templateId, int count)
         {
-            BaseItemInfo item = client.Player.Bag.Find(b => b.TemplateId == templateId);
-            if (item != null)
+            BaseItemInfo stack = client.Player.Bag.Find(b => b.TemplateId == templateId);
+            BaseItemInfo item = GiveItem(client.Player, templateId, count, -1);
+            if (item == stack)
             {
-                item.Count += count;
                 SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
                 update.UpdateItems = new List<BaseItemInfo> { item };
                 client.Send(update);
                 return;
             }
-            item = new BaseItemInfo();
-            item.InstanceId = ++actNextInstance;
-            item.TemplateId = templateId;
-            item.Count = count;
-            item.Type = 1;
-            client.Player.Bag.Add(item);
             SCAddBagItemsMsg add = new SCAddBagItemsMsg();
             add.BaseItems = new List<BaseItemInfo> { item };
             client.Send(add);
