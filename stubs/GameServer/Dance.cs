@@ -36,16 +36,28 @@ namespace GameServer
         /// <summary>The traditional mode's mark an input, by EInputResult (the client leaves that mode's marking to the server).</summary>
         static readonly int[] TraditionalPoints = { 0, 0, 300, 600, 1000, 1200 };
 
-        // The song starts at once, with the player alone on the stage (the quick match finds no one else).
+        // The first quick start waits (the client rolls the quick-match screen) until a second player's of the
+        // same mode comes; then both dance the first one's song. A hold the client has given up on, or
+        // whose player went into a room, lapses.
         static void OnCSQuickStartMsg(Client client, CSQuickStartMsg msg)
         {
             if (client.Player == null)
             {
                 return;
             }
-            List<Client> dancers = new List<Client> { client };
+            QuickWaiting.RemoveAll(c => c == client || c.Player.Room != null || DateTime.Now - c.Player.QuickStartTime > QuickWait);
+            Client partner = QuickWaiting.Find(c => c.Player.QuickStart.Mode == msg.Mode);
+            if (partner == null)
+            {
+                client.Player.QuickStart = msg;
+                client.Player.QuickStartTime = DateTime.Now;
+                QuickWaiting.Add(client);
+                return;
+            }
+            QuickWaiting.Remove(partner);
+            List<Client> dancers = new List<Client> { partner, client };
             QuickMatched(dancers);
-            StartDance(dancers, new List<Client>(), msg, 4);
+            StartDance(dancers, new List<Client>(), partner.Player.QuickStart, 4);
         }
 
         // The room's song: its dancers and watchers go on the stage together.

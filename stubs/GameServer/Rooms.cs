@@ -61,6 +61,9 @@ namespace GameServer
     {
         /// <summary>The room the player is in, or null.</summary>
         public Room Room;
+        /// <summary>The player's quick start held until a partner comes, and since when.</summary>
+        public CSQuickStartMsg QuickStart;
+        public DateTime QuickStartTime;
     }
 
     public partial class Server
@@ -68,6 +71,10 @@ namespace GameServer
         /// <summary>The rooms open now, by id.</summary>
         public static readonly List<Room> Rooms = new List<Room>();
         static int s_NextRoomId = 1;
+        /// <summary>The players whose quick start waits for a partner (the dance part's OnCSQuickStartMsg).</summary>
+        static readonly List<Client> QuickWaiting = new List<Client>();
+        // The client gives up waiting after PlayWait's JOIN_GAME_TIME_OUT, telling the server nothing.
+        static readonly TimeSpan QuickWait = TimeSpan.FromSeconds(35);
 
         // The server's tip (SCSystemInfoMsg.TipId; the client shows messagetxt row 1000 + id) for a
         // wrong room password, an unknown or full room and no room to join at random.
@@ -349,6 +356,7 @@ namespace GameServer
 
         static void OnLeaveRooms(Client client)
         {
+            QuickWaiting.Remove(client);
             if (client.Player != null)
             {
                 LeaveRoom(client.Player);
