@@ -237,6 +237,7 @@ namespace GameServer
             mark.MaxCombo = (short)player.DanceMaxCombo;
             mark.Grade = (byte)Grade(mark.PerfectCount, mark.MissCount, mark.PerfectCount + mark.GreatCount + mark.GoodCount + mark.MissCount);
             player.DanceMarks = mark;
+            SongScored(player, player.Dance, mark.Mark);
 
             Room room = player.Room;
             if (room == null || room.State != RoomState.DANCE)

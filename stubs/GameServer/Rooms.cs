@@ -1,7 +1,8 @@
 // Stands in for the game server's rooms and rankings: the room list, creating, joining (with the
 // password of a locked room), seats and observers, ready states, the start of a room's song, settings,
-// invites, kicks, leaving, random join and the quick-match list, and the ranking lists ordered from
-// this run's players. Every change of a room is passed on to the other players in it.
+// invites, kicks, leaving, random join and the quick-match list (the quick starts held until a partner
+// comes), and the ranking lists ordered from this run's players, each song's from its results. Every
+// change of a room is passed on to the other players in it.
 using System;
 using System.Collections.Generic;
 using ZenmeTec;
@@ -75,6 +76,8 @@ namespace GameServer
         static readonly List<Client> QuickWaiting = new List<Client>();
         // The client gives up waiting after PlayWait's JOIN_GAME_TIME_OUT, telling the server nothing.
         static readonly TimeSpan QuickWait = TimeSpan.FromSeconds(35);
+        /// <summary>The per-song boards: each player's best mark by song, mode and level, from this run's results.</summary>
+        static readonly Dictionary<(short, byte, byte), Dictionary<Player, int>> SongMarks = new Dictionary<(short, byte, byte), Dictionary<Player, int>>();
 
         // The server's tip (SCSystemInfoMsg.TipId; the client shows messagetxt row 1000 + id) for a
         // wrong room password, an unknown or full room and no room to join at random.
@@ -701,15 +704,34 @@ namespace GameServer
             return 0;
         }
 
+        /// <summary>A song's mark, from the dance part's result: the player's best stays on the song's board.</summary>
+        public static void SongScored(Player player, CSQuickStartMsg song, int mark)
+        {
+            (short, byte, byte) key = (song.SongId, song.Mode, song.SongLevel);
+            if (!SongMarks.TryGetValue(key, out Dictionary<Player, int> marks))
+            {
+                marks = SongMarks[key] = new Dictionary<Player, int>();
+            }
+            marks[player] = Math.Max(mark, marks.GetValueOrDefault(player));
+        }
+
         // A ranking: this run's players ordered by what it counts (the pairs' and guilds' boards,
-        // which count what no part keeps, are empty).
+        // which count what no part keeps, are empty); a song's board, the players who danced it by their best mark.
         static void OnCSQueryRankListMsg(Client client, CSQueryRankListMsg msg)
         {
             ERankingType type = (ERankingType)msg.RankType;
             bool pairs = type == ERankingType.Lovers || type == ERankingType.LoversWeek || type == ERankingType.LoversDay
                 || type == ERankingType.GuildexpWeek || type == ERankingType.GuildpopWeek;
             List<Player> ranked = pairs ? new List<Player>() : Players.FindAll(p => RankScore(p, type) >= 0);
-            ranked.Sort((a, b) => RankScore(b, type).CompareTo(RankScore(a, type)));
+            Func<Player, long> score = p => RankScore(p, type);
+            if (type == ERankingType.SinglePoints)
+            {
+                RankMusicQueryParam song = msg.MuiscQueryParam ?? new RankMusicQueryParam();
+                Dictionary<Player, int> marks = SongMarks.GetValueOrDefault((song.MusicId, song.Mode, song.Level)) ?? new Dictionary<Player, int>();
+                ranked = new List<Player>(marks.Keys);
+                score = p => marks.GetValueOrDefault(p);
+            }
+            ranked.Sort((a, b) => score(b).CompareTo(score(a)));
 
             SCRankListMsg answer = new SCRankListMsg();
             answer.RankType = msg.RankType;
@@ -731,12 +753,12 @@ namespace GameServer
                 info.HeadIconList = new List<string> { p.Info.HeadIconId ?? string.Empty };
                 info.ActionList = new List<int> { 0 };
                 info.PlayerBaseInfos = new List<PlayerBaseInfo> { BaseInfo(p) };
-                info.Score = RankScore(p, type);
+                info.Score = score(p);
                 answer.RankInfoList.Add(info);
             }
             int self = ranked.IndexOf(client.Player);
             answer.SelfRank = self >= 0 ? self + 1 : 0;
-            answer.SelfScore = RankScore(client.Player, type);
+            answer.SelfScore = score(client.Player);
             client.Send(answer);
         }
     }
