@@ -37,20 +37,19 @@ namespace GameServer
         static readonly int[] TraditionalPoints = { 0, 0, 300, 600, 1000, 1200 };
 
         // The first quick start waits (the client rolls the quick-match screen) until a second player's of the
-        // same mode comes; then both dance the first one's song. A hold the client has given up on, or
-        // whose player went into a room, lapses.
+        // same mode comes; then both dance the first one's song. The client asks no cancel (its wait runs out
+        // without a word): a hold lapses when its player quick-starts again, goes into a room or leaves.
         static void OnCSQuickStartMsg(Client client, CSQuickStartMsg msg)
         {
             if (client.Player == null)
             {
                 return;
             }
-            QuickWaiting.RemoveAll(c => c == client || c.Player.Room != null || DateTime.Now - c.Player.QuickStartTime > QuickWait);
+            QuickWaiting.RemoveAll(c => c == client || c.Player.Room != null);
             Client partner = QuickWaiting.Find(c => c.Player.QuickStart.Mode == msg.Mode);
             if (partner == null)
             {
                 client.Player.QuickStart = msg;
-                client.Player.QuickStartTime = DateTime.Now;
                 QuickWaiting.Add(client);
                 return;
             }

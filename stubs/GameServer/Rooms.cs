@@ -62,9 +62,8 @@ namespace GameServer
     {
         /// <summary>The room the player is in, or null.</summary>
         public Room Room;
-        /// <summary>The player's quick start held until a partner comes, and since when.</summary>
+        /// <summary>The player's quick start held until a partner comes.</summary>
         public CSQuickStartMsg QuickStart;
-        public DateTime QuickStartTime;
     }
 
     public partial class Server
@@ -74,8 +73,6 @@ namespace GameServer
         static int s_NextRoomId = 1;
         /// <summary>The players whose quick start waits for a partner (the dance part's OnCSQuickStartMsg).</summary>
         static readonly List<Client> QuickWaiting = new List<Client>();
-        // The client gives up waiting after PlayWait's JOIN_GAME_TIME_OUT, telling the server nothing.
-        static readonly TimeSpan QuickWait = TimeSpan.FromSeconds(35);
         /// <summary>The per-song boards: each player's best mark by song, mode and level, from this run's results.</summary>
         static readonly Dictionary<(short, byte, byte), Dictionary<Player, int>> SongMarks = new Dictionary<(short, byte, byte), Dictionary<Player, int>>();
 
