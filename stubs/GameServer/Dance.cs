@@ -36,16 +36,27 @@ namespace GameServer
         /// <summary>The traditional mode's mark an input, by EInputResult (the client leaves that mode's marking to the server).</summary>
         static readonly int[] TraditionalPoints = { 0, 0, 300, 600, 1000, 1200 };
 
-        // The song starts at once, with the player alone on the stage (the quick match finds no one else).
+        // The first quick start waits (the client rolls the quick-match screen) until a second player's of the
+        // same mode comes; then both dance the first one's song. The client asks no cancel (its wait runs out
+        // without a word): a hold lapses when its player quick-starts again, goes into a room or leaves.
         static void OnCSQuickStartMsg(Client client, CSQuickStartMsg msg)
         {
             if (client.Player == null)
             {
                 return;
             }
-            List<Client> dancers = new List<Client> { client };
+            QuickWaiting.RemoveAll(c => c == client || c.Player.Room != null);
+            Client partner = QuickWaiting.Find(c => c.Player.QuickStart.Mode == msg.Mode);
+            if (partner == null)
+            {
+                client.Player.QuickStart = msg;
+                QuickWaiting.Add(client);
+                return;
+            }
+            QuickWaiting.Remove(partner);
+            List<Client> dancers = new List<Client> { partner, client };
             QuickMatched(dancers);
-            StartDance(dancers, new List<Client>(), msg, 4);
+            StartDance(dancers, new List<Client>(), partner.Player.QuickStart, 4);
         }
 
         // The room's song: its dancers and watchers go on the stage together.
@@ -225,6 +236,7 @@ namespace GameServer
             mark.MaxCombo = (short)player.DanceMaxCombo;
             mark.Grade = (byte)Grade(mark.PerfectCount, mark.MissCount, mark.PerfectCount + mark.GreatCount + mark.GoodCount + mark.MissCount);
             player.DanceMarks = mark;
+            SongScored(player, player.Dance, mark.Mark);
 
             Room room = player.Room;
             if (room == null || room.State != RoomState.DANCE)
