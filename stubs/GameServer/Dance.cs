@@ -1,7 +1,8 @@
 // Stands in for the game server (part dance): a quick start of a song, a room's song for its dancers
 // (Rooms.cs starts it), the dance's steps (prepare, show, start), the judged inputs the client reports,
 // and the result with experience and money, which brings a level-up when the level line is crossed;
-// a room's result, with every dancer's marks, comes once all of them have finished, and the cross card's prizes.
+// a room's result, with every dancer's marks, comes once all of them have finished, and the cross card's prizes;
+// pass mode's stage (its song, mode and star prizes) for each chapter operation.
 // See Server.cs.
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,9 @@ namespace GameServer
         public short DanceSyncs;
         /// <summary>The player's marks once his song has finished in a room, until the room's result.</summary>
         public DanceMarkInfo DanceMarks;
+        /// <summary>Pass mode: the player's stage (from 1) and the turn of its song (refresh moves it on).</summary>
+        public int ChapterTask = 1;
+        public int ChapterSong;
     }
 
     public partial class Server
@@ -35,6 +39,51 @@ namespace GameServer
         static List<PopularityLevel> s_PopularityLevels;
         /// <summary>The traditional mode's mark an input, by EInputResult (the client leaves that mode's marking to the server).</summary>
         static readonly int[] TraditionalPoints = { 0, 0, 300, 600, 1000, 1200 };
+
+        // Pass mode's stage: the song turns over the shipped songs with charts (1 and 2), traditional on odd stages,
+        // dynamic on even ones; next and a quick pass go on to the next stage, refresh changes the song.
+        static void OnCSChapterOperInfoMsg(Client client, CSChapterOperInfoMsg msg)
+        {
+            Player p = client.Player;
+            if (p == null)
+            {
+                return;
+            }
+            if (msg.OperType == ChapterOperType.NEXT || msg.OperType == ChapterOperType.PASSCHAPTER)
+            {
+                p.ChapterTask++;
+            }
+            else if (msg.OperType == ChapterOperType.REFRESH)
+            {
+                p.ChapterSong++;
+            }
+            SCChapterInfoResultMsg answer = new SCChapterInfoResultMsg();
+            answer.OperType = msg.OperType;
+            answer.ChapterTaskId = p.ChapterTask;
+            answer.Musicid = 1 + (p.ChapterTask + p.ChapterSong + 1) % 2;
+            answer.Mode = (int)(p.ChapterTask % 2 == 1 ? EDanceMode.DANCE_MODE_TRADITIONAL : EDanceMode.DANCE_MODE_DYNAMIC);
+            answer.Level = 1;
+            answer.CouterProcessList = new List<CourseTaskProcess>();
+            answer.OneStarMoneyPrizes = ChapterPrizes(NumberType.COUPON, 50 * p.ChapterTask);
+            answer.OneStarItemPrizes = new List<ItemPrize>();
+            answer.TwoStarMoneyPrizes = ChapterPrizes(NumberType.COUPON, 100 * p.ChapterTask);
+            answer.TwoStarItemPrizes = new List<ItemPrize>();
+            answer.ThreeStarMoneyPrizes = ChapterPrizes(NumberType.IB, 5 * p.ChapterTask);
+            answer.ThreeStarItemPrizes = new List<ItemPrize>();
+            ItemPrize box = new ItemPrize();
+            box.ItemId = 61003;
+            box.Count = 1;
+            answer.ThreeStarItemPrizes.Add(box);
+            client.Send(answer);
+        }
+
+        static List<NumberPrize> ChapterPrizes(NumberType type, int count)
+        {
+            NumberPrize prize = new NumberPrize();
+            prize.Numbertype = type;
+            prize.Count = count;
+            return new List<NumberPrize> { prize };
+        }
 
         // The song starts at once, with the player alone on the stage (the quick match finds no one else).
         static void OnCSQuickStartMsg(Client client, CSQuickStartMsg msg)
