@@ -316,7 +316,7 @@ namespace GameServer
             }
         }
 
-        // The result to one player; a dancer gets his experience and money.
+        // The result to one player; a dancer gets his experience and money, in a pass mode room his stars.
         static void SendResult(Client client, List<DanceMarkInfo> marks)
         {
             Player player = client.Player;
@@ -327,6 +327,11 @@ namespace GameServer
             result.Coupon = (short)(danced ? DanceMoney : 0);
             result.TotalMark = danced ? player.DanceMarks.Mark : 0;
             result.CardItemPrizes = danced ? CardPrizes() : new List<ItemPrize>();
+            if (danced && player.Room != null && player.Room.Type == CreateRoomType.CHAPTER)
+            {
+                // Pass mode's stars by the grade: C none, B one, A two, S and better three.
+                result.TotalStars = (byte)Math.Min(3, (int)EScoreRank.EScoreRank_C - player.DanceMarks.Grade);
+            }
             client.Send(result);
             if (!danced)
             {
