@@ -128,7 +128,7 @@ public class GUIPassModeAward : GUIBase
 
     public void ShowStars(int nCount)
     {
-        if (m_StarSpriteList == null || m_StarSpriteList.Count == 0)
+        if (m_StarSpriteList != null && m_StarSpriteList.Count > 0)
         {
             for (int i = 0; i < m_StarSpriteList.Count; i++)
             {
