@@ -52,6 +52,21 @@ namespace GameServer
             if (msg.OperType == ChapterOperType.NEXT || msg.OperType == ChapterOperType.PASSCHAPTER)
             {
                 p.ChapterTask++;
+                // The stages passed today and the quick passes used are the user's counters basecfg's PassModeCfg names
+                // (MissionCountTotal, MissionRushClickID).
+                SCUpdateCharPropertyMsg update = new SCUpdateCharPropertyMsg();
+                update.IntDayLoopCounterList = AddCounter(p.Info.IntDayLoopCounterList ?? (p.Info.IntDayLoopCounterList = new List<int>()), ChapterCountTotal, 1);
+                if (msg.OperType == ChapterOperType.PASSCHAPTER)
+                {
+                    List<short> bytes = p.Info.ByteDayLoopCounterList ?? (p.Info.ByteDayLoopCounterList = new List<short>());
+                    while (bytes.Count <= ChapterRushClick)
+                    {
+                        bytes.Add(0);
+                    }
+                    bytes[ChapterRushClick]++;
+                    update.ByteDayLoopCounterList = new List<short>(bytes);
+                }
+                client.Send(update);
             }
             else if (msg.OperType == ChapterOperType.REFRESH)
             {
@@ -75,6 +90,21 @@ namespace GameServer
             box.Count = 1;
             answer.ThreeStarItemPrizes.Add(box);
             client.Send(answer);
+        }
+
+        /// <summary>Pass mode's counters: basecfg PassModeCfg's MissionCountTotal, MissionRushClickID, MissionStarCount.</summary>
+        const int ChapterCountTotal = 1;
+        const int ChapterRushClick = 2;
+        const int ChapterStars = 1;
+
+        static List<int> AddCounter(List<int> counters, int index, int add)
+        {
+            while (counters.Count <= index)
+            {
+                counters.Add(0);
+            }
+            counters[index] += add;
+            return new List<int>(counters);
         }
 
         static List<NumberPrize> ChapterPrizes(NumberType type, int count)
@@ -331,6 +361,9 @@ namespace GameServer
             {
                 // Pass mode's stars by the grade: C none, B one, A two, S and better three.
                 result.TotalStars = (byte)Math.Min(3, (int)EScoreRank.EScoreRank_C - player.DanceMarks.Grade);
+                SCUpdateCharPropertyMsg stars = new SCUpdateCharPropertyMsg();
+                stars.IntCounterList = AddCounter(player.Info.IntCounterList ?? (player.Info.IntCounterList = new List<int>()), ChapterStars, result.TotalStars);
+                client.Send(stars);
             }
             client.Send(result);
             if (!danced)
