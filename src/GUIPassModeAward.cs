@@ -32,6 +32,7 @@ public class GUIPassModeAward : GUIBase
            	m_SuccessSprite = obj.GetComponent<UISprite>();
         }
 
+        m_StarSpriteList.Clear();
         for (int i = 1; i <= 3; ++i)
         {
             obj = GameObject.Find(m_strUIRoot + "/MainUI/StarGroup/Star" + i.ToString());
