@@ -32,6 +32,7 @@ public class GUIPassModeAward : GUIBase
            	m_SuccessSprite = obj.GetComponent<UISprite>();
         }
 
+        m_StarSpriteList.Clear();
         for (int i = 1; i <= 3; ++i)
         {
             obj = GameObject.Find(m_strUIRoot + "/MainUI/StarGroup/Star" + i.ToString());
@@ -128,7 +129,7 @@ public class GUIPassModeAward : GUIBase
 
     public void ShowStars(int nCount)
     {
-        if (m_StarSpriteList == null || m_StarSpriteList.Count == 0)
+        if (m_StarSpriteList != null && m_StarSpriteList.Count > 0)
         {
             for (int i = 0; i < m_StarSpriteList.Count; i++)
             {
