@@ -224,9 +224,9 @@ public class AwardBagMgr
             for (int i = 0; i < msg.Prize.ItemPrizes.Count; ++i)
             {
                 if(null == msg.Prize.ItemPrizes[i]) continue;
-                // Ids of 1001 and above are looked up as avatars and lower ids as base items; ids
-                // with no data are skipped instead of added.
-                if (msg.Prize.ItemPrizes[i].ItemId >= 1001)
+                // Avatar ids are looked up as avatars and the others as base items; ids with no
+                // data are skipped instead of added.
+                if (Item.IsAvatar(msg.Prize.ItemPrizes[i].ItemId))
                 {
                     BaseAvatar info = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseAvatar(msg.Prize.ItemPrizes[i].ItemId);
                     if (info == null) continue;

@@ -23,6 +23,9 @@ namespace GameServer
         public string OrderCode;
         /// <summary>The point orders this player exchanged.</summary>
         public List<PointOrderInfo> PointOrders = new List<PointOrderInfo>();
+        /// <summary>Whether the GM prize was announced on this connection (at the first mall visit) and taken.</summary>
+        public bool GMPrizeTold;
+        public bool GMPrizeTaken;
     }
 
     public partial class Server
@@ -92,6 +95,11 @@ namespace GameServer
         // The goods of the asked categories for the asked sex (props for both), from StartIndex.
         static void OnCSQueryMallMsg(Client client, CSQueryMallMsg msg)
         {
+            if (!client.Player.GMPrizeTold)
+            {
+                client.Player.GMPrizeTold = true;
+                client.Send(new SCNewGMPrizesMsg { PrizeFieldInfos = new List<PrizeFieldInfo> { GMPrizeField } });
+            }
             List<MallItem> all = new List<MallItem>();
             foreach (Goods g in Catalogue)
             {
@@ -256,11 +264,58 @@ namespace GameServer
             result.TargetCharIds = msg.TargetCharIds ?? new List<long>();
             result.FuncRespParamList = new List<FuncParam>();
             result.Result = entry != null && entry.Count >= count;
+            // A lucky gift (its use function 24) gives two of its three prizes, the server's pick, told in the result's function answer.
+            List<ItemPrize> prizes = new List<ItemPrize>();
+            if (result.Result && entry.TemplateId == LuckyGiftId)
+            {
+                int left = new Random().Next(LuckyGiftPrizes.Count);
+                prizes = LuckyGiftPrizes.FindAll(p => LuckyGiftPrizes.IndexOf(p) != left);
+                result.FuncRespParamList.Add(new FuncParam { FuncId = 24, Param = ClientThriftSerialize.Serialize(new FuncRespParam24 { ItemPrizeList = prizes }) });
+            }
             client.Send(result);
             if (result.Result)
             {
                 TakeItem(client, entry, count);
             }
+            if (prizes.Count > 0)
+            {
+                client.Send(new SCAddBagItemsMsg { BaseItems = prizes.ConvertAll(p => GiveItem(client.Player, p.ItemId, p.Count, -1)) });
+            }
+        }
+
+        const int LuckyGiftId = 60107;
+        static readonly List<ItemPrize> LuckyGiftPrizes = new List<ItemPrize>
+        {
+            new ItemPrize { ItemId = 60103, Count = 1 }, new ItemPrize { ItemId = 60102, Count = 1 }, new ItemPrize { ItemId = 60105, Count = 1 },
+        };
+
+        // The GM prize (announced at the first mall visit): 100 gift points and two lucky gifts, taken once.
+        static readonly PrizeFieldInfo GMPrizeField = new PrizeFieldInfo { PrizeType = PrizeType.GM_PRIZE, Id = 1, Param = 0 };
+
+        static void OnLeaveShop(Client client)
+        {
+            if (client.Player != null) client.Player.GMPrizeTold = false;
+        }
+
+        static void OnCSQueryCommonPrizeMsg(Client client, CSQueryCommonPrizeMsg msg)
+        {
+            PrizeInfo prize = new PrizeInfo { PrizeName = "Welcome gift", ReasonInfo = "your first visit to the mall" };
+            prize.MoneyPrizes = new List<MoneyPrize> { new MoneyPrize { CurrencyType = 1, Count = 100 } };
+            prize.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = LuckyGiftId, Count = 2, ValidTimeType = (byte)EShopBuyTime.Forever } };
+            client.Send(new SCUserPrizeInfosMsg { Prize = prize, PrizeFieldInfos = msg.PrizeFieldInfo });
+        }
+
+        static void OnCSGetGMPrizeMsg(Client client, CSGetGMPrizeMsg msg)
+        {
+            bool ok = msg.PrizeType == PrizeType.GM_PRIZE && msg.Id == GMPrizeField.Id && !client.Player.GMPrizeTaken;
+            if (ok)
+            {
+                client.Player.GMPrizeTaken = true;
+                client.Player.Info.Coupon += 100;
+                SendMoney(client);
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, LuckyGiftId, 2, -1) } });
+            }
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.GET_GM_PRIZE, Result = ok ? 1 : 0 });
         }
 
         /// <summary>Takes count of the bag entry and tells the client its new count, or that it is gone.</summary>
