@@ -538,7 +538,7 @@ public class UI_VIPSettingsUI
         {
             for (EVipResStyle eStyle = EVipResStyle.Name; eStyle < EVipResStyle.Max; eStyle++)
             {
-                if (null == m_DicItemUI[eStyle])
+                if (!m_DicItemUI.ContainsKey(eStyle) || null == m_DicItemUI[eStyle])
                 {
                     continue;
                 }
