@@ -55,6 +55,7 @@ namespace GameServer
 
         static void OnCSQueryGMActivityInfoMsg(Client client, CSQueryGMActivityInfoMsg msg)
         {
+            if (RechargeActivity(client, msg)) return;
             SCGetGMActivityInfoMsg answer = new SCGetGMActivityInfoMsg();
             answer.GmActivityInfos = new List<GMActivityInfo>();
             answer.GmActivityInfos.Add(ActGMActivity(1, "Dance 10 songs", "Dance ten songs today.", 10, 3, 61001));

@@ -374,6 +374,38 @@ namespace GameServer
             client.Send(new SCRechargeSuccOrderListMsg());
         }
 
+        // The recharge award activities (first recharge, recharge total, days in a row): each prize with the player's
+        // progress, which stays 0 because the payment stand-in pays nothing, so none can be taken. Other types: false.
+        static readonly Dictionary<GMActivityType, (int Goal, string Text)[]> RechargeAwards = new Dictionary<GMActivityType, (int, string)[]>
+        {
+            { GMActivityType.FIRSTRECHARGE, new[] { (1, "Your first recharge") } },
+            { GMActivityType.RECHARGE, new[] { (60, "Recharge 60 diamonds"), (300, "Recharge 300 diamonds") } },
+            { GMActivityType.CONTIREACHGE, new[] { (3, "Recharge 3 days in a row") } },
+        };
+
+        static bool RechargeActivity(Client client, CSQueryGMActivityInfoMsg msg)
+        {
+            (int Goal, string Text)[] awards;
+            if (!RechargeAwards.TryGetValue(msg.Type, out awards))
+            {
+                return false;
+            }
+            RechargeAndSignInfo activity = new RechargeAndSignInfo { Type = msg.Type, SubType = msg.SubType, Content = "Recharge awards", PrizeList = new List<ActivityPrizeInfo>() };
+            activity.BeginTime = DateTimeOffset.Now.AddDays(-1).ToUnixTimeMilliseconds();
+            activity.EndTime = DateTimeOffset.Now.AddDays(30).ToUnixTimeMilliseconds();
+            for (int i = 0; i < awards.Length; i++)
+            {
+                ActivityPrizeInfo prize = new ActivityPrizeInfo { Index = (byte)i, Content = awards[i].Text, CanGetPrize = false };
+                prize.Param = new List<string> { awards[i].Goal.ToString() };
+                prize.CompletedParam = new List<string> { "0" };
+                prize.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = LuckyGiftId, Count = i + 1 } };
+                prize.MoneyPrizes = new List<MoneyPrize> { new MoneyPrize { CurrencyType = 1, Count = 100 * (i + 1) } };
+                activity.PrizeList.Add(prize);
+            }
+            client.Send(new SCGMActivityListMsg { Activity = activity });
+            return true;
+        }
+
         // Months of red diamond membership and their price in diamonds.
         static readonly List<VIPPrice> VipPrices = new List<VIPPrice>
         {
