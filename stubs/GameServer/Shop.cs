@@ -439,7 +439,9 @@ namespace GameServer
             }
             else
             {
-                DateTime until = new DateTime(2000 + card.ValidTime / 100000000, card.ValidTime / 1000000 % 100, card.ValidTime / 10000 % 100, card.ValidTime / 100 % 100, card.ValidTime % 100, 0);
+                // From 2022 on yyMMddHHmm passes int's range (the client's own reckoning wraps the same way): read it unsigned.
+                uint valid = unchecked((uint)card.ValidTime);
+                DateTime until = new DateTime(2000 + (int)(valid / 100000000), (int)(valid / 1000000 % 100), (int)(valid / 10000 % 100), (int)(valid / 100 % 100), (int)(valid % 100), 0);
                 card.ValidTime = ValidTime(until.AddMonths(VipPrices[msg.Index].Month));
                 client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
