@@ -92,6 +92,19 @@ namespace GameServer
             client.Send(answer);
         }
 
+        /// <summary>Pass mode's quick start: the setting GAME_PASSMODE_QUICK=1 closes the PassModeMatchRoom switch (Login.cs),
+        /// and the client then creates its stage's CHAPTER room to dance it at once.</summary>
+        static readonly bool PassModeQuick = Environment.GetEnvironmentVariable("GAME_PASSMODE_QUICK") == "1";
+
+        // The quick start's room goes on the stage as it is entered (the client shows no room for it).
+        static void ChapterQuickStart(Client client, Room room)
+        {
+            if (room.Type == CreateRoomType.CHAPTER && PassModeQuick)
+            {
+                StartRoomDance(new List<Client> { client }, room.Mode, room.SongId, room.SongLvl, room.StageId);
+            }
+        }
+
         /// <summary>Pass mode's counters: basecfg PassModeCfg's MissionCountTotal, MissionRushClickID, MissionStarCount.</summary>
         const int ChapterCountTotal = 1;
         const int ChapterRushClick = 2;

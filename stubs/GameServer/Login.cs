@@ -131,6 +131,7 @@ namespace GameServer
         {
             SCServerInfoMsg info = new SCServerInfoMsg();
             info.SystemSwitch = (1L << (int)ESystemSwitch.Max) - 1;
+            info.SystemSwitch &= PassModeQuick ? ~(1L << (int)ESystemSwitch.PassModeMatchRoom) : -1L;
             info.ActivitySwitch = -1;
             info.MarketSwitch = -1;
             info.RankSwitch = -1;

@@ -204,6 +204,7 @@ namespace GameServer
             join.SongLvl = room.SongLvl;
             join.StageId = room.StageId;
             join.Watch = room.Watch;
+            join.QuickStart = room.Type == CreateRoomType.CHAPTER && PassModeQuick;
             join.Members = new List<RoomMemberInfo>();
             foreach (Player m in room.Members)
             {
@@ -282,6 +283,7 @@ namespace GameServer
             room.LeaderId = p.Info.CharId;
             Rooms.Add(room);
             EnterRoom(client, room, false);
+            ChapterQuickStart(client, room);
         }
 
         static void OnCSJoinDanceRoomMsg(Client client, CSJoinDanceRoomMsg msg)
