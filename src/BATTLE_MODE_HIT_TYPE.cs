@@ -1,7 +1,8 @@
+// BattleModeLogic asks for a note by DEFAULT or END, GUIBattleMode answers Normal or End: one value each.
 public enum BATTLE_MODE_HIT_TYPE
 {
-    DEFAULT = 0,
+    DEFAULT = 1,
     Normal = 1,
     End = 2,
-    END = 3,
+    END = 2,
 }

@@ -1220,6 +1220,9 @@ public class ClientNetwork : MonoBehaviour
 
                 BattleModeLogic.Instance.RecvMsg_DanceInputInfos(MsgInput);
                 break;
+            case (int)MESSAGE_TYPE.ID_SCBattleDanceTeamInfoMsg:
+                BattleModeLogic.Instance.UpdateDanceTeamInfo((ZenmeTec.SCBattleDanceTeamInfoMsg)Msg);
+                break;
             case (int)MESSAGE_TYPE.ID_SCBattleDancePartResultInfoMsg:
                 ZenmeTec.SCBattleDancePartResultInfoMsg MsgResult = (ZenmeTec.SCBattleDancePartResultInfoMsg)Msg;
                 BattleModeLogic.Instance.RecvMsg_DancePartResultInfo(MsgResult);

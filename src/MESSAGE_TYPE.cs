@@ -40,6 +40,7 @@ public enum MESSAGE_TYPE
     ID_SCApplyGuildResultMsg = ZenmeTec.SCMessageType.SC_APPLY_GUILD_RESULT_MSG,
     ID_SCApplyListResultMsg = ZenmeTec.SCMessageType.SC_APPLY_LIST_RESULT_MSG,
     ID_SCBattleDanceInputInfoMsg = ZenmeTec.SCMessageType.SC_BATTLE_DANCE_INPUT_INFO_MSG,
+    ID_SCBattleDanceTeamInfoMsg = ZenmeTec.SCMessageType.SC_BATTLE_DANCE_TEAM_INFO_MSG,
     ID_SCBattleDancePartResultInfoMsg = ZenmeTec.SCMessageType.SC_BATTLE_DANCE_PART_RESULT_INFO_MSG,
     ID_SCBattleDanceSyncInfoMsg = ZenmeTec.SCMessageType.SC_BATTLE_DANCE_SYNC_INFO_MSG,
     ID_SCBeLoversResultMsg = ZenmeTec.SCMessageType.SC_BE_LOVERS_RESULT_MSG,

@@ -2459,7 +2459,7 @@ public class MusicDemoMain : MonoBehaviour
         {
             return mdata.IsDynHaveLevel( eLevel );
         }
-        else if( eMode == EDanceMode.DANCE_MODE_TRADITIONAL )
+        else if( eMode == EDanceMode.DANCE_MODE_TRADITIONAL || eMode == EDanceMode.DANCE_MODE_BATTLE )
         {
             return mdata.IsTrd2HaveLevel( eLevel );
         }
@@ -4429,6 +4429,12 @@ public class MusicDemoMain : MonoBehaviour
                         eType = TraditionMode.Instance.TrdtData.vSection[iSecIndex].eType;
                     }
                     break;  
+                }
+                case EDanceMode.DANCE_MODE_BATTLE:
+                {
+                    BtlInputData data = BattleModeLogic.Instance.BtlData;
+                    eType = null != data && null != data.vSection && iSecIndex < data.vSection.Length ? data.vSection[iSecIndex].eType : eType;
+                    break;
                 }
             }
         }

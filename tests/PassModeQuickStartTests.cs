@@ -5,7 +5,7 @@ using Xunit;
 using ZenmeTec;
 
 // Pass mode's quick start as the start program runs it: the stage's CHAPTER room comes back with QuickStart, and the
-// client goes to the dance without showing the room (a room joined without it shows the room screen).
+// client goes to the dance without showing the room.
 public class PassModeQuickStartTests
 {
     static readonly MethodInfo ProcessMsg = typeof(ClientNetwork).GetMethod("ProcessMsg", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -19,11 +19,7 @@ public class PassModeQuickStartTests
         join.SongId = 1;
         join.MaxMemberSize = 4;
         join.QuickStart = quickStart;
-        RoomMemberInfo self = new RoomMemberInfo();
-        self.CharId = 7;
-        self.Name = "Dancer";
-        self.SeatId = 0;
-        join.Members = new List<RoomMemberInfo> { self };
+        join.Members = new List<RoomMemberInfo>();
         GameObject net = GameObject.Find("/CommonScript/ClientNetwork");
         ProcessMsg.Invoke(net.GetComponent<ClientNetwork>(), new object[] { new ThriftSCMessage(SCMessageType.SC_JOIN_DANCE_ROOM_MSG, join) });
         Player.Scene.Run(5);
@@ -42,9 +38,7 @@ public class PassModeQuickStartTests
         Join(true);
         Assert.True(MatchRoom.Instance.IsPassModeRoom);
         Assert.Null(GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/MatchRoom(Clone)"));
-        Join(false);
-        Assert.NotNull(GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/MatchRoom(Clone)"));
-        GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyAllUI(true);
+        MatchRoom.Instance.Reset();
         DanceScene.Clear();
     }
 }

@@ -236,7 +236,71 @@ namespace GameServer
                 {
                     c.Send(inputs);
                 }
+                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+                {
+                    c.Send(BattleTeams(dancers));
+                    c.Send(BattleInputs());
+                }
             }
+        }
+
+        // Battle: the dancers in turn to team A and B (two a team at most), each the team's first or second.
+        static SCBattleDanceTeamInfoMsg BattleTeams(List<Client> dancers)
+        {
+            SCBattleDanceTeamInfoMsg teams = new SCBattleDanceTeamInfoMsg();
+            teams.TeamInfo = new List<BattleDanceTeamInfo>();
+            for (int i = 0; i < dancers.Count; i++)
+            {
+                teams.TeamInfo.Add(new BattleDanceTeamInfo { CharId = dancers[i].Player.Info.CharId, TeamId = 1 + i % 2, Index = i / 2 });
+            }
+            return teams;
+        }
+
+        // Battle's notes: the chart's two input parts, in each the turn of the teams' first players (group 0) and of
+        // their second ones (group 1); taps on every third of the 16 cells, the last cell's the closing tap.
+        static SCBattleDanceInputInfoMsg BattleInputs()
+        {
+            SCBattleDanceInputInfoMsg inputs = new SCBattleDanceInputInfoMsg();
+            inputs.Data = new List<BattleDancePartData>();
+            for (int part = 0; part < 2; part++)
+            {
+                BattleDancePartData data = new BattleDancePartData { PartIndex = part, Groups = new List<BattleDanceGroupData>() };
+                for (int group = 0; group < 2; group++)
+                {
+                    List<MusicalNote> notes = new List<MusicalNote>();
+                    for (int cell = 3; cell < 16; cell += 3)
+                    {
+                        notes.Add(new MusicalNote { Type = (int)EBtlNoteType.CLICK, Index = (byte)cell });
+                    }
+                    data.Groups.Add(new BattleDanceGroupData { Index = group, Notes = notes });
+                }
+                inputs.Data.Add(data);
+            }
+            return inputs;
+        }
+
+        // A battle dancer's judged note: counted as the other modes' inputs, marked as the traditional mode's, and
+        // told to everyone on the stage.
+        static void OnCSBattleDanceSyncInfoMsg(Client client, CSBattleDanceSyncInfoMsg msg)
+        {
+            Player player = client.Player;
+            if (player == null || player.Dance == null)
+            {
+                return;
+            }
+            Count(player, msg.KeyResult);
+            player.DanceMark += msg.KeyResult < TraditionalPoints.Length ? TraditionalPoints[msg.KeyResult] : 0;
+            SCBattleDanceSyncInfoMsg sync = new SCBattleDanceSyncInfoMsg();
+            sync.CharId = player.Info.CharId;
+            sync.TotalMark = player.DanceMark;
+            sync.PartMark = player.DanceMark;
+            sync.CurCombo = (short)player.DanceCombo;
+            sync.KeyResult = msg.KeyResult;
+            foreach (Player p in player.Room != null ? player.Room.Members : new List<Player> { player })
+            {
+                Online(p.Info.CharId)?.Send(sync);
+            }
+            player.DanceSyncs++;
         }
 
         static void OnCSPrepareDanceFinishMsg(Client client, CSPrepareDanceFinishMsg msg)
@@ -382,6 +446,10 @@ namespace GameServer
             result.Coupon = (short)(danced ? DanceMoney : 0);
             result.TotalMark = danced ? player.DanceMarks.Mark : 0;
             result.CardItemPrizes = danced ? CardPrizes() : new List<ItemPrize>();
+            if (player.Room != null && player.Room.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+            {
+                result.BattleInfo = BattleResult(player, marks);
+            }
             if (danced && player.Room != null && player.Room.Type == CreateRoomType.CHAPTER)
             {
                 // Pass mode's stars by the grade: C none, B one, A two, S and better three.
@@ -427,6 +495,36 @@ namespace GameServer
             }
             player.Dance = null;
             player.DanceMarks = null;
+        }
+
+        // Battle's result: each team's members' marks and its rank by their sum, and the player's own counts.
+        static BattleInfo BattleResult(Player player, List<DanceMarkInfo> marks)
+        {
+            BattleInfo info = new BattleInfo();
+            info.Teams = new List<BattleTeamResult>();
+            List<Player> dancers = player.Room.Seats.Where(p => p != null && marks.Exists(m => m.Name == p.Info.Name)).ToList();
+            for (int team = 1; team <= 2; team++)
+            {
+                BattleTeamResult result = new BattleTeamResult { TeamId = team, Data = new List<BattleTeamMemberInfo>() };
+                for (int i = team - 1; i < dancers.Count; i += 2)
+                {
+                    DanceMarkInfo mark = marks.Find(m => m.Name == dancers[i].Info.Name);
+                    result.Data.Add(new BattleTeamMemberInfo { CharId = dancers[i].Info.CharId, Score = mark.Mark });
+                    result.Grade = Math.Max(result.Grade, mark.Grade);
+                }
+                info.Teams.Add(result);
+            }
+            int[] sums = info.Teams.Select(t => t.Data.Sum(m => m.Score)).ToArray();
+            info.Teams[0].Top = (byte)(sums[0] >= sums[1] ? 1 : 2);
+            info.Teams[1].Top = (byte)(sums[1] > sums[0] ? 1 : 2);
+            DanceMarkInfo own = marks.Find(m => m.Name == player.Info.Name) ?? new DanceMarkInfo();
+            info.Perfect = own.PerfectCount;
+            info.Great = own.GreatCount;
+            info.Good = own.GoodCount;
+            info.Mss = own.MissCount;
+            info.MaxCombo = own.MaxCombo;
+            info.Coupon = (short)(player.Dance != null ? DanceMoney : 0);
+            return info;
         }
 
         // The cross card's six cards after a song: the pool's goods in a random order; the card the dancer turns shows
