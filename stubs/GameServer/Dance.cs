@@ -26,6 +26,8 @@ namespace GameServer
         /// <summary>Pass mode: the player's stage (from 1) and the turn of its song (refresh moves it on).</summary>
         public int ChapterTask = 1;
         public int ChapterSong;
+        /// <summary>The lovers' privity test: the answer given (-1 none yet).</summary>
+        public int LoversAnswer = -1;
     }
 
     public partial class Server
@@ -231,6 +233,11 @@ namespace GameServer
             everyone.AddRange(watchers);
             foreach (Client c in everyone)
             {
+                // The lovers' games come first: the prepare's handling builds the games' views from them.
+                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
+                {
+                    c.Send(LoversGames(dancers));
+                }
                 c.Send(prepare);
                 if (inputs != null)
                 {
@@ -241,6 +248,62 @@ namespace GameServer
                     c.Send(BattleTeams(dancers));
                     c.Send(BattleInputs());
                 }
+            }
+        }
+
+        // The lovers' modes' games, one a Game section of the chart in turn: the privity test (privitytest row 1, the
+        // first dancer asked its first question, the others its second) and the touch-heart game by clicks (redhearttype 2).
+        static SCLoversModeInitMsg LoversGames(List<Client> dancers)
+        {
+            LoversGame privity = new LoversGame { GameType = (byte)EAthleticsGameType.Privity, GameId = 1, AqIndexMap = new Dictionary<long, byte>(), AnswerIndexList = new List<byte> { 0, 1, 2 } };
+            for (int i = 0; i < dancers.Count; i++)
+            {
+                privity.AqIndexMap[dancers[i].Player.Info.CharId] = (byte)(i == 0 ? 0 : 1);
+                dancers[i].Player.LoversAnswer = -1;
+            }
+            LoversGame heart = new LoversGame { GameType = (byte)EAthleticsGameType.TouchHeart, GameId = (short)ETouchHeartType.Click };
+            return new SCLoversModeInitMsg { GameList = new List<LoversGame> { privity, heart }, MaxPower = 100, TouchHeartSendMsgTime = 1000 };
+        }
+
+        // A lovers' game's answer: the privity test's once every dancer of the room has answered (the same answer a
+        // perfect, 1000 marks), the touch heart's last report (the heart moved all the way a perfect, half of it a good).
+        static void OnCSLoversGameMsg(Client client, CSLoversGameMsg msg)
+        {
+            Player player = client.Player;
+            if (player == null || player.Dance == null)
+            {
+                return;
+            }
+            List<Player> dancers = player.Room != null ? player.Room.Seats.Where(p => p != null && p.Dance != null).ToList() : new List<Player> { player };
+            SCLoversGameMsg answer = new SCLoversGameMsg { GameIndex = msg.GameIndex };
+            if (msg.AqGameReq != null)
+            {
+                player.LoversAnswer = msg.AqGameReq.Index;
+                if (dancers.Exists(p => p.LoversAnswer < 0))
+                {
+                    return;
+                }
+                bool same = dancers.All(p => p.LoversAnswer == player.LoversAnswer);
+                answer.AqGameResp = new LoversAQGameResp { Result = (int)(same ? EInputResult.EInputResult_Perfect : EInputResult.EInputResult_Miss), Mark = same ? 1000 : 0, IndexMap = new Dictionary<long, byte>() };
+                foreach (Player p in dancers)
+                {
+                    answer.AqGameResp.IndexMap[p.Info.CharId] = (byte)p.LoversAnswer;
+                    p.LoversAnswer = -1;
+                }
+            }
+            else if (msg.TouchHeartGameReq != null)
+            {
+                int moved = msg.TouchHeartGameReq.Index;
+                EInputResult result = moved >= 5 ? EInputResult.EInputResult_Perfect : moved * 2 >= 5 ? EInputResult.EInputResult_Good : EInputResult.EInputResult_Miss;
+                answer.TouchHeartGameResp = new LoversTouchHeartGameResp { Result = (byte)result, Mark = result == EInputResult.EInputResult_Perfect ? 1000 : result == EInputResult.EInputResult_Good ? 300 : 0 };
+            }
+            else
+            {
+                return;
+            }
+            foreach (Player p in dancers)
+            {
+                Online(p.Info.CharId)?.Send(answer);
             }
         }
 
