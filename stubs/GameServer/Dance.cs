@@ -26,6 +26,8 @@ namespace GameServer
         /// <summary>Pass mode: the player's stage (from 1) and the turn of its song (refresh moves it on).</summary>
         public int ChapterTask = 1;
         public int ChapterSong;
+        /// <summary>The lovers' privity test: the answer given (-1 none yet).</summary>
+        public int LoversAnswer = -1;
     }
 
     public partial class Server
@@ -90,6 +92,19 @@ namespace GameServer
             box.Count = 1;
             answer.ThreeStarItemPrizes.Add(box);
             client.Send(answer);
+        }
+
+        /// <summary>Pass mode's quick start: the setting GAME_PASSMODE_QUICK=1 closes the PassModeMatchRoom switch (Login.cs),
+        /// and the client then creates its stage's CHAPTER room to dance it at once.</summary>
+        static readonly bool PassModeQuick = Environment.GetEnvironmentVariable("GAME_PASSMODE_QUICK") == "1";
+
+        // The quick start's room goes on the stage as it is entered (the client shows no room for it).
+        static void ChapterQuickStart(Client client, Room room)
+        {
+            if (room.Type == CreateRoomType.CHAPTER && PassModeQuick)
+            {
+                StartRoomDance(new List<Client> { client }, room.Mode, room.SongId, room.SongLvl, room.StageId);
+            }
         }
 
         /// <summary>Pass mode's counters: basecfg PassModeCfg's MissionCountTotal, MissionRushClickID, MissionStarCount.</summary>
@@ -218,12 +233,137 @@ namespace GameServer
             everyone.AddRange(watchers);
             foreach (Client c in everyone)
             {
+                // The lovers' games come first: the prepare's handling builds the games' views from them.
+                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
+                {
+                    c.Send(LoversGames(dancers));
+                }
                 c.Send(prepare);
                 if (inputs != null)
                 {
                     c.Send(inputs);
                 }
+                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+                {
+                    c.Send(BattleTeams(dancers));
+                    c.Send(BattleInputs());
+                }
             }
+        }
+
+        // The lovers' modes' games, one a Game section of the chart in turn: the privity test (privitytest row 1, the
+        // first dancer asked its first question, the others its second) and the touch-heart game by clicks (redhearttype 2).
+        static SCLoversModeInitMsg LoversGames(List<Client> dancers)
+        {
+            LoversGame privity = new LoversGame { GameType = (byte)EAthleticsGameType.Privity, GameId = 1, AqIndexMap = new Dictionary<long, byte>(), AnswerIndexList = new List<byte> { 0, 1, 2 } };
+            for (int i = 0; i < dancers.Count; i++)
+            {
+                privity.AqIndexMap[dancers[i].Player.Info.CharId] = (byte)(i == 0 ? 0 : 1);
+                dancers[i].Player.LoversAnswer = -1;
+            }
+            LoversGame heart = new LoversGame { GameType = (byte)EAthleticsGameType.TouchHeart, GameId = (short)ETouchHeartType.Click };
+            return new SCLoversModeInitMsg { GameList = new List<LoversGame> { privity, heart }, MaxPower = 100, TouchHeartSendMsgTime = 1000 };
+        }
+
+        // A lovers' game's answer: the privity test's once every dancer of the room has answered (the same answer a
+        // perfect, 1000 marks), the touch heart's last report (the heart moved all the way a perfect, half of it a good).
+        static void OnCSLoversGameMsg(Client client, CSLoversGameMsg msg)
+        {
+            Player player = client.Player;
+            if (player == null || player.Dance == null)
+            {
+                return;
+            }
+            List<Player> dancers = player.Room != null ? player.Room.Seats.Where(p => p != null && p.Dance != null).ToList() : new List<Player> { player };
+            SCLoversGameMsg answer = new SCLoversGameMsg { GameIndex = msg.GameIndex };
+            if (msg.AqGameReq != null)
+            {
+                player.LoversAnswer = msg.AqGameReq.Index;
+                if (dancers.Exists(p => p.LoversAnswer < 0))
+                {
+                    return;
+                }
+                bool same = dancers.All(p => p.LoversAnswer == player.LoversAnswer);
+                answer.AqGameResp = new LoversAQGameResp { Result = (int)(same ? EInputResult.EInputResult_Perfect : EInputResult.EInputResult_Miss), Mark = same ? 1000 : 0, IndexMap = new Dictionary<long, byte>() };
+                foreach (Player p in dancers)
+                {
+                    answer.AqGameResp.IndexMap[p.Info.CharId] = (byte)p.LoversAnswer;
+                    p.LoversAnswer = -1;
+                }
+            }
+            else if (msg.TouchHeartGameReq != null)
+            {
+                int moved = msg.TouchHeartGameReq.Index;
+                EInputResult result = moved >= 5 ? EInputResult.EInputResult_Perfect : moved * 2 >= 5 ? EInputResult.EInputResult_Good : EInputResult.EInputResult_Miss;
+                answer.TouchHeartGameResp = new LoversTouchHeartGameResp { Result = (byte)result, Mark = result == EInputResult.EInputResult_Perfect ? 1000 : result == EInputResult.EInputResult_Good ? 300 : 0 };
+            }
+            else
+            {
+                return;
+            }
+            foreach (Player p in dancers)
+            {
+                Online(p.Info.CharId)?.Send(answer);
+            }
+        }
+
+        // Battle: the dancers in turn to team A and B (two a team at most), each the team's first or second.
+        static SCBattleDanceTeamInfoMsg BattleTeams(List<Client> dancers)
+        {
+            SCBattleDanceTeamInfoMsg teams = new SCBattleDanceTeamInfoMsg();
+            teams.TeamInfo = new List<BattleDanceTeamInfo>();
+            for (int i = 0; i < dancers.Count; i++)
+            {
+                teams.TeamInfo.Add(new BattleDanceTeamInfo { CharId = dancers[i].Player.Info.CharId, TeamId = 1 + i % 2, Index = i / 2 });
+            }
+            return teams;
+        }
+
+        // Battle's notes: the chart's two input parts, in each the turn of the teams' first players (group 0) and of
+        // their second ones (group 1); taps on every third of the 16 cells, the last cell's the closing tap.
+        static SCBattleDanceInputInfoMsg BattleInputs()
+        {
+            SCBattleDanceInputInfoMsg inputs = new SCBattleDanceInputInfoMsg();
+            inputs.Data = new List<BattleDancePartData>();
+            for (int part = 0; part < 2; part++)
+            {
+                BattleDancePartData data = new BattleDancePartData { PartIndex = part, Groups = new List<BattleDanceGroupData>() };
+                for (int group = 0; group < 2; group++)
+                {
+                    List<MusicalNote> notes = new List<MusicalNote>();
+                    for (int cell = 3; cell < 16; cell += 3)
+                    {
+                        notes.Add(new MusicalNote { Type = (int)EBtlNoteType.CLICK, Index = (byte)cell });
+                    }
+                    data.Groups.Add(new BattleDanceGroupData { Index = group, Notes = notes });
+                }
+                inputs.Data.Add(data);
+            }
+            return inputs;
+        }
+
+        // A battle dancer's judged note: counted as the other modes' inputs, marked as the traditional mode's, and
+        // told to everyone on the stage.
+        static void OnCSBattleDanceSyncInfoMsg(Client client, CSBattleDanceSyncInfoMsg msg)
+        {
+            Player player = client.Player;
+            if (player == null || player.Dance == null)
+            {
+                return;
+            }
+            Count(player, msg.KeyResult);
+            player.DanceMark += msg.KeyResult < TraditionalPoints.Length ? TraditionalPoints[msg.KeyResult] : 0;
+            SCBattleDanceSyncInfoMsg sync = new SCBattleDanceSyncInfoMsg();
+            sync.CharId = player.Info.CharId;
+            sync.TotalMark = player.DanceMark;
+            sync.PartMark = player.DanceMark;
+            sync.CurCombo = (short)player.DanceCombo;
+            sync.KeyResult = msg.KeyResult;
+            foreach (Player p in player.Room != null ? player.Room.Members : new List<Player> { player })
+            {
+                Online(p.Info.CharId)?.Send(sync);
+            }
+            player.DanceSyncs++;
         }
 
         static void OnCSPrepareDanceFinishMsg(Client client, CSPrepareDanceFinishMsg msg)
@@ -369,6 +509,10 @@ namespace GameServer
             result.Coupon = (short)(danced ? DanceMoney : 0);
             result.TotalMark = danced ? player.DanceMarks.Mark : 0;
             result.CardItemPrizes = danced ? CardPrizes() : new List<ItemPrize>();
+            if (player.Room != null && player.Room.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+            {
+                result.BattleInfo = BattleResult(player, marks);
+            }
             if (danced && player.Room != null && player.Room.Type == CreateRoomType.CHAPTER)
             {
                 // Pass mode's stars by the grade: C none, B one, A two, S and better three.
@@ -414,6 +558,36 @@ namespace GameServer
             }
             player.Dance = null;
             player.DanceMarks = null;
+        }
+
+        // Battle's result: each team's members' marks and its rank by their sum, and the player's own counts.
+        static BattleInfo BattleResult(Player player, List<DanceMarkInfo> marks)
+        {
+            BattleInfo info = new BattleInfo();
+            info.Teams = new List<BattleTeamResult>();
+            List<Player> dancers = player.Room.Seats.Where(p => p != null && marks.Exists(m => m.Name == p.Info.Name)).ToList();
+            for (int team = 1; team <= 2; team++)
+            {
+                BattleTeamResult result = new BattleTeamResult { TeamId = team, Data = new List<BattleTeamMemberInfo>() };
+                for (int i = team - 1; i < dancers.Count; i += 2)
+                {
+                    DanceMarkInfo mark = marks.Find(m => m.Name == dancers[i].Info.Name);
+                    result.Data.Add(new BattleTeamMemberInfo { CharId = dancers[i].Info.CharId, Score = mark.Mark });
+                    result.Grade = Math.Max(result.Grade, mark.Grade);
+                }
+                info.Teams.Add(result);
+            }
+            int[] sums = info.Teams.Select(t => t.Data.Sum(m => m.Score)).ToArray();
+            info.Teams[0].Top = (byte)(sums[0] >= sums[1] ? 1 : 2);
+            info.Teams[1].Top = (byte)(sums[1] > sums[0] ? 1 : 2);
+            DanceMarkInfo own = marks.Find(m => m.Name == player.Info.Name) ?? new DanceMarkInfo();
+            info.Perfect = own.PerfectCount;
+            info.Great = own.GreatCount;
+            info.Good = own.GoodCount;
+            info.Mss = own.MissCount;
+            info.MaxCombo = own.MaxCombo;
+            info.Coupon = (short)(player.Dance != null ? DanceMoney : 0);
+            return info;
         }
 
         // The cross card's six cards after a song: the pool's goods in a random order; the card the dancer turns shows
