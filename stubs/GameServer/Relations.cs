@@ -57,6 +57,8 @@ namespace GameServer
         static long lastGiftId;
         /// <summary>The server tip (message text 1000 + id) of a guild name that cannot be used.</summary>
         const MESSAGE_ID NameRefusedTip = MESSAGE_ID.GUILD_RENAME_ERROR - 1000;
+        /// <summary>The guild rename card (baseitem row, first type guild rename) and the heart gift box that holds one (use function 2301: gold, item).</summary>
+        const int GuildRenameCardId = 60106, HeartBoxId = 61101, HeartBoxGold = 100;
 
         // ---------------- guilds ----------------
 
@@ -312,6 +314,11 @@ namespace GameServer
             {
                 member.Info.GuildName = msg.GuildName;
             }
+            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == GuildRenameCardId);
+            if (card != null)
+            {
+                TakeItem(client, card, 1);
+            }
             answer.Result = 1;
             client.Send(answer);
         }
@@ -542,6 +549,7 @@ namespace GameServer
                 result.Name = relation.Other(one).Info.Name;
                 result.Info = RelationInfo(relation, one);
                 SendToPlayer(one, result);
+                GiveToPlayer(one, HeartBoxId, 1);
             }
         }
 
@@ -584,6 +592,7 @@ namespace GameServer
                 result.Name = relation.Other(one).Info.Name;
                 result.Info = RelationInfo(relation, one);
                 SendToPlayer(one, result);
+                GiveToPlayer(one, HeartBoxId, 1);
             }
         }
 
@@ -703,18 +712,11 @@ namespace GameServer
             item.ValidTimeType = msg.Item.ValidTimeType;
             gift.Items = new List<SimpleMallItem> { item };
             receiver.Gifts.Insert(0, gift);
-            BaseItemInfo got = new BaseItemInfo();
-            got.InstanceId = 1000000 + gift.WishId;
-            got.TemplateId = item.ItemId;
-            got.Count = item.Count;
-            receiver.Bag.Add(got);
+            GiveToPlayer(receiver, item.ItemId, Math.Max(1, item.Count));
             client.Send(new SCDonateOkMsg());
             Client receiverClient = Online(receiver.Info.CharId);
             if (receiverClient != null)
             {
-                SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
-                update.UpdateItems = new List<BaseItemInfo> { got };
-                receiverClient.Send(update);
                 SCDonteGiftMsg told = new SCDonteGiftMsg();
                 told.SendCharId = sender.Info.CharId;
                 told.RecvCharId = receiver.Info.CharId;
@@ -739,16 +741,39 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // What a gift box holds: the coupons this stand-in puts in every box.
+        // What a gift box holds: gold in every box, and a guild rename card in the heart gift box.
         static void OnCSLookTreaBoxMsg(Client client, CSLookTreaBoxMsg msg)
         {
             SCTreaBoxResultMsg answer = new SCTreaBoxResultMsg();
             NumberPrize coupons = new NumberPrize();
             coupons.Numbertype = NumberType.COUPON;
-            coupons.Count = 100;
+            coupons.Count = HeartBoxGold;
             answer.MoneyPrizes = new List<NumberPrize> { coupons };
             answer.ItemPrizes = new List<ItemPrize>();
+            if (msg.ItemId == HeartBoxId)
+            {
+                answer.ItemPrizes.Add(new ItemPrize { ItemId = GuildRenameCardId, Count = 1 });
+            }
             client.Send(answer);
+        }
+
+        // An opened heart gift box gives what its look showed: the gold and the rename card.
+        static void OpenBox(Client client, int templateId)
+        {
+            if (templateId != HeartBoxId)
+            {
+                return;
+            }
+            client.Player.Info.Coupon += HeartBoxGold;
+            SendMoney(client);
+            GiveToPlayer(client.Player, GuildRenameCardId, 1);
+        }
+
+        /// <summary>Puts the item in the player's bag as the mall does, telling the player's client if online.</summary>
+        static void GiveToPlayer(Player player, int templateId, int count)
+        {
+            BaseItemInfo got = GiveItem(player, templateId, count, -1);
+            SendToPlayer(player, new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { got } });
         }
     }
 }

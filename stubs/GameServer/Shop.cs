@@ -260,6 +260,7 @@ namespace GameServer
             if (result.Result)
             {
                 TakeItem(client, entry, count);
+                OpenBox(client, entry.TemplateId);
             }
         }
 
