@@ -549,7 +549,6 @@ namespace GameServer
                 result.Name = relation.Other(one).Info.Name;
                 result.Info = RelationInfo(relation, one);
                 SendToPlayer(one, result);
-                GiveToPlayer(one, HeartBoxId, 1);
             }
         }
 
@@ -592,7 +591,16 @@ namespace GameServer
                 result.Name = relation.Other(one).Info.Name;
                 result.Info = RelationInfo(relation, one);
                 SendToPlayer(one, result);
-                GiveToPlayer(one, HeartBoxId, 1);
+            }
+        }
+
+        // The gift of a close friend or lover (both screens' gift button): a heart gift box into the bag.
+        static void OnCSGetCloseFriendGiftMsg(Client client, CSGetCloseFriendGiftMsg msg)
+        {
+            Player other = FindPlayer(msg.CharId);
+            if (other != null && RelationOf(client.Player, other) != null)
+            {
+                GiveToPlayer(client.Player, HeartBoxId, 1);
             }
         }
 
