@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+using ZenmeTec;
+
+// The lover's gift, the guild rename card and the present sent from the mall's cart, as the runs of jobs 18 to 21 took them.
+public class RelationsJobTests
+{
+    static BaseItemInfo Prop(long instanceId, int templateId)
+    {
+        BaseItemInfo item = new BaseItemInfo();
+        item.InstanceId = instanceId;
+        item.TemplateId = templateId;
+        item.Type = 1;
+        item.Count = 1;
+        return item;
+    }
+
+    const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
+
+    // The friend screen's lover tab opens the lover screen, whose gift button (of one not married) asks the server for
+    // the gift of that lover.
+    [Fact]
+    public void LoversGiftButtonAsksTheServerForTheLoversGift()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        System.Reflection.FieldInfo switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        object saved = switches.GetValue(ServerInfoMgr.Instance);
+        try
+        {
+            switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover);
+            PlayerChatTests.SignIn(listener);
+            SCBeLoversResultMsg lovers = new SCBeLoversResultMsg();
+            lovers.Info = new ZenmeTec.CloseFriendInfo();
+            lovers.Info.PlayerBaseInfo = PlayerChatTests.Player(81, "Jo");
+            PlayerChatTests.Receive(SCMessageType.SC_BE_LOVERS_RESULT_MSG, lovers, () => LoverLogicMain.Instance.IsHaveLover);
+            PlayerChatTests.Drain();
+
+            // The lobby that the sign-in leads to replaces the screens open then: it comes first.
+            for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
+            {
+                ClientLoginTests.Frames(1);
+            }
+            FriendLogicMain.Instance.OpenFriendUI(EFriendUIPage.Friend);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "FriendMain(Clone)") != null);
+            UICamera.Click(GameObject.Find(Root + "FriendMain(Clone)/MainUI/SelectionArea/BtnPanel/Grid/06Lover/Button"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "LoverUI(Clone)") != null);
+            UICamera.Click(GameObject.Find(Root + "LoverUI(Clone)/MainUI/RightPanel/TopGroup/InfoPanel/InfoList/1CloseRelationG/HeartGrounp/GiftBtn"));
+            Assert.Equal(81, PlayerChatTests.Expect<CSGetCloseFriendGiftMsg>().CharId);
+        }
+        finally
+        {
+            switches.SetValue(ServerInfoMgr.Instance, saved);
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    // The guild rename card used from the bag opens the rename for the guild's leader alone; the name submitted there
+    // goes to the server.
+    [Fact]
+    public void GuildRenameCardRenamesTheLeadersGuildOnly()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            BaseItem card = new BaseItem();
+            card.NId = 60106;
+            card.EFirstType = ItemFirstType.ItemFirstType_GuildRename;
+            card.Attribute = 1 << (int)PropsItem.EItemAttr.CanUse;
+            BaseItemArray table = new BaseItemArray();
+            table.VBaseItem = new List<BaseItem> { card };
+            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(table));
+            Bag.Instance.AddProps(Prop(901, 60106));
+            DynamicUI ui = GlobalScriptInstanceMgr.Instance._DynamicUI;
+
+            Bag.Instance.UseItem(901, 1);
+            ClientLoginTests.Frames(5);
+            Assert.True(ui.GuildRenameUI == null || !ui.GuildRenameUI.IsActive());
+
+            GuildMemInfo leader = new GuildMemInfo { PlayBaseInfo = PlayerChatTests.Player(7, "Dancer") };
+            SCMyGuildInfoResultMsg mine = new SCMyGuildInfoResultMsg { MyGuildInfo = new GuildBaseInfo { GuildId = 3, GuildName = "Stars", LeaderInfo = leader } };
+            MatchRoomTests.Send(server, SCMessageType.SC_MY_GUILD_INFO_RESULT_MSG, mine);
+            ClientLoginTests.RunUntil(() => GuildLogicMain.Instance.IsGuildLeader());
+            Bag.Instance.UseItem(901, 1);
+            ClientLoginTests.RunUntil(() => ui.GuildRenameUI != null && ui.GuildRenameUI.IsActive());
+
+            UIInput input = GameObject.Find(Root + "GuildRenameUI(Clone)/NameInput").GetComponent<UIInput>();
+            Assert.Equal("Stars", input.text);
+            input.onSubmit("Moons");
+            Assert.Equal("Moons", MatchRoomTests.Read<CSChangeGuildNameMsg>(server).GuildName);
+        }
+        finally
+        {
+            GuildLogicMain.Instance.CloseChangeNameUI();
+            Bag.Instance.ClearProps();
+            typeof(GuildLogicMain).GetField("s_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    // A present from the mall opened for another player: its give button opens the cart, whose buy opens the sending, whose confirmed send gives
+    // the cart's first good to that player.
+    [Fact]
+    public void CartOfTheMallForAPresentSendsItsGoodToTheReceiver()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
+            {
+                ClientLoginTests.Frames(1);
+            }
+            PresentSystem.Instance.ShowBeginSendPresentUI(10002, "Bob", 0, string.Empty, null, null);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "ShopMain(Clone)/Main/Button/DonateButton") != null);
+            MallItem rose = new MallItem();
+            rose.ItemId = 60103;
+            rose.ItemType = (int)EBagItemType.Props;
+            rose.ForeverCurrencyCount = 10;
+            ShoppingCart.Instance.AddItem(rose);
+
+            UICamera.Click(GameObject.Find(Root + "ShopMain(Clone)/Main/Button/DonateButton"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "ShoppingCart(Clone)/Main/BuyButton") != null);
+            UICamera.Click(GameObject.Find(Root + "ShoppingCart(Clone)/Main/BuyButton"));
+            DynamicUI ui = GlobalScriptInstanceMgr.Instance._DynamicUI;
+            ClientLoginTests.RunUntil(() => ui.CommonSendPresentUI != null && ui.CommonSendPresentUI.IsActive());
+            new GameObject("SendButton").AddComponent<CommonSendPresentEvent>().SendMessage("OnSendBtnClick");
+            ClientLoginTests.Frames(5);
+            MessageBox.Instance.OK();
+
+            CSDonateMsg sent = MatchRoomTests.Read<CSDonateMsg>(server);
+            Assert.Equal(10002, sent.ReciveCharId);
+            Assert.Equal(60103, sent.Item.ItemId);
+            Assert.Equal(1, sent.Item.Count);
+        }
+        finally
+        {
+            MessageBox.Instance.ForceHideAll(true);
+            ShoppingCart.Instance.Reset();
+            PresentSystem.Instance.CloseBeginSendPresentUI();
+            Mall.Instance.ClearData();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+}
