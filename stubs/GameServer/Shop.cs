@@ -23,6 +23,9 @@ namespace GameServer
         public string OrderCode;
         /// <summary>The point orders this player exchanged.</summary>
         public List<PointOrderInfo> PointOrders = new List<PointOrderInfo>();
+        /// <summary>Whether the GM prize was announced on this connection (at the first mall visit) and taken.</summary>
+        public bool GMPrizeTold;
+        public bool GMPrizeTaken;
     }
 
     public partial class Server
@@ -92,6 +95,11 @@ namespace GameServer
         // The goods of the asked categories for the asked sex (props for both), from StartIndex.
         static void OnCSQueryMallMsg(Client client, CSQueryMallMsg msg)
         {
+            if (!client.Player.GMPrizeTold)
+            {
+                client.Player.GMPrizeTold = true;
+                client.Send(new SCNewGMPrizesMsg { PrizeFieldInfos = new List<PrizeFieldInfo> { GMPrizeField } });
+            }
             List<MallItem> all = new List<MallItem>();
             foreach (Goods g in Catalogue)
             {
@@ -256,12 +264,59 @@ namespace GameServer
             result.TargetCharIds = msg.TargetCharIds ?? new List<long>();
             result.FuncRespParamList = new List<FuncParam>();
             result.Result = entry != null && entry.Count >= count;
+            // A lucky gift (its use function 24) gives two of its three prizes, the server's pick, told in the result's function answer.
+            List<ItemPrize> prizes = new List<ItemPrize>();
+            if (result.Result && entry.TemplateId == LuckyGiftId)
+            {
+                int left = new Random().Next(LuckyGiftPrizes.Count);
+                prizes = LuckyGiftPrizes.FindAll(p => LuckyGiftPrizes.IndexOf(p) != left);
+                result.FuncRespParamList.Add(new FuncParam { FuncId = 24, Param = ClientThriftSerialize.Serialize(new FuncRespParam24 { ItemPrizeList = prizes }) });
+            }
             client.Send(result);
             if (result.Result)
             {
                 TakeItem(client, entry, count);
                 OpenBox(client, entry.TemplateId);
             }
+            if (prizes.Count > 0)
+            {
+                client.Send(new SCAddBagItemsMsg { BaseItems = prizes.ConvertAll(p => GiveItem(client.Player, p.ItemId, p.Count, -1)) });
+            }
+        }
+
+        const int LuckyGiftId = 60107;
+        static readonly List<ItemPrize> LuckyGiftPrizes = new List<ItemPrize>
+        {
+            new ItemPrize { ItemId = 60103, Count = 1 }, new ItemPrize { ItemId = 60102, Count = 1 }, new ItemPrize { ItemId = 60105, Count = 1 },
+        };
+
+        // The GM prize (announced at the first mall visit): 100 gift points and two lucky gifts, taken once.
+        static readonly PrizeFieldInfo GMPrizeField = new PrizeFieldInfo { PrizeType = PrizeType.GM_PRIZE, Id = 1, Param = 0 };
+
+        static void OnLeaveShop(Client client)
+        {
+            if (client.Player != null) client.Player.GMPrizeTold = false;
+        }
+
+        static void OnCSQueryCommonPrizeMsg(Client client, CSQueryCommonPrizeMsg msg)
+        {
+            PrizeInfo prize = new PrizeInfo { PrizeName = "Welcome gift", ReasonInfo = "your first visit to the mall" };
+            prize.MoneyPrizes = new List<MoneyPrize> { new MoneyPrize { CurrencyType = 1, Count = 100 } };
+            prize.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = LuckyGiftId, Count = 2, ValidTimeType = (byte)EShopBuyTime.Forever } };
+            client.Send(new SCUserPrizeInfosMsg { Prize = prize, PrizeFieldInfos = msg.PrizeFieldInfo });
+        }
+
+        static void OnCSGetGMPrizeMsg(Client client, CSGetGMPrizeMsg msg)
+        {
+            bool ok = msg.PrizeType == PrizeType.GM_PRIZE && msg.Id == GMPrizeField.Id && !client.Player.GMPrizeTaken;
+            if (ok)
+            {
+                client.Player.GMPrizeTaken = true;
+                client.Player.Info.Coupon += 100;
+                SendMoney(client);
+                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, LuckyGiftId, 2, -1) } });
+            }
+            client.Send(new SCOperResultMsg { OperType = ResultOperType.GET_GM_PRIZE, Result = ok ? 1 : 0 });
         }
 
         /// <summary>Takes count of the bag entry and tells the client its new count, or that it is gone.</summary>
@@ -320,6 +375,38 @@ namespace GameServer
             client.Send(new SCRechargeSuccOrderListMsg());
         }
 
+        // The recharge award activities (first recharge, recharge total, days in a row): each prize with the player's
+        // progress, which stays 0 because the payment stand-in pays nothing, so none can be taken. Other types: false.
+        static readonly Dictionary<GMActivityType, (int Goal, string Text)[]> RechargeAwards = new Dictionary<GMActivityType, (int, string)[]>
+        {
+            { GMActivityType.FIRSTRECHARGE, new[] { (1, "Your first recharge") } },
+            { GMActivityType.RECHARGE, new[] { (60, "Recharge 60 diamonds"), (300, "Recharge 300 diamonds") } },
+            { GMActivityType.CONTIREACHGE, new[] { (3, "Recharge 3 days in a row") } },
+        };
+
+        static bool RechargeActivity(Client client, CSQueryGMActivityInfoMsg msg)
+        {
+            (int Goal, string Text)[] awards;
+            if (!RechargeAwards.TryGetValue(msg.Type, out awards))
+            {
+                return false;
+            }
+            RechargeAndSignInfo activity = new RechargeAndSignInfo { Type = msg.Type, SubType = msg.SubType, Content = "Recharge awards", PrizeList = new List<ActivityPrizeInfo>() };
+            activity.BeginTime = DateTimeOffset.Now.AddDays(-1).ToUnixTimeMilliseconds();
+            activity.EndTime = DateTimeOffset.Now.AddDays(30).ToUnixTimeMilliseconds();
+            for (int i = 0; i < awards.Length; i++)
+            {
+                ActivityPrizeInfo prize = new ActivityPrizeInfo { Index = (byte)i, Content = awards[i].Text, CanGetPrize = false };
+                prize.Param = new List<string> { awards[i].Goal.ToString() };
+                prize.CompletedParam = new List<string> { "0" };
+                prize.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = LuckyGiftId, Count = i + 1 } };
+                prize.MoneyPrizes = new List<MoneyPrize> { new MoneyPrize { CurrencyType = 1, Count = 100 * (i + 1) } };
+                activity.PrizeList.Add(prize);
+            }
+            client.Send(new SCGMActivityListMsg { Activity = activity });
+            return true;
+        }
+
         // Months of red diamond membership and their price in diamonds.
         static readonly List<VIPPrice> VipPrices = new List<VIPPrice>
         {
@@ -353,7 +440,9 @@ namespace GameServer
             }
             else
             {
-                DateTime until = new DateTime(2000 + card.ValidTime / 100000000, card.ValidTime / 1000000 % 100, card.ValidTime / 10000 % 100, card.ValidTime / 100 % 100, card.ValidTime % 100, 0);
+                // From 2022 on yyMMddHHmm passes int's range (the client's own reckoning wraps the same way): read it unsigned.
+                uint valid = unchecked((uint)card.ValidTime);
+                DateTime until = new DateTime(2000 + (int)(valid / 100000000), (int)(valid / 1000000 % 100), (int)(valid / 10000 % 100), (int)(valid / 100 % 100), (int)(valid % 100), 0);
                 card.ValidTime = ValidTime(until.AddMonths(VipPrices[msg.Index].Month));
                 client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
