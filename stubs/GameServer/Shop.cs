@@ -276,6 +276,7 @@ namespace GameServer
             if (result.Result)
             {
                 TakeItem(client, entry, count);
+                OpenBox(client, entry.TemplateId);
             }
             if (prizes.Count > 0)
             {
