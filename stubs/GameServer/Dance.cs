@@ -382,6 +382,7 @@ namespace GameServer
             {
                 return;
             }
+            Competed(player, marks);
             ActGiveItem(client, result.CardItemPrizes[0].ItemId, result.CardItemPrizes[0].Count);
 
             int sourceLevel = player.Info.Level;

@@ -1,7 +1,8 @@
 // Stands in for the game server's rooms and rankings: the room list, creating, joining (with the
 // password of a locked room), seats and observers, ready states, the start of a room's song, settings,
 // invites, kicks, leaving, random join and the quick-match list (the quick starts held until a partner
-// comes), and the ranking lists ordered from this run's players, each song's from its results. Every
+// comes), the ranking lists ordered from this run's players, each song's from its results, and the
+// card's dances and wins a mode (the competition screen) from this run's results. Every
 // change of a room is passed on to the other players in it.
 using System;
 using System.Collections.Generic;
@@ -710,6 +711,40 @@ namespace GameServer
                 marks = SongMarks[key] = new Dictionary<Player, int>();
             }
             marks[player] = Math.Max(mark, marks.GetValueOrDefault(player));
+        }
+
+        /// <summary>A dancer's result, from the dance part's: one more dance in its mode on the player's card (the
+        /// competition screen's dynamic, traditional and battle counts), and a win when first of two or more.</summary>
+        public static void Competed(Player player, List<DanceMarkInfo> marks)
+        {
+            BusinessCardInfo card = player.Card;
+            int won = marks.Count > 1 && player.DanceMarks.Rank == 1 ? 1 : 0;
+            switch ((EDanceMode)player.Dance.Mode)
+            {
+                case EDanceMode.DANCE_MODE_DYNAMIC:
+                    card.DynamicCount++;
+                    card.DynamicWinCount += won;
+                    break;
+                case EDanceMode.DANCE_MODE_TRADITIONAL:
+                    card.TraditionalCount++;
+                    card.TraditionalWinCount += won;
+                    break;
+                case EDanceMode.DANCE_MODE_BATTLE:
+                    card.BattleCount++;
+                    card.BattleWinCount += won;
+                    break;
+            }
+        }
+
+        /// <summary>The competition counts of the player's card, on a card sent out.</summary>
+        static void CompetitionCounts(Player player, BusinessCardInfo card)
+        {
+            card.DynamicCount = player.Card.DynamicCount;
+            card.DynamicWinCount = player.Card.DynamicWinCount;
+            card.TraditionalCount = player.Card.TraditionalCount;
+            card.TraditionalWinCount = player.Card.TraditionalWinCount;
+            card.BattleCount = player.Card.BattleCount;
+            card.BattleWinCount = player.Card.BattleWinCount;
         }
 
         // A ranking: this run's players ordered by what it counts (the pairs' and guilds' boards,

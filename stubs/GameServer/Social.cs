@@ -164,6 +164,7 @@ namespace GameServer
             card.Online = Online(player.Info.CharId) != null;
             card.AvatarList = new List<AvatarInfo>();
             card.VipAvatarList = new List<AvatarInfo>();
+            CompetitionCounts(player, card);
             return card;
         }
 
