@@ -85,6 +85,8 @@ namespace GameServer
         const short TipNoRoom = 394;
         // The room lists' page size (RoomListMgrNew.CACHE_ROOM_COUNT).
         const int RoomPage = 24;
+        // The rooms' scene (SCJoinDanceRoomMsg.SceneId: the stagecfg row of style InviteRoom the room view stands on).
+        const int RoomScene = 3;
 
         static void Tip(Client client, short tipId)
         {
@@ -204,6 +206,7 @@ namespace GameServer
             join.SongId = room.SongId;
             join.SongLvl = room.SongLvl;
             join.StageId = room.StageId;
+            join.SceneId = RoomScene;
             join.Watch = room.Watch;
             join.Members = new List<RoomMemberInfo>();
             foreach (Player m in room.Members)
