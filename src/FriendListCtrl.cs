@@ -220,6 +220,11 @@ public class FriendListCtrl : MonoBehaviour
         {
             cboFriendInfoSummaryTemplate.gameObject.SetActive(false);
         }
+        // a list given before the summaries were made (the screen shows it as it opens) is laid out now
+        if (null != listFriendInfo)
+        {
+            StartCoroutine(RepositionFriendListCoroutine());
+        }
     }
  
     bool OnDragBeginLimit()
