@@ -66,7 +66,8 @@ namespace GameServer
             return client.Player == null ? null : client.Player.Mails.Find(m => m.Mail.MailId == mailId);
         }
 
-        // Newest first, the page after the mail the client got last.
+        // Newest first, the page after the mail the client got last; a mail whose items were taken is the client's
+        // to keep (its own store) and delete, so it is listed no more.
         static void OnCSQueryReciveMailMsg(Client client, CSQueryReciveMailMsg msg)
         {
             SCReciveMailMsg answer = new SCReciveMailMsg();
@@ -74,7 +75,7 @@ namespace GameServer
             for (int i = client.Player.Mails.Count - 1; i >= 0 && answer.Mails.Count < msg.PageSize; i--)
             {
                 Mail mail = client.Player.Mails[i].Mail;
-                if (msg.CurrentMailId == 0 || mail.MailId < msg.CurrentMailId)
+                if (!client.Player.Mails[i].Taken && (msg.CurrentMailId == 0 || mail.MailId < msg.CurrentMailId))
                 {
                     answer.Mails.Add(mail);
                 }
