@@ -106,7 +106,7 @@ namespace GameServer
             }
             Player player = new Player();
             SCUserInfoMsg info = player.Info;
-            info.AccountId = Accounts.Count;
+            info.AccountId = client.Account.Id;
             info.CharId = 10000 + Players.Count + 1;
             info.Name = msg.Name;
             info.Sex = msg.Sex;

@@ -8,6 +8,9 @@ namespace GameServer
     /// <summary>An account: its name, password and its player once it made one.</summary>
     public class Account
     {
+        static int made;
+        /// <summary>The account's number, its player's account id.</summary>
+        public readonly int Id = ++made;
         public string Name;
         public string Password;
         public Player Player;
