@@ -273,7 +273,7 @@ public class DIYLogic
     }
     void DealChangeInfo()
     {
-        if (Mall.Instance.SelectedMallItem.ItemType == (int)EMallItemType.Avatar)
+        if (Mall.Instance.SelectedMallItem.ItemType != (int)EMallItemType.Avatar)
         {
             return;
         }

@@ -143,7 +143,7 @@ namespace GameServer
         static void OnCSBuySingleItemMsg(Client client, CSBuySingleItemMsg msg)
         {
             List<BuyItemInfo> items = new List<BuyItemInfo> { new BuyItemInfo { ItemId = msg.ItemId, Count = msg.Count, ValidTimeType = msg.ValidTimeType } };
-            if (Buy(client, items))
+            if (Buy(client, items, msg.Diyareas))
             {
                 client.Send(new SCBuySingleItemSuccMsg());
             }
@@ -156,8 +156,9 @@ namespace GameServer
         }
 
         // Takes the price of the goods from the player's money and puts them in the bag; with too
-        // little money nothing is taken and the client is told so (system message 19, NO_MONEY).
-        static bool Buy(Client client, List<BuyItemInfo> items)
+        // little money nothing is taken and the client is told so (system message 19, NO_MONEY). A single
+        // good bought after the DIY screen keeps the areas chosen there.
+        static bool Buy(Client client, List<BuyItemInfo> items, AvatarDiyArea diy = null)
         {
             SCUserInfoMsg info = client.Player.Info;
             int[] cost = new int[4];
@@ -185,7 +186,9 @@ namespace GameServer
             foreach (BuyItemInfo buy in items)
             {
                 bool forever = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !FindGoods(buy.ItemId).Item.HaveCurrencyType(EShopBuyTime.Seven);
-                added.Add(GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), forever ? -1 : ValidTime(DateTime.Now.AddDays(7))));
+                BaseItemInfo entry = GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), forever ? -1 : ValidTime(DateTime.Now.AddDays(7)));
+                entry.DiyAreas = entry.Type == 2 ? diy : entry.DiyAreas;
+                added.Add(entry);
             }
             client.Send(new SCAddBagItemsMsg { BaseItems = added });
             return true;
@@ -222,6 +225,11 @@ namespace GameServer
         {
             SCUserInfoMsg info = client.Player.Info;
             client.Send(new SCUpdateCharPropertyMsg { RechargeIb = info.RechargeIb, FreeIb = info.FreeIb, Coupon = info.Coupon, Point = info.Point });
+        }
+
+        // Opening the mall's DIY screen: the client waits for no answer.
+        static void OnCSClickDiyButtonMsg(Client client, CSClickDiyButtonMsg msg)
+        {
         }
 
         // The worn parts become the bag avatars of the ids sent; what was worn goes back to the bag.

@@ -35,11 +35,13 @@ public static class NGUITools
     }
 
     /// <summary>
-    /// The object at the path (names joined by '/') below the parent, or null.
+    /// The object at the path (names joined by '/') below the parent, or null; a path from the
+    /// scene's root ("/UI Root (2D)/...", as screens pass their m_strUIRoot) is looked up from there.
     /// </summary>
     public static GameObject FindChild(GameObject parent, string path)
     {
         if (parent == null) return null;
+        if (path.StartsWith("/")) return GameObject.Find(path);
         Transform t = parent.transform.Find(path);
         return (t != null) ? t.gameObject : null;
     }

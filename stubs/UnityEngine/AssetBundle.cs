@@ -6,6 +6,7 @@
 //     UnityWeb text [name]    the rest of the file is the bytes of a TextAsset
 //     UnityWeb image [name]   the rest of the file is a PNG (or JPEG) image: a Texture2D
 //     UnityWeb audio [name]   the rest of the file is a sound's data: an AudioClip (plays nothing)
+//     UnityWeb material [name] a Material (the rest is skipped; every property is taken to exist)
 //     UnityWeb prefab         the rest is a tree of GameObjects, one item a line:
 //
 //       Name              a GameObject. Every line indented deeper than a GameObject's line, up
@@ -22,7 +23,7 @@
 //   in double quotes with \n, \t, \" and \\ escapes; enums by name; vectors, rects and rotations as
 //   numbers separated by spaces ("0 1.5 0"); colours as "r g b [a]" (0 to 1) or #RRGGBB[AA]; a
 //   GameObject, Transform or component as the path of a GameObject below the root
-//   ("Buttons/OK", "." for the root); arrays and lists as items separated by " | "; null.
+//   ("Buttons/OK", "." for the root); a Mesh as its name (a blank mesh); arrays and lists as items separated by " | "; null.
 //
 // Example:
 //   UnityWeb prefab
@@ -119,6 +120,9 @@ namespace UnityEngine
                     break;
                 case "audio":
                     bundle.main = new AudioClip(assetName, body);
+                    break;
+                case "material":
+                    bundle.main = new Material((Shader)null) { name = assetName };
                     break;
                 case "prefab":
                     bundle.main = new PrefabReader(Encoding.UTF8.GetString(body)).Read();
@@ -321,6 +325,10 @@ namespace UnityEngine
                         }
                     }
                     return list;
+                }
+                if (type == typeof(Mesh))
+                {
+                    return new Mesh { name = Unquote(value) };
                 }
                 if (typeof(Object).IsAssignableFrom(type))
                 {

@@ -5,7 +5,7 @@ namespace UnityEngine
     {
         public Mesh sharedMesh { get; set; }
 
-        public Transform[] bones { get; set; }
+        public Transform[] bones { get; set; } = new Transform[0];
 
         public SkinQuality quality { get; set; }
     }
