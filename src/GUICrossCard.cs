@@ -46,11 +46,11 @@ public class GUICrossCard : GUIBase
         m_obGiftItem5 = GameObject.Find(m_strUIRoot + "/Main/Pokers/Poker5");
 
         //时间文本UI
-        m_lblTimeCountUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, "Main/TimeLeft/Number");
+        m_lblTimeCountUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/Main/TimeLeft/Number");
         //下注操作提示文本UI
-        m_lblCardMessage = NGUITools.FindChildComponent<UILabel>(m_UIObject, "Main/ActivityLabelGroup/ActivityLabel0");
+        m_lblCardMessage = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/Main/ActivityLabelGroup/ActivityLabel0");
         //一局结束消息文本
-        m_lblFinishMessage = NGUITools.FindChildComponent<UILabel>(m_UIObject, "Main/ActivityLabelGroup/ActivityLabel1");
+        m_lblFinishMessage = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/Main/ActivityLabelGroup/ActivityLabel1");
         if (null != m_lblFinishMessage)
         {
             m_lblFinishMessage.gameObject.SetActive(false);
@@ -212,7 +212,7 @@ public class GUICrossCard : GUIBase
         }
         lblItem_m_lblCount.text = CrossCardLogic.Instance.m_CardPrizeLst[CardPrizeLstIdx].Count.ToString();
 
-        UISprite PokerBack = NGUITools.FindChildComponent<UISprite>(m_UIObject, "Main/Pokers/" + szItemName + "/PokerBack");
+        UISprite PokerBack = NGUITools.FindChildComponent<UISprite>(m_UIObject, m_strUIRoot + "/Main/Pokers/" + szItemName + "/PokerBack");
         if (null == PokerBack)
         {
             return;

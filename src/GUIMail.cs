@@ -40,18 +40,18 @@ public class GUIMail : GUIBase
     {
         m_bMoveGrid = false;
         bShowChatWidget = PublicUIMgr.Instance.ShowChatWidget;
-        m_lblMailTitle = NGUITools.FindChildComponent<UILabel>(m_UIObject, "MainUI/Right/Top/Style");
-        m_lblMailFromUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, "MainUI/Right/Info1/Label");
-        m_lblMailContentUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, "MainUI/Right/Info2/Label");
+        m_lblMailTitle = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/MainUI/Right/Top/Style");
+        m_lblMailFromUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/MainUI/Right/Info1/Label");
+        m_lblMailContentUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/MainUI/Right/Info2/Label");
         m_GiftIconItemUI = GameObject.Find(m_strUIRoot + "/MainUI/Right/MiddleArea/GiftIcon/Present0");
         m_GiftIconItemParentUI = GameObject.Find(m_strUIRoot + "/MainUI/Right/MiddleArea/GiftIcon/Grid");
         m_ReayTakeUI = GameObject.Find(m_strUIRoot + "/MainUI/Right/MiddleArea/Received");
         m_OkBtn = GameObject.Find(m_strUIRoot + "/MainUI/Right/MiddleArea/ReceiveButton");
         m_NoMailMsgUI = GameObject.Find(m_strUIRoot + "/MainUI/NoMailStateSprite");
         m_MailContentUI = GameObject.Find(m_strUIRoot + "/MainUI/Right");
-        m_lblUnReadUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, "MainUI/MailPanel/MailNumberGroup/FontMailNoReadNum");
-        m_lblAllMailCountUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, "MainUI/MailPanel/MailNumberGroup/FontMailAllNum");
-        m_GridUI = NGUITools.FindChildComponent<UIGrid>(m_UIObject, "MainUI/Right/MiddleArea/GiftIcon/Grid");
+        m_lblUnReadUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/MainUI/MailPanel/MailNumberGroup/FontMailNoReadNum");
+        m_lblAllMailCountUI = NGUITools.FindChildComponent<UILabel>(m_UIObject, m_strUIRoot + "/MainUI/MailPanel/MailNumberGroup/FontMailAllNum");
+        m_GridUI = NGUITools.FindChildComponent<UIGrid>(m_UIObject, m_strUIRoot + "/MainUI/Right/MiddleArea/GiftIcon/Grid");
         m_DownButtonUI = GameObject.Find(m_strUIRoot + "/MainUI/MailPanel/DownButton");
         m_BtnLeftUI = GameObject.Find(m_strUIRoot + "/MainUI/Right/MiddleArea/LeftButton");
         m_BtnRightUI = GameObject.Find(m_strUIRoot + "/MainUI/Right/MiddleArea/RightButton");
