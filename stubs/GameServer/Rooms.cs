@@ -6,6 +6,7 @@
 // change of a room is passed on to the other players in it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ZenmeTec;
 
 namespace GameServer
@@ -741,14 +742,15 @@ namespace GameServer
             }
         }
 
-        // A ranking: this run's players ordered by what it counts (the pairs' and guilds' boards,
-        // which count what no part keeps, are empty); a song's board, the players who danced it by their best mark.
+        // A ranking: this run's players ordered by what it counts; the lovers' boards, each pair of lovers by its
+        // love value (the relations keep none: 0, as the lover screen shows); the guilds' boards are empty;
+        // a song's board, the players who danced it by their best mark.
         static void OnCSQueryRankListMsg(Client client, CSQueryRankListMsg msg)
         {
             ERankingType type = (ERankingType)msg.RankType;
-            bool pairs = type == ERankingType.Lovers || type == ERankingType.LoversWeek || type == ERankingType.LoversDay
-                || type == ERankingType.GuildexpWeek || type == ERankingType.GuildpopWeek;
-            List<Player> ranked = pairs ? new List<Player>() : Players.FindAll(p => RankScore(p, type) >= 0);
+            bool lovers = type == ERankingType.Lovers || type == ERankingType.LoversWeek || type == ERankingType.LoversDay;
+            bool guilds = type == ERankingType.GuildexpWeek || type == ERankingType.GuildpopWeek;
+            List<Player> ranked = guilds ? new List<Player>() : Players.FindAll(p => RankScore(p, type) >= 0);
             Func<Player, long> score = p => RankScore(p, type);
             if (type == ERankingType.SinglePoints)
             {
@@ -757,32 +759,37 @@ namespace GameServer
                 ranked = new List<Player>(marks.Keys);
                 score = p => marks.GetValueOrDefault(p);
             }
-            ranked.Sort((a, b) => score(b).CompareTo(score(a)));
+            List<Player[]> rows = ranked.OrderByDescending(score).Select(p => new[] { p }).ToList();
+            if (lovers)
+            {
+                score = p => LoverOf(p) == null ? 0 : RelationInfo(LoverOf(p), p).LoveVal;
+                rows = Relations.FindAll(r => r.Lover).Select(r => new[] { r.A, r.B }).OrderByDescending(pair => score(pair[0])).ToList();
+            }
 
             SCRankListMsg answer = new SCRankListMsg();
             answer.RankType = msg.RankType;
             answer.StartRank = msg.StartRank;
             answer.EndRank = msg.EndRank;
-            answer.RankCount = ranked.Count;
+            answer.RankCount = rows.Count;
             if (msg.MuiscQueryParam != null)
             {
                 answer.MuiscQueryParam = msg.MuiscQueryParam;
             }
             answer.RankInfoList = new List<RankInfo>();
-            for (int i = msg.StartRank; i < ranked.Count && i <= msg.EndRank; ++i)
+            for (int i = msg.StartRank; i < rows.Count && i <= msg.EndRank; ++i)
             {
-                Player p = ranked[i];
+                Player[] row = rows[i];
                 RankInfo info = new RankInfo();
-                info.CharIdList = new List<long> { p.Info.CharId };
-                info.NameList = new List<string> { p.Info.Name };
-                info.SexList = new List<byte> { p.Info.Sex };
-                info.HeadIconList = new List<string> { p.Info.HeadIconId ?? string.Empty };
-                info.ActionList = new List<int> { 0 };
-                info.PlayerBaseInfos = new List<PlayerBaseInfo> { BaseInfo(p) };
-                info.Score = score(p);
+                info.CharIdList = row.Select(p => p.Info.CharId).ToList();
+                info.NameList = row.Select(p => p.Info.Name).ToList();
+                info.SexList = row.Select(p => p.Info.Sex).ToList();
+                info.HeadIconList = row.Select(p => p.Info.HeadIconId ?? string.Empty).ToList();
+                info.ActionList = row.Select(p => 0).ToList();
+                info.PlayerBaseInfos = row.Select(BaseInfo).ToList();
+                info.Score = score(row[0]);
                 answer.RankInfoList.Add(info);
             }
-            int self = ranked.IndexOf(client.Player);
+            int self = rows.FindIndex(row => row.Contains(client.Player));
             answer.SelfRank = self >= 0 ? self + 1 : 0;
             answer.SelfScore = score(client.Player);
             client.Send(answer);
