@@ -12,7 +12,8 @@ public class ModeCompetitionSummary : MonoBehaviour
     {
         float winRate = totalCount == 0 ? 0 : (float)winCount / totalCount;
 
-        MESSAGE_ID MsgId = (MESSAGE_ID.SELECT_DYNAMIC_MODE - 1 + (int)mode);
+        // The battle mode's name is its own message: SELECT_DYNAMIC_MODE - 1 + 5 is the download tip's id.
+        MESSAGE_ID MsgId = mode == EDanceMode.DANCE_MODE_BATTLE ? MESSAGE_ID.MODE_BATTLE : (MESSAGE_ID.SELECT_DYNAMIC_MODE - 1 + (int)mode);
         txtModeName.text = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MsgId);
         txtTotalCount.text = totalCount.ToString();
         txtWinRate.text = StringFormat.Format("{0:F2}%", winRate * 100);

@@ -22,6 +22,7 @@ public class CompetitionJobTests
         Assert.Equal("8", GameObject.Find(strGrid + "1/TotalCount").GetComponent<UILabel>().text);
         Assert.Equal("37.50%", GameObject.Find(strGrid + "1/WinRate").GetComponent<UILabel>().text);
         Assert.Equal("0.00%", GameObject.Find(strGrid + "2/WinRate").GetComponent<UILabel>().text);
+        Assert.Equal("Battle", GameObject.Find(strGrid + "5/Mode").GetComponent<UILabel>().text);
         CompetitionMgr.Instance.CloseUI();
         Player.Scene.Run(5);
         DanceScene.Clear();
