@@ -700,6 +700,12 @@ namespace GameServer
         static void OnCSDonateMsg(Client client, CSDonateMsg msg)
         {
             Player receiver = FindPlayer(msg.ReciveCharId);
+            // A membership given from the VIP buy screen: the giver pays as for buying, the receiver becomes a member.
+            if (receiver != null && msg.Item == null && PayVip(client, msg.DiamondIndex))
+            {
+                BecomeMember(receiver, msg.Diamond, msg.DiamondIndex);
+                client.Send(new SCDonateOkMsg());
+            }
             if (receiver == null || msg.Item == null)
             {
                 return;

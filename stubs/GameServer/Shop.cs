@@ -422,31 +422,46 @@ namespace GameServer
         // Membership (or more of it) for the price of the chosen months, paid in diamonds; too little refused as a buy.
         static void OnCSBecomeVIPMsg(Client client, CSBecomeVIPMsg msg)
         {
+            if (PayVip(client, msg.Index))
+            {
+                BecomeMember(client.Player, msg.VipDiamond, msg.Index);
+            }
+        }
+
+        /// <summary>Takes the price of the months at the index from the player's diamonds; too little refused as a buy.</summary>
+        static bool PayVip(Client client, int index)
+        {
             SCUserInfoMsg info = client.Player.Info;
-            if (msg.Index >= VipPrices.Count || VipPrices[msg.Index].Price > info.RechargeIb)
+            if (index >= VipPrices.Count || VipPrices[index].Price > info.RechargeIb)
             {
                 client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
-                return;
+                return false;
             }
-            info.RechargeIb -= VipPrices[msg.Index].Price;
-            info.VipDiamond |= 1 << (int)msg.VipDiamond;
+            info.RechargeIb -= VipPrices[index].Price;
             SendMoney(client);
+            return true;
+        }
+
+        /// <summary>The player becomes a member for the months at the index (bought or given), told if online.</summary>
+        static void BecomeMember(Player player, VipDiamond diamond, int index)
+        {
+            player.Info.VipDiamond |= 1 << (int)diamond;
             // The membership is the first price's item in the bag, valid for the months bought (or that much longer).
-            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == VipPrices[0].ItemId);
+            BaseItemInfo card = player.Bag.Find(b => b.TemplateId == VipPrices[0].ItemId);
             if (card == null)
             {
-                card = GiveItem(client.Player, VipPrices[0].ItemId, 1, ValidTime(DateTime.Now.AddMonths(VipPrices[msg.Index].Month)));
-                client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
+                card = GiveItem(player, VipPrices[0].ItemId, 1, ValidTime(DateTime.Now.AddMonths(VipPrices[index].Month)));
+                SendToPlayer(player, new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
             }
             else
             {
                 // From 2022 on yyMMddHHmm passes int's range (the client's own reckoning wraps the same way): read it unsigned.
                 uint valid = unchecked((uint)card.ValidTime);
                 DateTime until = new DateTime(2000 + (int)(valid / 100000000), (int)(valid / 1000000 % 100), (int)(valid / 10000 % 100), (int)(valid / 100 % 100), (int)(valid % 100), 0);
-                card.ValidTime = ValidTime(until.AddMonths(VipPrices[msg.Index].Month));
-                client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
+                card.ValidTime = ValidTime(until.AddMonths(VipPrices[index].Month));
+                SendToPlayer(player, new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
-            client.Send(new SCBecomeVIPMsg { VipDiamond = info.VipDiamond });
+            SendToPlayer(player, new SCBecomeVIPMsg { VipDiamond = player.Info.VipDiamond });
         }
 
         // The VIP wardrobe: clothes that members wear without buying; this stand-in has none.
