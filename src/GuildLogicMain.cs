@@ -753,7 +753,8 @@ public class GuildLogicMain
         }
         ZenmeTec.GuildMemInfo info1 = null;
         ZenmeTec.GuildMemInfo info2 = null;
-        foreach (ZenmeTec.GuildMemInfo info in m_GuildMemInfoList)
+        // Each member found is put back into the list (RefreshGuildMemInfo): a copy of the list is walked.
+        foreach (ZenmeTec.GuildMemInfo info in m_GuildMemInfoList.ToArray())
         {
             if (null == info || null == info.PlayBaseInfo)
             {

@@ -87,4 +87,28 @@ public class GuildLogicMainTests
         EventMgr.Instance.UnRegisterEvent(EEventType.Guild_AddMem, onAdd);
         EventMgr.Instance.UnRegisterEvent(EEventType.Guild_MemInfoListUpdate, onUpdate);
     }
+
+    // The leader's target choice hands the guild over: the leader becomes a member, the chosen one the leader.
+    [Fact]
+    public void HandingTheGuildOverSwapsTheLeadersDegree()
+    {
+        TestDataLoader.Install();
+        GuildLogicMain logic = GuildLogicMain.Instance;
+        GuildMemInfo leader = Member(9401);
+        leader.Degree = GuildDegree.DegreeLeader;
+        GuildMemInfo member = Member(9402);
+        SCGuildMemListResultMsg page = new SCGuildMemListResultMsg();
+        page.StartIndex = 0;
+        page.TotalCount = 2;
+        page.MemList = new List<GuildMemInfo> { leader, member };
+        logic.Recv_SCGuildMemListResultMsg(page);
+
+        SCGuildTransferLeaderMsg handed = new SCGuildTransferLeaderMsg();
+        handed.SourceCharId = 9401;
+        handed.TargetCharId = 9402;
+        logic.Recv_SCGuildTransferLeaderMsg(handed);
+        Assert.Equal(GuildDegree.DegreeMember, leader.Degree);
+        Assert.Equal(GuildDegree.DegreeLeader, member.Degree);
+        TestDataLoader.Remove();
+    }
 }

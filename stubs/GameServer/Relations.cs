@@ -256,6 +256,23 @@ namespace GameServer
             }
         }
 
+        // The leader hands the guild over to another member (who comes first in the list); the members are told.
+        static void OnCSTransferDegreeMsg(Client client, CSTransferDegreeMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            Player target = FindPlayer(msg.TransferCharId);
+            if (guild == null || guild.Members[0] != client.Player || target == client.Player || !guild.Members.Contains(target))
+            {
+                return;
+            }
+            guild.Members.Remove(target);
+            guild.Members.Insert(0, target);
+            SCGuildTransferLeaderMsg told = new SCGuildTransferLeaderMsg();
+            told.SourceCharId = client.Player.Info.CharId;
+            told.TargetCharId = target.Info.CharId;
+            SendTo(p => guild.Members.Contains(p), told);
+        }
+
         // Leaving (or dissolving when alone): the members and the player are told.
         static void OnCSQuitGuildMsg(Client client, CSQuitGuildMsg msg)
         {
