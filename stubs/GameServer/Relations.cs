@@ -256,6 +256,23 @@ namespace GameServer
             }
         }
 
+        // The leader hands the guild over to another member (who comes first in the list); the members are told.
+        static void OnCSTransferDegreeMsg(Client client, CSTransferDegreeMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            Player target = FindPlayer(msg.TransferCharId);
+            if (guild == null || guild.Members[0] != client.Player || target == client.Player || !guild.Members.Contains(target))
+            {
+                return;
+            }
+            guild.Members.Remove(target);
+            guild.Members.Insert(0, target);
+            SCGuildTransferLeaderMsg told = new SCGuildTransferLeaderMsg();
+            told.SourceCharId = client.Player.Info.CharId;
+            told.TargetCharId = target.Info.CharId;
+            SendTo(p => guild.Members.Contains(p), told);
+        }
+
         // Leaving (or dissolving when alone): the members and the player are told.
         static void OnCSQuitGuildMsg(Client client, CSQuitGuildMsg msg)
         {
@@ -700,6 +717,12 @@ namespace GameServer
         static void OnCSDonateMsg(Client client, CSDonateMsg msg)
         {
             Player receiver = FindPlayer(msg.ReciveCharId);
+            // A membership given from the VIP buy screen: the giver pays as for buying, the receiver becomes a member.
+            if (receiver != null && msg.Item == null && PayVip(client, msg.DiamondIndex))
+            {
+                BecomeMember(receiver, msg.Diamond, msg.DiamondIndex);
+                client.Send(new SCDonateOkMsg());
+            }
             if (receiver == null || msg.Item == null)
             {
                 return;
