@@ -2,7 +2,8 @@
 // (Rooms.cs starts it), the dance's steps (prepare, show, start), the judged inputs the client reports,
 // and the result with experience and money, which brings a level-up when the level line is crossed;
 // a room's result, with every dancer's marks, comes once all of them have finished, and the cross card's prizes;
-// pass mode's stage (its song, mode and star prizes) for each chapter operation.
+// pass mode's stage (its song, mode and star prizes) for each chapter operation; the lovers' games' answers (the
+// touch heart's judgement timed by basecfg's HeartBeat times, as the client waits for it).
 // See Server.cs.
 using System;
 using System.Collections.Generic;
@@ -28,6 +29,9 @@ namespace GameServer
         public int ChapterSong;
         /// <summary>The lovers' privity test: the answer given (-1 none yet).</summary>
         public int LoversAnswer = -1;
+        /// <summary>The touch-heart game: how far the heart has moved by the last report, and the judgement's timer.</summary>
+        public int TouchHeartIndex;
+        public System.Threading.Timer TouchHeartJudge;
     }
 
     public partial class Server
@@ -266,7 +270,7 @@ namespace GameServer
         }
 
         // A lovers' game's answer: the privity test's once every dancer of the room has answered (the same answer a
-        // perfect, 1000 marks), the touch heart's last report (the heart moved all the way a perfect, half of it a good).
+        // perfect, 1000 marks); the touch heart's reports are kept for its judgement (OnCSDancePeriodMsg).
         static void OnCSLoversGameMsg(Client client, CSLoversGameMsg msg)
         {
             Player player = client.Player;
@@ -293,9 +297,8 @@ namespace GameServer
             }
             else if (msg.TouchHeartGameReq != null)
             {
-                int moved = msg.TouchHeartGameReq.Index;
-                EInputResult result = moved >= 5 ? EInputResult.EInputResult_Perfect : moved * 2 >= 5 ? EInputResult.EInputResult_Good : EInputResult.EInputResult_Miss;
-                answer.TouchHeartGameResp = new LoversTouchHeartGameResp { Result = (byte)result, Mark = result == EInputResult.EInputResult_Perfect ? 1000 : result == EInputResult.EInputResult_Good ? 300 : 0 };
+                player.TouchHeartIndex = msg.TouchHeartGameReq.Index;
+                return;
             }
             else
             {
@@ -305,6 +308,33 @@ namespace GameServer
             {
                 Online(p.Info.CharId)?.Send(answer);
             }
+        }
+
+        // A touch-heart game section begins (period 3): the client shows the judgement only in its result state, which
+        // comes after basecfg's HeartBeat ReadyTime, StartTime (the touching) and MiddleTime (the wait); the judgement is
+        // sent half a second into it. The heart's place out of its last (redhearttype MaxMove - 1): all the way a perfect,
+        // three quarters a great, half a good, with HeartBeat's awards.
+        static void OnCSDancePeriodMsg(Client client, CSDancePeriodMsg msg)
+        {
+            Player player = client.Player;
+            if (player == null || msg.Period != 3 || msg.GameType != (byte)EAthleticsGameType.TouchHeart)
+            {
+                return;
+            }
+            HeartBeatCfg beat = ReadTable(new BaseCfg(), "basecfg").DancePartner.HeartBeat;
+            int last = ReadTable(new RedHeartTypeArray(), "redhearttype").VRedHeartType.Find(r => r.Type == (int)ETouchHeartType.Click).MaxMove - 1;
+            player.TouchHeartIndex = 0;
+            player.TouchHeartJudge?.Dispose();
+            player.TouchHeartJudge = new System.Threading.Timer(_ =>
+            {
+                lock (Lock)
+                {
+                    int moved = player.TouchHeartIndex;
+                    EInputResult result = moved >= last ? EInputResult.EInputResult_Perfect : moved * 4 >= last * 3 ? EInputResult.EInputResult_Great : moved * 2 >= last ? EInputResult.EInputResult_Good : EInputResult.EInputResult_Miss;
+                    int mark = result == EInputResult.EInputResult_Perfect ? beat.PerfectAward : result == EInputResult.EInputResult_Great ? beat.GreatAward : result == EInputResult.EInputResult_Good ? beat.GoodAward : beat.MissAward;
+                    client.Send(new SCLoversGameMsg { GameIndex = msg.Index, TouchHeartGameResp = new LoversTouchHeartGameResp { Result = (byte)result, Mark = mark } });
+                }
+            }, null, (int)((beat.ReadyTime + beat.StartTime + beat.MiddleTime + 0.5f) * 1000), System.Threading.Timeout.Infinite);
         }
 
         // Battle: the dancers in turn to team A and B (two a team at most), each the team's first or second.
@@ -605,19 +635,18 @@ namespace GameServer
             return prizes;
         }
 
-        // The client's popularitylevel table ("UnityWeb text" line, then the Thrift binary), read once.
+        // The client's popularitylevel table, read once.
         static List<PopularityLevel> PopularityLevels()
         {
-            if (s_PopularityLevels == null)
-            {
-                string path = Path.Combine(UnityEngine.Application.streamingAssetsPath, "TxtData/popularitylevel_txtpkg.bytes");
-                byte[] bytes = File.ReadAllBytes(path);
-                int start = Array.IndexOf(bytes, (byte)'\n') + 1;
-                PopularityLevelArray table = new PopularityLevelArray();
-                ClientThriftSerialize.DeSerialize(table, bytes[start..]);
-                s_PopularityLevels = table.VPopularityLevel;
-            }
-            return s_PopularityLevels;
+            return s_PopularityLevels ??= ReadTable(new PopularityLevelArray(), "popularitylevel").VPopularityLevel;
+        }
+
+        // One of the client's tables ("UnityWeb text" line, then the Thrift binary).
+        static T ReadTable<T>(T table, string name) where T : Thrift.Protocol.TBase
+        {
+            byte[] bytes = File.ReadAllBytes(Path.Combine(UnityEngine.Application.streamingAssetsPath, "TxtData/" + name + "_txtpkg.bytes"));
+            ClientThriftSerialize.DeSerialize(table, bytes[(Array.IndexOf(bytes, (byte)'\n') + 1)..]);
+            return table;
         }
 
         // A dancer who leaves no longer holds up his room's result.
