@@ -46,7 +46,10 @@ public class FruitSlotsMgrTests
             EventMgr.Instance.UnRegisterEvent(EEventType.UpdateDeleteItem, (HandleEvent)Delegate.CreateDelegate(typeof(HandleEvent), mgr, "UpdateDeleteItem"));
         }
         Single.SetValue(null, saved);
-        MatchRoomTests.SignOut(listener);
+        if (listener != null)
+        {
+            MatchRoomTests.SignOut(listener);
+        }
     }
 
     [Fact]
@@ -91,6 +94,41 @@ public class FruitSlotsMgrTests
         finally
         {
             Stop(listener, saved);
+        }
+    }
+
+    // A spin's answer on the slots' own view: the places drawn light up and a place drawn twice counts two.
+    [Fact]
+    public void TheDrawnPlacesLightUpOnTheViewAndARepeatIsCounted()
+    {
+        const string Grid = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/FruitSlotsUI(Clone)/Main/RightArea/IconArea/Grid/";
+        object saved = Single.GetValue(null);
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        try
+        {
+            Single.SetValue(null, null);
+            GlobalScriptInstanceMgr.Instance._PlayerControl.CreateControlPlayer(false);
+            FruitSlotsMgr.Instance.SetSlotItem(61008);
+            GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.FruitSlotsUI, GUIBase.EUIShowType.Main);
+            Player.Scene.Run(30);
+            GUIFruitSlots ui = GlobalScriptInstanceMgr.Instance._DynamicUI.FruitSlotsUI;
+            List<SlotDrawResult> drawn = new List<SlotDrawResult> { new SlotDrawResult { Position = 3 }, new SlotDrawResult { Position = 3 }, new SlotDrawResult { Position = 7 } };
+
+            ui.ShowSlotResults(new SCSlotDoDrawMsg { Result = drawn });
+            ui.ShowTwinkleHightLight();
+
+            string screen = Player.Screen.Print().Replace("  ", "");
+            Assert.Contains("Icon03\nSliceBack [sprite SliceBack_2]", screen);
+            Assert.Contains("Icon07\nSliceBack [sprite SliceBack_2]", screen);
+            Assert.Equal("2", UnityEngine.GameObject.Find(Grid + "Icon03/Number").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.FruitSlotsUI);
+            Player.Scene.Run(5);
+            Stop(null, saved);
+            DanceScene.Clear();
         }
     }
 }
