@@ -37,13 +37,19 @@ public class UISprite : UIWidget
     }
 
     /// <summary>
-    /// The atlas entry named by spriteName (null when the atlas has none).
+    /// The atlas entry named by spriteName (null when the atlas has none; the first one when no name is given).
     /// </summary>
     public UIAtlas.Sprite sprite
     {
         get
         {
             if (mSprite == null && mAtlas != null) mSprite = mAtlas.GetSprite(mSpriteName);
+            // As NGUI: with no name given, an atlas sprite shows the atlas's first sprite and takes its name.
+            if (mSprite == null && mAtlas != null && string.IsNullOrEmpty(mSpriteName) && mAtlas.spriteList.Count > 0)
+            {
+                mSprite = mAtlas.spriteList[0];
+                mSpriteName = mSprite.name;
+            }
             // No art here: without an atlas a named sprite is a blank one.
             if (mSprite == null && mAtlas == null && !string.IsNullOrEmpty(mSpriteName)) mSprite = new UIAtlas.Sprite { name = mSpriteName };
             return mSprite;

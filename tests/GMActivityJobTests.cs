@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using ZenmeTec;
+
+// A GM activity's Awards button as the run took it: the award bag opens over the activity menu and lists the
+// activity's item and money prizes; an activity not yet done has no receive button.
+public class GMActivityJobTests
+{
+    static readonly FieldInfo Infos = typeof(GMActivePublishLogic).GetField("m_GmActivityInfos", BindingFlags.NonPublic | BindingFlags.Instance);
+    const string Bag = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/AwardBag(Clone)/";
+
+    [Fact]
+    public void TheAwardsOfAnActivityNotDoneAreListedWithoutAReceiveButton()
+    {
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        try
+        {
+            GMActivityInfo info = new GMActivityInfo { ActiviyId = 4, State = 0 };
+            info.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = 61001, Count = 1 } };
+            info.MoneyPrizes = new List<MoneyPrize> { new MoneyPrize { CurrencyType = 1, Count = 500 } };
+            Infos.SetValue(GMActivePublishLogic.Instance, new List<GMActivityInfo> { info });
+
+            GMActivePublishLogic.Instance.OpenAwardBag(4);
+            Player.Scene.Run(30);
+
+            string red = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(61001).SzName + " X1";
+            Assert.StartsWith(red, GameObject.Find(Bag + "ItemPanel/Grid/0/AwardLabel").GetComponent<UILabel>().text);
+            Assert.EndsWith(" X500", GameObject.Find(Bag + "ItemPanel/Grid/1/AwardLabel").GetComponent<UILabel>().text);
+            Assert.Null(GameObject.Find(Bag + "ReceiveButton"));
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.AwardBag);
+            Player.Scene.Run(5);
+            Infos.SetValue(GMActivePublishLogic.Instance, null);
+            AwardBagMgr.Instance.ClearAwardBag();
+            DanceScene.Clear();
+        }
+    }
+}
