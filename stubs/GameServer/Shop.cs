@@ -54,6 +54,7 @@ namespace GameServer
             Sale(60102, "Party Popper", 2, 0, 4, 0, 0, 0, 3, 20),
             Sale(60103, "Rose", 2, 0, 4, 0, 0, 0, 3, 10),
             Sale(60104, "Rename Card", 2, 0, 4, 0, 0, 0, 3, 100),
+            Sale(61102, "Wedding Card", 2, 0, 4, 0, 0, 0, 3, 100),
             // Gifts (first category 4), the mall's tab when giving presents.
             Sale(60103, "Rose", 2, 4, 4, 0, 0, 0, 3, 10),
             Sale(60102, "Party Popper", 2, 4, 4, 0, 0, 0, 3, 20),
