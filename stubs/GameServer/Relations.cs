@@ -23,6 +23,7 @@ namespace GameServer
         public Player A;
         public Player B;
         public bool Lover;
+        public bool Married;
         public Dictionary<Player, string> Names = new Dictionary<Player, string>();
         public Dictionary<Player, string> Moods = new Dictionary<Player, string>();
 

@@ -291,6 +291,27 @@ namespace GameServer
             ChapterQuickStart(client, room);
         }
 
+        // The groom (the wedding room's leader, his lover in seat 1) moves the wedding on; everyone in the room
+        // is told the step, and at its end the two are married (FriendType 3).
+        static void OnCSNextWeddingStepMsg(Client client, CSNextWeddingStepMsg msg)
+        {
+            Player p = client.Player;
+            Room room = p.Room;
+            Relation lovers = LoverOf(p);
+            if (room == null || room.Type != CreateRoomType.WEDDING || room.LeaderId != p.Info.CharId
+                || lovers == null || room.Seats[1] != lovers.Other(p))
+            {
+                return;
+            }
+            SendToRoom(room, new SCWeddingStepMsg { NextWeddingStep = msg.NextWeddingStep }, null);
+            if (msg.NextWeddingStep == WeddingStep.WEDDING_END)
+            {
+                lovers.Married = true;
+                SendToPlayer(lovers.A, new SCUpdateCharPropertyMsg { FriendType = 3 });
+                SendToPlayer(lovers.B, new SCUpdateCharPropertyMsg { FriendType = 3 });
+            }
+        }
+
         static void OnCSJoinDanceRoomMsg(Client client, CSJoinDanceRoomMsg msg)
         {
             Room room = Rooms.Find(r => r.Id == msg.RoomId);
