@@ -103,6 +103,51 @@ public class RelationsJobTests
         }
     }
 
+    // The wedding card used from the bag asks first; confirmed, it opens the room creation as a wedding room, whose
+    // create button asks the server for a wedding room.
+    [Fact]
+    public void WeddingCardCreatesAWeddingRoom()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        System.Reflection.FieldInfo switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        object saved = switches.GetValue(ServerInfoMgr.Instance);
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.WeddingRoom);
+            BaseItem card = new BaseItem();
+            card.NId = 61102;
+            card.EFirstType = ItemFirstType.ItemFirstType_WeddingRoom;
+            card.Attribute = 1 << (int)PropsItem.EItemAttr.CanUse;
+            BaseItemArray table = new BaseItemArray();
+            table.VBaseItem = new List<BaseItem> { card };
+            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(table));
+            Bag.Instance.AddProps(Prop(902, 61102));
+            for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
+            {
+                ClientLoginTests.Frames(1);
+            }
+
+            Bag.Instance.UseItem(902, 1);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton") != null);
+            UICamera.Click(GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "CreateRoomUI(Clone)/Main/OKButton") != null);
+            Assert.NotNull(GameObject.Find(Root + "CreateRoomUI(Clone)/Main/ChannelInstall/WeddingRoomGroup"));
+            Assert.Null(GameObject.Find(Root + "CreateRoomUI(Clone)/Main/ChannelInstall/Popup"));
+            UICamera.Click(GameObject.Find(Root + "CreateRoomUI(Clone)/Main/OKButton"));
+            CSCreateDanceRoomMsg create = MatchRoomTests.Read<CSCreateDanceRoomMsg>(server);
+            Assert.Equal(CreateRoomType.WEDDING, create.RoomType);
+            Assert.Equal(RoomChannel.WEDDING, create.Channel);
+        }
+        finally
+        {
+            switches.SetValue(ServerInfoMgr.Instance, saved);
+            Bag.Instance.ClearProps();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
     // A present from the mall opened for another player: its give button opens the cart, whose buy opens the sending, whose confirmed send gives
     // the cart's first good to that player.
     [Fact]
