@@ -18,7 +18,30 @@ public class RelationsJobTests
         return item;
     }
 
+    // A usable card of the given first type, as a table row and in the bag.
+    static void BagCard(long instanceId, int templateId, ItemFirstType eType)
+    {
+        BaseItem card = new BaseItem();
+        card.NId = templateId;
+        card.EFirstType = eType;
+        card.Attribute = 1 << (int)PropsItem.EItemAttr.CanUse;
+        BaseItemArray table = new BaseItemArray();
+        table.VBaseItem = new List<BaseItem> { card };
+        MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(table));
+        Bag.Instance.AddProps(Prop(instanceId, templateId));
+    }
+
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
+    static readonly System.Reflection.FieldInfo Switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+    // The lobby that the sign-in leads to replaces the screens open then: it comes first.
+    static void ToLobby()
+    {
+        for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
+        {
+            ClientLoginTests.Frames(1);
+        }
+    }
 
     // The friend screen's lover tab opens the lover screen, whose gift button (of one not married) asks the server for
     // the gift of that lover.
@@ -27,11 +50,10 @@ public class RelationsJobTests
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        System.Reflection.FieldInfo switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-        object saved = switches.GetValue(ServerInfoMgr.Instance);
+        object saved = Switches.GetValue(ServerInfoMgr.Instance);
         try
         {
-            switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover);
+            Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover);
             PlayerChatTests.SignIn(listener);
             SCBeLoversResultMsg lovers = new SCBeLoversResultMsg();
             lovers.Info = new ZenmeTec.CloseFriendInfo();
@@ -39,11 +61,7 @@ public class RelationsJobTests
             PlayerChatTests.Receive(SCMessageType.SC_BE_LOVERS_RESULT_MSG, lovers, () => LoverLogicMain.Instance.IsHaveLover);
             PlayerChatTests.Drain();
 
-            // The lobby that the sign-in leads to replaces the screens open then: it comes first.
-            for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
-            {
-                ClientLoginTests.Frames(1);
-            }
+            ToLobby();
             FriendLogicMain.Instance.OpenFriendUI(EFriendUIPage.Friend);
             ClientLoginTests.RunUntil(() => GameObject.Find(Root + "FriendMain(Clone)") != null);
             UICamera.Click(GameObject.Find(Root + "FriendMain(Clone)/MainUI/SelectionArea/BtnPanel/Grid/06Lover/Button"));
@@ -53,7 +71,7 @@ public class RelationsJobTests
         }
         finally
         {
-            switches.SetValue(ServerInfoMgr.Instance, saved);
+            Switches.SetValue(ServerInfoMgr.Instance, saved);
             PlayerChatTests.SignOut(listener);
         }
     }
@@ -68,14 +86,7 @@ public class RelationsJobTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            BaseItem card = new BaseItem();
-            card.NId = 60106;
-            card.EFirstType = ItemFirstType.ItemFirstType_GuildRename;
-            card.Attribute = 1 << (int)PropsItem.EItemAttr.CanUse;
-            BaseItemArray table = new BaseItemArray();
-            table.VBaseItem = new List<BaseItem> { card };
-            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(table));
-            Bag.Instance.AddProps(Prop(901, 60106));
+            BagCard(901, 60106, ItemFirstType.ItemFirstType_GuildRename);
             DynamicUI ui = GlobalScriptInstanceMgr.Instance._DynamicUI;
 
             Bag.Instance.UseItem(901, 1);
@@ -110,24 +121,13 @@ public class RelationsJobTests
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        System.Reflection.FieldInfo switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-        object saved = switches.GetValue(ServerInfoMgr.Instance);
+        object saved = Switches.GetValue(ServerInfoMgr.Instance);
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.WeddingRoom);
-            BaseItem card = new BaseItem();
-            card.NId = 61102;
-            card.EFirstType = ItemFirstType.ItemFirstType_WeddingRoom;
-            card.Attribute = 1 << (int)PropsItem.EItemAttr.CanUse;
-            BaseItemArray table = new BaseItemArray();
-            table.VBaseItem = new List<BaseItem> { card };
-            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(table));
-            Bag.Instance.AddProps(Prop(902, 61102));
-            for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
-            {
-                ClientLoginTests.Frames(1);
-            }
+            Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.WeddingRoom);
+            BagCard(902, 61102, ItemFirstType.ItemFirstType_WeddingRoom);
+            ToLobby();
 
             Bag.Instance.UseItem(902, 1);
             ClientLoginTests.RunUntil(() => GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton") != null);
@@ -142,7 +142,7 @@ public class RelationsJobTests
         }
         finally
         {
-            switches.SetValue(ServerInfoMgr.Instance, saved);
+            Switches.SetValue(ServerInfoMgr.Instance, saved);
             Bag.Instance.ClearProps();
             MatchRoomTests.SignOut(listener);
         }
@@ -158,10 +158,7 @@ public class RelationsJobTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
-            {
-                ClientLoginTests.Frames(1);
-            }
+            ToLobby();
             PresentSystem.Instance.ShowBeginSendPresentUI(10002, "Bob", 0, string.Empty, null, null);
             ClientLoginTests.RunUntil(() => GameObject.Find(Root + "ShopMain(Clone)/Main/Button/DonateButton") != null);
             MallItem rose = new MallItem();
