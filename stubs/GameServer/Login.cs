@@ -141,7 +141,7 @@ namespace GameServer
             return info;
         }
 
-        // The user info, then the bag and the body: the body's answer takes the client into the lobby.
+        // The user info, then the bag and the body: the body's answer takes the client into the lobby; a married player is told so.
         static void Enter(Client client, Player player)
         {
             Client other = Online(player.Info.CharId);
@@ -161,6 +161,11 @@ namespace GameServer
             body.AvatarItems = new List<AvatarItemInfo>(player.Body);
             body.VipAvatarInfoList = new List<AvatarInfo>();
             client.Send(body);
+            Relation lovers = LoverOf(player);
+            if (lovers != null && lovers.Married)
+            {
+                client.Send(new SCUpdateCharPropertyMsg { FriendType = 3 });
+            }
         }
     }
 }
