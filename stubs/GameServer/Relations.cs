@@ -746,6 +746,12 @@ namespace GameServer
             receiver.Gifts.Insert(0, gift);
             GiveToPlayer(receiver, item.ItemId, Math.Max(1, item.Count));
             client.Send(new SCDonateOkMsg());
+            // A present to the couple in the wishes of their wedding counts as a wish; the room is told the count.
+            Room wedding = sender.Room;
+            if (wedding != null && wedding.Step == WeddingStep.WEDDING_BLESS && receiver.Room == wedding && (uint)wedding.SeatOf(receiver) < 2)
+            {
+                SendToRoom(wedding, new SCWeddingBlessCountMsg { BlessCount = ++wedding.Blesses }, null);
+            }
             Client receiverClient = Online(receiver.Info.CharId);
             if (receiverClient != null)
             {

@@ -29,6 +29,10 @@ namespace GameServer
         public readonly Player[] Seats = new Player[4];
         public readonly List<Player> Observers = new List<Player>();
         public readonly Dictionary<long, byte> Ready = new Dictionary<long, byte>();
+        // A wedding room's step, its wishes and the guest asked to be its witness.
+        public WeddingStep Step;
+        public int Blesses;
+        public long WitnessAsked;
 
         /// <summary>Everyone in the room, seated or watching.</summary>
         public IEnumerable<Player> Members
@@ -303,6 +307,7 @@ namespace GameServer
             {
                 return;
             }
+            room.Step = msg.NextWeddingStep;
             SendToRoom(room, new SCWeddingStepMsg { NextWeddingStep = msg.NextWeddingStep }, null);
             if (msg.NextWeddingStep == WeddingStep.WEDDING_END)
             {
@@ -310,6 +315,120 @@ namespace GameServer
                 SendToPlayer(lovers.A, new SCUpdateCharPropertyMsg { FriendType = 3 });
                 SendToPlayer(lovers.B, new SCUpdateCharPropertyMsg { FriendType = 3 });
             }
+        }
+
+        // A player who has loaded the wedding room is told a started wedding's step and its wishes so far.
+        static void OnCSFinishLoadWeddingResourceMsg(Client client, CSFinishLoadWeddingResourceMsg msg)
+        {
+            Room room = client.Player.Room;
+            if (room != null && room.Type == CreateRoomType.WEDDING && room.Step != WeddingStep.WEDDING_INIT)
+            {
+                client.Send(new SCWeddingStepMsg { NextWeddingStep = room.Step });
+                client.Send(new SCWeddingBlessCountMsg { BlessCount = room.Blesses });
+            }
+        }
+
+        // The groom asks a guest of his wedding (not in the first three seats) to be its witness.
+        static void OnCSInviteWeddingWitnessMsg(Client client, CSInviteWeddingWitnessMsg msg)
+        {
+            Room room = client.Player.Room;
+            Player witness = FindPlayer(msg.WitnessId);
+            if (room == null || room.Type != CreateRoomType.WEDDING || room.LeaderId != client.Player.Info.CharId
+                || witness == null || witness.Room != room || (uint)room.SeatOf(witness) < 3)
+            {
+                return;
+            }
+            room.WitnessAsked = witness.Info.CharId;
+            SendToPlayer(witness, new SCAskWeddingWitnessMsg { LeaderCharId = room.LeaderId });
+        }
+
+        // The asked guest who accepts takes the witness's seat (2); who sat there takes the guest's place.
+        static void OnCSAssignWeddingWitnessMsg(Client client, CSAssignWeddingWitnessMsg msg)
+        {
+            Player p = client.Player;
+            Room room = p.Room;
+            if (room == null || room.WitnessAsked != p.Info.CharId)
+            {
+                return;
+            }
+            room.WitnessAsked = 0;
+            Player old = room.Seats[2];
+            int seat = room.SeatOf(p);
+            if (!msg.Accept || seat == 2)
+            {
+                return;
+            }
+            if (seat >= 0)
+            {
+                MoveSeat(room, p, seat, -1);
+            }
+            if (old != null)
+            {
+                MoveSeat(room, old, 2, -1);
+            }
+            MoveSeat(room, p, -1, 2);
+            if (old != null && seat >= 0)
+            {
+                MoveSeat(room, old, -1, seat);
+            }
+        }
+
+        // Stands the player up from a seat to the observers (to = -1) or sits an observer down (from = -1); the room is told.
+        static void MoveSeat(Room room, Player p, int from, int to)
+        {
+            if (to < 0)
+            {
+                room.Seats[from] = null;
+                room.Observers.Add(p);
+                SendToRoom(room, new SCStandUpMsg { CharId = p.Info.CharId, SeatId = from }, null);
+                return;
+            }
+            room.Observers.Remove(p);
+            room.Seats[to] = p;
+            SendToRoom(room, new SCSitDownMsg { CharId = p.Info.CharId, SeatId = to }, null);
+        }
+
+        // The groom thanks the guests: he pays the guests' diamonds (shared among the guests) and the witness's; each of
+        // them gets the diamonds and a thank-you mail (the groom's name, the diamonds).
+        static void OnCSWeddingThankMsg(Client client, CSWeddingThankMsg msg)
+        {
+            Player p = client.Player;
+            Room room = p.Room;
+            if (room == null || room.Type != CreateRoomType.WEDDING || room.LeaderId != p.Info.CharId)
+            {
+                return;
+            }
+            List<Player> guests = room.Members.Where(m => (uint)room.SeatOf(m) >= 3).ToList();
+            int each = guests.Count > 0 ? Math.Max(0, (int)msg.GuestDiamond) / guests.Count : 0;
+            Player witness = room.Seats[2];
+            int toWitness = witness != null ? Math.Max(0, (int)msg.WitnessDiamond) : 0;
+            int cost = each * guests.Count + toWitness;
+            if (cost > p.Info.RechargeIb)
+            {
+                Tip(client, (short)(MESSAGE_ID.NO_MONEY - 1000));
+                return;
+            }
+            p.Info.RechargeIb -= cost;
+            SendMoney(client);
+            foreach (Player guest in guests)
+            {
+                ThankGuest(p, guest, each);
+            }
+            if (witness != null)
+            {
+                ThankGuest(p, witness, toWitness);
+            }
+        }
+
+        static void ThankGuest(Player groom, Player guest, int diamonds)
+        {
+            guest.Info.RechargeIb += diamonds;
+            Client guestClient = Online(guest.Info.CharId);
+            if (guestClient != null)
+            {
+                SendMoney(guestClient);
+            }
+            PostMail(guest, MailType.WEDDING_THANK, groom.Info.Name, groom.Info.Name, diamonds.ToString(), null);
         }
 
         static void OnCSJoinDanceRoomMsg(Client client, CSJoinDanceRoomMsg msg)
