@@ -32,9 +32,51 @@ public class StartTests
         Assert.DoesNotContain("LoginUI", screen);
     }
 
+    // An install that started once with its resource server saved that server's data version; with the
+    // server then out of reach the logo offers to play offline, and that goes on to the login screen.
+    [Fact]
+    public void StartOffersOfflinePlayWhenTheServerIsGoneAfterAnInstallSavedItsData()
+    {
+        string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        try
+        {
+            RunStart(null, saved, "frames 100\nquit\n");
+            string noServer = "file://" + Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+            string logo = RunStart(noServer, saved, "frames 100\nscreen\nclick /UI Root (2D)/UICamera/Anchor/UIRootPanel/Logo/LogoUI/MsgBox/OfflineButton\nframes 100\nscreen\nquit\n");
+
+            int offline = logo.IndexOf("OfflineButton [button]");
+            Assert.True(offline > 0);
+            Assert.DoesNotContain("MsgBox1", logo);
+            Assert.Contains("LoginUI(Clone)", logo.Substring(offline));
+        }
+        finally
+        {
+            if (Directory.Exists(saved))
+            {
+                Directory.Delete(saved, true);
+            }
+        }
+    }
+
     static string RunStart(string dataUrl)
     {
         string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        try
+        {
+            return RunStart(dataUrl, saved, "frames 100\nscreen\nquit\n");
+        }
+        finally
+        {
+            if (Directory.Exists(saved))
+            {
+                Directory.Delete(saved, true);
+            }
+        }
+    }
+
+    static string RunStart(string dataUrl, string saved, string commands)
+    {
         var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", typeof(Player.Scene).Assembly.Location);
         start.RedirectStandardInput = true;
         start.RedirectStandardOutput = true;
@@ -46,25 +88,15 @@ public class StartTests
         {
             start.Environment["GAME_DATA_URL"] = dataUrl;
         }
-        try
+        using (Process player = Process.Start(start))
         {
-            using (Process player = Process.Start(start))
-            {
-                player.ErrorDataReceived += (sender, e) => { };
-                player.BeginErrorReadLine();
-                player.StandardInput.Write("frames 100\nscreen\nquit\n");
-                player.StandardInput.Close();
-                string screen = player.StandardOutput.ReadToEnd();
-                player.WaitForExit();
-                return screen;
-            }
-        }
-        finally
-        {
-            if (Directory.Exists(saved))
-            {
-                Directory.Delete(saved, true);
-            }
+            player.ErrorDataReceived += (sender, e) => { };
+            player.BeginErrorReadLine();
+            player.StandardInput.Write(commands);
+            player.StandardInput.Close();
+            string screen = player.StandardOutput.ReadToEnd();
+            player.WaitForExit();
+            return screen;
         }
     }
 }
