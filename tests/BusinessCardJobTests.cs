@@ -5,6 +5,33 @@ using ZenmeTec;
 
 public class BusinessCardJobTests
 {
+    // A card shown over the other screens (as from a ranking's detail) opens the empty screen as it closes; that screen
+    // goes at once, so the next screen asked for comes up without waiting for the screen queue's time-out.
+    [Fact]
+    public void ClosingACardShownOverTheScreensLeavesTheScreenQueueFree()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            DynamicUI ui = GlobalScriptInstanceMgr.Instance._DynamicUI;
+            BusinessCardInfo card = new BusinessCardInfo();
+            card.CharId = 8;
+            card.Name = "Other";
+            BusinessCardMgr.Instance.ShowBusinessCard(card, true);
+            ClientLoginTests.RunUntil(() => ui.IsUICreated(GUIDefines.UI_ASSET_ID.BusinessCard));
+
+            BusinessCardMgr.Instance.CloseUI();
+            ui.CreateUI(GUIDefines.UI_ASSET_ID.SYSSETTINGS, GUIBase.EUIShowType.PopMain);
+            ClientLoginTests.RunUntil(() => ui.IsUICreated(GUIDefines.UI_ASSET_ID.SYSSETTINGS) && !ui.IsUICreated(GUIDefines.UI_ASSET_ID.Empty));
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
     // Saving the edited card sends only what changed; the server's OK puts it on the player's own card, and new mood
     // words ask for the card again.
     [Fact]
