@@ -37,6 +37,40 @@ public class SettingsJobTests
         }
     }
 
+    // A server that knows a newer client offers it: the update box opens on the offer's text, and "later" closes it.
+    [Fact]
+    public void AnOfferedUpdateOpensTheUpdateBoxWhichLaterCloses()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            XmlLoader xml = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+            TestDataLoader.Messages(xml, ((int)MESSAGE_ID.UPDATE_NO_FORCE).ToString(), "Update now?");
+            PlayerChatTests.Drain();
+
+            GameObject settings = new GameObject("SysSettings");
+            settings.AddComponent<SysSettingsEvent>();
+            settings.SendMessage("OnCheckUpdate");
+            PlayerChatTests.Expect<CSCheckClientUpdateMsg>();
+
+            SCCheckClientVersionMsg answer = new SCCheckClientVersionMsg();
+            answer.VersionType = VersionUpdateType.NoForce;
+            const string box = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/UpdateMessageBox(Clone)";
+            PlayerChatTests.Receive(SCMessageType.SC_CHECK_CLIENT_VERSION_MSG, answer, () => GameObject.Find(box + "/Main/Message") != null);
+            Assert.Equal("Update now?", GameObject.Find(box + "/Main/Message").GetComponent<UILabel>().text);
+
+            GameObject.Find(box + "/Main/SkipUpdateGroup/SkipButton").SendMessage("OnClick");
+            ClientLoginTests.RunUntil(() => GameObject.Find(box) == null);
+        }
+        finally
+        {
+            ConfigUpdate.Instance.Recv_CheckVersion(new SCCheckClientVersionMsg { VersionType = VersionUpdateType.None }, false);
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
     static string[] Tips()
     {
         GameObject tip = GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/PublicUI(Clone)/SysTip");

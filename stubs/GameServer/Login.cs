@@ -24,6 +24,7 @@ namespace GameServer
                 Console.WriteLine("channel login without a session id");
                 return;
             }
+            client.Version = msg.Version;
             Account account;
             if (!Accounts.TryGetValue(sid, out account))
             {
@@ -36,6 +37,7 @@ namespace GameServer
         // An account login with name and password; a name not seen before makes the account.
         static void OnCSUserPasswdMsg(Client client, CSUserPasswdMsg msg)
         {
+            client.Version = msg.Version;
             Account account;
             if (!Accounts.TryGetValue(msg.Name ?? "", out account))
             {

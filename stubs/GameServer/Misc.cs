@@ -14,10 +14,14 @@ namespace GameServer
             Console.WriteLine("settings of " + (client.Player != null ? client.Player.Info.Name : "no player") + ": switches " + msg.CharSwitch);
         }
 
-        // The settings' update check: the client that signed in is the current one.
+        // The settings' update check: a client whose login named a version older than GAME_NEWEST_VERSION
+        // (for instance 1.6.0.0) is offered the update (not forced); unset, none is newer.
         static void OnCSCheckClientUpdateMsg(Client client, CSCheckClientUpdateMsg msg)
         {
-            client.Send(new SCCheckClientVersionMsg { VersionType = VersionUpdateType.None });
+            Version newest, current;
+            bool older = Version.TryParse(Environment.GetEnvironmentVariable("GAME_NEWEST_VERSION"), out newest)
+                && Version.TryParse(client.Version, out current) && current < newest;
+            client.Send(new SCCheckClientVersionMsg { VersionType = older ? VersionUpdateType.NoForce : VersionUpdateType.None });
         }
 
         // The pages of the web view's tabs.

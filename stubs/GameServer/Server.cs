@@ -158,6 +158,8 @@ namespace GameServer
         /// <summary>The account signed in on this connection, and its player once it has one.</summary>
         public Account Account;
         public Player Player;
+        /// <summary>The client version that the login message named.</summary>
+        public string Version;
 
         public Client(Socket socket)
         {
