@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -28,6 +30,58 @@ public class TutorialLogicMainTests
     private static void Forget()
     {
         typeof(TutorialLogicMain).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    // Skip on a tutorial's page shows the line the client configuration names for it, whose Finish ends the tutorial.
+    [Fact]
+    public void SkipShowsTheSkipLineWhoseFinishEndsTheTutorial()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            XmlLoader xml = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+            TutorialLine page = Line(1, 1);
+            page.NSkip = 1;
+            page.SzInfo_M = page.SzInfo_F = "First page";
+            TutorialLine skip = Line(100, 0);
+            skip.NBtnType = 1;
+            skip.SzInfo_M = skip.SzInfo_F = "Skipped";
+            foreach (TutorialLine line in new[] { page, skip })
+            {
+                line.NUiId = -1;
+                line.NChatBox = 1;
+            }
+            TutorialLineArray table = new TutorialLineArray();
+            table.VTutorialLine = new List<TutorialLine> { page, skip };
+            xml.ParseThriftTutorialLine(TestDataLoader.Bytes(table));
+            ClientCfg cfg = new ClientCfg();
+            cfg.tutorialConfig = new TutorialConfig();
+            cfg.tutorialConfig.SkipID = 100;
+            xml.ParseThriftClientCfg(TestDataLoader.Bytes(cfg));
+            AvatarSettings coach = new AvatarSettings();
+            coach.nSex = 1;
+            GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().TutorialAvatar = new InitAvatar { vAvatar = new List<AvatarSettings> { coach } };
+            Forget();
+
+            const string dialog = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/TutorialMain(Clone)/Dialog";
+            Assert.True(TutorialLogicMain.GetInstance().CreateTutorial(1, false));
+            ClientLoginTests.RunUntil(() => GameObject.Find(dialog + "/SkipBtn") != null);
+            GameObject.Find(dialog + "/SkipBtn").SendMessage("OnClick");
+            ClientLoginTests.RunUntil(() => GameObject.Find(dialog + "/FinishBtn") != null);
+            Assert.Equal("Skipped", GameObject.Find(dialog + "/InfoLabel").GetComponent<UILabel>().text);
+
+            GameObject.Find(dialog + "/FinishBtn").SendMessage("OnClick");
+            ClientLoginTests.RunUntil(() => GameObject.Find(dialog) == null);
+            Assert.False(TutorialLogicMain.GetInstance().IsDoingTutorial());
+        }
+        finally
+        {
+            Forget();
+            PlayerChatTests.SignOut(listener);
+        }
     }
 
     // The first tutorial by UI counter that is not among the saved finished ones; none when all are finished.
