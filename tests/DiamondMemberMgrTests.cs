@@ -64,4 +64,32 @@ public class DiamondMemberMgrTests
             PlayerChatTests.SignOut(listener);
         }
     }
+
+    // The buy screen's buy button, confirmed, buys the months of its price: the server is sent the price's place in the list.
+    [Fact]
+    public void BuyButtonBuysTheMonthsOfItsPrice()
+    {
+        const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            SCVIPPriceMsg prices = new SCVIPPriceMsg();
+            prices.Prices = new Dictionary<VipDiamond, List<VIPPrice>> { { VipDiamond.RED, new List<VIPPrice> { Price(1), Price(3) } } };
+            DiamondMemberMgr.Instance.RecvPrice(prices);
+            DiamondMemberMgr.Instance.OpenBuyVipUI();
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "BuyVip(Clone)/Main/Page1/Time/Panel/Grid/item1/BuyButton") != null);
+            UICamera.Click(GameObject.Find(Root + "BuyVip(Clone)/Main/Page1/Time/Panel/Grid/item1/BuyButton"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton") != null);
+            UICamera.Click(GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton"));
+            CSBecomeVIPMsg bought = PlayerChatTests.Expect<CSBecomeVIPMsg>();
+            Assert.Equal(VipDiamond.RED, bought.VipDiamond);
+            Assert.Equal(1, bought.Index);
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
 }

@@ -59,7 +59,7 @@ namespace GameServer
         /// <summary>The server tip (message text 1000 + id) of a guild name that cannot be used.</summary>
         const MESSAGE_ID NameRefusedTip = MESSAGE_ID.GUILD_RENAME_ERROR - 1000;
         /// <summary>The guild rename card (baseitem row, first type guild rename) and the heart gift box that holds one (use function 2301: gold, item).</summary>
-        const int GuildRenameCardId = 60106, HeartBoxId = 61101, HeartBoxGold = 100;
+        const int GuildRenameCardId = 60106, HeartBoxId = 61101;
 
         // ---------------- guilds ----------------
 
@@ -714,7 +714,7 @@ namespace GameServer
 
         // ---------------- presents and gift boxes ----------------
 
-        // The present goes into the receiver's bag and present list; the sender is told it went, the receiver that it came.
+        // The present, paid by the sender, goes into the receiver's bag and present list; the sender is told it went, the receiver that it came.
         static void OnCSDonateMsg(Client client, CSDonateMsg msg)
         {
             Player receiver = FindPlayer(msg.ReciveCharId);
@@ -724,7 +724,7 @@ namespace GameServer
                 BecomeMember(receiver, msg.Diamond, msg.DiamondIndex);
                 client.Send(new SCDonateOkMsg());
             }
-            if (receiver == null || msg.Item == null)
+            if (receiver == null || msg.Item == null || !PayPresent(client, msg.Item))
             {
                 return;
             }
@@ -765,6 +765,32 @@ namespace GameServer
             }
         }
 
+        // The giver pays the goods' price as for buying them (Shop.cs, Buy); with too little money nothing is taken
+        // and the giver is told so (system message 19, NO_MONEY).
+        static bool PayPresent(Client client, BuyItemInfo present)
+        {
+            Goods g = FindGoods(present.ItemId);
+            if (g == null)
+            {
+                return false;
+            }
+            SCUserInfoMsg info = client.Player.Info;
+            bool forever = present.ValidTimeType == (byte)EShopBuyTime.Forever || !g.Item.HaveCurrencyType(EShopBuyTime.Seven);
+            EShopBuyTime time = forever ? EShopBuyTime.Forever : EShopBuyTime.Seven;
+            int[] cost = new int[4];
+            cost[g.Item.GetCurrencyType(time)] = g.Item.GetPrice(time) * Math.Max(1, present.Count);
+            if (cost[0] > info.RechargeIb || cost[1] > info.Coupon || cost[3] > info.Point)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return false;
+            }
+            info.RechargeIb -= cost[0];
+            info.Coupon -= cost[1];
+            info.Point -= cost[3];
+            SendMoney(client);
+            return true;
+        }
+
         // The presents a player got, from StartIndex on.
         static void OnCSMyGiftsMsg(Client client, CSMyGiftsMsg msg)
         {
@@ -779,32 +805,53 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // What a gift box holds: gold in every box, and a guild rename card in the heart gift box.
-        static void OnCSLookTreaBoxMsg(Client client, CSLookTreaBoxMsg msg)
+        // What a gift box holds: the use function of its baseitem row, as the func table gives it: gold (func 6, the
+        // amount) and items (func 8, the item and its count). An item that is no gift box holds nothing.
+        static SCTreaBoxResultMsg BoxContents(int templateId)
         {
-            SCTreaBoxResultMsg answer = new SCTreaBoxResultMsg();
-            NumberPrize coupons = new NumberPrize();
-            coupons.Numbertype = NumberType.COUPON;
-            coupons.Count = HeartBoxGold;
-            answer.MoneyPrizes = new List<NumberPrize> { coupons };
-            answer.ItemPrizes = new List<ItemPrize>();
-            if (msg.ItemId == HeartBoxId)
+            SCTreaBoxResultMsg contents = new SCTreaBoxResultMsg { MoneyPrizes = new List<NumberPrize>(), ItemPrizes = new List<ItemPrize>() };
+            BaseItem box = ReadTable(new BaseItemArray(), "baseitem").VBaseItem.Find(i => i.NId == templateId);
+            FuncDataGroup use = box == null || box.EFirstType != ItemFirstType.ItemFirstType_GiftBox ? null
+                : ReadTable(new FuncDataGroupArray(), "func").VFuncDataGroup.Find(g => g.FuncId == box.NUseFuncId);
+            foreach (FuncData func in use?.VFuncData ?? new List<FuncData>())
             {
-                answer.ItemPrizes.Add(new ItemPrize { ItemId = GuildRenameCardId, Count = 1 });
+                if (func.VParam == null || func.VParam.Count == 0)
+                {
+                    continue;
+                }
+                if (func.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_GOLD)
+                {
+                    contents.MoneyPrizes.Add(new NumberPrize { Numbertype = NumberType.COUPON, Count = func.VParam[0].NParam });
+                }
+                else if (func.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_ITEM)
+                {
+                    contents.ItemPrizes.Add(new ItemPrize { ItemId = func.VParam[0].NParam, Count = func.VParam.Count > 1 ? func.VParam[1].NParam : 1 });
+                }
             }
-            client.Send(answer);
+            return contents;
         }
 
-        // An opened heart gift box gives what its look showed: the gold and the rename card.
+        static void OnCSLookTreaBoxMsg(Client client, CSLookTreaBoxMsg msg)
+        {
+            client.Send(BoxContents(msg.ItemId));
+        }
+
+        // An opened gift box gives what its look showed.
         static void OpenBox(Client client, int templateId)
         {
-            if (templateId != HeartBoxId)
+            SCTreaBoxResultMsg contents = BoxContents(templateId);
+            foreach (NumberPrize gold in contents.MoneyPrizes)
             {
-                return;
+                client.Player.Info.Coupon += gold.Count;
             }
-            client.Player.Info.Coupon += HeartBoxGold;
-            SendMoney(client);
-            GiveToPlayer(client.Player, GuildRenameCardId, 1);
+            if (contents.MoneyPrizes.Count > 0)
+            {
+                SendMoney(client);
+            }
+            foreach (ItemPrize item in contents.ItemPrizes)
+            {
+                GiveToPlayer(client.Player, item.ItemId, item.Count);
+            }
         }
 
         /// <summary>Puts the item in the player's bag as the mall does, telling the player's client if online.</summary>

@@ -455,11 +455,11 @@ namespace GameServer
         static void BecomeMember(Player player, VipDiamond diamond, int index)
         {
             player.Info.VipDiamond |= 1 << (int)diamond;
-            // The membership is the first price's item in the bag, valid for the months bought (or that much longer).
-            BaseItemInfo card = player.Bag.Find(b => b.TemplateId == VipPrices[0].ItemId);
+            // The membership is the chosen price's item in the bag, valid for its months (or that much longer).
+            BaseItemInfo card = player.Bag.Find(b => b.TemplateId == VipPrices[index].ItemId);
             if (card == null)
             {
-                card = GiveItem(player, VipPrices[0].ItemId, 1, ValidTime(DateTime.Now.AddMonths(VipPrices[index].Month)));
+                card = GiveItem(player, VipPrices[index].ItemId, 1, ValidTime(DateTime.Now.AddMonths(VipPrices[index].Month)));
                 SendToPlayer(player, new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
             }
             else
@@ -471,6 +471,18 @@ namespace GameServer
                 SendToPlayer(player, new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
             SendToPlayer(player, new SCBecomeVIPMsg { VipDiamond = player.Info.VipDiamond });
+        }
+
+        // The VIP styles chosen on the VIP settings page (sent on leaving VMIP): kept with the player and told back.
+        static void OnCSSetVipDecalMsg(Client client, CSSetVipDecalMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            info.VipDecalIds ??= new Dictionary<byte, int>();
+            foreach (KeyValuePair<byte, int> decal in msg.DecalIds ?? new Dictionary<byte, int>())
+            {
+                info.VipDecalIds[decal.Key] = decal.Value;
+            }
+            client.Send(new SCSetVipDecalResultMsg { DecalIds = new Dictionary<byte, int>(info.VipDecalIds) });
         }
 
         // The VIP wardrobe: clothes that members wear without buying; this stand-in has none.
@@ -600,7 +612,10 @@ namespace GameServer
             client.Send(new SCLimitSaleActivityItemMsg { LimitSaleItems = new List<LimitSaleItem>(LimitSale) });
         }
 
-        // Paid from the player's money (refused as a buy when it is too little or the stock is short).
+        /// <summary>The server tip (message text 1020) of a limit buy asking for more than the stock holds.</summary>
+        const short LimitStockShortLangId = 20;
+
+        // Paid from the player's money; refused as a buy when the stock is short (system message 20) or the money too little (19, NO_MONEY).
         static void OnCSLimitSaleActivityBuyMsg(Client client, CSLimitSaleActivityBuyMsg msg)
         {
             LimitSaleItem goods = LimitSale.Find(g => g.ItemId == msg.ItemId);
@@ -610,7 +625,8 @@ namespace GameServer
             int money = goods == null ? 0 : goods.PriceType == 0 ? info.RechargeIb : goods.PriceType == 1 ? info.Coupon : info.Point;
             if (goods == null || goods.Count < count || cost > money)
             {
-                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                short tip = goods == null || goods.Count < count ? LimitStockShortLangId : (short)(MESSAGE_ID.NO_MONEY - 1000);
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = tip });
                 return;
             }
             if (goods.PriceType == 0) info.RechargeIb -= cost;
