@@ -416,11 +416,12 @@ namespace GameServer
             return true;
         }
 
-        // Months of red diamond membership and their price in diamonds.
+        // Months of red diamond membership and their price in diamonds; every price names the one membership card,
+        // since the client reads the membership's rights and validity from the first price's item (DiamondMemberMgr.GetBaseItem).
         static readonly List<VIPPrice> VipPrices = new List<VIPPrice>
         {
             new VIPPrice { Month = 1, Price = 30, ItemId = 60201 },
-            new VIPPrice { Month = 3, Price = 80, ItemId = 60202 },
+            new VIPPrice { Month = 3, Price = 80, ItemId = 60201 },
         };
 
         static void OnCSQueryVIPPriceMsg(Client client, CSQueryVIPPriceMsg msg)
