@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -53,5 +54,65 @@ public class WardrobeTests
             Bag.Instance.ClearAvatars();
             MatchRoomTests.SignOut(listener);
         }
+    }
+
+    // Renewing an overdue bag avatar for 7 days sends its instance and the time chosen; the server's new valid time
+    // makes it current again.
+    [Fact]
+    public void RenewingAnOverdueItemSendsTheChosenTimeAndTheUpdateMakesItCurrent()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            GlobalValue.RecvServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            BaseAvatarArray table = new BaseAvatarArray();
+            BaseAvatar row = new BaseAvatar();
+            row.NId = 2001;
+            row.EPart = EAvatarParts.Body;
+            table.VBaseAvatar = new List<BaseAvatar> { row };
+            MatchRoomTests.Loader().ParseThriftBaseAvatar(TestDataLoader.Bytes(table));
+            SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
+            BaseItemInfo coat = new BaseItemInfo();
+            coat.Type = 2;
+            coat.TemplateId = 2001;
+            coat.InstanceId = 902;
+            coat.Count = 1;
+            coat.ValidTime = ValidTime(DateTime.Now.AddDays(-1));
+            bag.Items = new List<BaseItemInfo> { coat };
+            MatchRoomTests.Send(server, SCMessageType.SC_BAG_ITEMS_INFO_MSG, bag);
+            ClientLoginTests.RunUntil(() => Bag.Instance.GetAvatarItem(902L) != null);
+            Assert.True(Bag.Instance.GetAvatarItem(902L).IsOverDue());
+
+            Wardrobe.Instance.RenewItem = new WardrobeItemData(Bag.Instance.GetAvatarItem(902L), false, 0);
+            Wardrobe.Instance.IsRenewForever = false;
+            Wardrobe.Instance.Renew();
+            CSItemRenewMsg renew = MatchRoomTests.Read<CSItemRenewMsg>(server);
+            Assert.Equal(902L, renew.ItemInstanceId);
+            Assert.Equal((byte)EShopBuyTime.Seven, renew.ValidTimeType);
+
+            SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
+            BaseItemInfo renewed = new BaseItemInfo();
+            renewed.InstanceId = 902;
+            renewed.Count = 1;
+            renewed.ValidTime = ValidTime(DateTime.Now.AddDays(7));
+            update.UpdateItems = new List<BaseItemInfo> { renewed };
+            MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_ITEM_INFO_MSG, update);
+            ClientLoginTests.RunUntil(() => !Bag.Instance.GetAvatarItem(902L).IsOverDue());
+        }
+        finally
+        {
+            Wardrobe.Instance.RenewItem = null;
+            Wardrobe.Instance.IsRenewForever = true;
+            Bag.Instance.ClearAvatars();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    // A valid-until time as the client reckons it (yyMMddHHmm, wrapping past int's range as its own sum does).
+    static int ValidTime(DateTime time)
+    {
+        return time.Minute + time.Hour * 100 + time.Day * 10000 + time.Month * 1000000 + time.Year % 100 * 100000000;
     }
 }

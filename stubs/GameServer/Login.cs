@@ -135,7 +135,7 @@ namespace GameServer
             info.ActivitySwitch = -1;
             info.MarketSwitch = -1;
             info.RankSwitch = -1;
-            info.ServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            info.ServerTime = (int)new DateTimeOffset(Clock()).ToUnixTimeSeconds();
             info.FemaleNum = Players.FindAll(p => p.Info.Sex == 1).Count;
             info.MaleNum = Players.Count - info.FemaleNum;
             return info;

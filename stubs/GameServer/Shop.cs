@@ -4,6 +4,7 @@
 // records. The catalogue's ids are the rows of the baseitem and baseavatar tables.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using ZenmeTec;
 
 namespace GameServer
@@ -156,9 +157,9 @@ namespace GameServer
             client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_FROM_CART, Result = bought ? 1 : 0 });
         }
 
-        // Takes the price of the goods from the player's money and puts them in the bag; with too
-        // little money nothing is taken and the client is told so (system message 19, NO_MONEY). A single
-        // good bought after the DIY screen keeps the areas chosen there.
+        // Takes the price of the goods from the player's money and puts them in the bag, valid for the price time
+        // chosen; with too little money nothing is taken and the client is told so (system message 19, NO_MONEY). A
+        // single good bought after the DIY screen keeps the areas chosen there.
         static bool Buy(Client client, List<BuyItemInfo> items, AvatarDiyArea diy = null)
         {
             SCUserInfoMsg info = client.Player.Info;
@@ -170,8 +171,7 @@ namespace GameServer
                 {
                     return false;
                 }
-                bool forever = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !g.Item.HaveCurrencyType(EShopBuyTime.Seven);
-                EShopBuyTime time = forever ? EShopBuyTime.Forever : EShopBuyTime.Seven;
+                EShopBuyTime time = BuyTime(g.Item, buy.ValidTimeType);
                 cost[g.Item.GetCurrencyType(time)] += g.Item.GetPrice(time) * Math.Max(1, buy.Count);
             }
             if (cost[0] > info.RechargeIb || cost[1] > info.Coupon || cost[3] > info.Point)
@@ -186,13 +186,77 @@ namespace GameServer
             List<BaseItemInfo> added = new List<BaseItemInfo>();
             foreach (BuyItemInfo buy in items)
             {
-                bool forever = buy.ValidTimeType == (byte)EShopBuyTime.Forever || !FindGoods(buy.ItemId).Item.HaveCurrencyType(EShopBuyTime.Seven);
-                BaseItemInfo entry = GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), forever ? -1 : ValidTime(DateTime.Now.AddDays(7)));
+                BaseItemInfo entry = GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), ValidTimeFor(BuyTime(FindGoods(buy.ItemId).Item, buy.ValidTimeType)));
                 entry.DiyAreas = entry.Type == 2 ? diy : entry.DiyAreas;
                 added.Add(entry);
             }
             client.Send(new SCAddBagItemsMsg { BaseItems = added });
             return true;
+        }
+
+        /// <summary>The price time of a buy: the one chosen where the goods sell for it, else the one they sell for.</summary>
+        static EShopBuyTime BuyTime(MallItem item, byte chosen)
+        {
+            EShopBuyTime time = chosen == (byte)EShopBuyTime.Forever ? EShopBuyTime.Forever : EShopBuyTime.Seven;
+            if (!item.HaveCurrencyType(time))
+            {
+                time = time == EShopBuyTime.Forever ? EShopBuyTime.Seven : EShopBuyTime.Forever;
+            }
+            return time;
+        }
+
+        /// <summary>The valid-until time of goods bought or renewed for the price time: forever (-1), or 7 days on the stand-in's clock.</summary>
+        static int ValidTimeFor(EShopBuyTime time)
+        {
+            return time == EShopBuyTime.Forever ? -1 : ValidTime(Clock().AddDays(7));
+        }
+
+        /// <summary>
+        /// The stand-in's clock (the time told at sign-in and the one timed goods run by): this machine's, moved on by
+        /// the days that the file GAME_CLOCK_OFFSET_FILE names holds, read at each reading so that a run can move it
+        /// while the server keeps its players (unset, missing or empty: no offset).
+        /// </summary>
+        internal static DateTime Clock()
+        {
+            string file = Environment.GetEnvironmentVariable("GAME_CLOCK_OFFSET_FILE");
+            string days = string.IsNullOrEmpty(file) || !File.Exists(file) ? "" : File.ReadAllText(file).Trim();
+            return DateTime.Now.AddDays(days.Length == 0 ? 0 : int.Parse(days));
+        }
+
+        // The wardrobe's Renew (offered for an overdue item): charged the goods' price for the time chosen as a buy is,
+        // refused with too little money as a buy is; the item is then valid for that time from the stand-in's clock.
+        static void OnCSItemRenewMsg(Client client, CSItemRenewMsg msg)
+        {
+            BaseItemInfo entry = client.Player.Bag.Find(b => b.InstanceId == msg.ItemInstanceId);
+            AvatarItemInfo worn = client.Player.Body.Find(b => b.InstanceId == msg.ItemInstanceId);
+            Goods g = entry != null ? FindGoods(entry.TemplateId) : worn != null ? FindGoods(worn.TemplateId) : null;
+            if (g == null)
+            {
+                return;
+            }
+            EShopBuyTime time = BuyTime(g.Item, msg.ValidTimeType);
+            SCUserInfoMsg info = client.Player.Info;
+            int[] cost = new int[4];
+            cost[g.Item.GetCurrencyType(time)] = g.Item.GetPrice(time);
+            if (cost[0] > info.RechargeIb || cost[1] > info.Coupon || cost[3] > info.Point)
+            {
+                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
+                return;
+            }
+            info.RechargeIb -= cost[0];
+            info.Coupon -= cost[1];
+            info.Point -= cost[3];
+            SendMoney(client);
+            if (entry == null)
+            {
+                entry = new BaseItemInfo { InstanceId = worn.InstanceId, TemplateId = worn.TemplateId, Type = 2, Count = worn.Count };
+            }
+            entry.ValidTime = ValidTimeFor(time);
+            if (worn != null)
+            {
+                worn.ValidTime = entry.ValidTime;
+            }
+            client.Send(new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { entry } });
         }
 
         /// <summary>A valid-until time as the client reads it (yyMMddHHmm).</summary>
