@@ -59,4 +59,59 @@ public class OfflinePlayTests
         CrossCard.SetValue(null, crossCard);
         DanceScene.Clear();
     }
+
+    // A song danced offline adds the points that the offlinepoint row of its star level gives for its grade (no
+    // input: grade C, the row's D score) to the points kept, which the activity menu's Active_Offline then offers.
+    [Fact]
+    public void AnOfflineSongKeepsTheOfflinePointsOfItsGrade()
+    {
+        object robotInit = RobotInit.GetValue(null);
+        object awardStars = AwardStars.GetValue(PassModeAwardMgr.Instance);
+        int starGain = PassModeMgr.Instance.CurrLevelStarGain;
+        bool playedDance = PassModeMgr.Instance.IsPlayedDance;
+        object crossCard = CrossCard.GetValue(null);
+        int kept = ConfigDB.ReadDataInt(RRM_SAVEDATA.RRM_SAVEDATA_OFFLINE_SCORE);
+
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        XmlLoader tables = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+        tables.ParseThriftClientCfg(TestDataLoader.Bytes(new ClientCfg()));
+        OfflinePoint row = new OfflinePoint();
+        row.NDif = 1;
+        row.C_Score = 15;
+        row.D_Score = 10;
+        OfflinePointArray points = new OfflinePointArray();
+        points.VOfflinePoint = new List<OfflinePoint> { row };
+        tables.ParseThriftOfflinePoint(TestDataLoader.Bytes(points));
+        BaseCfg cfg = new BaseCfg();
+        cfg.OfflinePoint = new OfflinePointType();
+        cfg.OfflinePoint.nMaxPointPerDay = 100;
+        cfg.OfflinePoint.nPointToCardRatio = 5;
+        tables.ParseThriftBaseCfg(TestDataLoader.Bytes(cfg));
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        control.ControlPlayer.PlayerName = "Dancer";
+        PartnerInfo self = new PartnerInfo();
+        self.CharId = 7;
+        self.Name = "Dancer";
+        main.SetPartnersData(new List<PartnerInfo> { self });
+        OfflinePlay.Offline = true;
+        OfflinePlay.InitOfflinePlayerSyncMarkInfo(new List<PartnerInfo> { self });
+        main.DanceMode = EDanceMode.DANCE_MODE_DYNAMIC;
+        ConfigDB.SaveDataInt(RRM_SAVEDATA.RRM_SAVEDATA_OFFLINE_SCORE, 4);
+
+        main.Send_DanceFinish();
+
+        Assert.Equal(14, ConfigDB.ReadDataInt(RRM_SAVEDATA.RRM_SAVEDATA_OFFLINE_SCORE));
+
+        ConfigDB.SaveDataInt(RRM_SAVEDATA.RRM_SAVEDATA_OFFLINE_SCORE, kept);
+        OfflinePlay.InitOfflinePlayerSyncMarkInfo(new List<PartnerInfo>());
+        OfflinePlay.Offline = false;
+        RobotInit.SetValue(null, robotInit);
+        AwardStars.SetValue(PassModeAwardMgr.Instance, awardStars);
+        PassModeMgr.Instance.CurrLevelStarGain = starGain;
+        PassModeMgr.Instance.IsPlayedDance = playedDance;
+        CrossCard.SetValue(null, crossCard);
+        DanceScene.Clear();
+    }
 }

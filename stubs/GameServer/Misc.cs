@@ -59,5 +59,20 @@ namespace GameServer
             }
             client.Send(answer);
         }
+
+        // The offline points award (Active_Offline in the activity menu): the points that the client kept from dancing
+        // offline become coupons at basecfg's offline point ratio, as the screen's tip reckons them.
+        static void OnCSGetOfflineCouponMsg(Client client, CSGetOfflineCouponMsg msg)
+        {
+            if (client.Player == null)
+            {
+                return;
+            }
+            OfflinePointType offline = ReadTable(new BaseCfg(), "basecfg").OfflinePoint;
+            int coupons = offline == null || offline.nPointToCardRatio <= 0 ? 0 : Math.Max(0, msg.Score) / offline.nPointToCardRatio;
+            client.Player.Info.Coupon += coupons;
+            SendMoney(client);
+            client.Send(new SCGetOfflineCouponResultMsg { Coupon = coupons });
+        }
     }
 }
