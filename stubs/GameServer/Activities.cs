@@ -16,9 +16,14 @@ namespace GameServer
         /// <summary>The month's sign-in: a state a day (0 not, 1 signed, 2 renewed), the collective awards taken.</summary>
         public List<byte> ActSignIn;
         public List<int> ActSignInCollective = new List<int>();
-        /// <summary>The main course the player is on (basecourse ids 101..103, 0 when all are done) and its progress.</summary>
-        public int ActCourseId = 101;
-        public int ActCourseDone = 1;
+        /// <summary>The main course the player is on (a basecourse MAIN row; -1 before the first, 0 when all are done).</summary>
+        public int ActCourseId = -1;
+        /// <summary>The GM activities' counts: the day of the songs counted, songs danced that day, the most perfects in
+        /// one song; the activities whose award was taken.</summary>
+        public DateTime ActSongDay;
+        public int ActSongsToday;
+        public int ActBestPerfects;
+        public List<short> ActGMTaken = new List<short>();
         /// <summary>Action power now, and whether the power reward of this hour was taken.</summary>
         public int ActPower = 30;
         public bool ActPowerRewardTaken;
@@ -53,30 +58,47 @@ namespace GameServer
             client.Send(answer);
         }
 
+        // The GM activities: id, name, text, goal, the item given; their progress counts this run's songs (Done: songs
+        // danced today, or the most perfects in one song), and the award is taken once the goal is reached.
+        static readonly object[][] ActGMActivities =
+        {
+            new object[] { (short)1, "Dance 3 songs", "Dance three songs today.", 3, 61001 },
+            new object[] { (short)2, "Perfect streak", "Reach 50 perfects in one song.", 50, 61002 },
+        };
+
+        static int ActGMDone(Player player, short id)
+        {
+            return id == 1 ? (player.ActSongDay == DateTime.Today ? player.ActSongsToday : 0) : player.ActBestPerfects;
+        }
+
         static void OnCSQueryGMActivityInfoMsg(Client client, CSQueryGMActivityInfoMsg msg)
         {
             if (RechargeActivity(client, msg)) return;
             SCGetGMActivityInfoMsg answer = new SCGetGMActivityInfoMsg();
             answer.GmActivityInfos = new List<GMActivityInfo>();
-            answer.GmActivityInfos.Add(ActGMActivity(1, "Dance 10 songs", "Dance ten songs today.", 10, 3, 61001));
-            answer.GmActivityInfos.Add(ActGMActivity(2, "Perfect streak", "Reach 50 perfects in one song.", 50, 12, 61002));
+            foreach (object[] row in ActGMActivities)
+            {
+                answer.GmActivityInfos.Add(ActGMActivity(client.Player, row));
+            }
             client.Send(answer);
         }
 
-        static GMActivityInfo ActGMActivity(short id, string name, string content, int goal, int done, int itemId)
+        // State 0: not done, 1: done (the award can be taken), 2: taken.
+        static GMActivityInfo ActGMActivity(Player player, object[] row)
         {
             GMActivityInfo info = new GMActivityInfo();
-            info.ActiviyId = id;
-            info.ActivityName = name;
-            info.Content = content;
+            info.ActiviyId = (short)row[0];
+            info.ActivityName = (string)row[1];
+            info.Content = (string)row[2];
             info.Icon = string.Empty;
+            int goal = (int)row[3];
             info.Param = new List<int> { goal };
-            info.CompletedParam = new List<int> { done };
+            info.CompletedParam = new List<int> { Math.Min(goal, ActGMDone(player, info.ActiviyId)) };
             info.ParamDesc = new List<string> { "Done" };
-            info.State = 0;
+            info.State = player.ActGMTaken.Contains(info.ActiviyId) ? 2 : info.CompletedParam[0] >= goal ? 1 : 0;
             info.Type = 1;
             ItemPrize prize = new ItemPrize();
-            prize.ItemId = itemId;
+            prize.ItemId = (int)row[4];
             prize.Count = 1;
             info.ItemPrizes = new List<ItemPrize> { prize };
             MoneyPrize money = new MoneyPrize();
@@ -84,6 +106,21 @@ namespace GameServer
             money.Count = 500;
             info.MoneyPrizes = new List<MoneyPrize> { money };
             return info;
+        }
+
+        // A done activity's award: its item and gold, once; the client closes the activities and waits for no answer.
+        static void OnCSGetGMActivityPrizeMsg(Client client, CSGetGMActivityPrizeMsg msg)
+        {
+            object[] row = Array.Find(ActGMActivities, r => (short)r[0] == msg.ActivityId);
+            GMActivityInfo info = row == null ? null : ActGMActivity(client.Player, row);
+            if (info == null || info.State != 1)
+            {
+                return;
+            }
+            client.Player.ActGMTaken.Add(msg.ActivityId);
+            client.Player.Info.Coupon += info.MoneyPrizes[0].Count;
+            ActSendMoney(client);
+            ActGiveItem(client, info.ItemPrizes[0].ItemId, info.ItemPrizes[0].Count);
         }
 
         static void OnCSSendFeedBackMsg(Client client, CSSendFeedBackMsg msg)
@@ -411,39 +448,129 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // The main courses: id, songs to dance, gold and item awarded.
-        static readonly int[][] ActCourses = { new[] { 101, 1, 200, 61001 }, new[] { 102, 3, 300, 61002 }, new[] { 103, 5, 500, 61003 } };
+        // The courses are the shipped basecourse rows: a row's counters (VCountGlobalGroup: the player's 32-bit counters,
+        // CountType 2, or his guild's, 10) and its CompleteLimit (limit rows: the player's level) say when it is complete;
+        // its award is its func group (AwardMaleFunction/AwardFemaleFunction: gold, diamonds, bound diamonds, items).
+        const int ActUserCounter = 2;
+        static List<BaseCourse> s_Courses;
+        static List<FuncDataGroup> s_CourseFuncs;
+        static List<LimitDataGroup> s_CourseLimits;
 
-        static CourseTaskData ActCourseData(int courseId, int done, bool current)
+        static List<BaseCourse> CourseRows()
         {
-            int[] row = Array.Find(ActCourses, r => r[0] == courseId);
+            return s_Courses ??= ReadTable(new BaseCourseArray(), "basecourse").VBaseCourse ?? new List<BaseCourse>();
+        }
+
+        static BaseCourse CourseRow(int id)
+        {
+            return CourseRows().Find(r => r.CourseID == id);
+        }
+
+        /// <summary>The award of the course for a player of that sex, as the client shows it.</summary>
+        static void CoursePrizes(BaseCourse row, byte sex, out List<NumberPrize> money, out List<ItemPrize> items)
+        {
+            s_CourseFuncs ??= ReadTable(new FuncDataGroupArray(), "func").VFuncDataGroup ?? new List<FuncDataGroup>();
+            int id = sex == 0 ? row.AwardMaleFunction : row.AwardFemaleFunction;
+            FuncDataGroup group = s_CourseFuncs.Find(g => g.FuncId == id);
+            money = new List<NumberPrize>();
+            items = new List<ItemPrize>();
+            foreach (FuncData func in group != null && group.VFuncData != null ? group.VFuncData : new List<FuncData>())
+            {
+                List<FuncParam> p = func.VParam ?? new List<FuncParam>();
+                switch ((FUNC_EXEC)func.FuncID)
+                {
+                    case FUNC_EXEC.HANDLE_FUNC_EXEC_GOLD:
+                        money.Add(new NumberPrize { Numbertype = NumberType.COUPON, Count = p[0].NParam });
+                        break;
+                    case FUNC_EXEC.HANDLE_FUNC_EXEC_DIAMOND:
+                        money.Add(new NumberPrize { Numbertype = NumberType.IB, Count = p[0].NParam });
+                        break;
+                    case FUNC_EXEC.HANDLE_FUNC_EXEC_BIND_DIAMOND:
+                        money.Add(new NumberPrize { Numbertype = NumberType.FREE_IB, Count = p[0].NParam });
+                        break;
+                    case FUNC_EXEC.HANDLE_FUNC_EXEC_ITEM:
+                        items.Add(new ItemPrize { ItemId = p[0].NParam, Count = p.Count > 1 ? p[1].NParam : 1 });
+                        break;
+                }
+            }
+        }
+
+        /// <summary>Gives the player the course's award.</summary>
+        static void GiveCoursePrizes(Client client, BaseCourse row)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            CoursePrizes(row, info.Sex, out List<NumberPrize> money, out List<ItemPrize> items);
+            foreach (NumberPrize prize in money)
+            {
+                info.Coupon += prize.Numbertype == NumberType.COUPON ? prize.Count : 0;
+                info.RechargeIb += prize.Numbertype == NumberType.IB ? prize.Count : 0;
+                info.FreeIb += prize.Numbertype == NumberType.FREE_IB ? prize.Count : 0;
+            }
+            ActSendMoney(client);
+            foreach (ItemPrize prize in items)
+            {
+                ActGiveItem(client, prize.ItemId, prize.Count);
+            }
+        }
+
+        /// <summary>The progress of a main course: its counters, then its level limit; done when each is reached.</summary>
+        static List<CourseTaskProcess> ActCourseProcess(Player player, BaseCourse row, out bool done)
+        {
+            done = true;
+            List<CourseTaskProcess> list = new List<CourseTaskProcess>();
+            List<int> counters = player.Info.IntCounterList ?? new List<int>();
+            foreach (CountGlobalGroup count in row.VCountGlobalGroup ?? new List<CountGlobalGroup>())
+            {
+                int have = count.CountType == ActUserCounter && count.CountID < counters.Count ? counters[count.CountID] : 0;
+                list.Add(new CourseTaskProcess { MessageId = count.MessageID, MaxIntCount = count.CountMax, IntCount = Math.Min(have, count.CountMax) });
+                done &= have >= count.CountMax;
+            }
+            s_CourseLimits ??= ReadTable(new LimitDataGroupArray(), "limit").VLimitDataGroup ?? new List<LimitDataGroup>();
+            LimitDataGroup limit = s_CourseLimits.Find(g => g.LimitId == row.CompleteLimit);
+            foreach (LimitData need in limit != null && limit.VLimitData != null ? limit.VLimitData : new List<LimitData>())
+            {
+                if (need.LimitId == (int)LIMIT_EXEC.HANDLE_LIMIT_EXEC_PLAYER_LEVEL)
+                {
+                    int level = need.VParam[0].NParam;
+                    list.Add(new CourseTaskProcess { MessageId = need.MessageID, MaxIntCount = level, IntCount = Math.Min(player.Info.Level, level) });
+                    done &= HandleTarget.LimitOperatorValue(need.Operator, player.Info.Level, level);
+                }
+            }
+            return list;
+        }
+
+        static CourseTaskData ActCourseData(Player player, BaseCourse row, bool current)
+        {
             CourseTaskData data = new CourseTaskData();
-            data.CourseId = courseId;
-            data.State = !current ? CourseTaskState.NotActive : done >= row[1] ? CourseTaskState.Complete : CourseTaskState.Active;
-            CourseTaskProcess process = new CourseTaskProcess();
-            process.MessageId = 90001;
-            process.MaxIntCount = row[1];
-            process.IntCount = Math.Min(done, row[1]);
-            data.CouterProcessList = new List<CourseTaskProcess> { process };
+            data.CourseId = row.CourseID;
+            data.CouterProcessList = ActCourseProcess(player, row, out bool done);
+            data.State = !current ? CourseTaskState.NotActive : done ? CourseTaskState.Complete : CourseTaskState.Active;
             data.OtherProcessList = new List<CourseTaskProcess>();
-            NumberPrize gold = new NumberPrize();
-            gold.Numbertype = NumberType.COUPON;
-            gold.Count = row[2];
-            data.NumberPrizeList = new List<NumberPrize> { gold };
-            ItemPrize item = new ItemPrize();
-            item.ItemId = row[3];
-            item.Count = 1;
-            data.ItemPrizeList = new List<ItemPrize> { item };
+            CoursePrizes(row, player.Info.Sex, out List<NumberPrize> money, out List<ItemPrize> items);
+            data.NumberPrizeList = money;
+            data.ItemPrizeList = items;
             return data;
+        }
+
+        /// <summary>The player's main course now (the first main row without a previous one before he began), or null.</summary>
+        static BaseCourse ActCurrentCourse(Player player)
+        {
+            if (player.ActCourseId < 0)
+            {
+                BaseCourse first = CourseRows().Find(r => r.CourseType == ECourseType.MAIN && r.PreviousCourseID == 0);
+                player.ActCourseId = first != null ? first.CourseID : 0;
+            }
+            return CourseRow(player.ActCourseId);
         }
 
         static void OnCSSyncCourseTaskProcessMsg(Client client, CSSyncCourseTaskProcessMsg msg)
         {
             SCSyncCourseTaskProcessMsg answer = new SCSyncCourseTaskProcessMsg();
             answer.CourseTaskList = new List<CourseTaskData>();
-            if (client.Player.ActCourseId != 0)
+            BaseCourse current = ActCurrentCourse(client.Player);
+            if (current != null)
             {
-                answer.CourseTaskList.Add(ActCourseData(client.Player.ActCourseId, client.Player.ActCourseDone, true));
+                answer.CourseTaskList.Add(ActCourseData(client.Player, current, true));
             }
             answer.ShelveCourseIdList = new List<CourseTaskData>();
             client.Send(answer);
@@ -451,42 +578,81 @@ namespace GameServer
 
         static void OnCSQueryNextCourseMsg(Client client, CSQueryNextCourseMsg msg)
         {
-            int index = Array.FindIndex(ActCourses, r => r[0] == msg.CurCourseId);
-            if (index < 0 || index + 1 >= ActCourses.Length)
+            BaseCourse row = CourseRow(msg.CurCourseId);
+            BaseCourse next = row != null && row.NextCourseIDGroup != null && row.NextCourseIDGroup.Count > 0 ? CourseRow(row.NextCourseIDGroup[0]) : null;
+            if (next == null)
             {
                 return;
             }
             SCNextCourseMsg answer = new SCNextCourseMsg();
             answer.CurCourseId = msg.CurCourseId;
-            answer.NextCourseTaskData = ActCourseData(ActCourses[index + 1][0], 0, false);
+            answer.NextCourseTaskData = ActCourseData(client.Player, next, false);
             client.Send(answer);
         }
 
+        // Completing the current course, once it is complete, gives its award and the next main course.
         static void OnCSCompleteCourseTaskMsg(Client client, CSCompleteCourseTaskMsg msg)
         {
             Player player = client.Player;
-            int index = Array.FindIndex(ActCourses, r => r[0] == msg.CourseId);
+            BaseCourse row = ActCurrentCourse(player);
             SCCompleteCourseTaskResultMsg answer = new SCCompleteCourseTaskResultMsg();
             answer.CourseId = msg.CourseId;
-            answer.Result = index >= 0 && player.ActCourseId == msg.CourseId && player.ActCourseDone >= ActCourses[index][1];
+            answer.Result = row != null && row.CourseID == msg.CourseId && ActCourseData(player, row, true).State == CourseTaskState.Complete;
             if (answer.Result)
             {
-                player.Info.Coupon += ActCourses[index][2];
-                ActSendMoney(client);
-                ActGiveItem(client, ActCourses[index][3], 1);
+                GiveCoursePrizes(client, row);
             }
             client.Send(answer);
             if (answer.Result)
             {
-                player.ActCourseId = index + 1 < ActCourses.Length ? ActCourses[index + 1][0] : 0;
-                player.ActCourseDone = 0;
-                if (player.ActCourseId != 0)
+                player.ActCourseId = row.NextCourseIDGroup != null && row.NextCourseIDGroup.Count > 0 ? row.NextCourseIDGroup[0] : 0;
+                BaseCourse next = CourseRow(player.ActCourseId);
+                if (next != null)
                 {
                     SCAcceptCourseTaskMsg accept = new SCAcceptCourseTaskMsg();
-                    accept.AcceptCourse = ActCourseData(player.ActCourseId, 0, true);
+                    accept.AcceptCourse = ActCourseData(player, next, true);
                     client.Send(accept);
                 }
             }
+        }
+
+        // A song the player finished (the dance part's result; marks: each dancer of the song). It counts for the GM
+        // activities, and one on each of the player's counters that a main course row counts at a song's end (CourseScene
+        // Gameover): any song, or for a room course (CourseStyle Room) a song in a room with a friend among its dancers.
+        // The guild part counts the guild courses; the current course's progress goes to the client.
+        static void ActSongDanced(Client client, List<DanceMarkInfo> marks)
+        {
+            Player player = client.Player;
+            if (player.ActSongDay != DateTime.Today)
+            {
+                player.ActSongDay = DateTime.Today;
+                player.ActSongsToday = 0;
+            }
+            player.ActSongsToday++;
+            player.ActBestPerfects = Math.Max(player.ActBestPerfects, player.DanceMarks.PerfectCount);
+
+            List<Player> partners = marks.ConvertAll(m => FindPlayer(m.Name)).FindAll(p => p != null && p != player);
+            bool withFriend = player.Room != null && partners.Exists(p => AreFriends(player, p));
+            List<int> counted = new List<int>();
+            List<int> counters = player.Info.IntCounterList ?? (player.Info.IntCounterList = new List<int>());
+            foreach (BaseCourse row in CourseRows())
+            {
+                if (row.CourseType != ECourseType.MAIN || row.CourseScene != ECourseScene.Gameover || (row.CourseStyle == EDailyCourseType.Room && !withFriend))
+                {
+                    continue;
+                }
+                foreach (CountGlobalGroup count in row.VCountGlobalGroup ?? new List<CountGlobalGroup>())
+                {
+                    if (count.CountType == ActUserCounter && !counted.Contains(count.CountID))
+                    {
+                        counted.Add(count.CountID);
+                        AddCounter(counters, count.CountID, 1);
+                    }
+                }
+            }
+            client.Send(new SCUpdateCharPropertyMsg { IntCounterList = new List<int>(counters) });
+            GuildSongDanced(player, partners);
+            OnCSSyncCourseTaskProcessMsg(client, new CSSyncCourseTaskProcessMsg());
         }
 
         // Buying action power: the buys of the day are the user's day counter 0 (basecfg ActionPowerCfg.BuyTimesEverydayCounter);

@@ -1,5 +1,5 @@
 // Stands in for the game server's relations between players: guilds (create, list, apply and accept,
-// members, notice, rename, course and awards), lovers and close friends, business cards with their
+// members, notice, rename, course, awards and boards), lovers and close friends, business cards with their
 // photo albums, presents sent from one player to another and gift boxes; kept in memory.
 using System;
 using System.Collections.Generic;
@@ -15,6 +15,8 @@ namespace GameServer
         public List<Player> Applicants = new List<Player>();
         /// <summary>The guild tasks its leader accepted.</summary>
         public HashSet<int> Accepted = new HashSet<int>();
+        /// <summary>The last song its members danced together that counted for its tasks (a room's dancers share the song).</summary>
+        public CSQuickStartMsg CountedSong;
     }
 
     /// <summary>Two players as close friends or lovers: what each calls the other and each one's mood words.</summary>
@@ -42,6 +44,9 @@ namespace GameServer
     {
         /// <summary>The guild the player is in, or null.</summary>
         public Guild Guild;
+        /// <summary>The guild courses whose award the player took, and the guild boards (ranking types) whose award he took.</summary>
+        public HashSet<int> GuildTasksTaken = new HashSet<int>();
+        public HashSet<byte> GuildAwardsTaken = new HashSet<byte>();
         /// <summary>Who asked this player to be close friends, or lovers, and waits for the answer.</summary>
         public HashSet<long> AskedCloseFriend = new HashSet<long>();
         public HashSet<long> AskedLover = new HashSet<long>();
@@ -343,20 +348,38 @@ namespace GameServer
 
         // ---------------- guild course and awards ----------------
 
-        /// <summary>The guild tasks this stand-in offers (rows of the basecourse table, type GUILD).</summary>
-        static readonly int[] GuildTaskIds = { 9001, 9002 };
+        // The guild tasks are the basecourse rows of type GUILD. An accepted task is active for every member until the guild's
+        // counters reach what the row's counters (VCountGlobalGroup, CountType 10: the guild's 32-bit counters) ask; then it is
+        // complete, and each member may take its award (the row's func group) once.
+        const int GuildCounter = 10;
 
-        static CourseTaskData GuildTask(Guild guild, int courseId)
+        static List<BaseCourse> GuildTaskRows()
+        {
+            return CourseRows().FindAll(r => r.CourseType == ECourseType.GUILD);
+        }
+
+        static bool GuildTaskDone(Guild guild, BaseCourse row)
+        {
+            List<int> counters = guild.Info.IntCounterList ?? new List<int>();
+            foreach (CountGlobalGroup count in row.VCountGlobalGroup ?? new List<CountGlobalGroup>())
+            {
+                if (count.CountType != GuildCounter || count.CountID >= counters.Count || counters[count.CountID] < count.CountMax)
+                {
+                    return false;
+                }
+            }
+            return row.VCountGlobalGroup != null && row.VCountGlobalGroup.Count > 0;
+        }
+
+        static CourseTaskData GuildTask(Guild guild, BaseCourse row, Player viewer)
         {
             CourseTaskData task = new CourseTaskData();
-            task.CourseId = courseId;
-            task.State = guild != null && guild.Accepted.Contains(courseId) ? CourseTaskState.Active : CourseTaskState.NotActive;
-            task.NumberPrizeList = new List<NumberPrize>();
-            NumberPrize gold = new NumberPrize();
-            gold.Numbertype = NumberType.COUPON;
-            gold.Count = 100 * (courseId % 10);
-            task.NumberPrizeList.Add(gold);
-            task.ItemPrizeList = new List<ItemPrize>();
+            task.CourseId = row.CourseID;
+            task.State = guild == null || !guild.Accepted.Contains(row.CourseID) || viewer.GuildTasksTaken.Contains(row.CourseID) ? CourseTaskState.NotActive
+                : GuildTaskDone(guild, row) ? CourseTaskState.Complete : CourseTaskState.Active;
+            CoursePrizes(row, viewer.Info.Sex, out List<NumberPrize> money, out List<ItemPrize> items);
+            task.NumberPrizeList = money;
+            task.ItemPrizeList = items;
             return task;
         }
 
@@ -364,11 +387,7 @@ namespace GameServer
         {
             Guild guild = client.Player.Guild;
             SCGuildTaskListMsg answer = new SCGuildTaskListMsg();
-            answer.TaskList = new List<CourseTaskData>();
-            foreach (int id in GuildTaskIds)
-            {
-                answer.TaskList.Add(GuildTask(guild, id));
-            }
+            answer.TaskList = GuildTaskRows().ConvertAll(row => GuildTask(guild, row, client.Player));
             client.Send(answer);
         }
 
@@ -380,37 +399,183 @@ namespace GameServer
             answer.TaskIds = new List<int>();
             if (guild != null && guild.Members[0] == client.Player)
             {
-                answer.TaskIds = new List<int>(Array.FindAll(GuildTaskIds, id => !guild.Accepted.Contains(id)));
+                answer.TaskIds = GuildTaskRows().ConvertAll(row => row.CourseID).FindAll(id => !guild.Accepted.Contains(id));
             }
             client.Send(answer);
+        }
+
+        /// <summary>Tells each online member the task as he sees it.</summary>
+        static void SyncGuildTask(Guild guild, BaseCourse row)
+        {
+            foreach (Player member in guild.Members)
+            {
+                Online(member.Info.CharId)?.Send(new SCGuildSyncCourseTaskProcessMsg { TaskData = GuildTask(guild, row, member) });
+            }
         }
 
         // An accepted task becomes active for every member.
         static void OnCSAcceptGuildTaskMsg(Client client, CSAcceptGuildTaskMsg msg)
         {
             Guild guild = client.Player.Guild;
-            if (guild == null || guild.Members[0] != client.Player || Array.IndexOf(GuildTaskIds, msg.CourseId) < 0)
+            BaseCourse row = GuildTaskRows().Find(r => r.CourseID == msg.CourseId);
+            if (guild == null || guild.Members[0] != client.Player || row == null || guild.Accepted.Contains(msg.CourseId))
             {
                 return;
             }
             guild.Accepted.Add(msg.CourseId);
-            SCGuildSyncCourseTaskProcessMsg sync = new SCGuildSyncCourseTaskProcessMsg();
-            sync.TaskData = GuildTask(guild, msg.CourseId);
-            SendTo(p => guild.Members.Contains(p), sync);
+            SyncGuildTask(guild, row);
             OnCSGuildAcceptTaskIdsMsg(client, new CSGuildAcceptTaskIdsMsg());
         }
 
-        // The award of a weekly guild ranking: gold and a bag of experience for the guild in the award's ranks.
+        // A complete task's award, once for each member.
+        static void OnCSFinishGuildTaskMsg(Client client, CSFinishGuildTaskMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            BaseCourse row = GuildTaskRows().Find(r => r.CourseID == msg.CourseId);
+            if (guild == null || row == null || GuildTask(guild, row, client.Player).State != CourseTaskState.Complete)
+            {
+                return;
+            }
+            client.Player.GuildTasksTaken.Add(row.CourseID);
+            GiveCoursePrizes(client, row);
+            client.Send(new SCFinishGuildTaskMsg());
+            client.Send(new SCGuildSyncCourseTaskProcessMsg { TaskData = GuildTask(guild, row, client.Player) });
+        }
+
+        // A song danced in a room by members of the guild (told by the activities part for each dancer; it counts once) adds
+        // one on the guild's counters that its accepted, not yet done tasks count at a song's end (CourseScene Gameover); the
+        // members see the counters.
+        static void GuildSongDanced(Player player, List<Player> partners)
+        {
+            Guild guild = player.Guild;
+            if (guild == null || player.Room == null || !partners.Exists(p => p.Guild == guild) || guild.CountedSong == player.Dance)
+            {
+                return;
+            }
+            guild.CountedSong = player.Dance;
+            List<int> counters = guild.Info.IntCounterList ?? (guild.Info.IntCounterList = new List<int>());
+            List<int> countedIds = new List<int>();
+            List<BaseCourse> counted = new List<BaseCourse>();
+            foreach (BaseCourse row in GuildTaskRows())
+            {
+                if (!guild.Accepted.Contains(row.CourseID) || row.CourseScene != ECourseScene.Gameover || GuildTaskDone(guild, row))
+                {
+                    continue;
+                }
+                counted.Add(row);
+                foreach (CountGlobalGroup count in row.VCountGlobalGroup ?? new List<CountGlobalGroup>())
+                {
+                    if (count.CountType == GuildCounter && !countedIds.Contains(count.CountID))
+                    {
+                        countedIds.Add(count.CountID);
+                        AddCounter(counters, count.CountID, 1);
+                    }
+                }
+            }
+            if (counted.Count == 0)
+            {
+                return;
+            }
+            SendTo(p => guild.Members.Contains(p), new SCUpdateGuildBaseInfoMsg { IntCounterList = new List<int>(counters) });
+            counted.ForEach(row => SyncGuildTask(guild, row));
+        }
+
+        // The guild boards (GuildexpWeek, GuildpopWeek): the run's guilds by their members' experience or popularity.
+        static long GuildScore(Guild guild, ERankingType type)
+        {
+            long score = 0;
+            foreach (Player member in guild.Members)
+            {
+                score += type == ERankingType.GuildexpWeek ? member.Info.Exp : member.Info.PopularityTotal;
+            }
+            return score;
+        }
+
+        static List<Guild> GuildBoard(ERankingType type)
+        {
+            List<Guild> board = new List<Guild>(Guilds);
+            board.Sort((a, b) => GuildScore(b, type).CompareTo(GuildScore(a, type)));
+            return board;
+        }
+
+        /// <summary>A guild board's rows from the start to the end rank asked (from the rankings part), each the guild and its leader.</summary>
+        static void SendGuildBoard(Client client, CSQueryRankListMsg msg)
+        {
+            ERankingType type = (ERankingType)msg.RankType;
+            List<Guild> board = GuildBoard(type);
+            SCRankListMsg answer = new SCRankListMsg();
+            answer.RankType = msg.RankType;
+            answer.StartRank = msg.StartRank;
+            answer.EndRank = msg.EndRank;
+            answer.RankCount = board.Count;
+            answer.RankInfoList = new List<RankInfo>();
+            for (int i = msg.StartRank; i < board.Count && i <= msg.EndRank; ++i)
+            {
+                Guild guild = board[i];
+                Player leader = guild.Members[0];
+                RankInfo info = new RankInfo();
+                info.CharIdList = new List<long> { leader.Info.CharId };
+                info.NameList = new List<string> { leader.Info.Name };
+                info.SexList = new List<byte> { leader.Info.Sex };
+                info.HeadIconList = new List<string> { leader.Info.HeadIconId ?? string.Empty };
+                info.ActionList = new List<int> { 0 };
+                info.PlayerBaseInfos = new List<PlayerBaseInfo> { BaseInfo(leader) };
+                info.Score = GuildScore(guild, type);
+                info.GuildInfo = new GuildRankInfo { GuildLevel = guild.Info.Level, GuildMemberCount = guild.Members.Count, GuildName = guild.Info.GuildName, HeadIcon = guild.Info.GuildIcon ?? string.Empty };
+                answer.RankInfoList.Add(info);
+            }
+            Guild mine = client.Player.Guild;
+            answer.SelfRank = mine != null ? board.IndexOf(mine) + 1 : 0;
+            answer.SelfScore = mine != null ? GuildScore(mine, type) : 0;
+            client.Send(answer);
+        }
+
+        /// <summary>The guildrankaward row of the board that the player's guild is ranked in, or null.</summary>
+        static GuildRankAward GuildAwardRow(Player player, ERankingType type)
+        {
+            int rank = player.Guild != null ? GuildBoard(type).IndexOf(player.Guild) + 1 : 0;
+            return (ReadTable(new GuildRankAwardArray(), "guildrankaward").VGuildRankAward ?? new List<GuildRankAward>()).Find(r => r.RankingType == type && rank >= r.TopRank && rank <= r.BottomRank);
+        }
+
+        // A board's award: the guildrankaward rows hold only the ranks that have one; the award itself is the stand-in's own
+        // (experience board: 500 gold, popularity board: 50 bound diamonds). Told to a member whose guild is in those ranks.
+        static List<NumberPrize> GuildAwardPrizes(Player player, ERankingType type)
+        {
+            if (GuildAwardRow(player, type) == null)
+            {
+                return new List<NumberPrize>();
+            }
+            return new List<NumberPrize> { type == ERankingType.GuildexpWeek ? new NumberPrize { Numbertype = NumberType.COUPON, Count = 500 } : new NumberPrize { Numbertype = NumberType.FREE_IB, Count = 50 } };
+        }
+
         static void OnCSAllGuildRewardsMsg(Client client, CSAllGuildRewardsMsg msg)
         {
             SCAllGuildRewardsMsg answer = new SCAllGuildRewardsMsg();
             answer.Type = msg.Type;
-            answer.NumberProze = new List<NumberPrize>();
-            NumberPrize gold = new NumberPrize();
-            gold.Numbertype = NumberType.COUPON;
-            gold.Count = 500;
-            answer.NumberProze.Add(gold);
+            answer.NumberProze = GuildAwardPrizes(client.Player, (ERankingType)msg.Type);
             answer.ItemPrize = new List<ItemPrize>();
+            client.Send(answer);
+        }
+
+        // Taking a board's award: once for each member of a guild in its ranks; else refused with the board's tip.
+        static void OnCSTakeGuildRewardMsg(Client client, CSTakeGuildRewardMsg msg)
+        {
+            ERankingType type = (ERankingType)msg.Type;
+            List<NumberPrize> prizes = GuildAwardPrizes(client.Player, type);
+            SCTakeGuildRewardMsg answer = new SCTakeGuildRewardMsg();
+            if (prizes.Count == 0 || client.Player.GuildAwardsTaken.Contains(msg.Type))
+            {
+                answer.FailedReason = (int)(type == ERankingType.GuildexpWeek ? MESSAGE_ID.GUILD_RANK_AWARD_EXP_CAN_NOT_GET_AWARD_TIP : MESSAGE_ID.GUILD_RANK_AWARD_POP_CAN_NOT_GET_AWARD_TIP);
+                client.Send(answer);
+                return;
+            }
+            client.Player.GuildAwardsTaken.Add(msg.Type);
+            foreach (NumberPrize prize in prizes)
+            {
+                client.Player.Info.Coupon += prize.Numbertype == NumberType.COUPON ? prize.Count : 0;
+                client.Player.Info.FreeIb += prize.Numbertype == NumberType.FREE_IB ? prize.Count : 0;
+            }
+            ActSendMoney(client);
             client.Send(answer);
         }
 

@@ -883,14 +883,18 @@ namespace GameServer
         }
 
         // A ranking: this run's players ordered by what it counts; the lovers' boards, each pair of lovers by its
-        // love value (the relations keep none: 0, as the lover screen shows); the guilds' boards are empty;
+        // love value (the relations keep none: 0, as the lover screen shows); the guilds' boards from the guild part;
         // a song's board, the players who danced it by their best mark.
         static void OnCSQueryRankListMsg(Client client, CSQueryRankListMsg msg)
         {
             ERankingType type = (ERankingType)msg.RankType;
             bool lovers = type == ERankingType.Lovers || type == ERankingType.LoversWeek || type == ERankingType.LoversDay;
-            bool guilds = type == ERankingType.GuildexpWeek || type == ERankingType.GuildpopWeek;
-            List<Player> ranked = guilds ? new List<Player>() : Players.FindAll(p => RankScore(p, type) >= 0);
+            if (type == ERankingType.GuildexpWeek || type == ERankingType.GuildpopWeek)
+            {
+                SendGuildBoard(client, msg);
+                return;
+            }
+            List<Player> ranked = Players.FindAll(p => RankScore(p, type) >= 0);
             Func<Player, long> score = p => RankScore(p, type);
             if (type == ERankingType.SinglePoints)
             {
