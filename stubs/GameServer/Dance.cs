@@ -587,6 +587,7 @@ namespace GameServer
                 popularityUp.CurrentLevel = player.Info.PopularityLevel;
                 client.Send(popularityUp);
             }
+            SongEnded(client, marks);
             player.Dance = null;
             player.DanceMarks = null;
         }

@@ -440,6 +440,7 @@ namespace GameServer
             Player other = relation.Other(viewer);
             ZenmeTec.CloseFriendInfo info = new ZenmeTec.CloseFriendInfo();
             info.PlayerBaseInfo = BaseInfo(other);
+            info.LoveVal = Intimacy(viewer, other);
             info.ModeId = other.Info.ModelId;
             info.SkinColor = other.Info.SkinColor;
             info.Stature = other.Info.Stature;
@@ -452,6 +453,52 @@ namespace GameServer
             info.AvatarListFriend = new List<AvatarInfo>();
             info.VipAvatarListFriend = new List<AvatarInfo>();
             return info;
+        }
+
+        // ---------------- intimacy ----------------
+
+        /// <summary>Intimacy a song danced together in a room and a present given add to a pair (the stand-in's own numbers).</summary>
+        const int SongIntimacy = 50, PresentIntimacy = 10;
+        /// <summary>Each pair's intimacy by the two char ids, the smaller first: the friends' intimacy, the close friends' and
+        /// the lovers' love value.</summary>
+        static readonly Dictionary<(long, long), int> Intimacies = new Dictionary<(long, long), int>();
+
+        static (long, long) Pair(Player a, Player b)
+        {
+            return a.Info.CharId < b.Info.CharId ? (a.Info.CharId, b.Info.CharId) : (b.Info.CharId, a.Info.CharId);
+        }
+
+        static int Intimacy(Player a, Player b)
+        {
+            return Intimacies.GetValueOrDefault(Pair(a, b));
+        }
+
+        /// <summary>Raises the intimacy of two friends, close friends or lovers (no other pair keeps one); both are told it.</summary>
+        static void RaiseIntimacy(Player a, Player b, int by)
+        {
+            if (a == b || !AreFriends(a, b) && RelationOf(a, b) == null)
+            {
+                return;
+            }
+            int now = Intimacies[Pair(a, b)] = Intimacy(a, b) + by;
+            SendToPlayer(a, new SCCurrentIntimacyMsg { CharId = b.Info.CharId, Intimacy = now });
+            SendToPlayer(b, new SCCurrentIntimacyMsg { CharId = a.Info.CharId, Intimacy = now });
+        }
+
+        /// <summary>A dancer's result (Dance.cs): the client is told the popularity the song brought, and the dancer's intimacy
+        /// with each other dancer of the room's song rises, once a pair (from the one with the smaller id).</summary>
+        static void SongEnded(Client client, List<DanceMarkInfo> marks)
+        {
+            Player player = client.Player;
+            client.Send(new SCUpdateCharPropertyMsg { Popularity = player.Info.PopularityTotal });
+            foreach (DanceMarkInfo mark in marks)
+            {
+                Player other = FindPlayer(mark.Name);
+                if (player.Room != null && other != null && other.Room == player.Room && other.Info.CharId > player.Info.CharId)
+                {
+                    RaiseIntimacy(player, other, SongIntimacy);
+                }
+            }
         }
 
         static void SendToPlayer(Player player, Thrift.Protocol.TBase msg)
@@ -746,6 +793,7 @@ namespace GameServer
             receiver.Gifts.Insert(0, gift);
             GiveToPlayer(receiver, item.ItemId, Math.Max(1, item.Count));
             client.Send(new SCDonateOkMsg());
+            RaiseIntimacy(sender, receiver, PresentIntimacy);
             // A present to the couple in the wishes of their wedding counts as a wish; the room is told the count.
             Room wedding = sender.Room;
             if (wedding != null && wedding.Step == WeddingStep.WEDDING_BLESS && receiver.Room == wedding && (uint)wedding.SeatOf(receiver) < 2)

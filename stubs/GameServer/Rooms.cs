@@ -706,8 +706,8 @@ namespace GameServer
             return info;
         }
 
-        // The players one can invite: those online and in no room (no friends are kept here, so the
-        // friends' list is empty).
+        // The players one can invite: the Players tab (relation 0) those online and in no room, the Friends tab
+        // (EInviteType.Firend) the inviter's friends online and not in the inviter's room.
         static void OnCSQueryInvitePlayerInfosMsg(Client client, CSQueryInvitePlayerInfosMsg msg)
         {
             SCInvitePlayerInfosMsg answer = new SCInvitePlayerInfosMsg();
@@ -720,6 +720,16 @@ namespace GameServer
                     if (c.Player != null && c != client && c.Player.Room == null)
                     {
                         answer.PlayerInfos.Add(InviteInfo(c.Player, msg.Relation));
+                    }
+                }
+            }
+            else if (msg.Relation == (byte)EInviteType.Firend)
+            {
+                foreach (Player friend in FriendsOf(client.Player, EFriendType.Friend))
+                {
+                    if (Online(friend.Info.CharId) != null && (friend.Room == null || friend.Room != client.Player.Room))
+                    {
+                        answer.PlayerInfos.Add(InviteInfo(friend, (byte)PlayerRelationType.Friend));
                     }
                 }
             }
@@ -883,7 +893,7 @@ namespace GameServer
         }
 
         // A ranking: this run's players ordered by what it counts; the lovers' boards, each pair of lovers by its
-        // love value (the relations keep none: 0, as the lover screen shows); the guilds' boards are empty;
+        // love value (the pair's intimacy, Relations.cs); the guilds' boards are empty;
         // a song's board, the players who danced it by their best mark.
         static void OnCSQueryRankListMsg(Client client, CSQueryRankListMsg msg)
         {

@@ -1,7 +1,7 @@
 // Stands in for the game server's social part: mail (the mailbox, reading, taking the items, and
 // PostMail for what sends a player mail), friends (lists with the online state, search by name, add,
-// delete, each told to the other player) and chat (channels, whisper, horn), passed on to the players
-// they concern.
+// delete, each told to the other player), chat (channels, whisper, horn), passed on to the players
+// they concern, and the popularity levels' prizes.
 using System.Collections.Generic;
 using ZenmeTec;
 
@@ -141,6 +141,7 @@ namespace GameServer
                 client.Send(update);
             }
             client.Send(new SCDonateOkMsg());
+            RaiseIntimacy(client.Player, receiver, PresentIntimacy);
             SimpleMallItem given = new SimpleMallItem();
             given.ItemId = item.TemplateId;
             given.Count = count;
@@ -163,6 +164,12 @@ namespace GameServer
             card.GuildId = player.Info.GuildId;
             card.GuildName = player.Info.GuildName ?? string.Empty;
             card.Online = Online(player.Info.CharId) != null;
+            // The popularity the player's songs raised (Dance.cs) and the player's look.
+            card.PopularityTotal = player.Info.PopularityTotal;
+            card.PopularityLevel = player.Info.PopularityLevel;
+            card.ModelId = player.Info.ModelId;
+            card.SkinColor = player.Info.SkinColor;
+            card.Stature = player.Info.Stature;
             card.AvatarList = new List<AvatarInfo>();
             card.VipAvatarList = new List<AvatarInfo>();
             card.Copy(player.Card);
@@ -226,6 +233,17 @@ namespace GameServer
             answer.FriendType = msg.FriendType;
             answer.FriendList = FriendsOf(player, (EFriendType)msg.FriendType).ConvertAll(FriendCard);
             client.Send(answer);
+            // Each friend's intimacy (Relations.cs) that the run has raised, as the list shows it.
+            if ((EFriendType)msg.FriendType == EFriendType.Friend)
+            {
+                foreach (Player friend in FriendsOf(player, EFriendType.Friend))
+                {
+                    if (Intimacy(player, friend) > 0)
+                    {
+                        client.Send(new SCCurrentIntimacyMsg { CharId = friend.Info.CharId, Intimacy = Intimacy(player, friend) });
+                    }
+                }
+            }
         }
 
         // Which of the asked players are online (chat contacts).
@@ -333,7 +351,8 @@ namespace GameServer
 
         // ---------------- chat ----------------
 
-        // World and horn go to everyone online (a horn in the bag is used up), the guild channel to the guild, the room channel to the sender's room.
+        // World and horn go to everyone online (a horn in the bag is used up), the guild channel to the guild, the room channel to the
+        // sender's room, its players and watchers (the sender alone when in no room).
         static void OnCSChatMsg(Client client, CSChatMsg msg)
         {
             Player player = client.Player;
@@ -354,7 +373,14 @@ namespace GameServer
                     SendTo(p => p.Info.GuildId != 0 && p.Info.GuildId == player.Info.GuildId, line);
                     break;
                 case ECHAT_CHANNEL.CHAT_CHANNEL_ROOM:
-                    client.Send(line);
+                    if (player.Room != null)
+                    {
+                        SendToRoom(player.Room, line, null);
+                    }
+                    else
+                    {
+                        client.Send(line);
+                    }
                     break;
                 case ECHAT_CHANNEL.CHAT_CHANNEL_SPEAKER:
                     BaseItemInfo horn = player.Bag.Find(b => b.TemplateId == HornId);
@@ -399,6 +425,61 @@ namespace GameServer
             line.FromPlayer = BaseInfo(from);
             line.Status = status;
             return line;
+        }
+
+        // ---------------- popularity ----------------
+
+        // The popularity prizes' answers (SCPopLevelPrizeTipMsg.ErrorId; the client shows message text 1000 + id).
+        const short TipPopPrizeTaken = 505, TipPopLevelNotReached = 506, TipPopPrizeTakenBefore = 507;
+
+        // A popularity level's prize (the popularity screen's Take): the level's popularitylevel row names the user flag that
+        // marks its prize taken (AwardFlag) and the func group of the prize (Function): a gold entry (FuncID 6) gives its
+        // first parameter in gold, an item entry (FuncID 8) the item of its first parameter, as many as its second. Refused
+        // before the player's popularity level reaches the level, and once taken.
+        static void OnCSGetPopLevelPrizeMsg(Client client, CSGetPopLevelPrizeMsg msg)
+        {
+            Player player = client.Player;
+            PopularityLevel row = PopularityLevels().Find(l => l.NLevel == msg.PopLevel);
+            short tip = row == null || player.Info.PopularityLevel < row.NLevel ? TipPopLevelNotReached
+                : HasFlag(player, row.AwardFlag) ? TipPopPrizeTakenBefore : TipPopPrizeTaken;
+            if (tip == TipPopPrizeTaken)
+            {
+                SetFlag(player, row.AwardFlag);
+                client.Send(new SCUpdateCharPropertyMsg { Flags = player.Info.Flags });
+                FuncDataGroup prize = ReadTable(new FuncDataGroupArray(), "func").VFuncDataGroup.Find(g => g.FuncId == row.Function);
+                foreach (FuncData entry in prize == null ? new List<FuncData>() : prize.VFuncData)
+                {
+                    List<FuncParam> args = entry.VParam ?? new List<FuncParam>();
+                    if (entry.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_GOLD && args.Count > 0)
+                    {
+                        player.Info.Coupon += args[0].NParam;
+                        SendMoney(client);
+                    }
+                    else if (entry.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_ITEM && args.Count > 1)
+                    {
+                        GiveToPlayer(player, args[0].NParam, args[1].NParam);
+                    }
+                }
+            }
+            client.Send(new SCPopLevelPrizeTipMsg { ErrorId = tip });
+        }
+
+        // The user's flags as the client reads them (ControlPlayer.InitCounters): flag i is bit 7 - i % 8 of byte i / 8.
+        static bool HasFlag(Player player, int flag)
+        {
+            byte[] flags = player.Info.Flags ?? new byte[0];
+            return flag / 8 < flags.Length && (flags[flag / 8] & (1 << (7 - flag % 8))) != 0;
+        }
+
+        static void SetFlag(Player player, int flag)
+        {
+            byte[] flags = player.Info.Flags ?? new byte[0];
+            if (flag / 8 >= flags.Length)
+            {
+                System.Array.Resize(ref flags, flag / 8 + 1);
+            }
+            flags[flag / 8] |= (byte)(1 << (7 - flag % 8));
+            player.Info.Flags = flags;
         }
     }
 }
