@@ -588,6 +588,7 @@ namespace GameServer
                 client.Send(popularityUp);
             }
             ActSongDanced(client, marks);
+            SongEnded(client, marks);
             player.Dance = null;
             player.DanceMarks = null;
         }
