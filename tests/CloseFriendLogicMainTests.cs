@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using Xunit;
 using ZenmeTec;
 
@@ -35,8 +36,8 @@ public class CloseFriendLogicMainTests
             SCAddCloseFriendRequestMsg request = new SCAddCloseFriendRequestMsg();
             request.CharId = 71;
             request.Name = "Eve";
-            PlayerChatTests.Send(SCMessageType.SC_ADD_CLOSE_FRIEND_REQUEST_MSG, request);
-            ClientLoginTests.Frames(5);
+            FieldInfo box = typeof(MessageBox).GetField("m_CurMessageBox", BindingFlags.NonPublic | BindingFlags.Instance);
+            PlayerChatTests.Receive(SCMessageType.SC_ADD_CLOSE_FRIEND_REQUEST_MSG, request, () => box.GetValue(MessageBox.Instance) != null);
 
             MessageBox.Instance.OK();
             CSAcceptCloseFriendMsg accept = PlayerChatTests.Expect<CSAcceptCloseFriendMsg>();
