@@ -936,7 +936,7 @@ namespace GameServer
                 BecomeMember(receiver, msg.Diamond, msg.DiamondIndex);
                 client.Send(new SCDonateOkMsg());
             }
-            if (receiver == null || msg.Item == null || !PayPresent(client, msg.Item))
+            if (receiver == null || msg.Item == null || !Pay(client, new List<BuyItemInfo> { msg.Item }))
             {
                 return;
             }
@@ -978,31 +978,6 @@ namespace GameServer
             }
         }
 
-        // The giver pays the goods' price as for buying them (Shop.cs, Buy); with too little money nothing is taken
-        // and the giver is told so (system message 19, NO_MONEY).
-        static bool PayPresent(Client client, BuyItemInfo present)
-        {
-            Goods g = FindGoods(present.ItemId);
-            if (g == null)
-            {
-                return false;
-            }
-            SCUserInfoMsg info = client.Player.Info;
-            bool forever = present.ValidTimeType == (byte)EShopBuyTime.Forever || !g.Item.HaveCurrencyType(EShopBuyTime.Seven);
-            EShopBuyTime time = forever ? EShopBuyTime.Forever : EShopBuyTime.Seven;
-            int[] cost = new int[4];
-            cost[g.Item.GetCurrencyType(time)] = g.Item.GetPrice(time) * Math.Max(1, present.Count);
-            if (cost[0] > info.RechargeIb || cost[1] > info.Coupon || cost[3] > info.Point)
-            {
-                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
-                return false;
-            }
-            info.RechargeIb -= cost[0];
-            info.Coupon -= cost[1];
-            info.Point -= cost[3];
-            SendMoney(client);
-            return true;
-        }
 
         // The presents a player got, from StartIndex on.
         static void OnCSMyGiftsMsg(Client client, CSMyGiftsMsg msg)

@@ -162,6 +162,25 @@ namespace GameServer
         // single good bought after the DIY screen keeps the areas chosen there.
         static bool Buy(Client client, List<BuyItemInfo> items, AvatarDiyArea diy = null)
         {
+            if (!Pay(client, items))
+            {
+                return false;
+            }
+            List<BaseItemInfo> added = new List<BaseItemInfo>();
+            foreach (BuyItemInfo buy in items)
+            {
+                BaseItemInfo entry = GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), ValidTimeFor(BuyTime(FindGoods(buy.ItemId).Item, buy.ValidTimeType)));
+                entry.DiyAreas = entry.Type == 2 ? diy : entry.DiyAreas;
+                added.Add(entry);
+            }
+            client.Send(new SCAddBagItemsMsg { BaseItems = added });
+            return true;
+        }
+
+        // Takes the price of the goods, for the price time chosen, from the player's money (a buy, a present); with too
+        // little money nothing is taken and the client is told so (system message 19, NO_MONEY).
+        static bool Pay(Client client, List<BuyItemInfo> items)
+        {
             SCUserInfoMsg info = client.Player.Info;
             int[] cost = new int[4];
             foreach (BuyItemInfo buy in items)
@@ -183,14 +202,6 @@ namespace GameServer
             info.Coupon -= cost[1];
             info.Point -= cost[3];
             SendMoney(client);
-            List<BaseItemInfo> added = new List<BaseItemInfo>();
-            foreach (BuyItemInfo buy in items)
-            {
-                BaseItemInfo entry = GiveItem(client.Player, buy.ItemId, Math.Max(1, buy.Count), ValidTimeFor(BuyTime(FindGoods(buy.ItemId).Item, buy.ValidTimeType)));
-                entry.DiyAreas = entry.Type == 2 ? diy : entry.DiyAreas;
-                added.Add(entry);
-            }
-            client.Send(new SCAddBagItemsMsg { BaseItems = added });
             return true;
         }
 
