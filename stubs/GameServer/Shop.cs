@@ -246,18 +246,10 @@ namespace GameServer
                 return;
             }
             EShopBuyTime time = BuyTime(g.Item, msg.ValidTimeType);
-            SCUserInfoMsg info = client.Player.Info;
-            int[] cost = new int[4];
-            cost[g.Item.GetCurrencyType(time)] = g.Item.GetPrice(time);
-            if (cost[0] > info.RechargeIb || cost[1] > info.Coupon || cost[3] > info.Point)
+            if (!Pay(client, new List<BuyItemInfo> { new BuyItemInfo { ItemId = g.Item.ItemId, Count = 1, ValidTimeType = msg.ValidTimeType } }))
             {
-                client.Send(new SCOperResultMsg { OperType = ResultOperType.BUY_ITEM_FAILED, Result = 0, LangId = (short)(MESSAGE_ID.NO_MONEY - 1000) });
                 return;
             }
-            info.RechargeIb -= cost[0];
-            info.Coupon -= cost[1];
-            info.Point -= cost[3];
-            SendMoney(client);
             if (entry == null)
             {
                 entry = new BaseItemInfo { InstanceId = worn.InstanceId, TemplateId = worn.TemplateId, Type = 2, Count = worn.Count };
