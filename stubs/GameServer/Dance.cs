@@ -20,9 +20,11 @@ namespace GameServer
         public int[] DanceResults = new int[6];
         public int DanceCombo;
         public int DanceMaxCombo;
+        public int DancePerfectCombo;
+        public int DanceMaxPerfectCombo;
         public int DanceMark;
         public short DanceSyncs;
-        /// <summary>The player's marks once his song has finished in a room, until the room's result.</summary>
+        /// <summary>The player's marks once his song has finished, until the song's result.</summary>
         public DanceMarkInfo DanceMarks;
         /// <summary>Pass mode: the player's stage (from 1) and the turn of its song (refresh moves it on).</summary>
         public int ChapterTask = 1;
@@ -32,6 +34,8 @@ namespace GameServer
         /// <summary>The touch-heart game: how far the heart has moved by the last report, and the judgement's timer.</summary>
         public int TouchHeartIndex;
         public System.Threading.Timer TouchHeartJudge;
+        /// <summary>The client's pings since its quick start was held (QuickWaitPinged).</summary>
+        public int QuickWaitPings;
     }
 
     public partial class Server
@@ -136,7 +140,8 @@ namespace GameServer
 
         // The first quick start waits (the client rolls the quick-match screen) until a second player's of the
         // same mode comes; then both dance the first one's song. The client asks no cancel (its wait runs out
-        // without a word): a hold lapses when its player quick-starts again, goes into a room or leaves.
+        // without a word): a hold lapses when its player quick-starts again, goes into a room or leaves, or once
+        // the client's own time shows its wait may be over (QuickWaitPinged).
         static void OnCSQuickStartMsg(Client client, CSQuickStartMsg msg)
         {
             if (client.Player == null)
@@ -148,6 +153,7 @@ namespace GameServer
             if (partner == null)
             {
                 client.Player.QuickStart = msg;
+                client.Player.QuickWaitPings = 0;
                 QuickWaiting.Add(client);
                 return;
             }
@@ -155,6 +161,17 @@ namespace GameServer
             List<Client> dancers = new List<Client> { partner, client };
             QuickMatched(dancers);
             StartDance(dancers, new List<Client>(), partner.Player.QuickStart, 4);
+        }
+
+        // The client pings every 5 s of its own time (ClientNetwork's SEND_PING_TIME) and gives up a quick start's wait
+        // after 35 s (PlayWait's JOIN_GAME_TIME_OUT), telling nothing: by its 7th ping since the start the wait may have
+        // closed, so the hold lapses then (the start program's time runs on its frames, not the server's clock).
+        static void QuickWaitPinged(Client client)
+        {
+            if (QuickWaiting.Contains(client) && ++client.Player.QuickWaitPings >= 7)
+            {
+                QuickWaiting.Remove(client);
+            }
         }
 
         // The room's song: its dancers and watchers go on the stage together.
@@ -201,6 +218,8 @@ namespace GameServer
                 player.DanceResults = new int[6];
                 player.DanceCombo = 0;
                 player.DanceMaxCombo = 0;
+                player.DancePerfectCombo = 0;
+                player.DanceMaxPerfectCombo = 0;
                 player.DanceMark = 0;
                 player.DanceSyncs = 0;
                 player.DanceMarks = null;
@@ -430,6 +449,11 @@ namespace GameServer
                 marks.Marks = new List<DanceSyncMarkInfo> { mark };
                 client.Send(marks);
             }
+            if (msg.LoversTrdInput != null)
+            {
+                // The lovers' traditional mode marks on the client (its finish brings the mark); its inputs are counted.
+                Count(player, msg.LoversTrdInput.Result);
+            }
             if (msg.DynamicInput != null && msg.DynamicInput.InputInfoList != null)
             {
                 foreach (DynamicInputInfo input in msg.DynamicInput.InputInfoList)
@@ -448,6 +472,8 @@ namespace GameServer
             player.DanceResults[result]++;
             player.DanceCombo = result > (byte)EInputResult.EInputResult_Miss ? player.DanceCombo + 1 : 0;
             player.DanceMaxCombo = Math.Max(player.DanceMaxCombo, player.DanceCombo);
+            player.DancePerfectCombo = result >= (byte)EInputResult.EInputResult_Perfect ? player.DancePerfectCombo + 1 : 0;
+            player.DanceMaxPerfectCombo = Math.Max(player.DanceMaxPerfectCombo, player.DancePerfectCombo);
         }
 
         // The stand-in's own grade (the client's result view shows one): by the share of perfects and misses.
@@ -465,7 +491,7 @@ namespace GameServer
         }
 
         // The song's result: the player's counts and mark, experience and money; a level-up past the line.
-        // In a room the result waits for every dancer's marks, and then goes to everyone in the room.
+        // It waits for every dancer's marks, and then goes to everyone in the room, or to the quick match's dancers.
         static void OnCSDanceFinishMsg(Client client, CSDanceFinishMsg msg)
         {
             Player player = client.Player;
@@ -483,17 +509,53 @@ namespace GameServer
             mark.GoodCount = (short)counts[(int)EInputResult.EInputResult_Good];
             mark.MissCount = (short)counts[(int)EInputResult.EInputResult_Miss];
             mark.MaxCombo = (short)player.DanceMaxCombo;
-            mark.Grade = (byte)Grade(mark.PerfectCount, mark.MissCount, mark.PerfectCount + mark.GreatCount + mark.GoodCount + mark.MissCount);
+            mark.MaxPerfectCombo = (short)player.DanceMaxPerfectCombo;
+            int inputs = mark.PerfectCount + mark.GreatCount + mark.GoodCount + mark.MissCount;
+            mark.Grade = (byte)Grade(mark.PerfectCount, mark.MissCount, inputs);
+            // The share of master perfects, in hundredths of a percent (the result screen shows it divided by 100, with "%").
+            mark.MasterPerfectRate = (short)(inputs > 0 ? counts[(int)EInputResult.EInputResult_MasterPerfect] * 10000 / inputs : 0);
             player.DanceMarks = mark;
             SongScored(player, player.Dance, mark.Mark);
 
             Room room = player.Room;
             if (room == null || room.State != RoomState.DANCE)
             {
-                SendResult(client, new List<DanceMarkInfo> { mark });
+                FinishQuickDance(player.Dance);
                 return;
             }
             FinishRoomDance(room);
+        }
+
+        // A song out of a room (a quick match, or alone): once each of its dancers still on it has finished, each gets
+        // every dancer's marks and places.
+        static void FinishQuickDance(CSQuickStartMsg song)
+        {
+            List<Player> dancers = Players.FindAll(p => p.Dance == song);
+            if (dancers.Exists(p => p.DanceMarks == null))
+            {
+                return;
+            }
+            List<DanceMarkInfo> marks = Ranked(dancers);
+            foreach (Player p in dancers)
+            {
+                Client c = Online(p.Info.CharId);
+                if (c != null)
+                {
+                    SendResult(c, marks);
+                }
+            }
+        }
+
+        // The dancers' marks, best first, each with its place.
+        static List<DanceMarkInfo> Ranked(List<Player> dancers)
+        {
+            List<DanceMarkInfo> marks = dancers.ConvertAll(p => p.DanceMarks);
+            marks.Sort((a, b) => b.Mark.CompareTo(a.Mark));
+            for (int i = 0; i < marks.Count; i++)
+            {
+                marks[i].Rank = (byte)(i + 1);
+            }
+            return marks;
         }
 
         // Once no dancer of the room is still dancing, the room's result goes to its members.
@@ -511,12 +573,7 @@ namespace GameServer
                     dancers.Add(p);
                 }
             }
-            List<DanceMarkInfo> marks = dancers.ConvertAll(p => p.DanceMarks);
-            marks.Sort((a, b) => b.Mark.CompareTo(a.Mark));
-            for (int i = 0; i < marks.Count; i++)
-            {
-                marks[i].Rank = (byte)(i + 1);
-            }
+            List<DanceMarkInfo> marks = Ranked(dancers);
             RoomDanceEnded(room);
             foreach (Player p in new List<Player>(room.Members))
             {
@@ -528,7 +585,9 @@ namespace GameServer
             }
         }
 
-        // The result to one player; a dancer gets his experience and money, in a pass mode room his stars.
+        // The result to one player; a dancer gets his experience and money, in a pass mode room his stars. The song's
+        // totals (the result's last page) are the dancers' counts and marks added up, their best combos, the share of
+        // master perfects in all their inputs (in hundredths of a percent) and the grade of the added-up counts.
         static void SendResult(Client client, List<DanceMarkInfo> marks)
         {
             Player player = client.Player;
@@ -537,7 +596,16 @@ namespace GameServer
             result.Marks = marks;
             result.Exp = (short)(danced ? DanceExp : 0);
             result.Coupon = (short)(danced ? DanceMoney : 0);
-            result.TotalMark = danced ? player.DanceMarks.Mark : 0;
+            result.TotalMark = marks.Sum(m => m.Mark);
+            result.TotalPerfect = marks.Sum(m => m.PerfectCount);
+            result.TotalGreat = marks.Sum(m => m.GreatCount);
+            result.TotalGood = marks.Sum(m => m.GoodCount);
+            result.TotalMiss = marks.Sum(m => m.MissCount);
+            result.TotalMaxCombo = marks.Select(m => (int)m.MaxCombo).DefaultIfEmpty().Max();
+            result.TotalMaxPerfectCombo = marks.Select(m => (int)m.MaxPerfectCombo).DefaultIfEmpty().Max();
+            int inputs = result.TotalPerfect + result.TotalGreat + result.TotalGood + result.TotalMiss;
+            result.TotalMasterPerfectRate = inputs > 0 ? marks.Sum(m => m.MasterPerfectRate * (m.PerfectCount + m.GreatCount + m.GoodCount + m.MissCount)) / inputs : 0;
+            result.AvgGrade = (int)Grade(result.TotalPerfect, result.TotalMiss, inputs);
             result.CardItemPrizes = danced ? CardPrizes() : new List<ItemPrize>();
             if (player.Room != null && player.Room.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
             {
@@ -617,6 +685,7 @@ namespace GameServer
             info.Good = own.GoodCount;
             info.Mss = own.MissCount;
             info.MaxCombo = own.MaxCombo;
+            info.MaxPerfectCombo = own.MaxPerfectCombo;
             info.Coupon = (short)(player.Dance != null ? DanceMoney : 0);
             return info;
         }
@@ -649,7 +718,7 @@ namespace GameServer
             return table;
         }
 
-        // A dancer who leaves no longer holds up his room's result.
+        // A dancer who leaves no longer holds up his room's or quick match's result.
         static void OnLeaveDance(Client client)
         {
             Player player = client.Player;
@@ -657,6 +726,7 @@ namespace GameServer
             {
                 return;
             }
+            CSQuickStartMsg song = player.Dance;
             player.Dance = null;
             player.DanceMarks = null;
             foreach (Room room in Rooms.ToArray())
@@ -666,6 +736,7 @@ namespace GameServer
                     FinishRoomDance(room);
                 }
             }
+            FinishQuickDance(song);
         }
     }
 }

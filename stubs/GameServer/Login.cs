@@ -13,6 +13,7 @@ namespace GameServer
         static void OnCSClientPingMsg(Client client, CSClientPingMsg msg)
         {
             client.Send(new SCServerPingMsg());
+            QuickWaitPinged(client);
         }
 
         // The channel SDK's session id names the account (the UC build's sid).
