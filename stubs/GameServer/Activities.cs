@@ -469,14 +469,23 @@ namespace GameServer
         /// <summary>The award of the course for a player of that sex, as the client shows it.</summary>
         static void CoursePrizes(BaseCourse row, byte sex, out List<NumberPrize> money, out List<ItemPrize> items)
         {
+            FuncPrizes(sex == 0 ? row.AwardMaleFunction : row.AwardFemaleFunction, out money, out items);
+        }
+
+        /// <summary>What a func group gives (courses' awards, gift boxes, popularity prizes): gold, diamonds, bound diamonds, items.</summary>
+        static void FuncPrizes(int funcId, out List<NumberPrize> money, out List<ItemPrize> items)
+        {
             s_CourseFuncs ??= ReadTable(new FuncDataGroupArray(), "func").VFuncDataGroup ?? new List<FuncDataGroup>();
-            int id = sex == 0 ? row.AwardMaleFunction : row.AwardFemaleFunction;
-            FuncDataGroup group = s_CourseFuncs.Find(g => g.FuncId == id);
+            FuncDataGroup group = s_CourseFuncs.Find(g => g.FuncId == funcId);
             money = new List<NumberPrize>();
             items = new List<ItemPrize>();
             foreach (FuncData func in group != null && group.VFuncData != null ? group.VFuncData : new List<FuncData>())
             {
                 List<FuncParam> p = func.VParam ?? new List<FuncParam>();
+                if (p.Count == 0)
+                {
+                    continue;
+                }
                 switch ((FUNC_EXEC)func.FuncID)
                 {
                     case FUNC_EXEC.HANDLE_FUNC_EXEC_GOLD:
@@ -498,8 +507,13 @@ namespace GameServer
         /// <summary>Gives the player the course's award.</summary>
         static void GiveCoursePrizes(Client client, BaseCourse row)
         {
+            CoursePrizes(row, client.Player.Info.Sex, out List<NumberPrize> money, out List<ItemPrize> items);
+            GivePrizes(client, money, items);
+        }
+
+        static void GivePrizes(Client client, List<NumberPrize> money, List<ItemPrize> items)
+        {
             SCUserInfoMsg info = client.Player.Info;
-            CoursePrizes(row, info.Sex, out List<NumberPrize> money, out List<ItemPrize> items);
             foreach (NumberPrize prize in money)
             {
                 info.Coupon += prize.Numbertype == NumberType.COUPON ? prize.Count : 0;

@@ -993,30 +993,12 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // What a gift box holds: the use function of its baseitem row, as the func table gives it: gold (func 6, the
-        // amount) and items (func 8, the item and its count). An item that is no gift box holds nothing.
+        // What a gift box holds: the use function (func group) of its baseitem row. An item that is no gift box holds nothing.
         static SCTreaBoxResultMsg BoxContents(int templateId)
         {
-            SCTreaBoxResultMsg contents = new SCTreaBoxResultMsg { MoneyPrizes = new List<NumberPrize>(), ItemPrizes = new List<ItemPrize>() };
             BaseItem box = ReadTable(new BaseItemArray(), "baseitem").VBaseItem.Find(i => i.NId == templateId);
-            FuncDataGroup use = box == null || box.EFirstType != ItemFirstType.ItemFirstType_GiftBox ? null
-                : ReadTable(new FuncDataGroupArray(), "func").VFuncDataGroup.Find(g => g.FuncId == box.NUseFuncId);
-            foreach (FuncData func in use?.VFuncData ?? new List<FuncData>())
-            {
-                if (func.VParam == null || func.VParam.Count == 0)
-                {
-                    continue;
-                }
-                if (func.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_GOLD)
-                {
-                    contents.MoneyPrizes.Add(new NumberPrize { Numbertype = NumberType.COUPON, Count = func.VParam[0].NParam });
-                }
-                else if (func.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_ITEM)
-                {
-                    contents.ItemPrizes.Add(new ItemPrize { ItemId = func.VParam[0].NParam, Count = func.VParam.Count > 1 ? func.VParam[1].NParam : 1 });
-                }
-            }
-            return contents;
+            FuncPrizes(box == null || box.EFirstType != ItemFirstType.ItemFirstType_GiftBox ? 0 : box.NUseFuncId, out List<NumberPrize> money, out List<ItemPrize> items);
+            return new SCTreaBoxResultMsg { MoneyPrizes = money, ItemPrizes = items };
         }
 
         static void OnCSLookTreaBoxMsg(Client client, CSLookTreaBoxMsg msg)
@@ -1028,18 +1010,7 @@ namespace GameServer
         static void OpenBox(Client client, int templateId)
         {
             SCTreaBoxResultMsg contents = BoxContents(templateId);
-            foreach (NumberPrize gold in contents.MoneyPrizes)
-            {
-                client.Player.Info.Coupon += gold.Count;
-            }
-            if (contents.MoneyPrizes.Count > 0)
-            {
-                SendMoney(client);
-            }
-            foreach (ItemPrize item in contents.ItemPrizes)
-            {
-                GiveToPlayer(client.Player, item.ItemId, item.Count);
-            }
+            GivePrizes(client, contents.MoneyPrizes, contents.ItemPrizes);
         }
 
         /// <summary>Puts the item in the player's bag as the mall does, telling the player's client if online.</summary>

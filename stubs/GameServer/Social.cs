@@ -433,8 +433,7 @@ namespace GameServer
         const short TipPopPrizeTaken = 505, TipPopLevelNotReached = 506, TipPopPrizeTakenBefore = 507;
 
         // A popularity level's prize (the popularity screen's Take): the level's popularitylevel row names the user flag that
-        // marks its prize taken (AwardFlag) and the func group of the prize (Function): a gold entry (FuncID 6) gives its
-        // first parameter in gold, an item entry (FuncID 8) the item of its first parameter, as many as its second. Refused
+        // marks its prize taken (AwardFlag) and the func group of the prize (Function, read as FuncPrizes reads any). Refused
         // before the player's popularity level reaches the level, and once taken.
         static void OnCSGetPopLevelPrizeMsg(Client client, CSGetPopLevelPrizeMsg msg)
         {
@@ -446,20 +445,8 @@ namespace GameServer
             {
                 SetFlag(player, row.AwardFlag);
                 client.Send(new SCUpdateCharPropertyMsg { Flags = player.Info.Flags });
-                FuncDataGroup prize = ReadTable(new FuncDataGroupArray(), "func").VFuncDataGroup.Find(g => g.FuncId == row.Function);
-                foreach (FuncData entry in prize == null ? new List<FuncData>() : prize.VFuncData)
-                {
-                    List<FuncParam> args = entry.VParam ?? new List<FuncParam>();
-                    if (entry.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_GOLD && args.Count > 0)
-                    {
-                        player.Info.Coupon += args[0].NParam;
-                        SendMoney(client);
-                    }
-                    else if (entry.FuncID == (int)FUNC_EXEC.HANDLE_FUNC_EXEC_ITEM && args.Count > 1)
-                    {
-                        GiveToPlayer(player, args[0].NParam, args[1].NParam);
-                    }
-                }
+                FuncPrizes(row.Function, out List<NumberPrize> money, out List<ItemPrize> items);
+                GivePrizes(client, money, items);
             }
             client.Send(new SCPopLevelPrizeTipMsg { ErrorId = tip });
         }
