@@ -29,6 +29,15 @@ public class DiamondMemberMgrTests
         Assert.Null(DiamondMemberMgr.Instance.GetVipPrice(VipDiamond.BLUE));
     }
 
+    // Signs in; the server's red diamond prices are for 1 and 3 months.
+    static void SignInWithPrices(TcpListener listener)
+    {
+        PlayerChatTests.SignIn(listener);
+        SCVIPPriceMsg prices = new SCVIPPriceMsg();
+        prices.Prices = new Dictionary<VipDiamond, List<VIPPrice>> { { VipDiamond.RED, new List<VIPPrice> { Price(1), Price(3) } } };
+        DiamondMemberMgr.Instance.RecvPrice(prices);
+    }
+
     // The buy screen's give button opens the target choice; the friend chosen there and confirmed is given the
     // months of the price: the server is sent the price's place in the list and the friend.
     [Fact]
@@ -39,10 +48,7 @@ public class DiamondMemberMgrTests
         listener.Start();
         try
         {
-            PlayerChatTests.SignIn(listener);
-            SCVIPPriceMsg prices = new SCVIPPriceMsg();
-            prices.Prices = new Dictionary<VipDiamond, List<VIPPrice>> { { VipDiamond.RED, new List<VIPPrice> { Price(1), Price(3) } } };
-            DiamondMemberMgr.Instance.RecvPrice(prices);
+            SignInWithPrices(listener);
             ChatContactInfoMgr.Instance.AddContactInfo(EChatType.Friend, 82, 0, "Tom", "1", 0, 0, 0, 0, string.Empty);
             for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
             {
@@ -74,10 +80,7 @@ public class DiamondMemberMgrTests
         listener.Start();
         try
         {
-            PlayerChatTests.SignIn(listener);
-            SCVIPPriceMsg prices = new SCVIPPriceMsg();
-            prices.Prices = new Dictionary<VipDiamond, List<VIPPrice>> { { VipDiamond.RED, new List<VIPPrice> { Price(1), Price(3) } } };
-            DiamondMemberMgr.Instance.RecvPrice(prices);
+            SignInWithPrices(listener);
             DiamondMemberMgr.Instance.OpenBuyVipUI();
             ClientLoginTests.RunUntil(() => GameObject.Find(Root + "BuyVip(Clone)/Main/Page1/Time/Panel/Grid/item1/BuyButton") != null);
             UICamera.Click(GameObject.Find(Root + "BuyVip(Clone)/Main/Page1/Time/Panel/Grid/item1/BuyButton"));

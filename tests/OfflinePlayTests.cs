@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Xunit;
@@ -5,6 +6,28 @@ using ZenmeTec;
 
 public class OfflinePlayTests
 {
+    // The control player alone in a dynamic song offline, as the offline flag's setter starts its robot; more of the
+    // tables are set before the player is made.
+    static MusicDemoMain AloneOffline(Action<XmlLoader> more)
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        XmlLoader tables = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+        tables.ParseThriftClientCfg(TestDataLoader.Bytes(new ClientCfg()));
+        more(tables);
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        control.ControlPlayer.PlayerName = "Dancer";
+        PartnerInfo self = new PartnerInfo();
+        self.CharId = 7;
+        self.Name = "Dancer";
+        main.SetPartnersData(new List<PartnerInfo> { self });
+        OfflinePlay.Offline = true;
+        OfflinePlay.InitOfflinePlayerSyncMarkInfo(new List<PartnerInfo> { self });
+        main.DanceMode = EDanceMode.DANCE_MODE_DYNAMIC;
+        return main;
+    }
+
     static readonly FieldInfo RobotInit = typeof(DynamicModeRobot).GetField("bInit", BindingFlags.NonPublic | BindingFlags.Static);
     static readonly FieldInfo CrossCard = typeof(CrossCardLogic).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static);
     static readonly FieldInfo AwardStars = typeof(PassModeAwardMgr).GetField("m_totalStars", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -18,21 +41,7 @@ public class OfflinePlayTests
         bool playedDance = PassModeMgr.Instance.IsPlayedDance;
         object crossCard = CrossCard.GetValue(null);
 
-        // The control player alone in a dynamic song offline, as the offline flag's setter starts its robot.
-        MusicDemoMain main = DanceScene.Build(new ScoreOption());
-        XmlLoader tables = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
-        tables.ParseThriftClientCfg(TestDataLoader.Bytes(new ClientCfg()));
-        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
-        control.CreateControlPlayer(false);
-        control.ControlPlayer.CharId = 7;
-        control.ControlPlayer.PlayerName = "Dancer";
-        PartnerInfo self = new PartnerInfo();
-        self.CharId = 7;
-        self.Name = "Dancer";
-        main.SetPartnersData(new List<PartnerInfo> { self });
-        OfflinePlay.Offline = true;
-        OfflinePlay.InitOfflinePlayerSyncMarkInfo(new List<PartnerInfo> { self });
-        main.DanceMode = EDanceMode.DANCE_MODE_DYNAMIC;
+        MusicDemoMain main = AloneOffline(tables => { });
         // 5 perfects, the last streak of them 2 long, then the song ends.
         main.PerfectTotal = 5;
         main.PerfectCombo = 2;
@@ -72,32 +81,21 @@ public class OfflinePlayTests
         object crossCard = CrossCard.GetValue(null);
         int kept = ConfigDB.ReadDataInt(RRM_SAVEDATA.RRM_SAVEDATA_OFFLINE_SCORE);
 
-        MusicDemoMain main = DanceScene.Build(new ScoreOption());
-        XmlLoader tables = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
-        tables.ParseThriftClientCfg(TestDataLoader.Bytes(new ClientCfg()));
-        OfflinePoint row = new OfflinePoint();
-        row.NDif = 1;
-        row.C_Score = 15;
-        row.D_Score = 10;
-        OfflinePointArray points = new OfflinePointArray();
-        points.VOfflinePoint = new List<OfflinePoint> { row };
-        tables.ParseThriftOfflinePoint(TestDataLoader.Bytes(points));
-        BaseCfg cfg = new BaseCfg();
-        cfg.OfflinePoint = new OfflinePointType();
-        cfg.OfflinePoint.nMaxPointPerDay = 100;
-        cfg.OfflinePoint.nPointToCardRatio = 5;
-        tables.ParseThriftBaseCfg(TestDataLoader.Bytes(cfg));
-        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
-        control.CreateControlPlayer(false);
-        control.ControlPlayer.CharId = 7;
-        control.ControlPlayer.PlayerName = "Dancer";
-        PartnerInfo self = new PartnerInfo();
-        self.CharId = 7;
-        self.Name = "Dancer";
-        main.SetPartnersData(new List<PartnerInfo> { self });
-        OfflinePlay.Offline = true;
-        OfflinePlay.InitOfflinePlayerSyncMarkInfo(new List<PartnerInfo> { self });
-        main.DanceMode = EDanceMode.DANCE_MODE_DYNAMIC;
+        MusicDemoMain main = AloneOffline(tables =>
+        {
+            OfflinePoint row = new OfflinePoint();
+            row.NDif = 1;
+            row.C_Score = 15;
+            row.D_Score = 10;
+            OfflinePointArray points = new OfflinePointArray();
+            points.VOfflinePoint = new List<OfflinePoint> { row };
+            tables.ParseThriftOfflinePoint(TestDataLoader.Bytes(points));
+            BaseCfg cfg = new BaseCfg();
+            cfg.OfflinePoint = new OfflinePointType();
+            cfg.OfflinePoint.nMaxPointPerDay = 100;
+            cfg.OfflinePoint.nPointToCardRatio = 5;
+            tables.ParseThriftBaseCfg(TestDataLoader.Bytes(cfg));
+        });
         ConfigDB.SaveDataInt(RRM_SAVEDATA.RRM_SAVEDATA_OFFLINE_SCORE, 4);
 
         main.Send_DanceFinish();

@@ -8,6 +8,24 @@ using ZenmeTec;
 
 public class SettingsJobTests
 {
+    // Signs in with the message's text, presses the settings' update check, sees it asked, and answers it with that type.
+    static void CheckForUpdate(TcpListener listener, MESSAGE_ID text, string words, VersionUpdateType type, System.Func<bool> shown)
+    {
+        PlayerChatTests.SignIn(listener);
+        XmlLoader xml = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
+        TestDataLoader.Messages(xml, ((int)text).ToString(), words);
+        PlayerChatTests.Drain();
+
+        GameObject settings = new GameObject("SysSettings");
+        settings.AddComponent<SysSettingsEvent>();
+        settings.SendMessage("OnCheckUpdate");
+        PlayerChatTests.Expect<CSCheckClientUpdateMsg>();
+
+        SCCheckClientVersionMsg answer = new SCCheckClientVersionMsg();
+        answer.VersionType = type;
+        PlayerChatTests.Receive(SCMessageType.SC_CHECK_CLIENT_VERSION_MSG, answer, shown);
+    }
+
     // The settings' update check asks the server; its answer of no newer client leads to the data version
     // check, which finds nothing newer and says so.
     [Fact]
@@ -17,19 +35,7 @@ public class SettingsJobTests
         listener.Start();
         try
         {
-            PlayerChatTests.SignIn(listener);
-            XmlLoader xml = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
-            TestDataLoader.Messages(xml, ((int)MESSAGE_ID.VERSION_ALREADY_NEW).ToString(), "Newest");
-            PlayerChatTests.Drain();
-
-            GameObject settings = new GameObject("SysSettings");
-            settings.AddComponent<SysSettingsEvent>();
-            settings.SendMessage("OnCheckUpdate");
-            PlayerChatTests.Expect<CSCheckClientUpdateMsg>();
-
-            SCCheckClientVersionMsg answer = new SCCheckClientVersionMsg();
-            answer.VersionType = VersionUpdateType.None;
-            PlayerChatTests.Receive(SCMessageType.SC_CHECK_CLIENT_VERSION_MSG, answer, () => Tips().Contains("Newest"));
+            CheckForUpdate(listener, MESSAGE_ID.VERSION_ALREADY_NEW, "Newest", VersionUpdateType.None, () => Tips().Contains("Newest"));
         }
         finally
         {
@@ -45,20 +51,8 @@ public class SettingsJobTests
         listener.Start();
         try
         {
-            PlayerChatTests.SignIn(listener);
-            XmlLoader xml = (XmlLoader)typeof(ClientDataLoader).GetField("m_Loader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GlobalScriptInstanceMgr.Instance._DataLoader);
-            TestDataLoader.Messages(xml, ((int)MESSAGE_ID.UPDATE_NO_FORCE).ToString(), "Update now?");
-            PlayerChatTests.Drain();
-
-            GameObject settings = new GameObject("SysSettings");
-            settings.AddComponent<SysSettingsEvent>();
-            settings.SendMessage("OnCheckUpdate");
-            PlayerChatTests.Expect<CSCheckClientUpdateMsg>();
-
-            SCCheckClientVersionMsg answer = new SCCheckClientVersionMsg();
-            answer.VersionType = VersionUpdateType.NoForce;
             const string box = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/UpdateMessageBox(Clone)";
-            PlayerChatTests.Receive(SCMessageType.SC_CHECK_CLIENT_VERSION_MSG, answer, () => GameObject.Find(box + "/Main/Message") != null);
+            CheckForUpdate(listener, MESSAGE_ID.UPDATE_NO_FORCE, "Update now?", VersionUpdateType.NoForce, () => GameObject.Find(box + "/Main/Message") != null);
             Assert.Equal("Update now?", GameObject.Find(box + "/Main/Message").GetComponent<UILabel>().text);
 
             GameObject.Find(box + "/Main/SkipUpdateGroup/SkipButton").SendMessage("OnClick");

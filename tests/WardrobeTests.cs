@@ -7,6 +7,27 @@ using ZenmeTec;
 
 public class WardrobeTests
 {
+    // A body avatar row (2001) and a bag holding one coat of it, valid until the time given (0: for ever).
+    static void Coat(Socket server, long instanceId, int validTime)
+    {
+        BaseAvatarArray table = new BaseAvatarArray();
+        BaseAvatar row = new BaseAvatar();
+        row.NId = 2001;
+        row.EPart = EAvatarParts.Body;
+        table.VBaseAvatar = new List<BaseAvatar> { row };
+        MatchRoomTests.Loader().ParseThriftBaseAvatar(TestDataLoader.Bytes(table));
+        SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
+        BaseItemInfo coat = new BaseItemInfo();
+        coat.Type = 2;
+        coat.TemplateId = 2001;
+        coat.InstanceId = instanceId;
+        coat.Count = 1;
+        coat.ValidTime = validTime;
+        bag.Items = new List<BaseItemInfo> { coat };
+        MatchRoomTests.Send(server, SCMessageType.SC_BAG_ITEMS_INFO_MSG, bag);
+        ClientLoginTests.RunUntil(() => Bag.Instance.GetAvatarItem(instanceId) != null);
+    }
+
     // A bag avatar put on in the wardrobe is sent as the new outfit; the server's body sync wears it.
     [Fact]
     public void ChangingClothesSendsTheOutfitAndTheServersSyncWearsIt()
@@ -16,21 +37,7 @@ public class WardrobeTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            BaseAvatarArray table = new BaseAvatarArray();
-            BaseAvatar row = new BaseAvatar();
-            row.NId = 2001;
-            row.EPart = EAvatarParts.Body;
-            table.VBaseAvatar = new List<BaseAvatar> { row };
-            MatchRoomTests.Loader().ParseThriftBaseAvatar(TestDataLoader.Bytes(table));
-            SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
-            BaseItemInfo coat = new BaseItemInfo();
-            coat.Type = 2;
-            coat.TemplateId = 2001;
-            coat.InstanceId = 901;
-            coat.Count = 1;
-            bag.Items = new List<BaseItemInfo> { coat };
-            MatchRoomTests.Send(server, SCMessageType.SC_BAG_ITEMS_INFO_MSG, bag);
-            ClientLoginTests.RunUntil(() => Bag.Instance.GetAvatarItem(901L) != null);
+            Coat(server, 901, 0);
 
             MatchRoomTests.Tables();
             Wardrobe.Instance.InitData();
@@ -67,22 +74,7 @@ public class WardrobeTests
         {
             Socket server = MatchRoomTests.SignIn(listener);
             GlobalValue.RecvServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            BaseAvatarArray table = new BaseAvatarArray();
-            BaseAvatar row = new BaseAvatar();
-            row.NId = 2001;
-            row.EPart = EAvatarParts.Body;
-            table.VBaseAvatar = new List<BaseAvatar> { row };
-            MatchRoomTests.Loader().ParseThriftBaseAvatar(TestDataLoader.Bytes(table));
-            SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
-            BaseItemInfo coat = new BaseItemInfo();
-            coat.Type = 2;
-            coat.TemplateId = 2001;
-            coat.InstanceId = 902;
-            coat.Count = 1;
-            coat.ValidTime = ValidTime(DateTime.Now.AddDays(-1));
-            bag.Items = new List<BaseItemInfo> { coat };
-            MatchRoomTests.Send(server, SCMessageType.SC_BAG_ITEMS_INFO_MSG, bag);
-            ClientLoginTests.RunUntil(() => Bag.Instance.GetAvatarItem(902L) != null);
+            Coat(server, 902, ValidTime(DateTime.Now.AddDays(-1)));
             Assert.True(Bag.Instance.GetAvatarItem(902L).IsOverDue());
 
             Wardrobe.Instance.RenewItem = new WardrobeItemData(Bag.Instance.GetAvatarItem(902L), false, 0);
