@@ -647,26 +647,29 @@ namespace GameServer
 
             List<Player> partners = marks.ConvertAll(m => FindPlayer(m.Name)).FindAll(p => p != null && p != player);
             bool withFriend = player.Room != null && partners.Exists(p => AreFriends(player, p));
-            List<int> counted = new List<int>();
             List<int> counters = player.Info.IntCounterList ?? (player.Info.IntCounterList = new List<int>());
-            foreach (BaseCourse row in CourseRows())
+            CountSong(CourseRows().FindAll(row => row.CourseType == ECourseType.MAIN && row.CourseScene == ECourseScene.Gameover
+                && (row.CourseStyle != EDailyCourseType.Room || withFriend)), ActUserCounter, counters);
+            client.Send(new SCUpdateCharPropertyMsg { IntCounterList = new List<int>(counters) });
+            GuildSongDanced(player, partners);
+            OnCSSyncCourseTaskProcessMsg(client, new CSSyncCourseTaskProcessMsg());
+        }
+
+        /// <summary>A song on the counters (of that type) that the course rows count, one each however many rows count it.</summary>
+        static void CountSong(List<BaseCourse> rows, int counterType, List<int> counters)
+        {
+            List<int> counted = new List<int>();
+            foreach (BaseCourse row in rows)
             {
-                if (row.CourseType != ECourseType.MAIN || row.CourseScene != ECourseScene.Gameover || (row.CourseStyle == EDailyCourseType.Room && !withFriend))
-                {
-                    continue;
-                }
                 foreach (CountGlobalGroup count in row.VCountGlobalGroup ?? new List<CountGlobalGroup>())
                 {
-                    if (count.CountType == ActUserCounter && !counted.Contains(count.CountID))
+                    if (count.CountType == counterType && !counted.Contains(count.CountID))
                     {
                         counted.Add(count.CountID);
                         AddCounter(counters, count.CountID, 1);
                     }
                 }
             }
-            client.Send(new SCUpdateCharPropertyMsg { IntCounterList = new List<int>(counters) });
-            GuildSongDanced(player, partners);
-            OnCSSyncCourseTaskProcessMsg(client, new CSSyncCourseTaskProcessMsg());
         }
 
         // Buying action power: the buys of the day are the user's day counter 0 (basecfg ActionPowerCfg.BuyTimesEverydayCounter);

@@ -454,28 +454,12 @@ namespace GameServer
             }
             guild.CountedSong = player.Dance;
             List<int> counters = guild.Info.IntCounterList ?? (guild.Info.IntCounterList = new List<int>());
-            List<int> countedIds = new List<int>();
-            List<BaseCourse> counted = new List<BaseCourse>();
-            foreach (BaseCourse row in GuildTaskRows())
-            {
-                if (!guild.Accepted.Contains(row.CourseID) || row.CourseScene != ECourseScene.Gameover || GuildTaskDone(guild, row))
-                {
-                    continue;
-                }
-                counted.Add(row);
-                foreach (CountGlobalGroup count in row.VCountGlobalGroup ?? new List<CountGlobalGroup>())
-                {
-                    if (count.CountType == GuildCounter && !countedIds.Contains(count.CountID))
-                    {
-                        countedIds.Add(count.CountID);
-                        AddCounter(counters, count.CountID, 1);
-                    }
-                }
-            }
+            List<BaseCourse> counted = GuildTaskRows().FindAll(row => guild.Accepted.Contains(row.CourseID) && row.CourseScene == ECourseScene.Gameover && !GuildTaskDone(guild, row));
             if (counted.Count == 0)
             {
                 return;
             }
+            CountSong(counted, GuildCounter, counters);
             SendTo(p => guild.Members.Contains(p), new SCUpdateGuildBaseInfoMsg { IntCounterList = new List<int>(counters) });
             counted.ForEach(row => SyncGuildTask(guild, row));
         }
@@ -570,12 +554,7 @@ namespace GameServer
                 return;
             }
             client.Player.GuildAwardsTaken.Add(msg.Type);
-            foreach (NumberPrize prize in prizes)
-            {
-                client.Player.Info.Coupon += prize.Numbertype == NumberType.COUPON ? prize.Count : 0;
-                client.Player.Info.FreeIb += prize.Numbertype == NumberType.FREE_IB ? prize.Count : 0;
-            }
-            ActSendMoney(client);
+            GivePrizes(client, prizes, new List<ItemPrize>());
             client.Send(answer);
         }
 
