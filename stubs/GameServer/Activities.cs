@@ -374,11 +374,6 @@ namespace GameServer
                 awards.CollectiveAwards.Add(award);
             }
             client.Send(awards);
-            if (client.Player.ActSignIn == null)
-            {
-                client.Player.ActSignIn = new List<byte>(new byte[ActSignInDays]);
-            }
-            ActSendSignInState(client);
             // at login the server also tells the player's action power and the power reward of this hour
             ActSendPower(client);
             if (!client.Player.ActPowerRewardTaken)
@@ -389,8 +384,10 @@ namespace GameServer
             }
         }
 
+        // The sign-in state goes with the user info at login (and the month begins for a player who has none).
         static void ActSendSignInState(Client client)
         {
+            client.Player.ActSignIn ??= new List<byte>(new byte[ActSignInDays]);
             SCSignInStateMsg state = new SCSignInStateMsg();
             state.FirstDayTimestamp = ActSignInFirstDay();
             state.DailyState = new List<byte>(client.Player.ActSignIn);

@@ -144,7 +144,8 @@ namespace GameServer
             return info;
         }
 
-        // The user info, then the bag and the body: the body's answer takes the client into the lobby; a married player is told so.
+        // The user info, the day's sign-in, then the bag and the body: the body's answer takes the client into the lobby (whose
+        // sign-in menu opens if the sign-in state has come); a married player is told so.
         static void Enter(Client client, Player player)
         {
             Client other = Online(player.Info.CharId);
@@ -155,6 +156,7 @@ namespace GameServer
             }
             client.Send(ServerInfo());
             client.Send(player.Info);
+            ActSendSignInState(client);
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
             bag.Items = new List<BaseItemInfo>(player.Bag);
             bag.BagCount = 30;
