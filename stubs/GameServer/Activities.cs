@@ -18,6 +18,10 @@ namespace GameServer
         public List<int> ActSignInCollective = new List<int>();
         /// <summary>The main course the player is on (a basecourse MAIN row; -1 before the first, 0 when all are done).</summary>
         public int ActCourseId = -1;
+        /// <summary>The courses held and not taken: given up, or the day's course offered (the first daily row, until he changes
+        /// or takes it); and the day's course taken (0 none).</summary>
+        public List<int> ActShelved;
+        public int ActDailyId;
         /// <summary>The GM activities' counts: the day of the songs counted, songs danced that day, the most perfects in
         /// one song; the activities whose award was taken.</summary>
         public DateTime ActSongDay;
@@ -574,17 +578,92 @@ namespace GameServer
             return CourseRow(player.ActCourseId);
         }
 
+        static List<int> ActShelf(Player player)
+        {
+            BaseCourse daily = CourseRows().Find(r => r.CourseType == ECourseType.DAILY);
+            return player.ActShelved ??= daily != null ? new List<int> { daily.CourseID } : new List<int>();
+        }
+
         static void OnCSSyncCourseTaskProcessMsg(Client client, CSSyncCourseTaskProcessMsg msg)
         {
+            Player player = client.Player;
             SCSyncCourseTaskProcessMsg answer = new SCSyncCourseTaskProcessMsg();
             answer.CourseTaskList = new List<CourseTaskData>();
-            BaseCourse current = ActCurrentCourse(client.Player);
-            if (current != null)
+            foreach (BaseCourse taken in new[] { ActCurrentCourse(player), CourseRow(player.ActDailyId) })
             {
-                answer.CourseTaskList.Add(ActCourseData(client.Player, current, true));
+                if (taken != null)
+                {
+                    answer.CourseTaskList.Add(ActCourseData(player, taken, true));
+                }
             }
-            answer.ShelveCourseIdList = new List<CourseTaskData>();
+            answer.ShelveCourseIdList = ActShelf(player).ConvertAll(id => ActCourseData(player, CourseRow(id), false));
             client.Send(answer);
+        }
+
+        // Giving up the main course or the day's course taken shelves it, while the shelf has room (CourseCfg.SecondaryShelveMax).
+        static void OnCSShelveCourseTaskMsg(Client client, CSShelveCourseTaskMsg msg)
+        {
+            Player player = client.Player;
+            BaseCourse main = ActCurrentCourse(player);
+            bool isMain = main != null && main.CourseID == msg.CourseId;
+            bool result = (isMain || (msg.CourseId != 0 && player.ActDailyId == msg.CourseId)) && ActShelf(player).Count < ActCourseCfg().SecondaryShelveMax;
+            if (result)
+            {
+                player.ActCourseId = isMain ? 0 : player.ActCourseId;
+                player.ActDailyId = isMain ? player.ActDailyId : 0;
+                player.ActShelved.Add(msg.CourseId);
+            }
+            client.Send(new SCShelveCourseTaskResultMsg { CourseId = msg.CourseId, Result = result });
+            OnCSSyncCourseTaskProcessMsg(client, new CSSyncCourseTaskProcessMsg());
+        }
+
+        // Taking a shelved course again makes it the main course or the day's course, if the player has none of its kind.
+        static void OnCSActiveCourseTaskMsg(Client client, CSActiveCourseTaskMsg msg)
+        {
+            Player player = client.Player;
+            BaseCourse row = ActShelf(player).Contains(msg.CourseId) ? CourseRow(msg.CourseId) : null;
+            bool main = row != null && row.CourseType == ECourseType.MAIN && ActCurrentCourse(player) == null;
+            bool daily = row != null && row.CourseType == ECourseType.DAILY && player.ActDailyId == 0;
+            if (main || daily)
+            {
+                player.ActShelved.Remove(msg.CourseId);
+                player.ActCourseId = main ? msg.CourseId : player.ActCourseId;
+                player.ActDailyId = daily ? msg.CourseId : player.ActDailyId;
+            }
+            OnCSSyncCourseTaskProcessMsg(client, new CSSyncCourseTaskProcessMsg());
+            client.Send(new SCActiveCourseTaskResultMsg { Result = main || daily });
+        }
+
+        // Changing the day's course (held or taken) for the next daily row costs gold by the player's level
+        // (CourseCfg.DailyRenovateCheckLvl, as the client tells it).
+        static void OnCSRefreshDailyCourseTaskMsg(Client client, CSRefreshDailyCourseTaskMsg msg)
+        {
+            Player player = client.Player;
+            List<BaseCourse> dailies = CourseRows().FindAll(r => r.CourseType == ECourseType.DAILY);
+            int at = dailies.FindIndex(r => r.CourseID == msg.CourseId);
+            List<int> costs = ActCourseCfg().DailyRenovateCheckLvl ?? new List<int>();
+            int cost = player.Info.Level >= 1 && player.Info.Level <= costs.Count ? costs[player.Info.Level - 1] : 0;
+            bool held = at >= 0 && dailies.Count > 1 && (ActShelf(player).Contains(msg.CourseId) || player.ActDailyId == msg.CourseId);
+            if (held && player.Info.Coupon < cost)
+            {
+                ActSendTip(client, MESSAGE_ID.NO_MONEY);
+            }
+            bool result = held && player.Info.Coupon >= cost;
+            if (result)
+            {
+                int next = dailies[(at + 1) % dailies.Count].CourseID;
+                player.Info.Coupon -= cost;
+                ActSendMoney(client);
+                player.ActDailyId = player.ActDailyId == msg.CourseId ? next : player.ActDailyId;
+                player.ActShelved = player.ActShelved.ConvertAll(id => id == msg.CourseId ? next : id);
+            }
+            client.Send(new SCRefreshDailyCourseTaskResultMsg { OldCourseId = msg.CourseId, Result = result });
+            OnCSSyncCourseTaskProcessMsg(client, new CSSyncCourseTaskProcessMsg());
+        }
+
+        static CourseCfg ActCourseCfg()
+        {
+            return ReadTable(new BaseCfg(), "basecfg").CourseCfg ?? new CourseCfg();
         }
 
         static void OnCSQueryNextCourseMsg(Client client, CSQueryNextCourseMsg msg)
