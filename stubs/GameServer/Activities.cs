@@ -324,11 +324,11 @@ namespace GameServer
         }
 
         /// <summary>A tip the client shows from its message table (system tips are the messages from 1000 on).</summary>
-        static void ActSendTip(Client client, MESSAGE_ID id)
+        static void ActSendTip(Client client, MESSAGE_ID id, params string[] argv)
         {
             SCSystemInfoMsg tip = new SCSystemInfoMsg();
             tip.TipId = (short)((int)id - 1000);
-            tip.Argv = new List<string>();
+            tip.Argv = new List<string>(argv);
             client.Send(tip);
         }
 
@@ -886,6 +886,19 @@ namespace GameServer
         {
             client.Player.ActWishes.RemoveAll(w => w.WishId == msg.WishId);
             client.Send(new SCDelWishOkMsg { WishId = msg.WishId });
+        }
+
+        // Asking a friend to help with one's open wish: the asker is told, the friend gets a REQUEST_WISH mail from him.
+        static void OnCSRequestHelpWishMsg(Client client, CSRequestHelpWishMsg msg)
+        {
+            Player friend = FindPlayer(msg.CharId);
+            if (friend == null || !client.Player.ActWishes.Exists(w => w.WishId == msg.WishId && !w.isOver))
+            {
+                return;
+            }
+            string name = client.Player.Info.Name;
+            PostMail(friend, MailType.REQUEST_WISH, name, "A wish", name + " asks you to make a wish come true: see the wishes on " + name + "'s card.", null);
+            ActSendTip(client, MESSAGE_ID.SEND_HELP_WISH_TO_OTHER, friend.Info.Name);
         }
 
         // The achiever pays the wish's goods at the wish's prices; they go to the wisher's bag.
