@@ -29,7 +29,7 @@ public class CourseLogicTests
         return Point(now);
     }
 
-    private static object[] Point(object[] values)
+    internal static object[] Point(object[] values)
     {
         object[] old = new object[Parts.Length];
         for (int i = 0; i < Parts.Length; i++)
@@ -49,7 +49,7 @@ public class CourseLogicTests
         DanceScene.Clear();
     }
 
-    private static BaseCourse Course(int id, ECourseType type, params int[] next)
+    internal static BaseCourse Course(int id, ECourseType type, params int[] next)
     {
         BaseCourse course = new BaseCourse();
         course.CourseID = id;
@@ -58,14 +58,14 @@ public class CourseLogicTests
         return course;
     }
 
-    private static SCSyncCourseTaskProcessMsg Progress(params CourseTaskData[] tasks)
+    internal static SCSyncCourseTaskProcessMsg Progress(params CourseTaskData[] tasks)
     {
         SCSyncCourseTaskProcessMsg msg = new SCSyncCourseTaskProcessMsg();
         msg.CourseTaskList = new List<CourseTaskData>(tasks);
         return msg;
     }
 
-    private static CourseTaskData Task(int id, CourseTaskState state)
+    internal static CourseTaskData Task(int id, CourseTaskState state)
     {
         CourseTaskData task = new CourseTaskData();
         task.CourseId = id;

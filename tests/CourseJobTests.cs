@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+using ZenmeTec;
+
+// The course screen's Give up, Take and Change buttons as the run took them: each asks first, then sends the id of the
+// course its item shows (the item's Button holds it).
+public class CourseJobTests
+{
+    const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
+    const string Shelf = Root + "Course(Clone)/ButtonGroup/GiveupStarGroup/Panel/Grid/";
+
+    [Fact]
+    public void GiveUpTakeAndChangeSendTheCourseOfTheirItem()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        object[] old = null;
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
+            GlobalScriptInstanceMgr scene = GlobalScriptInstanceMgr.Instance;
+            old = CourseLogicTests.Point(new object[] { scene._DataLoader, scene._DynamicUI, scene._PlayerControl, scene._NetWork });
+            BaseCourseArray courses = new BaseCourseArray();
+            courses.VBaseCourse = new List<BaseCourse> { CourseLogicTests.Course(10, ECourseType.MAIN), CourseLogicTests.Course(20, ECourseType.DAILY) };
+            MatchRoomTests.Loader().ParseThriftBaseCourse(TestDataLoader.Bytes(courses));
+            scene._DataLoader.GetBaseCfg().CourseCfg = new CourseCfg { DailyRenovateCheckLvl = new List<int>() };
+
+            CourseLogic.Instance.OpenCourseUI(Constellation.MAX);
+            MatchRoomTests.Read<CSSyncCourseTaskProcessMsg>(server);
+            SCSyncCourseTaskProcessMsg held = CourseLogicTests.Progress(CourseLogicTests.Task(10, CourseTaskState.Active));
+            held.ShelveCourseIdList = new List<CourseTaskData> { CourseLogicTests.Task(20, CourseTaskState.NotActive) };
+            MatchRoomTests.Send(server, SCMessageType.SC_SYNC_COURSE_TASK_PROCESS_MSG, held);
+
+            ClickAndConfirm(Root + "Course(Clone)/StarGroup/Item0/GiveupBtn");
+            Assert.Equal(10, MatchRoomTests.Read<CSShelveCourseTaskMsg>(server).CourseId);
+            ClickAndConfirm(Shelf + "StarBase(Clone)20/ActiveBtn");
+            Assert.Equal(20, MatchRoomTests.Read<CSActiveCourseTaskMsg>(server).CourseId);
+            ClickAndConfirm(Shelf + "StarBase(Clone)20/RefreshBtn");
+            Assert.Equal(20, MatchRoomTests.Read<CSRefreshDailyCourseTaskMsg>(server).CourseId);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.COURSE);
+            ClientLoginTests.Frames(5);
+            CourseLogic.Instance.m_CourseDataLst.Clear();
+            if (old != null)
+            {
+                CourseLogicTests.Point(old);
+            }
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    static void ClickAndConfirm(string path)
+    {
+        WishHelpJobTests.Click(path);
+        WishHelpJobTests.Click(Root + "MessageBox(Clone)/Main/OKButton");
+    }
+}
