@@ -16,7 +16,7 @@ namespace GameServer
         /// <summary>The month's sign-in: a state a day (0 not, 1 signed, 2 renewed), the collective awards taken.</summary>
         public List<byte> ActSignIn;
         public List<int> ActSignInCollective = new List<int>();
-        /// <summary>The main course the player is on (a basecourse MAIN row; -1 before the first, 0 when all are done).</summary>
+        /// <summary>The main course the player is on (a basecourse MAIN row; -1 before the first, 0 when all are done or it is shelved).</summary>
         public int ActCourseId = -1;
         /// <summary>The courses held and not taken: given up, or the day's course offered (the first daily row, until he changes
         /// or takes it); and the day's course taken (0 none).</summary>
@@ -578,6 +578,7 @@ namespace GameServer
             return CourseRow(player.ActCourseId);
         }
 
+        /// <summary>The player's shelf, holding the first daily row when first asked for.</summary>
         static List<int> ActShelf(Player player)
         {
             BaseCourse daily = CourseRows().Find(r => r.CourseType == ECourseType.DAILY);
