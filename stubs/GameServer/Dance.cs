@@ -82,8 +82,14 @@ namespace GameServer
             {
                 p.ChapterSong++;
             }
+            client.Send(ChapterInfo(p, msg.OperType));
+        }
+
+        /// <summary>The player's stage (a pass-mode room's, its leader's, for who joins the room: Rooms.cs).</summary>
+        static SCChapterInfoResultMsg ChapterInfo(Player p, ChapterOperType oper)
+        {
             SCChapterInfoResultMsg answer = new SCChapterInfoResultMsg();
-            answer.OperType = msg.OperType;
+            answer.OperType = oper;
             answer.ChapterTaskId = p.ChapterTask;
             answer.Musicid = 1 + (p.ChapterTask + p.ChapterSong + 1) % 2;
             answer.Mode = (int)(p.ChapterTask % 2 == 1 ? EDanceMode.DANCE_MODE_TRADITIONAL : EDanceMode.DANCE_MODE_DYNAMIC);
@@ -99,7 +105,7 @@ namespace GameServer
             box.ItemId = 61003;
             box.Count = 1;
             answer.ThreeStarItemPrizes.Add(box);
-            client.Send(answer);
+            return answer;
         }
 
         /// <summary>Pass mode's quick start: the setting GAME_PASSMODE_QUICK=1 closes the PassModeMatchRoom switch (Login.cs),

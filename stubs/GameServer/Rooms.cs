@@ -1,9 +1,9 @@
 // Stands in for the game server's rooms and rankings: the room list, creating, joining (with the
 // password of a locked room), seats and observers, ready states, the start of a room's song, settings,
-// invites, kicks, leaving, random join and the quick-match list (the quick starts held until a partner
-// comes), the ranking lists ordered from this run's players, each song's from its results, and the
-// card's dances and wins a mode (the competition screen) from this run's results. Every
-// change of a room is passed on to the other players in it.
+// invites, kicks, leaving, random join (a pass-mode room's too) and the quick-match list (the quick starts held until a
+// partner comes), the teams of the team modes, the ranking lists ordered from this run's players, each song's from its
+// results, the song list's Hot and Activity songs from this run's dances, and the card's dances and wins a mode (the
+// competition screen) from this run's results. Every change of a room is passed on to the other players in it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +29,8 @@ namespace GameServer
         public readonly Player[] Seats = new Player[4];
         public readonly List<Player> Observers = new List<Player>();
         public readonly Dictionary<long, byte> Ready = new Dictionary<long, byte>();
+        /// <summary>The teams (0 or 1) the leader has changed; a seat's own is its seat's (TeamOf).</summary>
+        public readonly Dictionary<long, byte> Teams = new Dictionary<long, byte>();
         // A wedding room's step, its wishes and the guest asked to be its witness.
         public WeddingStep Step;
         public int Blesses;
@@ -62,6 +64,12 @@ namespace GameServer
         {
             return Array.IndexOf(Seats, null);
         }
+
+        public byte TeamOf(Player p)
+        {
+            byte team;
+            return Teams.TryGetValue(p.Info.CharId, out team) ? team : (byte)(SeatOf(p) % 2);
+        }
     }
 
     public partial class Player
@@ -81,6 +89,8 @@ namespace GameServer
         static readonly List<Client> QuickWaiting = new List<Client>();
         /// <summary>The per-song boards: each player's best mark by song, mode and level, from this run's results.</summary>
         static readonly Dictionary<(short, byte, byte), Dictionary<Player, int>> SongMarks = new Dictionary<(short, byte, byte), Dictionary<Player, int>>();
+        /// <summary>The songs' dances this run, by song (the song list's Hot filter).</summary>
+        static readonly Dictionary<short, int> SongPlays = new Dictionary<short, int>();
 
         // The server's tip (SCSystemInfoMsg.TipId; the client shows messagetxt row 1000 + id) for a
         // wrong room password, an unknown or full room and no room to join at random.
@@ -214,6 +224,12 @@ namespace GameServer
             join.SceneId = RoomScene;
             join.Watch = room.Watch;
             join.QuickStart = room.Type == CreateRoomType.CHAPTER && PassModeQuick;
+            Player leader = FindPlayer(room.LeaderId);
+            if (room.Type == CreateRoomType.CHAPTER && leader != null && leader != p)
+            {
+                // Who joins a pass-mode room dances its leader's stage.
+                join.ChapterInfo = ChapterInfo(leader, ChapterOperType.GETCHAPTER);
+            }
             join.Members = new List<RoomMemberInfo>();
             foreach (Player m in room.Members)
             {
@@ -224,6 +240,7 @@ namespace GameServer
             SCAddRoomMemberMsg add = new SCAddRoomMemberMsg();
             add.MemberInfo = MemberInfo(room, p);
             SendToRoom(room, add, p);
+            SyncTeams(room);
         }
 
         // Takes the player out of his room; the others hear of it, a new leader is named, an empty room closes.
@@ -496,6 +513,20 @@ namespace GameServer
             EnterRoom(client, room, false);
         }
 
+        // Pass mode's Match room: a waiting pass-mode room with a free seat, or the no-room tip.
+        static void OnCSRandJoinChapterRoomMsg(Client client, CSRandJoinChapterRoomMsg msg)
+        {
+            Room room = Rooms.Find(r => r.Type == CreateRoomType.CHAPTER && r.Password.Length == 0 && r.State == RoomState.WAIT
+                && r.FreeSeat() >= 0 && r != client.Player.Room);
+            if (room == null)
+            {
+                Tip(client, TipNoRoom);
+                return;
+            }
+            LeaveRoom(client.Player);
+            EnterRoom(client, room, false);
+        }
+
         static void OnCSExitRoomMsg(Client client, CSExitRoomMsg msg)
         {
             LeaveRoom(client.Player);
@@ -532,6 +563,38 @@ namespace GameServer
             answer.SongLvl = room.SongLvl;
             answer.StageId = room.StageId;
             answer.Pswd = room.Password;
+            SendToRoom(room, answer, null);
+            SyncTeams(room);
+        }
+
+        // The leader moves a seated player to the other team (in the team modes: the lovers' and battle); the room
+        // is told every seat's team.
+        static void OnCSChangeTeamMsg(Client client, CSChangeTeamMsg msg)
+        {
+            Room room = client.Player.Room;
+            Player moved = FindPlayer(msg.CharId);
+            if (room == null || room.LeaderId != client.Player.Info.CharId || moved == null || room.SeatOf(moved) < 0)
+            {
+                return;
+            }
+            room.Teams[moved.Info.CharId] = (byte)(1 - room.TeamOf(moved));
+            SyncTeams(room);
+        }
+
+        // In the team modes the room is told every seat's team (as the mode is set, a member comes and the leader
+        // changes a team).
+        static void SyncTeams(Room room)
+        {
+            if (room.Mode < (int)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC || room.Mode > (int)EDanceMode.DANCE_MODE_BATTLE)
+            {
+                return;
+            }
+            SCSyncTeamInfoMsg answer = new SCSyncTeamInfoMsg();
+            answer.Teams = new List<TeamInfo>();
+            for (byte team = 0; team < 2; team++)
+            {
+                answer.Teams.Add(new TeamInfo { TeamId = team, CharIds = room.Seats.Where(s => s != null && room.TeamOf(s) == team).Select(s => s.Info.CharId).ToList() });
+            }
             SendToRoom(room, answer, null);
         }
 
@@ -867,6 +930,26 @@ namespace GameServer
                 marks = SongMarks[key] = new Dictionary<Player, int>();
             }
             marks[player] = Math.Max(mark, marks.GetValueOrDefault(player));
+            SongPlays[song.SongId] = SongPlays.GetValueOrDefault(song.SongId) + 1;
+        }
+
+        // The song list's Hot filter: the songs danced this run, the most danced first.
+        static void OnCSQueryHotMusicListMsg(Client client, CSQueryHotMusicListMsg msg)
+        {
+            SCHotMusicListMsg answer = new SCHotMusicListMsg();
+            answer.HotMusicList = SongPlays.OrderByDescending(s => s.Value).Select(s => s.Key).ToList();
+            client.Send(answer);
+        }
+
+        // The song boards' activity (the song list's Activity filter, the rankings' song list): the songs with a board
+        // this run; the stand-in gives no prizes for them (an empty list for each of the three levels).
+        static void OnCSQueryMusicActivityMsg(Client client, CSQueryMusicActivityMsg msg)
+        {
+            SCQueryMusicActivityMsg answer = new SCQueryMusicActivityMsg();
+            answer.MusicIdList = SongMarks.Keys.Select(k => k.Item1).Distinct().OrderBy(id => id).ToList();
+            answer.Title = "The boards of the songs danced so far.";
+            answer.Prizes = new List<List<MusicRankPrize>> { new List<MusicRankPrize>(), new List<MusicRankPrize>(), new List<MusicRankPrize>() };
+            client.Send(answer);
         }
 
         /// <summary>A dancer's result, from the dance part's: one more dance in its mode on the player's card (the
