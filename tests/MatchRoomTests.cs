@@ -292,4 +292,79 @@ public class MatchRoomTests
             SignOut(listener);
         }
     }
+
+    const string Room2D = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/MatchRoom(Clone)/Main/";
+    const string Room3D = "/UI Root (2D)/UICamera3D/Anchor/UIRootPanel/MatchRoom3D(Clone)/Main/";
+
+    // In a battle room the leader's Team button on a seat asks the server to move that dancer; the teams the
+    // server tells the room show on the seats.
+    [Fact]
+    public void TheLeadersTeamChangeGoesToTheServerAndTheTeamsShowOnTheSeats()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            EnterRoom(server);
+            SCUpdateRoomMusicMsg battle = new SCUpdateRoomMusicMsg();
+            battle.Mode = (int)EDanceMode.DANCE_MODE_BATTLE;
+            battle.SongId = 12;
+            Send(server, SCMessageType.SC_UPDATE_ROOM_MUSIC_MSG, battle);
+            ClientLoginTests.RunUntil(() => MatchRoom.Instance.MusicMode == (int)EDanceMode.DANCE_MODE_BATTLE);
+            Send(server, SCMessageType.SC_ADD_ROOM_MEMBER_MSG, new SCAddRoomMemberMsg { MemberInfo = Member(9, 1, 0) });
+            ClientLoginTests.RunUntil(() => MatchRoom.Instance.GetRoomPlayerInfo(9) != null);
+
+            ClientLoginTests.RunUntil(() => GameObject.Find(Room2D + "PlayerList/Player1/Detail/Team") != null);
+            UICamera.Click(GameObject.Find(Room2D + "PlayerList/Player1/Detail/Team"));
+            Assert.Equal(9, Read<CSChangeTeamMsg>(server).CharId);
+
+            SCSyncTeamInfoMsg teams = new SCSyncTeamInfoMsg();
+            teams.Teams = new List<TeamInfo> { new TeamInfo { TeamId = 0, CharIds = new List<long>() }, new TeamInfo { TeamId = 1, CharIds = new List<long> { 7, 9 } } };
+            Send(server, SCMessageType.SC_SYNC_TEAM_INFO_MSG, teams);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Room3D + "Player1/Team/Team") != null);
+            Assert.Equal("2", GameObject.Find(Room3D + "Player1/Team/Team").GetComponent<UISprite>().spriteName);
+            Assert.Equal("2", GameObject.Find(Room3D + "Player0/Team/Team").GetComponent<UISprite>().spriteName);
+        }
+        finally
+        {
+            TeamMgr.Instace.TeamLst = new List<TeamInfo>();
+            SignOut(listener);
+        }
+    }
+
+    // Pass mode's Match room: the server's answer seats the player in a waiting pass-mode room, whose stage (the
+    // leader's) becomes the player's.
+    [Fact]
+    public void PassModesMatchJoinsAWaitingStageRoomWithItsStage()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            PassModeMgr.Instance.MatchPassModeRoom();
+            Read<CSRandJoinChapterRoomMsg>(server);
+
+            SCJoinDanceRoomMsg join = new SCJoinDanceRoomMsg();
+            join.RoomId = 56;
+            join.RoomType = CreateRoomType.CHAPTER;
+            join.LeaderCharId = 9;
+            join.SongId = 2;
+            join.Members = new List<RoomMemberInfo> { Member(9, 0, 1), Member(7, 1, 0) };
+            join.ChapterInfo = new SCChapterInfoResultMsg { ChapterTaskId = 3, Musicid = 2, Mode = (int)EDanceMode.DANCE_MODE_TRADITIONAL };
+            Tables();
+            Send(server, SCMessageType.SC_JOIN_DANCE_ROOM_MSG, join);
+            ClientLoginTests.RunUntil(() => MatchRoom.Instance.RoomID == 56);
+            Assert.True(MatchRoom.Instance.IsPassModeRoom);
+            Assert.False(MatchRoom.Instance.IsLeader());
+            Assert.Equal(3, PassModeMgr.Instance.CurrLevelId);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Room2D + "Top/PassmodeInfoGroup") != null);
+        }
+        finally
+        {
+            PassModeMgr.Instance.DummyRecv_QueryChapterInfo(new SCChapterInfoResultMsg());
+            SignOut(listener);
+        }
+    }
 }
