@@ -82,7 +82,13 @@ namespace GameServer
             {
                 p.ChapterSong++;
             }
-            client.Send(ChapterInfo(p, msg.OperType));
+            SCChapterInfoResultMsg answer = ChapterInfo(p, msg.OperType);
+            client.Send(answer);
+            if (p.Room != null && p.Room.Type == CreateRoomType.CHAPTER && p.Room.LeaderId == p.Info.CharId)
+            {
+                // The leader's stage is his pass-mode room's: the others there are told it (Rooms.cs).
+                SendToRoom(p.Room, answer, p);
+            }
         }
 
         /// <summary>The player's stage (a pass-mode room's, its leader's, for who joins the room: Rooms.cs).</summary>
