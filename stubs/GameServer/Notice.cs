@@ -22,12 +22,18 @@ namespace GameServer
         /// 1000 + langId of the message table with langArgv; sent at once while the player is online.</summary>
         public static void Notify(Player to, NotificationType type, Player from, short langId, params string[] langArgv)
         {
+            NotifyAbout(to, type, from, from.Info.CharId, langId, langArgv);
+        }
+
+        /// <summary>As Notify, the notification naming first what it is about (a guild invite: the guild's id) for the sender.</summary>
+        public static void NotifyAbout(Player to, NotificationType type, Player from, long about, short langId, params string[] langArgv)
+        {
             Notification n = new Notification();
             n.NotificationId = nextNotificationId++;
             n.Type = type;
             n.LangId = langId;
             n.LangArgv = new List<string>(langArgv);
-            n.NotificationArgv = new List<string> { from.Info.CharId.ToString(), from.Info.Sex.ToString(), to.Info.Sex.ToString() };
+            n.NotificationArgv = new List<string> { about.ToString(), from.Info.Sex.ToString(), to.Info.Sex.ToString() };
             n.SenderHeadIcon = from.Info.HeadIconId ?? string.Empty;
             n.SendTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             to.Notifications.Add(n);

@@ -17,6 +17,8 @@ namespace GameServer
         public HashSet<int> Accepted = new HashSet<int>();
         /// <summary>The last song its members danced together that counted for its tasks (a room's dancers share the song).</summary>
         public CSQuickStartMsg CountedSong;
+        /// <summary>The players invited (a GUILD_INVITE notice) who have not answered yet.</summary>
+        public HashSet<Player> Invited = new HashSet<Player>();
     }
 
     /// <summary>Two players as close friends or lovers: what each calls the other and each one's mood words.</summary>
@@ -47,6 +49,9 @@ namespace GameServer
         /// <summary>The guild courses whose award the player took, and the guild boards (ranking types) whose award he took.</summary>
         public HashSet<int> GuildTasksTaken = new HashSet<int>();
         public HashSet<byte> GuildAwardsTaken = new HashSet<byte>();
+        /// <summary>The player's last guild sign-in (unix seconds, 0: none) and what he donated to his guild (its worth in gold).</summary>
+        public int GuildSignedIn;
+        public int GuildDonated;
         /// <summary>Who asked this player to be close friends, or lovers, and waits for the answer.</summary>
         public HashSet<long> AskedCloseFriend = new HashSet<long>();
         public HashSet<long> AskedLover = new HashSet<long>();
@@ -76,6 +81,8 @@ namespace GameServer
             info.Online = Online(player.Info.CharId) != null;
             info.MoodMessage = string.Empty;
             info.Location = string.Empty;
+            info.LastSignInDate = player.GuildSignedIn;
+            info.DonateValue = player.GuildDonated;
             return info;
         }
 
@@ -109,7 +116,7 @@ namespace GameServer
             client.Send(answer);
         }
 
-        /// <summary>Tells the player's client its guild (none: id 0) and the members.</summary>
+        /// <summary>Tells the player's client its guild (none: id 0), its own sign-in and donation there, and the members.</summary>
         static void SendMyGuild(Client client)
         {
             Guild guild = client.Player.Guild;
@@ -120,6 +127,7 @@ namespace GameServer
             {
                 return;
             }
+            client.Send(new SCUpdateGuildPropertyMsg { LastSignInDate = client.Player.GuildSignedIn, DonateValue = client.Player.GuildDonated });
             SCGuildMemListResultMsg members = new SCGuildMemListResultMsg();
             members.StartIndex = 0;
             members.TotalCount = guild.Members.Count;
@@ -238,6 +246,12 @@ namespace GameServer
             {
                 return;
             }
+            JoinGuild(guild, joiner);
+        }
+
+        /// <summary>The player joins the guild (his applications lapse): the members hear of the new one, who gets the guild.</summary>
+        static void JoinGuild(Guild guild, Player joiner)
+        {
             foreach (Guild other in Guilds)
             {
                 other.Applicants.Remove(joiner);
@@ -252,6 +266,55 @@ namespace GameServer
             {
                 SendMyGuild(joinerClient);
             }
+        }
+
+        /// <summary>The text (1000 + id) of a guild invite's notice: who invites, to which guild.</summary>
+        const short GuildInviteLangId = 310;
+
+        // A member invites a player in no guild: the invitee gets a GUILD_INVITE notice naming the guild (its id first).
+        static void OnCSInviteJoinGuildMsg(Client client, CSInviteJoinGuildMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            Player invitee = FindPlayer(msg.CharId);
+            if (guild == null || invitee == null || invitee.Guild != null)
+            {
+                return;
+            }
+            guild.Invited.Add(invitee);
+            NotifyAbout(invitee, NotificationType.GUILD_INVITE, client.Player, guild.Info.GuildId, GuildInviteLangId, client.Player.Info.Name, guild.Info.GuildName);
+        }
+
+        // The invitee's Agree or Refuse on the notice: agreed, he joins the guild that invited him, if it has room (else the full tip).
+        static void OnCSAgreeJoinGuildMsg(Client client, CSAgreeJoinGuildMsg msg)
+        {
+            Guild guild = Guilds.Find(g => g.Info.GuildId == msg.GuildId);
+            if (guild == null || !guild.Invited.Remove(client.Player) || msg.AgreeType != (byte)EHandleInvite.Agree || client.Player.Guild != null)
+            {
+                return;
+            }
+            if (guild.Members.Count >= guild.Info.LimitCount)
+            {
+                SystemTip(client, MESSAGE_ID.GUILD_FULL - 1000);
+                return;
+            }
+            JoinGuild(guild, client.Player);
+        }
+
+        // The leader's recruit call: a horn line naming the guild to every player online (the client writes its recruit text).
+        static void OnCSGuildWorldInviteMsg(Client client, CSGuildWorldInviteMsg msg)
+        {
+            Player player = client.Player;
+            Guild guild = player.Guild;
+            if (guild == null || guild.Members[0] != player)
+            {
+                return;
+            }
+            SendTo(p => true, new SCChatMsg
+            {
+                Scope = (int)ECHAT_CHANNEL.CHAT_CHANNEL_SPEAKER, Content = string.Empty, SoundNameKey = string.Empty, GuildId = guild.Info.GuildId,
+                FromAccountId = player.Info.AccountId, FromCharId = player.Info.CharId, FromName = player.Info.Name, Sex = player.Info.Sex,
+                FromCharHeadIcon = player.Info.HeadIconId ?? string.Empty, FromCharVipLevel = player.Info.VipLevel, FromPlayer = BaseInfo(player),
+            });
         }
 
         static void OnCSGuildReuseApplyMsg(Client client, CSGuildReuseApplyMsg msg)
@@ -282,12 +345,27 @@ namespace GameServer
         // Leaving (or dissolving when alone): the members and the player are told.
         static void OnCSQuitGuildMsg(Client client, CSQuitGuildMsg msg)
         {
-            Player player = client.Player;
-            Guild guild = player.Guild;
-            if (guild == null)
+            if (client.Player.Guild != null)
+            {
+                LeaveGuild(client.Player.Guild, client.Player);
+            }
+        }
+
+        // The leader puts another member out: every member, the one put out too, is told as of a member's own quit.
+        static void OnCSGuildKickPlayerMsg(Client client, CSGuildKickPlayerMsg msg)
+        {
+            Guild guild = client.Player.Guild;
+            Player member = FindPlayer(msg.KickCharId);
+            if (guild == null || guild.Members[0] != client.Player || member == client.Player || member == null || !guild.Members.Contains(member))
             {
                 return;
             }
+            LeaveGuild(guild, member);
+        }
+
+        /// <summary>The player leaves the guild (the last one: it is gone); the members and the player are told.</summary>
+        static void LeaveGuild(Guild guild, Player player)
+        {
             SCGuildMemberQuitMsg quit = new SCGuildMemberQuitMsg();
             quit.CharId = player.Info.CharId;
             SendTo(p => guild.Members.Contains(p), quit);
@@ -344,6 +422,94 @@ namespace GameServer
             }
             answer.Result = 1;
             client.Send(answer);
+        }
+
+        // ---------------- guild sign-in and donation ----------------
+
+        static GuildCfg GuildSettings()
+        {
+            return ReadTable(new BaseCfg(), "basecfg").GuildCfg;
+        }
+
+        /// <summary>Adds to one of the player's byte day counters and tells the client the counters.</summary>
+        static void AddDayCounter(Client client, int index, int add)
+        {
+            List<short> counters = client.Player.Info.ByteDayLoopCounterList ?? (client.Player.Info.ByteDayLoopCounterList = new List<short>());
+            while (counters.Count <= index)
+            {
+                counters.Add(0);
+            }
+            counters[index] += (short)add;
+            client.Send(new SCUpdateCharPropertyMsg { ByteDayLoopCounterList = new List<short>(counters) });
+        }
+
+        /// <summary>Tells every member how the member stands (his sign-in and donation in the members' list).</summary>
+        static void SendMemberStatus(Guild guild, Player member)
+        {
+            SendTo(p => guild.Members.Contains(p), new SCGuildUpdateMemberStatusMsg { MemInfo = MemInfo(guild, member) });
+        }
+
+        // The day's sign-in in the guild, once a day (the user's day counter basecfg GuildCfg.LoopGuildSignIn): the client is told
+        // the counter and the sign-in's date (its button goes), the members the member's sign-in.
+        static void OnCSGuildSignInMsg(Client client, CSGuildSignInMsg msg)
+        {
+            Player player = client.Player;
+            int loop = GuildSettings().LoopGuildSignIn;
+            List<short> counters = player.Info.ByteDayLoopCounterList;
+            if (player.Guild == null || counters != null && loop < counters.Count && counters[loop] > 0)
+            {
+                return;
+            }
+            AddDayCounter(client, loop, 1);
+            player.GuildSignedIn = (int)new DateTimeOffset(Clock()).ToUnixTimeSeconds();
+            client.Send(new SCUpdateGuildPropertyMsg { LastSignInDate = player.GuildSignedIn });
+            SendMemberStatus(player.Guild, player);
+        }
+
+        // A donation of gold and bound diamonds, refused short of either (the no-money tip). Paid, it counts on the user's day
+        // counter GuildCfg.LoopDonate; its worth in gold (a bound diamond worth GoldDonateRate / DiamondDonateRate gold) adds to
+        // the donor's donate value and to the guild's honor, which levels the guild up at its baseguild row's NextLevelExp (while
+        // a row of the next level exists); gold given counts for the guild's accepted tasks of scene CheckSpend.
+        static void OnCSGuildDonateMsg(Client client, CSGuildDonateMsg msg)
+        {
+            Player player = client.Player;
+            Guild guild = player.Guild;
+            SCUserInfoMsg info = player.Info;
+            if (guild == null || msg.Gold < 0 || msg.BindDiamond < 0)
+            {
+                return;
+            }
+            if (msg.Gold > info.Coupon || msg.BindDiamond > info.FreeIb)
+            {
+                SystemTip(client, MESSAGE_ID.NO_MONEY - 1000);
+                return;
+            }
+            info.Coupon -= msg.Gold;
+            info.FreeIb -= msg.BindDiamond;
+            ActSendMoney(client);
+            GuildCfg cfg = GuildSettings();
+            AddDayCounter(client, cfg.LoopDonate, 1);
+            int worth = msg.Gold + msg.BindDiamond * cfg.GoldDonateRate / Math.Max(1, cfg.DiamondDonateRate);
+            player.GuildDonated += worth;
+            client.Send(new SCUpdateGuildPropertyMsg { DonateValue = player.GuildDonated });
+            SendMemberStatus(guild, player);
+            List<BaseGuild> levels = ReadTable(new BaseGuildArray(), "baseguild").VBaseGuild ?? new List<BaseGuild>();
+            GuildBaseInfo guildInfo = guild.Info;
+            int from = guildInfo.Level;
+            guildInfo.Honor += worth;
+            while (levels.Exists(r => r.Level == guildInfo.Level + 1) && guildInfo.Honor >= levels.Find(r => r.Level == guildInfo.Level).NextLevelExp)
+            {
+                guildInfo.Level++;
+            }
+            SendTo(p => guild.Members.Contains(p), new SCUpdateGuildBaseInfoMsg { Honor = guildInfo.Honor, Level = guildInfo.Level });
+            if (guildInfo.Level != from)
+            {
+                SendTo(p => guild.Members.Contains(p), new SCGuildLevelUpMsg { SourceLevel = from, CurrentLevel = guildInfo.Level });
+            }
+            if (msg.Gold > 0)
+            {
+                GuildCount(guild, ECourseScene.CheckSpend);
+            }
         }
 
         // ---------------- guild course and awards ----------------
@@ -442,9 +608,8 @@ namespace GameServer
             client.Send(new SCGuildSyncCourseTaskProcessMsg { TaskData = GuildTask(guild, row, client.Player) });
         }
 
-        // A song danced in a room by members of the guild (told by the activities part for each dancer; it counts once) adds
-        // one on the guild's counters that its accepted, not yet done tasks count at a song's end (CourseScene Gameover); the
-        // members see the counters.
+        // A song danced in a room by members of the guild (told by the activities part for each dancer; it counts once) counts
+        // for the guild's tasks counted at a song's end (CourseScene Gameover).
         static void GuildSongDanced(Player player, List<Player> partners)
         {
             Guild guild = player.Guild;
@@ -453,8 +618,15 @@ namespace GameServer
                 return;
             }
             guild.CountedSong = player.Dance;
+            GuildCount(guild, ECourseScene.Gameover);
+        }
+
+        /// <summary>Adds one on the guild's counters that its accepted, not yet done tasks of the scene count; the members see the
+        /// counters and the tasks.</summary>
+        static void GuildCount(Guild guild, ECourseScene scene)
+        {
             List<int> counters = guild.Info.IntCounterList ?? (guild.Info.IntCounterList = new List<int>());
-            List<BaseCourse> counted = GuildTaskRows().FindAll(row => guild.Accepted.Contains(row.CourseID) && row.CourseScene == ECourseScene.Gameover && !GuildTaskDone(guild, row));
+            List<BaseCourse> counted = GuildTaskRows().FindAll(row => guild.Accepted.Contains(row.CourseID) && row.CourseScene == scene && !GuildTaskDone(guild, row));
             if (counted.Count == 0)
             {
                 return;
