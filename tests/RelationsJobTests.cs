@@ -35,7 +35,7 @@ public class RelationsJobTests
     static readonly System.Reflection.FieldInfo Switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
     // The lobby that the sign-in leads to replaces the screens open then: it comes first.
-    static void ToLobby()
+    internal static void ToLobby()
     {
         for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
         {

@@ -469,13 +469,13 @@ namespace GameServer
         // A donation of gold and bound diamonds, refused short of either (the no-money tip). Paid, it counts on the user's day
         // counter GuildCfg.LoopDonate; its worth in gold (a bound diamond worth GoldDonateRate / DiamondDonateRate gold) adds to
         // the donor's donate value and to the guild's honor, which levels the guild up at its baseguild row's NextLevelExp (while
-        // a row of the next level exists); gold given counts for the guild's accepted tasks of scene CheckSpend.
+        // a row of the next level exists); it counts for the guild's accepted tasks of scene CheckSpend (money spent).
         static void OnCSGuildDonateMsg(Client client, CSGuildDonateMsg msg)
         {
             Player player = client.Player;
             Guild guild = player.Guild;
             SCUserInfoMsg info = player.Info;
-            if (guild == null || msg.Gold < 0 || msg.BindDiamond < 0)
+            if (guild == null || msg.Gold < 0 || msg.BindDiamond < 0 || msg.Gold + msg.BindDiamond == 0)
             {
                 return;
             }
@@ -506,10 +506,7 @@ namespace GameServer
             {
                 SendTo(p => guild.Members.Contains(p), new SCGuildLevelUpMsg { SourceLevel = from, CurrentLevel = guildInfo.Level });
             }
-            if (msg.Gold > 0)
-            {
-                GuildCount(guild, ECourseScene.CheckSpend);
-            }
+            GuildCount(guild, ECourseScene.CheckSpend);
         }
 
         // ---------------- guild course and awards ----------------
