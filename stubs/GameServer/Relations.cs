@@ -3,6 +3,7 @@
 // photo albums, presents sent from one player to another and gift boxes; kept in memory.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ZenmeTec;
 
 namespace GameServer
@@ -99,6 +100,7 @@ namespace GameServer
                 levels += member.Info.Level;
             }
             info.AverageLevel = (short)(levels / guild.Members.Count);
+            info.PopularityCount = GuildScore(guild, ERankingType.GuildpopWeek);
             return info;
         }
 
@@ -147,9 +149,16 @@ namespace GameServer
             SendMyGuild(client);
         }
 
+        // The guilds in the order asked: by members, their average level, popularity or the guild's honor (the run keeps no VIP
+        // experience: by it, as they were made).
         static void OnCSQueryGuildListMsg(Client client, CSQueryGuildListMsg msg)
         {
-            SendGuildList(client, msg.QueryType, msg.StartIndex, msg.Count, Guilds);
+            GuildSortType type = msg.QueryType;
+            Func<Guild, long> by = type == GuildSortType.MemberCount ? g => g.Members.Count
+                : type == GuildSortType.MemberLevel ? g => GuildInfo(g, client.Player).AverageLevel
+                : type == GuildSortType.MemberPopularity ? g => GuildScore(g, ERankingType.GuildpopWeek)
+                : type == GuildSortType.Honor ? g => g.Info.Honor : g => 0;
+            SendGuildList(client, type, msg.StartIndex, msg.Count, Guilds.OrderByDescending(by).ToList());
         }
 
         static void OnCSMyApplyGuildListMsg(Client client, CSMyApplyGuildListMsg msg)
