@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -88,7 +89,24 @@ public class GuildJobTests
 
     const string Main = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/GuildMainUI(Clone)/MainUI/";
 
-    // Signed in as the leader (char 7) of guild 3 with the guild's settings, the guild screen open on the guild.
+    // Runs the job signed in as the leader (char 7) of guild 3 with the guild's settings, the guild screen open on the guild.
+    static void AsLeader(Action<Socket> job)
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            job(LeaderOnGuildScreen(listener));
+        }
+        finally
+        {
+            MessageBox.Instance.ForceHideAll(true);
+            EventMgr.Instance.UnRegisterEvent(EEventType.BusinessCardInfo, GuildLogicMain.Instance.OnQueryMemberBusinessCard);
+            typeof(GuildLogicMain).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
     static Socket LeaderOnGuildScreen(TcpListener listener)
     {
         Socket server = MatchRoomTests.SignIn(listener);
@@ -104,35 +122,20 @@ public class GuildJobTests
         return server;
     }
 
-    static void LeaveGuildScreen(TcpListener listener)
-    {
-        MessageBox.Instance.ForceHideAll(true);
-        EventMgr.Instance.UnRegisterEvent(EEventType.BusinessCardInfo, GuildLogicMain.Instance.OnQueryMemberBusinessCard);
-        typeof(GuildLogicMain).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        MatchRoomTests.SignOut(listener);
-    }
-
     // The guild's sign-in asks the server; the day counter it answers (basecfg's LoopGuildSignIn) and the sign-in's date
     // take the button away.
     [Fact]
     public void DaysGuildSignInTakesItsButtonAway()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        try
+        AsLeader(server =>
         {
-            Socket server = LeaderOnGuildScreen(listener);
             UICamera.Click(GameObject.Find(Main + "GroupDetailInfo/Info/SignButton"));
             MatchRoomTests.Read<CSGuildSignInMsg>(server);
 
             MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, new SCUpdateCharPropertyMsg { ByteDayLoopCounterList = new List<short> { 0, 0, 0, 0, 1 } });
             MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_GUILD_PROPERTY_MSG, new SCUpdateGuildPropertyMsg { LastSignInDate = 1 });
             ClientLoginTests.RunUntil(() => GameObject.Find(Main + "GroupDetailInfo/Info/SignButton") == null);
-        }
-        finally
-        {
-            LeaveGuildScreen(listener);
-        }
+        });
     }
 
     // The donate board: gold typed is given in whole steps of the guild's rate; the donor's donate value answered shows on
@@ -140,11 +143,8 @@ public class GuildJobTests
     [Fact]
     public void DonationGoesInStepsAndItsValueShows()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        try
+        AsLeader(server =>
         {
-            Socket server = LeaderOnGuildScreen(listener);
             UICamera.Click(GameObject.Find(Main + "GroupDetailInfo/Info/DonateButton"));
             ClientLoginTests.RunUntil(() => GameObject.Find(Main + "DonateGroup/OKButton") != null);
             UICamera.Type(GameObject.Find(Main + "DonateGroup/Donate1/Input"), "250");
@@ -160,11 +160,7 @@ public class GuildJobTests
             UICamera.Click(GameObject.Find(Main + "GroupDetailInfo/Info/DonateButton"));
             ClientLoginTests.RunUntil(() => GameObject.Find(Main + "DonateGroup/LeftTimesGroup/Times") != null);
             Assert.Equal("1/3", GameObject.Find(Main + "DonateGroup/LeftTimesGroup/Times").GetComponent<UILabel>().text);
-        }
-        finally
-        {
-            LeaveGuildScreen(listener);
-        }
+        });
     }
 
     // The leader's Kick on the member chosen asks once more; confirmed, it names the member to the server, whose quit
@@ -172,11 +168,8 @@ public class GuildJobTests
     [Fact]
     public void ChosenMembersKickGoesToTheServerAndTheQuitTakesHimOff()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        try
+        AsLeader(server =>
         {
-            Socket server = LeaderOnGuildScreen(listener);
             GuildMemInfo leader = new GuildMemInfo { PlayBaseInfo = PlayerChatTests.Player(7, "Dancer"), Degree = GuildDegree.DegreeLeader };
             GuildMemInfo member = new GuildMemInfo { PlayBaseInfo = PlayerChatTests.Player(12, "Bob"), Degree = GuildDegree.DegreeMember };
             MatchRoomTests.Send(server, SCMessageType.SC_GUILD_MEM_LIST_RESULT_MSG, new SCGuildMemListResultMsg { StartIndex = 0, TotalCount = 2, MemList = new List<GuildMemInfo> { leader, member } });
@@ -196,11 +189,7 @@ public class GuildJobTests
             Assert.Equal(12, MatchRoomTests.Read<CSGuildKickPlayerMsg>(server).KickCharId);
             MatchRoomTests.Send(server, SCMessageType.SC_GUILD_MEMBER_QUIT_MSG, new SCGuildMemberQuitMsg { CharId = 12 });
             ClientLoginTests.RunUntil(() => GameObject.Find(bob) == null);
-        }
-        finally
-        {
-            LeaveGuildScreen(listener);
-        }
+        });
     }
 
     // The leader's recruit call on the horn asks once more before it goes to the server; the call heard on the horn
@@ -208,11 +197,8 @@ public class GuildJobTests
     [Fact]
     public void CallToRecruitOnTheHornAppliesToTheGuild()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        try
+        AsLeader(server =>
         {
-            Socket server = LeaderOnGuildScreen(listener);
             UICamera.Click(GameObject.Find(Main + "GroupDetailInfo/Info/InviteButton"));
             ClientLoginTests.Frames(5);
             MessageBox.Instance.OK();
@@ -230,35 +216,30 @@ public class GuildJobTests
             ClientLoginTests.Frames(5);
             MessageBox.Instance.OK();
             Assert.Equal(5, MatchRoomTests.Read<CSAddApplyListMsg>(server).GuildId);
-        }
-        finally
-        {
-            LeaveGuildScreen(listener);
-        }
+        });
     }
 
     // A guild leader's look at the card of a player in no guild offers the invite, which names the player to the server.
     [Fact]
     public void CardsInviteAsksTheServerToInviteThePlayer()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        System.Reflection.FieldInfo switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", BindingFlags.NonPublic | BindingFlags.Instance);
-        object saved = switches.GetValue(ServerInfoMgr.Instance);
-        try
+        AsLeader(server =>
         {
-            Socket server = LeaderOnGuildScreen(listener);
-            switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Guild);
-            BusinessCardMgr.Instance.ShowBusinessCard(new BusinessCardInfo { CharId = 8, Name = "Other" }, true);
-            string invite = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/BusinessCard(Clone)/MainUI/PlayerBodyPanel/CtrlInfo/RecuitButton";
-            ClientLoginTests.RunUntil(() => GameObject.Find(invite) != null);
-            UICamera.Click(GameObject.Find(invite));
-            Assert.Equal(8, MatchRoomTests.Read<CSInviteJoinGuildMsg>(server).CharId);
-        }
-        finally
-        {
-            switches.SetValue(ServerInfoMgr.Instance, saved);
-            LeaveGuildScreen(listener);
-        }
+            FieldInfo switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", BindingFlags.NonPublic | BindingFlags.Instance);
+            object saved = switches.GetValue(ServerInfoMgr.Instance);
+            try
+            {
+                switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Guild);
+                BusinessCardMgr.Instance.ShowBusinessCard(new BusinessCardInfo { CharId = 8, Name = "Other" }, true);
+                string invite = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/BusinessCard(Clone)/MainUI/PlayerBodyPanel/CtrlInfo/RecuitButton";
+                ClientLoginTests.RunUntil(() => GameObject.Find(invite) != null);
+                UICamera.Click(GameObject.Find(invite));
+                Assert.Equal(8, MatchRoomTests.Read<CSInviteJoinGuildMsg>(server).CharId);
+            }
+            finally
+            {
+                switches.SetValue(ServerInfoMgr.Instance, saved);
+            }
+        });
     }
 }
