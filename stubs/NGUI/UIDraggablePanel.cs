@@ -125,17 +125,18 @@ public class UIDraggablePanel : IgnoreTimeScale
     }
 
     /// <summary>
-    /// Moves the content by the offset (in the panel's space); nflag tells the move's cause
-    /// (0 a drag, 1 a spring or a restriction).
+    /// Moves the content by the offset (in the panel's space), then tells onPanelMove, whose
+    /// handlers read the content's new position; nflag tells the move's cause (0 a drag, 1 a
+    /// spring or a restriction).
     /// </summary>
     public void MoveRelative(Vector3 relative, int nflag)
     {
-        if (onPanelMove != null) onPanelMove(ref relative, nflag);
         transform.localPosition += relative;
         Vector4 cr = panel.clipRange;
         cr.x -= relative.x;
         cr.y -= relative.y;
         panel.clipRange = cr;
+        if (onPanelMove != null) onPanelMove(ref relative, nflag);
     }
 
     public void MoveRelative(Vector3 relative)
