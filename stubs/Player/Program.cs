@@ -10,7 +10,7 @@ namespace Player
     public static class Program
     {
         const string Help =
-            "commands: frames N | click PATH | type PATH TEXT | screen | quit";
+            "commands: frames N | click PATH | type PATH TEXT | copy TEXT | screen | quit";
 
         public static int Main(string[] args)
         {
@@ -82,6 +82,9 @@ namespace Player
                         return "no input at: " + rest.Substring(0, space) + "\n";
                     }
                     Scene.Run(1);
+                    return "";
+                case "copy":
+                    GUIUtility.systemCopyBuffer = rest;
                     return "";
                 case "screen":
                     return Screen.Print();
