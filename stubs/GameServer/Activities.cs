@@ -348,6 +348,22 @@ namespace GameServer
             return (int)(new DateTimeOffset(DateTime.Today.AddDays(-1)).ToUnixTimeSeconds());
         }
 
+        // A sign-in award's VIP extras, one for each VIP level of the viplevel table: the award again, once more a level.
+        static List<VipSignAward> ActSignInVipAwards(int type, int itemId, int count)
+        {
+            List<VipSignAward> awards = new List<VipSignAward>();
+            foreach (VIPLevel level in ReadTable(new VIPLevelArray(), "viplevel").VVIPLevel)
+            {
+                VipSignAward award = new VipSignAward();
+                award.StartLevel = award.EndLevel = level.Level;
+                award.MaleAwardType = award.FemaleAwardType = type;
+                award.MaleAwardItemId = award.FemaleAwardItemId = itemId;
+                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = count * level.Level;
+                awards.Add(award);
+            }
+            return awards;
+        }
+
         static void OnCSSignInAwardsMsg(Client client, CSSignInAwardsMsg msg)
         {
             SCSignInAwardsMsg awards = new SCSignInAwardsMsg();
@@ -360,7 +376,7 @@ namespace GameServer
                 award.MaleAwardType = award.FemaleAwardType = type;
                 award.MaleAwardItemId = award.FemaleAwardItemId = type == (int)ActiveSignAwardType.ITEM ? 61001 : 0;
                 award.MaleAwardItemAmount = award.FemaleAwardItemAmount = ActSignInAwardCount(day);
-                award.VipAward = new List<VipSignAward>();
+                award.VipAward = ActSignInVipAwards(type, award.MaleAwardItemId, award.MaleAwardItemAmount);
                 awards.CommonAwards.Add(award);
             }
             awards.CollectiveAwards = new List<CollectiveSignInAward>();
@@ -370,7 +386,7 @@ namespace GameServer
                 award.DayAmount = days;
                 award.MaleAwardType = award.FemaleAwardType = (int)ActiveSignAwardType.BIND_DIAMOND;
                 award.MaleAwardItemAmount = award.FemaleAwardItemAmount = 10 * days;
-                award.VipAward = new List<VipSignAward>();
+                award.VipAward = ActSignInVipAwards(award.MaleAwardType, 0, award.MaleAwardItemAmount);
                 awards.CollectiveAwards.Add(award);
             }
             client.Send(awards);
