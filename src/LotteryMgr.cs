@@ -289,6 +289,7 @@ public class LotteryMgr
             m_AwardShowAvatarList = m_ClientLoader.GetAwardShowByGroupId(m_LotteryData.AwardAvatar, m_bLotteryDataSex);
             m_AwardShowRewardList = m_ClientLoader.GetAwardShowByGroupId(m_LotteryData.AwardInfo, m_bLotteryDataSex);
         }
+        RefreshBagItem();
     }
 
     //随机获取砸蛋的物品-true为使用-false为查找

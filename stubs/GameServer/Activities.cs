@@ -46,6 +46,7 @@ namespace GameServer
             { "WELCOME2026", new[] { 61001, 2, 61002, 2, 61007, 2 } },
             { "DANCE", new[] { 61001, 1 } },
             { "FRUIT", new[] { 61008, 3 } },
+            { "EGGS", new[] { 61007, 1, 61010, 2 } },
         };
 
         static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
@@ -171,14 +172,7 @@ namespace GameServer
             {
                 return false;
             }
-            item.Count -= count;
-            SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
-            update.UpdateItems = new List<BaseItemInfo> { item };
-            client.Send(update);
-            if (item.Count == 0)
-            {
-                client.Player.Bag.Remove(item);
-            }
+            TakeItem(client, item, count);
             return true;
         }
 
@@ -746,10 +740,6 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // The egg lottery (lottery row 1): a draw breaks one Lucky Egg (61007) and gives a row of its pool, picked at random
-        // by the rows' rates.
-        static readonly int[][] ActLotteryPool = { new[] { 61001, 2, 1, 50 }, new[] { 61003, 1, 2, 30 }, new[] { 61005, 1, 3, 20 } };
-
         static void OnCSGetFreeLotteryCountMsg(Client client, CSGetFreeLotteryCountMsg msg)
         {
             SCGetFreeLotteryCountMsg answer = new SCGetFreeLotteryCountMsg();
@@ -758,15 +748,20 @@ namespace GameServer
             client.Send(answer);
         }
 
+        // The egg lotteries (the lottery rows of the eggs): a draw breaks eggs of the row's item and gives rows of its pool (the
+        // man's or the woman's), picked at random by the rows' rates.
         static void OnCSLotteryMsg(Client client, CSLotteryMsg msg)
         {
             SCLotteryResultMsg answer = new SCLotteryResultMsg();
             answer.ItemList = new List<ConstellationLotteryItem>();
-            if (msg.LotteryId == 1 && msg.LotteryCount > 0 && ActTakeItem(client, 61007, msg.LotteryCount))
+            LotteryData lottery = ReadTable(new LotteryDataArray(), "lottery").VLotteryData.Find(r => r.ID == msg.LotteryId);
+            if (lottery != null && msg.LotteryCount > 0 && ActTakeItem(client, lottery.ItemID, msg.LotteryCount))
             {
+                List<LotteryPool> pool = client.Player.Info.Sex == 0 ? lottery.VLotteryPoolMale : lottery.VLotteryPoolFemale;
+                int[][] rows = pool.ConvertAll(p => new[] { p.ItemID, p.Number, p.Rare, p.Rate }).ToArray();
                 for (int i = 0; i < msg.LotteryCount; i++)
                 {
-                    int[] row = ActDraw(ActLotteryPool);
+                    int[] row = ActDraw(rows);
                     ConstellationLotteryItem item = new ConstellationLotteryItem();
                     item.ItemId = row[0];
                     item.Count = row[1];
