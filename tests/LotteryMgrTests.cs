@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
@@ -61,14 +62,88 @@ public class LotteryMgrTests
         }
         finally
         {
-            LotteryMgr mgr = (LotteryMgr)Single.GetValue(null);
-            if (mgr != null)
+            PutBack(saved, atlases, nAtlases);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    // The test's lottery manager leaves (deaf to the bag's events) and the one before it comes back, with the atlases.
+    static void PutBack(object saved, List<int> atlases, int nAtlases)
+    {
+        LotteryMgr mgr = (LotteryMgr)Single.GetValue(null);
+        if (mgr != null)
+        {
+            EventMgr.Instance.UnRegisterEvent(EEventType.UpdateItemCount, (HandleEvent)Delegate.CreateDelegate(typeof(HandleEvent), mgr, "UpdateItemCount"));
+            EventMgr.Instance.UnRegisterEvent(EEventType.UpdateDeleteItem, (HandleEvent)Delegate.CreateDelegate(typeof(HandleEvent), mgr, "UpdateDeleteItem"));
+        }
+        Single.SetValue(null, saved);
+        atlases.RemoveRange(nAtlases, atlases.Count - nAtlases);
+    }
+
+    // The egg list as the run took it: the lottery opens on the first egg in the bag; Eggs lists the bag's eggs, a click on
+    // the other egg shows its Use, and after Use the lottery shows that egg and draws with its lottery.
+    [Fact]
+    public void TheEggChosenInTheEggListIsShownAndDrawnWith()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        object saved = Single.GetValue(null);
+        List<int> atlases = (List<int>)Atlases.GetValue(null);
+        int nAtlases = atlases.Count;
+        Single.SetValue(null, null);
+        const string Main = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/LotteryUI(Clone)/Main/";
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            BaseCfg cfg = new BaseCfg();
+            cfg.InitAvatar = new InitAvatar();
+            cfg.InitAvatar.vAvatar = new List<AvatarSettings>();
+            cfg.LotteryCfg = new LotteryCfg();
+            MatchRoomTests.Loader().ParseThriftBaseCfg(TestDataLoader.Bytes(cfg));
+            BaseItemArray items = new BaseItemArray();
+            items.VBaseItem = new List<BaseItem>();
+            LotteryDataArray lotteries = new LotteryDataArray();
+            lotteries.VLotteryData = new List<LotteryData>();
+            SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg { BagCount = 18, MaxBagCount = 60, Items = new List<BaseItemInfo>() };
+            foreach (int egg in new[] { 601, 602 })
             {
-                EventMgr.Instance.UnRegisterEvent(EEventType.UpdateItemCount, (HandleEvent)Delegate.CreateDelegate(typeof(HandleEvent), mgr, "UpdateItemCount"));
-                EventMgr.Instance.UnRegisterEvent(EEventType.UpdateDeleteItem, (HandleEvent)Delegate.CreateDelegate(typeof(HandleEvent), mgr, "UpdateDeleteItem"));
+                items.VBaseItem.Add(new BaseItem { NId = egg, SzName = "Egg" + egg, EFirstType = ItemFirstType.ItemFirstType_Lottery });
+                lotteries.VLotteryData.Add(new LotteryData { ID = egg - 600, ItemID = egg, VLotteryPoolMale = new List<LotteryPool> { Gift(11) }, VLotteryPoolFemale = new List<LotteryPool> { Gift(22) } });
+                bag.Items.Add(new BaseItemInfo { Type = 1, TemplateId = egg, InstanceId = egg, Count = 1 });
             }
-            Single.SetValue(null, saved);
-            atlases.RemoveRange(nAtlases, atlases.Count - nAtlases);
+            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(items));
+            MatchRoomTests.Loader().ParseThriftLotteryData(TestDataLoader.Bytes(lotteries));
+            MatchRoomTests.Send(server, SCMessageType.SC_BAG_ITEMS_INFO_MSG, bag);
+            ClientLoginTests.RunUntil(() => Bag.Instance.GetItemCount(602, false) == 1);
+
+            LotteryMgr.Instance.RamdonItemOpenLotteryUI();
+            ClientLoginTests.RunUntil(() => GameObject.Find(Main + "Page2/Top/Label") != null);
+            Player.Scene.Run(2);
+            Assert.Equal("Egg601", GameObject.Find(Main + "Page2/Top/Label").GetComponent<UILabel>().text);
+            UICamera.Click(GameObject.Find(Main + "Page2/SelectButton"));
+            Transform other = null;
+            foreach (Transform prop in GameObject.Find(Main + "SelectPanel/Award/Grid").transform)
+            {
+                if (prop.Find("NewName").GetComponent<UILabel>().text == "Egg602")
+                {
+                    other = prop;
+                }
+            }
+            UICamera.Click(other.gameObject);
+            UICamera.Click(other.Find("Button").gameObject);
+            UICamera.Click(GameObject.Find(Main + "SelectPanel/CloseButton"));
+
+            Assert.Equal("Egg602", GameObject.Find(Main + "Page2/Top/Label").GetComponent<UILabel>().text);
+            UICamera.Click(GameObject.Find(Main + "Page2/Eggs/Egg1"));
+            UICamera.Click(GameObject.Find(Main + "Page2/HitButton"));
+            Assert.Equal(2, MatchRoomTests.Read<CSLotteryMsg>(server).LotteryId);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.LotteryUI);
+            Player.Scene.Run(5);
+            PutBack(saved, atlases, nAtlases);
+            Bag.Instance.ClearProps();
             MatchRoomTests.SignOut(listener);
         }
     }
