@@ -43,10 +43,7 @@ public class LotteryMgrTests
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        object saved = Single.GetValue(null);
-        List<int> atlases = (List<int>)Atlases.GetValue(null);
-        int nAtlases = atlases.Count;
-        Single.SetValue(null, null);
+        TakeOver();
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
@@ -62,13 +59,24 @@ public class LotteryMgrTests
         }
         finally
         {
-            PutBack(saved, atlases, nAtlases);
+            PutBack();
             MatchRoomTests.SignOut(listener);
         }
     }
 
+    static object s_Saved;
+    static int s_nAtlases;
+
+    // The test gets a lottery manager of its own; the one before it and the atlases are kept.
+    static void TakeOver()
+    {
+        s_Saved = Single.GetValue(null);
+        s_nAtlases = ((List<int>)Atlases.GetValue(null)).Count;
+        Single.SetValue(null, null);
+    }
+
     // The test's lottery manager leaves (deaf to the bag's events) and the one before it comes back, with the atlases.
-    static void PutBack(object saved, List<int> atlases, int nAtlases)
+    static void PutBack()
     {
         LotteryMgr mgr = (LotteryMgr)Single.GetValue(null);
         if (mgr != null)
@@ -76,8 +84,9 @@ public class LotteryMgrTests
             EventMgr.Instance.UnRegisterEvent(EEventType.UpdateItemCount, (HandleEvent)Delegate.CreateDelegate(typeof(HandleEvent), mgr, "UpdateItemCount"));
             EventMgr.Instance.UnRegisterEvent(EEventType.UpdateDeleteItem, (HandleEvent)Delegate.CreateDelegate(typeof(HandleEvent), mgr, "UpdateDeleteItem"));
         }
-        Single.SetValue(null, saved);
-        atlases.RemoveRange(nAtlases, atlases.Count - nAtlases);
+        Single.SetValue(null, s_Saved);
+        List<int> atlases = (List<int>)Atlases.GetValue(null);
+        atlases.RemoveRange(s_nAtlases, atlases.Count - s_nAtlases);
     }
 
     // The egg list as the run took it: the lottery opens on the first egg in the bag; Eggs lists the bag's eggs, a click on
@@ -87,10 +96,7 @@ public class LotteryMgrTests
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        object saved = Single.GetValue(null);
-        List<int> atlases = (List<int>)Atlases.GetValue(null);
-        int nAtlases = atlases.Count;
-        Single.SetValue(null, null);
+        TakeOver();
         const string Main = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/LotteryUI(Clone)/Main/";
         try
         {
@@ -142,7 +148,7 @@ public class LotteryMgrTests
         {
             GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.LotteryUI);
             Player.Scene.Run(5);
-            PutBack(saved, atlases, nAtlases);
+            PutBack();
             Bag.Instance.ClearProps();
             MatchRoomTests.SignOut(listener);
         }
