@@ -50,6 +50,7 @@ namespace GameServer
             { "WELCOME2026", new[] { 61001, 2, 61002, 2, 61007, 2 } },
             { "DANCE", new[] { 61001, 1 } },
             { "FRUIT", new[] { 61008, 3 } },
+            { "EGGS", new[] { 61007, 1, 61010, 2 } },
         };
 
         static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
@@ -175,14 +176,7 @@ namespace GameServer
             {
                 return false;
             }
-            item.Count -= count;
-            SCUpdateItemInfoMsg update = new SCUpdateItemInfoMsg();
-            update.UpdateItems = new List<BaseItemInfo> { item };
-            client.Send(update);
-            if (item.Count == 0)
-            {
-                client.Player.Bag.Remove(item);
-            }
+            TakeItem(client, item, count);
             return true;
         }
 
@@ -352,6 +346,22 @@ namespace GameServer
             return (int)(new DateTimeOffset(DateTime.Today.AddDays(-1)).ToUnixTimeSeconds());
         }
 
+        // A sign-in award's VIP extras, one for each VIP level of the viplevel table: the award again, once more a level.
+        static List<VipSignAward> ActSignInVipAwards(int type, int itemId, int count)
+        {
+            List<VipSignAward> awards = new List<VipSignAward>();
+            foreach (VIPLevel level in ReadTable(new VIPLevelArray(), "viplevel").VVIPLevel)
+            {
+                VipSignAward award = new VipSignAward();
+                award.StartLevel = award.EndLevel = level.Level;
+                award.MaleAwardType = award.FemaleAwardType = type;
+                award.MaleAwardItemId = award.FemaleAwardItemId = itemId;
+                award.MaleAwardItemAmount = award.FemaleAwardItemAmount = count * level.Level;
+                awards.Add(award);
+            }
+            return awards;
+        }
+
         static void OnCSSignInAwardsMsg(Client client, CSSignInAwardsMsg msg)
         {
             SCSignInAwardsMsg awards = new SCSignInAwardsMsg();
@@ -364,7 +374,7 @@ namespace GameServer
                 award.MaleAwardType = award.FemaleAwardType = type;
                 award.MaleAwardItemId = award.FemaleAwardItemId = type == (int)ActiveSignAwardType.ITEM ? 61001 : 0;
                 award.MaleAwardItemAmount = award.FemaleAwardItemAmount = ActSignInAwardCount(day);
-                award.VipAward = new List<VipSignAward>();
+                award.VipAward = ActSignInVipAwards(type, award.MaleAwardItemId, award.MaleAwardItemAmount);
                 awards.CommonAwards.Add(award);
             }
             awards.CollectiveAwards = new List<CollectiveSignInAward>();
@@ -374,7 +384,7 @@ namespace GameServer
                 award.DayAmount = days;
                 award.MaleAwardType = award.FemaleAwardType = (int)ActiveSignAwardType.BIND_DIAMOND;
                 award.MaleAwardItemAmount = award.FemaleAwardItemAmount = 10 * days;
-                award.VipAward = new List<VipSignAward>();
+                award.VipAward = ActSignInVipAwards(award.MaleAwardType, 0, award.MaleAwardItemAmount);
                 awards.CollectiveAwards.Add(award);
             }
             client.Send(awards);
@@ -807,10 +817,6 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // The egg lottery (lottery row 1): a draw breaks one Lucky Egg (61007) and gives a row of its pool, picked at random
-        // by the rows' rates.
-        static readonly int[][] ActLotteryPool = { new[] { 61001, 2, 1, 50 }, new[] { 61003, 1, 2, 30 }, new[] { 61005, 1, 3, 20 } };
-
         static void OnCSGetFreeLotteryCountMsg(Client client, CSGetFreeLotteryCountMsg msg)
         {
             SCGetFreeLotteryCountMsg answer = new SCGetFreeLotteryCountMsg();
@@ -819,15 +825,20 @@ namespace GameServer
             client.Send(answer);
         }
 
+        // The egg lotteries (the lottery rows of the eggs): a draw breaks eggs of the row's item and gives rows of its pool (the
+        // man's or the woman's), picked at random by the rows' rates.
         static void OnCSLotteryMsg(Client client, CSLotteryMsg msg)
         {
             SCLotteryResultMsg answer = new SCLotteryResultMsg();
             answer.ItemList = new List<ConstellationLotteryItem>();
-            if (msg.LotteryId == 1 && msg.LotteryCount > 0 && ActTakeItem(client, 61007, msg.LotteryCount))
+            LotteryData lottery = ReadTable(new LotteryDataArray(), "lottery").VLotteryData.Find(r => r.ID == msg.LotteryId);
+            if (lottery != null && msg.LotteryCount > 0 && ActTakeItem(client, lottery.ItemID, msg.LotteryCount))
             {
+                List<LotteryPool> pool = client.Player.Info.Sex == 0 ? lottery.VLotteryPoolMale : lottery.VLotteryPoolFemale;
+                int[][] rows = pool.ConvertAll(p => new[] { p.ItemID, p.Number, p.Rare, p.Rate }).ToArray();
                 for (int i = 0; i < msg.LotteryCount; i++)
                 {
-                    int[] row = ActDraw(ActLotteryPool);
+                    int[] row = ActDraw(rows);
                     ConstellationLotteryItem item = new ConstellationLotteryItem();
                     item.ItemId = row[0];
                     item.Count = row[1];
