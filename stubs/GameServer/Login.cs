@@ -157,7 +157,7 @@ namespace GameServer
             client.Send(player.Info);
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
             bag.Items = new List<BaseItemInfo>(player.Bag);
-            bag.BagCount = 30;
+            bag.BagCount = player.BagCount;
             bag.MaxBagCount = 200;
             client.Send(bag);
             SCBodyItemsInfoMsg body = new SCBodyItemsInfoMsg();

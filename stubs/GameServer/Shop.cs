@@ -27,6 +27,8 @@ namespace GameServer
         /// <summary>Whether the GM prize was announced on this connection (at the first mall visit) and taken.</summary>
         public bool GMPrizeTold;
         public bool GMPrizeTaken;
+        /// <summary>The wardrobe's open cells, told at sign-in (locked ones, up to MaxBagCount, are opened by CSExpandBagMsg).</summary>
+        public int BagCount = 30;
     }
 
     public partial class Server
@@ -82,6 +84,8 @@ namespace GameServer
         }
 
         const int RenameCardId = 60104;
+        /// <summary>The wardrobe's cells, open and locked, told at sign-in.</summary>
+        const int MaxBagCount = 200;
         const short RenameTakenLangId = 6;
 
         static Goods FindGoods(int id)
@@ -358,6 +362,94 @@ namespace GameServer
             {
                 client.Send(new SCAddBagItemsMsg { BaseItems = prizes.ConvertAll(p => GiveItem(client.Player, p.ItemId, p.Count, -1)) });
             }
+        }
+
+        // The wardrobe's Sell asks the price first: the goods' price for the time the item was bought for (forever or
+        // 7 days), in its currency; none for an item the mall does not sell.
+        static void OnCSQuerySellItemPriceMsg(Client client, CSQuerySellItemPriceMsg msg)
+        {
+            client.Send(SellPrice(client.Player.Bag.Find(b => b.InstanceId == msg.InstanceId), msg.InstanceId));
+        }
+
+        static SCSellItemPriceMsg SellPrice(BaseItemInfo entry, long id)
+        {
+            SCSellItemPriceMsg price = new SCSellItemPriceMsg { InstanceId = id };
+            Goods g = entry != null ? FindGoods(entry.TemplateId) : null;
+            if (g != null)
+            {
+                EShopBuyTime time = BuyTime(g.Item, (byte)(entry.ValidTime == -1 ? EShopBuyTime.Forever : EShopBuyTime.Seven));
+                price.CurrencyType = g.Item.GetCurrencyType(time);
+                price.Count = g.Item.GetPrice(time) * Math.Max(1, entry.Count);
+            }
+            return price;
+        }
+
+        // The price box's OK: the item leaves the bag and its price is paid (0 diamonds, 1 gift points, 2 bound diamonds, 3 points).
+        static void OnCSSellItemMsg(Client client, CSSellItemMsg msg)
+        {
+            SCSellItemPriceMsg price = SellPrice(client.Player.Bag.Find(b => b.InstanceId == msg.InstanceId), msg.InstanceId);
+            if (DropItem(client, msg.InstanceId))
+            {
+                SCUserInfoMsg info = client.Player.Info;
+                info.RechargeIb += price.CurrencyType == 0 ? price.Count : 0;
+                info.Coupon += price.CurrencyType == 1 ? price.Count : 0;
+                info.FreeIb += price.CurrencyType == 2 ? price.Count : 0;
+                info.Point += price.CurrencyType == 3 ? price.Count : 0;
+                SendMoney(client);
+            }
+        }
+
+        // The wardrobe's Delete: the item leaves the bag (or the body, when worn).
+        static void OnCSDeleteItemMsg(Client client, CSDeleteItemMsg msg)
+        {
+            DropItem(client, msg.InstanceId);
+        }
+
+        /// <summary>Takes the item of that id from the player's bag and body and tells the client; false when he has none.</summary>
+        static bool DropItem(Client client, long id)
+        {
+            Player player = client.Player;
+            if (player.Bag.RemoveAll(b => b.InstanceId == id) + player.Body.RemoveAll(b => b.InstanceId == id) == 0)
+            {
+                return false;
+            }
+            client.Send(new SCDeleteItemMsg { InstanceId = id });
+            return true;
+        }
+
+        // A locked wardrobe cell: each cell opened up to the count asked costs BaseCfg's Package.UnlockCost, bound
+        // diamonds first; with too little the count stays. The count is the player's, told again at each sign-in.
+        static void OnCSExpandBagMsg(Client client, CSExpandBagMsg msg)
+        {
+            Player player = client.Player;
+            SCUserInfoMsg info = player.Info;
+            int cost = Math.Max(0, Math.Min((int)msg.ExpandCount, MaxBagCount) - player.BagCount) * ReadTable(new BaseCfg(), "basecfg").Package.UnlockCost;
+            if (cost > 0 && cost <= info.RechargeIb + info.FreeIb)
+            {
+                int bound = Math.Min(info.FreeIb, cost);
+                info.FreeIb -= bound;
+                info.RechargeIb -= cost - bound;
+                player.BagCount = Math.Min((int)msg.ExpandCount, MaxBagCount);
+                SendMoney(client);
+            }
+            client.Send(new SCExpandBagResultMsg { BagCount = player.BagCount });
+        }
+
+        // Wardrobe Detail: the conditions of using the item, from its row's use limit (the player's level); none without one.
+        static void OnCSUseItemConditionMsg(Client client, CSUseItemConditionMsg msg)
+        {
+            BaseItem row = ReadTable(new BaseItemArray(), "baseitem").VBaseItem.Find(i => i.NId == msg.ItemId);
+            s_CourseLimits ??= ReadTable(new LimitDataGroupArray(), "limit").VLimitDataGroup ?? new List<LimitDataGroup>();
+            LimitDataGroup limit = row != null ? s_CourseLimits.Find(g => g.LimitId == row.NUseLimitId) : null;
+            SCUseItemConditionMsg answer = new SCUseItemConditionMsg { Conditions = new List<UseItemCondition>() };
+            foreach (LimitData need in limit != null && limit.VLimitData != null ? limit.VLimitData : new List<LimitData>())
+            {
+                if (need.LimitId == (int)LIMIT_EXEC.HANDLE_LIMIT_EXEC_PLAYER_LEVEL)
+                {
+                    answer.Conditions.Add(new UseItemCondition { MsgId = need.MessageID, CurrentValue = client.Player.Info.Level, ConditionValue = need.VParam[0].NParam });
+                }
+            }
+            client.Send(answer);
         }
 
         const int LuckyGiftId = 60107;
