@@ -548,7 +548,7 @@ namespace ZenmeTec
   {
     private int _count;
     private int _currencyType;
-    private int _instanceId;
+    private long _instanceId;
 
     public int Count
     {
@@ -562,7 +562,7 @@ namespace ZenmeTec
       set { __isset.currencyType = true; _currencyType = value; }
     }
 
-    public int InstanceId
+    public long InstanceId
     {
       get { return _instanceId; }
       set { __isset.instanceId = true; _instanceId = value; }
@@ -600,8 +600,8 @@ namespace ZenmeTec
               TProtocolUtil.Skip(iprot, field.Type);
             break;
           case 3:
-            if (field.Type == TType.I32)
-              InstanceId = iprot.ReadI32();
+            if (field.Type == TType.I64)
+              InstanceId = iprot.ReadI64();
             else
               TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -631,8 +631,8 @@ namespace ZenmeTec
       }
       if (__isset.instanceId)
       {
-        oprot.WriteFieldBegin(new TField("instanceId", TType.I32, 3));
-        oprot.WriteI32(InstanceId);
+        oprot.WriteFieldBegin(new TField("instanceId", TType.I64, 3));
+        oprot.WriteI64(InstanceId);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();
