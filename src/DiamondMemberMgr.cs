@@ -321,10 +321,10 @@ public class DiamondMemberMgr
         // ValidTime packs decimal digits as YYMMDDHH followed by two more digits, with the year
         // counted from 2000. Each step strips the higher fields with % and drops the lower ones
         // with /.
-        int year = 2000 + item.ValidTime / 100000000;
-        int month = item.ValidTime % 100000000/1000000;
-        int day = item.ValidTime % 100000000 % 1000000 / 10000;
-        int hour = item.ValidTime % 100000000 % 1000000 % 10000 / 100;
+        uint year = 2000 + (uint)item.ValidTime / 100000000;
+        uint month = (uint)item.ValidTime % 100000000/1000000;
+        uint day = (uint)item.ValidTime % 100000000 % 1000000 / 10000;
+        uint hour = (uint)item.ValidTime % 100000000 % 1000000 % 10000 / 100;
         string szSubData = string.Empty;
         if (szValiedData != null)
         {

@@ -126,10 +126,10 @@ public class RedDiamondPage
                             string valiedFormat = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.VALIED_DATA);
                             // ValidTime is read as decimal digit pairs YY MM DD HH followed by two
                             // more digits, which are dropped. The year is offset from 2000.
-                            int year = 2000 + item.ValidTime / 100000000;
-                            int month = (item.ValidTime % 100000000) / 1000000;
-                            int day = (item.ValidTime % 100000000 % 1000000) / 10000;
-                            int hour = (item.ValidTime % 100000000 % 1000000 % 10000) / 100;
+                            uint year = 2000 + (uint)item.ValidTime / 100000000;
+                            uint month = ((uint)item.ValidTime % 100000000) / 1000000;
+                            uint day = ((uint)item.ValidTime % 100000000 % 1000000) / 10000;
+                            uint hour = ((uint)item.ValidTime % 100000000 % 1000000 % 10000) / 100;
                             string strTime = string.Empty;
                             // With no format text, the time stays empty and the expiry message is
                             // formatted with an empty string.

@@ -198,10 +198,10 @@ public class UIWardrobeItemDetail
 		else
 		{
 			string strText = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.VALIED_DATA);
-			int nYear = 2000 + item.BagItem.ValidTime/100000000;
-			int nMonth = (item.BagItem.ValidTime%100000000)/1000000;
-			int nDay = ((item.BagItem.ValidTime%100000000)%1000000)/10000;
-			int nHour = (((item.BagItem.ValidTime%100000000)%1000000)%10000)/100;
+			uint nYear = 2000 + (uint)item.BagItem.ValidTime/100000000;
+			uint nMonth = ((uint)item.BagItem.ValidTime%100000000)/1000000;
+			uint nDay = (((uint)item.BagItem.ValidTime%100000000)%1000000)/10000;
+			uint nHour = ((((uint)item.BagItem.ValidTime%100000000)%1000000)%10000)/100;
 			string strDateTime = string.Empty;
 			if(null != strText)
 			{
