@@ -95,4 +95,37 @@ public class DiamondMemberMgrTests
             PlayerChatTests.SignOut(listener);
         }
     }
+
+    const string Tips = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/PublicUI(Clone)/SysTip";
+
+    // The tip of a membership bought tells the card's valid-until date as it is (from 2022 on its digits pass int's range).
+    [Fact]
+    public void BoughtMembershipsTipTellsTheCardsValidUntilDate()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Tips) != null);
+            VIPPrice month = Price(1);
+            month.ItemId = 60201;
+            DiamondMemberMgr.Instance.RecvPrice(new SCVIPPriceMsg { Prices = new Dictionary<VipDiamond, List<VIPPrice>> { { VipDiamond.RED, new List<VIPPrice> { month } } } });
+            BaseItemArray items = new BaseItemArray();
+            items.VBaseItem = new List<BaseItem> { new BaseItem { NId = 60201, SzName = "Red Diamond" } };
+            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(items));
+            TestDataLoader.Messages(MatchRoomTests.Loader(), "53", "until {0}-{1}-{2} {3}:00", "511", "Red", "556", "{0} {1}");
+            System.DateTime until = System.DateTime.Now.AddDays(30);
+            BaseItemInfo card = new BaseItemInfo { Type = 1, TemplateId = 60201, InstanceId = 904, Count = 1, ValidTime = WardrobeTests.ValidTime(until) };
+            MatchRoomTests.Send(server, SCMessageType.SC_ADD_BAG_ITEMS_MSG, new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
+            MatchRoomTests.Send(server, SCMessageType.SC_BECOME_VIP_MSG, new SCBecomeVIPMsg { VipDiamond = 1 });
+            string tip = "Red until " + until.Year + "-" + until.Month + "-" + until.Day + " " + until.Hour + ":00";
+            ClientLoginTests.RunUntil(() => System.Array.Exists(GameObject.Find(Tips).GetComponentsInChildren<UILabel>(), l => l.text == tip));
+        }
+        finally
+        {
+            Bag.Instance.ClearProps();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
@@ -102,8 +103,133 @@ public class WardrobeTests
         }
     }
 
+    const string Slots = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/WardrobeNew(Clone)/Main/ItemSlot/Pannel/Grid/SmallPage0000/Grid/";
+    const string Detail = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/WardrobeNew(Clone)/Main/ItemSlot/DetailInfo/";
+    const string BoxOK = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/MessageBox(Clone)/Main/OKButton";
+
+    // The wardrobe opened from the lobby on a bag of that many open cells (of max) holding two horns (a prop row that may be sold and
+    // deleted, 903), valid until the time given.
+    static void OpenWithHorns(Socket server, DateTime until, int cells, int max)
+    {
+        BaseItemArray items = new BaseItemArray();
+        BaseItem horn = new BaseItem();
+        horn.NId = 60101;
+        horn.SzName = "Horn";
+        horn.Attribute = 1;
+        items.VBaseItem = new List<BaseItem> { horn };
+        MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(items));
+        TestDataLoader.Messages(MatchRoomTests.Loader(), "53", "Valid until {0}-{1}-{2} {3}:00", "58", "Delete?", "207", "Unlock for {0}?", "454", "points", "478", "Sell {0} for {1} {2}?");
+        GlobalValue.RecvServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
+        bag.Items = new List<BaseItemInfo> { new BaseItemInfo { Type = 1, TemplateId = 60101, InstanceId = 903, Count = 2, ValidTime = ValidTime(until) } };
+        bag.BagCount = cells;
+        bag.MaxBagCount = max;
+        MatchRoomTests.Send(server, SCMessageType.SC_BAG_ITEMS_INFO_MSG, bag);
+        ClientLoginTests.RunUntil(() => Bag.Instance.FindItem(903L) != null);
+        Wardrobe.Instance.InitData();
+        Wardrobe.Instance.OpenUI();
+        ClientLoginTests.RunUntil(() => GameObject.Find(Slots + "Item0000/ClothBackButton") != null);
+    }
+
+    // The horn's Detail: its use conditions are asked and the detail shows with its valid-until date.
+    static void ShowHornsDetail(Socket server)
+    {
+        UICamera.Click(GameObject.Find(Slots + "Item0000/ClothBackButton"));
+        ClientLoginTests.RunUntil(() => GameObject.Find(Slots + "Item0000/Detail/DetailButton") != null);
+        UICamera.Click(GameObject.Find(Slots + "Item0000/Detail/DetailButton"));
+        Assert.Equal(60101, MatchRoomTests.Read<CSUseItemConditionMsg>(server).ItemId);
+        MatchRoomTests.Send(server, SCMessageType.SC_USE_ITEM_CONDITION_MSG, new SCUseItemConditionMsg { Conditions = new List<UseItemCondition>() });
+        ClientLoginTests.RunUntil(() => GameObject.Find(Detail + "SellButton") != null);
+    }
+
+    static void CloseWardrobe(TcpListener listener)
+    {
+        GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyAllUI(true);
+        Wardrobe.Instance.ResetData();
+        Bag.Instance.ClearProps();
+        MatchRoomTests.SignOut(listener);
+    }
+
+    // Detail shows the valid-until date as it is (from 2022 on its digits pass int's range); Sell asks the price and shows
+    // it in a box whose OK sells the item.
+    [Fact]
+    public void DetailShowsTheValidDateAndSellSellsAtThePriceBoxsOK()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            DateTime until = DateTime.Now.AddDays(7);
+            OpenWithHorns(server, until, 30, 30);
+            ShowHornsDetail(server);
+            Assert.Equal("Valid until " + until.Year + "-" + until.Month + "-" + until.Day + " " + until.Hour + ":00", GameObject.Find(Detail + "Time/Valied").GetComponent<UILabel>().text);
+
+            UICamera.Click(GameObject.Find(Detail + "SellButton"));
+            Assert.Equal(903L, MatchRoomTests.Read<CSQuerySellItemPriceMsg>(server).InstanceId);
+            MatchRoomTests.Send(server, SCMessageType.SC_SELL_ITEM_PRICE_MSG, new SCSellItemPriceMsg { InstanceId = 903, Count = 100, CurrencyType = 3 });
+            ClientLoginTests.RunUntil(() => GameObject.Find(BoxOK) != null);
+            Assert.Equal("Sell Horn for 100 points?", GameObject.Find(BoxOK).transform.parent.Find("Label").GetComponent<UILabel>().text);
+            UICamera.Click(GameObject.Find(BoxOK));
+            Assert.Equal(903L, MatchRoomTests.Read<CSSellItemMsg>(server).InstanceId);
+        }
+        finally
+        {
+            CloseWardrobe(listener);
+        }
+    }
+
+    // Delete asks first; at OK the item is deleted, and the server's answer takes it from the bag.
+    [Fact]
+    public void DeleteAtTheBoxsOKTakesTheItemFromTheBag()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            OpenWithHorns(server, DateTime.Now.AddDays(7), 30, 30);
+            ShowHornsDetail(server);
+            UICamera.Click(GameObject.Find(Detail + "DelButton"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(BoxOK) != null);
+            UICamera.Click(GameObject.Find(BoxOK));
+            Assert.Equal(903L, MatchRoomTests.Read<CSDeleteItemMsg>(server).InstanceId);
+            MatchRoomTests.Send(server, SCMessageType.SC_DELETE_ITEM_MSG, new SCDeleteItemMsg { InstanceId = 903 });
+            ClientLoginTests.RunUntil(() => Bag.Instance.FindItem(903L) == null);
+        }
+        finally
+        {
+            CloseWardrobe(listener);
+        }
+    }
+
+    // A locked cell, with diamonds enough, is unlocked at the box's OK: one cell more is asked and the answer's count kept.
+    [Fact]
+    public void LockedCellIsUnlockedAtTheBoxsOK()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            OpenWithHorns(server, DateTime.Now.AddDays(7), 1, 2);
+            Bag.Instance.Diamond = Bag.Instance.UnlockCost;
+            UICamera.Click(GameObject.Find(Slots + "Item0001/ClothBackButton"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(BoxOK) != null);
+            UICamera.Click(GameObject.Find(BoxOK));
+            Assert.Equal(2, MatchRoomTests.Read<CSExpandBagMsg>(server).ExpandCount);
+            MatchRoomTests.Send(server, SCMessageType.SC_EXPAND_BAG_RESULT_MSG, new SCExpandBagResultMsg { BagCount = 2 });
+            ClientLoginTests.RunUntil(() => Bag.Instance.CellCount == 2);
+        }
+        finally
+        {
+            Bag.Instance.Diamond = 0;
+            CloseWardrobe(listener);
+        }
+    }
+
     // A valid-until time as the client reckons it (yyMMddHHmm, wrapping past int's range as its own sum does).
-    static int ValidTime(DateTime time)
+    internal static int ValidTime(DateTime time)
     {
         return time.Minute + time.Hour * 100 + time.Day * 10000 + time.Month * 1000000 + time.Year % 100 * 100000000;
     }
