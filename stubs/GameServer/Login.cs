@@ -159,7 +159,7 @@ namespace GameServer
             ActSendSignInState(client);
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
             bag.Items = new List<BaseItemInfo>(player.Bag);
-            bag.BagCount = 30;
+            bag.BagCount = player.BagCount;
             bag.MaxBagCount = 200;
             client.Send(bag);
             SCBodyItemsInfoMsg body = new SCBodyItemsInfoMsg();
