@@ -96,15 +96,22 @@ public class GuildJobTests
         listener.Start();
         try
         {
+            // An earlier test's guild logic holds that test's screens: the job starts on a new one.
+            ForgetGuildLogic();
             job(LeaderOnGuildScreen(listener));
         }
         finally
         {
             MessageBox.Instance.ForceHideAll(true);
-            EventMgr.Instance.UnRegisterEvent(EEventType.BusinessCardInfo, GuildLogicMain.Instance.OnQueryMemberBusinessCard);
-            typeof(GuildLogicMain).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ForgetGuildLogic();
             MatchRoomTests.SignOut(listener);
         }
+    }
+
+    static void ForgetGuildLogic()
+    {
+        EventMgr.Instance.UnRegisterEvent(EEventType.BusinessCardInfo, GuildLogicMain.Instance.OnQueryMemberBusinessCard);
+        typeof(GuildLogicMain).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     static Socket LeaderOnGuildScreen(TcpListener listener)
