@@ -20,7 +20,9 @@ public class CardPresentsJobTests
             ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
             const string Group = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/BusinessCard(Clone)/MainUI/InfoPanel/SubPanel/Table/5Present/";
             BusinessCardMgr.Instance.ShowBusinessCard(8L);
-            Assert.Equal(8, MatchRoomTests.Read<CSShowBusinessCardInfoMsg>(server).FriendCharId);
+            // The player's own card (7) may be asked first, at sign-in, when the second table load came before it.
+            CSShowBusinessCardInfoMsg ask = MatchRoomTests.Read<CSShowBusinessCardInfoMsg>(server);
+            Assert.Equal(8, ask.FriendCharId == 7 ? MatchRoomTests.Read<CSShowBusinessCardInfoMsg>(server).FriendCharId : ask.FriendCharId);
             BusinessCardInfo card = new BusinessCardInfo { CharId = 8, Name = "Other", Level = 1, HeadIconId = "0", VipDecalIds = new Dictionary<byte, int>() };
             card.AvatarList = new List<AvatarInfo>();
             card.VipAvatarList = new List<AvatarInfo>();

@@ -21,24 +21,18 @@ public class GuildJobTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            GuildRankAwardArray rows = new GuildRankAwardArray();
-            rows.VGuildRankAward = new List<GuildRankAward>
-            {
-                new GuildRankAward { RankingType = ERankingType.GuildexpWeek, TopRank = 1, BottomRank = 3 },
-                new GuildRankAward { RankingType = ERankingType.GuildpopWeek, TopRank = 1, BottomRank = 3 },
-            };
-            MatchRoomTests.Loader().ParseThriftGuildRankAward(TestDataLoader.Bytes(rows));
-            TestDataLoader.Messages(MatchRoomTests.Loader(), "1231", "Number {0}");
+            // The shipped guildrankaward rows (ranks 1 to 10 on both boards) and tips, once the second table load has read them.
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
             GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.GuildAward, GUIBase.EUIShowType.PopChild);
             ClientLoginTests.RunUntil(() => GameObject.Find(Award + "ExpWeek") != null);
 
             MatchRoomTests.Send(server, SCMessageType.SC_RANK_LIST_MSG, new SCRankListMsg { RankType = (short)ERankingType.GuildexpWeek, SelfRank = 2, RankInfoList = new List<RankInfo>() });
-            MatchRoomTests.Send(server, SCMessageType.SC_RANK_LIST_MSG, new SCRankListMsg { RankType = (short)ERankingType.GuildpopWeek, SelfRank = 5, RankInfoList = new List<RankInfo>() });
+            MatchRoomTests.Send(server, SCMessageType.SC_RANK_LIST_MSG, new SCRankListMsg { RankType = (short)ERankingType.GuildpopWeek, SelfRank = 12, RankInfoList = new List<RankInfo>() });
             SCAllGuildRewardsMsg prizes = new SCAllGuildRewardsMsg { Type = (byte)ERankingType.GuildexpWeek, ItemPrize = new List<ItemPrize>() };
             prizes.NumberProze = new List<NumberPrize> { new NumberPrize { Numbertype = NumberType.COUPON, Count = 500 } };
             MatchRoomTests.Send(server, SCMessageType.SC_ALL_GUILD_REWARDS_MSG, prizes);
             ClientLoginTests.RunUntil(() => GameObject.Find(Award + "ExpWeek/AwardButton") != null && GameObject.Find(Award + "PopWeek/AwardButton") == null);
-            Assert.Equal("Number 2", GameObject.Find(Award + "ExpWeek/Left1").GetComponent<UILabel>().text);
+            Assert.Equal("Your guild is number 2.", GameObject.Find(Award + "ExpWeek/Left1").GetComponent<UILabel>().text);
 
             UICamera.Click(GameObject.Find(Award + "ExpWeek/AwardButton"));
             Assert.Equal((byte)ERankingType.GuildexpWeek, MatchRoomTests.Read<CSTakeGuildRewardMsg>(server).Type);
@@ -117,6 +111,7 @@ public class GuildJobTests
     static Socket LeaderOnGuildScreen(TcpListener listener)
     {
         Socket server = MatchRoomTests.SignIn(listener);
+        ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
         BaseCfg cfg = new BaseCfg { InitAvatar = new InitAvatar { vAvatar = new List<AvatarSettings>() }, ActionPowerCfg = new ActionPowerCfg() };
         cfg.GuildCfg = new GuildCfg { LoopDonate = 3, LoopGuildSignIn = 4, DonateTimesEveryDay = 3, GoldDonateRate = 100, MaxDonateGold = 1000, DiamondDonateRate = 10, MaxDonateDiamond = 100 };
         MatchRoomTests.Loader().ParseThriftBaseCfg(TestDataLoader.Bytes(cfg));

@@ -47,6 +47,8 @@ public class LotteryMgrTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
+            // The test's lottery rows go in after the second table load's shipped ones (ids 1 to 4), which would replace them.
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
             Tables(ItemFirstType.ItemFirstType_LotteryFemale);
 
             LotteryMgr.Instance.UseLotteryItem(601);
@@ -101,6 +103,8 @@ public class LotteryMgrTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
+            // The test's lottery rows go in after the second table load's shipped ones (ids 1 to 4), which would replace them.
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
             BaseCfg cfg = new BaseCfg();
             cfg.InitAvatar = new InitAvatar();
             cfg.InitAvatar.vAvatar = new List<AvatarSettings>();
