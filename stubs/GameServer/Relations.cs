@@ -29,6 +29,9 @@ namespace GameServer
         public Player B;
         public bool Lover;
         public bool Married;
+        /// <summary>The pair's pose (a socialanimation row, 0: none) and the wedding-age rings each took (bit level-1).</summary>
+        public int Pose;
+        public Dictionary<Player, int> Rings = new Dictionary<Player, int>();
         public Dictionary<Player, string> Names = new Dictionary<Player, string>();
         public Dictionary<Player, string> Moods = new Dictionary<Player, string>();
 
@@ -770,6 +773,7 @@ namespace GameServer
             info.RelationshipFriend = Said(relation.Names, other);
             info.MoodMessageSelf = Said(relation.Moods, viewer);
             info.MoodMessageFriend = Said(relation.Moods, other);
+            info.PoseIdSelf = info.PoseIdFriend = relation.Pose;
             info.VoiceMessageSelf = string.Empty;
             info.VoiceMessageFriend = string.Empty;
             info.AvatarListFriend = new List<AvatarInfo>();
@@ -854,10 +858,36 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // No wedding rings taken.
+        // The wedding-age rings the player took.
         static void OnCSYearsOfMarriedMsg(Client client, CSYearsOfMarriedMsg msg)
         {
-            client.Send(new SCYearsOfMarriedMsg());
+            Relation lovers = LoverOf(client.Player);
+            client.Send(new SCYearsOfMarriedMsg { IdHadTaken = lovers == null ? 0 : lovers.Rings.GetValueOrDefault(client.Player) });
+        }
+
+        // A married player takes the ring of a wedding age (the spouseexp row of that level) once the couple's love value
+        // reached it; the answer has the client ask for the rings taken again.
+        static void OnCSTakeRingMsg(Client client, CSTakeRingMsg msg)
+        {
+            Relation lovers = LoverOf(client.Player);
+            SpouseExp age = ReadTable(new SpouseExpArray(), "spouseexp").VSpouseExp.Find(r => r.Level == msg.RingId);
+            if (lovers != null && lovers.Married && age != null && msg.RingId > 0 && Intimacy(lovers.A, lovers.B) >= age.Exp)
+            {
+                lovers.Rings[client.Player] = lovers.Rings.GetValueOrDefault(client.Player) | 1 << (msg.RingId - 1);
+            }
+            client.Send(new SCTakeRingMsg());
+        }
+
+        // A married player's break up: the two are married no more (both told); the break up itself follows.
+        static void OnCSDivorceMsg(Client client, CSDivorceMsg msg)
+        {
+            Relation lovers = LoverOf(client.Player);
+            if (lovers != null && lovers.Married)
+            {
+                lovers.Married = false;
+                SendToPlayer(lovers.A, new SCUpdateCharPropertyMsg { FriendType = 0 });
+                SendToPlayer(lovers.B, new SCUpdateCharPropertyMsg { FriendType = 0 });
+            }
         }
 
         static void OnCSCloseFriendsListMsg(Client client, CSCloseFriendsListMsg msg)
@@ -1050,6 +1080,20 @@ namespace GameServer
             theirs.TextWords = msg.TextWords;
             theirs.ToCharId = client.Player.Info.CharId;
             SendToPlayer(other, theirs);
+        }
+
+        // The pair's pose (a close friend's or lover's); both are told (ToCharId: the one each sees it with).
+        static void OnCSSavePoseMsg(Client client, CSSavePoseMsg msg)
+        {
+            Player other = FindPlayer(msg.ToCharId);
+            Relation relation = other == null ? null : RelationOf(client.Player, other);
+            if (relation == null)
+            {
+                return;
+            }
+            relation.Pose = msg.PoseId;
+            client.Send(new SCSavePoseResultMsg { IsSelf = true, PoseId = msg.PoseId, ToCharId = other.Info.CharId });
+            SendToPlayer(other, new SCSavePoseResultMsg { IsSelf = false, PoseId = msg.PoseId, ToCharId = client.Player.Info.CharId });
         }
 
         // ---------------- business card, photos ----------------
