@@ -337,13 +337,10 @@ namespace UnityEngine
                 string[] parts = name.Substring(1).Split('/');
                 foreach (Transform root in Transform.SceneRoots())
                 {
-                    if (root.name == parts[0])
+                    Transform t = root.name == parts[0] ? ActiveAt(root, parts, 1) : null;
+                    if (t != null)
                     {
-                        Transform t = parts.Length == 1 ? root : root.Find(string.Join("/", parts, 1, parts.Length - 1));
-                        if (t != null && t.gameObject.activeInHierarchy)
-                        {
-                            return t.gameObject;
-                        }
+                        return t.gameObject;
                     }
                 }
                 return null;
@@ -360,19 +357,40 @@ namespace UnityEngine
             return null;
         }
 
+        // The active object below t at path[i..], as Unity finds only active ones: of children of one name, the first
+        // active one on whose side the rest of the path is found (the copies of a list's hidden template share its name).
+        static Transform ActiveAt(Transform t, string[] path, int i)
+        {
+            if (!t.gameObject.activeInHierarchy)
+            {
+                return null;
+            }
+            if (i == path.Length)
+            {
+                return t;
+            }
+            for (int c = 0; c < t.childCount; c++)
+            {
+                Transform child = t.GetChild(c);
+                Transform end = child.name == path[i] && !child.gameObject.destroyed ? ActiveAt(child, path, i + 1) : null;
+                if (end != null)
+                {
+                    return end;
+                }
+            }
+            return null;
+        }
+
         static GameObject FindByPath(Transform t, string[] path)
         {
             if (!t.gameObject.activeInHierarchy)
             {
                 return null;
             }
-            if (t.name == path[0])
+            Transform end = t.name == path[0] ? ActiveAt(t, path, 1) : null;
+            if (end != null)
             {
-                Transform end = path.Length == 1 ? t : t.Find(string.Join("/", path, 1, path.Length - 1));
-                if (end != null && end.gameObject.activeInHierarchy)
-                {
-                    return end.gameObject;
-                }
+                return end.gameObject;
             }
             for (int i = 0; i < t.childCount; i++)
             {
