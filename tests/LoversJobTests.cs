@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The lover screen's pose change, as the run of issue 39's item 7 took it.
+// The lover screen's pose change and a card's lover photo, as the runs of issue 39's items 7 and 8 took them.
 public class LoversJobTests
 {
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
@@ -52,6 +52,47 @@ public class LoversJobTests
             Switches.SetValue(ServerInfoMgr.Instance, saved);
             MatchRoomTests.Loader().ParseThriftSocialAnimation(TestDataLoader.Bytes(new SocialAnimationArray { VSocialAnimation = new List<SocialAnimation>() }));
             PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    // Another player's card asks for that player's lover; the lover's photo (9Relation's Item0) clicked opens the lover
+    // screen of that player.
+    [Fact]
+    public void CardsLoverPhotoOpensThatPlayersLoverScreen()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        object saved = Switches.GetValue(ServerInfoMgr.Instance);
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover | 1L << (int)ESystemSwitch.CloseFriend);
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
+            BusinessCardMgr.Instance.ShowBusinessCard(8L);
+            Assert.Equal(8, MatchRoomTests.Read<CSShowBusinessCardInfoMsg>(server).FriendCharId);
+            BusinessCardInfo card = new BusinessCardInfo { CharId = 8, Name = "Other", Level = 1, HeadIconId = "0", VipDecalIds = new Dictionary<byte, int>() };
+            card.AvatarList = new List<AvatarInfo>();
+            card.VipAvatarList = new List<AvatarInfo>();
+            MatchRoomTests.Send(server, SCMessageType.SC_SHOW_BUSINESS_CARD_INFO_RESULT_MSG, new SCShowBusinessCardInfoResultMsg { CardInfo = card });
+            Assert.Equal(8, MatchRoomTests.Read<CSLoverInfoMsg>(server).CharId);
+            SCLoverInfoMsg lover = new SCLoverInfoMsg { CharId = 8, LoverInfo = new ZenmeTec.CloseFriendInfo() };
+            lover.LoverInfo.PlayerBaseInfo = PlayerChatTests.Player(9, "Jo");
+            MatchRoomTests.Send(server, SCMessageType.SC_LOVER_INFO_MSG, lover);
+            ClientLoginTests.RunUntil(() => LoverLogicMain.Instance.CurrLoverMsg != null);
+
+            UICamera.Click(GameObject.Find(Root + "BusinessCard(Clone)/MainUI/InfoPanel/SubPanel/Table/9Relation/Grid/Item0/Photo"));
+            Assert.Equal(8, MatchRoomTests.Read<CSLoverInfoMsg>(server).CharId);
+            MatchRoomTests.Send(server, SCMessageType.SC_LOVER_INFO_MSG, lover);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "LoverUI(Clone)") != null);
+            Assert.Null(GameObject.Find(Root + "LoverUI(Clone)/MainUI/LeftDetail/CtrlInfo/DeleteButton"));
+        }
+        finally
+        {
+            Switches.SetValue(ServerInfoMgr.Instance, saved);
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.LoverUI);
+            BusinessCardMgr.Instance.CloseUI();
+            ClientLoginTests.Frames(5);
+            MatchRoomTests.SignOut(listener);
         }
     }
 }
