@@ -150,6 +150,7 @@ namespace GameServer
         {
             Client other = Online(player.Info.CharId);
             client.Player = player;
+            player.SignedIn = Clock();
             if (other != null && other != client)
             {
                 other.Player = null;

@@ -29,6 +29,8 @@ namespace GameServer
         public bool GMPrizeTaken;
         /// <summary>The wardrobe's open cells, told at sign-in (locked ones, up to MaxBagCount, are opened by CSExpandBagMsg).</summary>
         public int BagCount = 30;
+        /// <summary>When the player last signed in (the VIP liveness time task counts the time online since).</summary>
+        public DateTime SignedIn;
     }
 
     public partial class Server
@@ -614,7 +616,8 @@ namespace GameServer
         /// <summary>The player becomes a member for the months at the index (bought or given), told if online.</summary>
         static void BecomeMember(Player player, VipDiamond diamond, int index)
         {
-            player.Info.VipDiamond |= 1 << (int)diamond;
+            // The bit 16 above is kept: the player has been a member (IsPastDiamondMember: Renew, the opening gift).
+            player.Info.VipDiamond |= 1 << (int)diamond | 1 << (int)diamond + 16;
             // The membership is the chosen price's item in the bag, valid for its months (or that much longer).
             BaseItemInfo card = player.Bag.Find(b => b.TemplateId == VipPrices[index].ItemId);
             if (card == null)
@@ -823,6 +826,66 @@ namespace GameServer
                 client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { GiveItem(client.Player, VipLevelGifts[msg.Id][0], VipLevelGifts[msg.Id][1], -1) } });
             }
             client.Send(new SCVipGetLevelPrizeMsg { Id = msg.Id, Result = ok ? 1 : 0 });
+        }
+
+        // The VIP liveness tasks' prizes (by the activitytask row's ID) and the red member's opening gift: the stand-in's own.
+        static readonly Dictionary<int, int[]> LivenessGifts = new Dictionary<int, int[]> { { 1, new[] { 60103, 2 } }, { 2, new[] { 60102, 3 } } };
+        static readonly int[] RedMemberGift = { 10104, 1 };
+
+        static SCVipPrizeInfoMsg LivenessPrize(int id)
+        {
+            SCVipPrizeInfoMsg reply = new SCVipPrizeInfoMsg { Id = id, ItemPrizeList = new List<ItemPrize>(), NumberPrizeList = new List<NumberPrize>() };
+            if (LivenessGifts.TryGetValue(id, out int[] gift))
+            {
+                reply.ItemPrizeList.Add(new ItemPrize { ItemId = gift[0], Count = gift[1], ValidTimeType = (byte)EShopBuyTime.Forever });
+            }
+            return reply;
+        }
+
+        static void OnCSVipQueryPrizeInfoMsg(Client client, CSVipQueryPrizeInfoMsg msg)
+        {
+            client.Send(LivenessPrize(msg.Id));
+        }
+
+        // A liveness task's prize goes to a VIP player whose task is done today (the row's day counter CountID, with the time
+        // online since sign-in for a time task), once a day: the row's byte day counter RewardCountID marks it taken.
+        static void OnCSVipGetPrizeInfoMsg(Client client, CSVipGetPrizeInfoMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            ActivityTask task = (ReadTable(new ActivityTaskArray(), "activitytask").VActivityTask ?? new List<ActivityTask>()).Find(t => t.ID == msg.Id);
+            List<int> done = info.IntDayLoopCounterList ?? new List<int>();
+            List<short> taken = info.ByteDayLoopCounterList ?? (info.ByteDayLoopCounterList = new List<short>());
+            int value = task == null ? 0 : (task.CountID < done.Count ? done[task.CountID] : 0)
+                + (task.TaskType == 0 ? (int)(Clock() - client.Player.SignedIn).TotalSeconds : 0);
+            bool ok = task != null && LivenessGifts.ContainsKey(msg.Id) && info.VipLevel >= 1 && value >= task.CompleteCount
+                && (task.RewardCountID >= taken.Count || taken[task.RewardCountID] == 0);
+            if (ok)
+            {
+                AddDayCounter(client, task.RewardCountID, 1);
+                GivePrizes(client, new List<NumberPrize>(), LivenessPrize(msg.Id).ItemPrizeList);
+            }
+            client.Send(new SCVipGetPrizeInfoMsg { Id = msg.Id, Result = ok ? 1 : 0 });
+        }
+
+        static void OnCSVipQueryRedPrizeMsg(Client client, CSVipQueryRedPrizeMsg msg)
+        {
+            ItemPrize gift = new ItemPrize { ItemId = RedMemberGift[0], Count = RedMemberGift[1], ValidTimeType = (byte)EShopBuyTime.Forever };
+            client.Send(new SCVipQueryRedPrizeMsg { ItemPrizeList = new List<ItemPrize> { gift }, NumberPrizeList = new List<NumberPrize>() });
+        }
+
+        // The opening gift goes to a player who has been a red member, once: the user flag basecfg MemberCfg names marks it
+        // taken. The client waits for no answer but the flag and the gift.
+        static void OnCSVipGetRedPrizeMsg(Client client, CSVipGetRedPrizeMsg msg)
+        {
+            Player player = client.Player;
+            MemberCfg cfg = ReadTable(new BaseCfg(), "basecfg").MemberCfg;
+            if (cfg == null || (player.Info.VipDiamond & 1 << (int)VipDiamond.RED + 16) == 0 || HasFlag(player, cfg.RedMemberOpenAwardFlag))
+            {
+                return;
+            }
+            SetFlag(player, cfg.RedMemberOpenAwardFlag);
+            client.Send(new SCUpdateCharPropertyMsg { Flags = player.Info.Flags });
+            GivePrizes(client, new List<NumberPrize>(), new List<ItemPrize> { new ItemPrize { ItemId = RedMemberGift[0], Count = RedMemberGift[1] } });
         }
 
         // ---------------- the score mall ----------------
