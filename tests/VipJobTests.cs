@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+using ZenmeTec;
+
+// The VIP prizes as the run took them: a liveness task row's button asks for its prize, whose Receive takes it; the member's
+// gift on the diamond rights page asks for the gift, whose Receive takes it once.
+public class VipJobTests
+{
+    const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
+    const string Bag = Root + "VMIP(Clone)/Main/AwardBag/";
+
+    [Fact]
+    public void LivenessRowsButtonAsksForThePrizeThatADoneTaskOfAVipPlayerTakes()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            ActivityTaskArray tasks = new ActivityTaskArray();
+            tasks.VActivityTask = new List<ActivityTask> { new ActivityTask { ID = 2, TaskType = 0, CountID = 1, RewardCountID = 1, CompleteCount = 1800, IsReward = 1 } };
+            MatchRoomTests.Loader().ParseThriftActivityTask(TestDataLoader.Bytes(tasks));
+            MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, new SCUpdateCharPropertyMsg { IntDayLoopCounterList = new List<int> { 0, 1800 }, ByteDayLoopCounterList = new List<short> { 0, 0 } });
+            MatchRoomTests.Send(server, SCMessageType.SC_VIP_LEVEL_UP_MSG, new SCVipLevelUpMsg { CurrentLevel = 1 });
+            ClientLoginTests.RunUntil(() => GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.VipLvl == 1);
+            VMIPMgr.Instance.OpenVMIPUI(EVMIP_PAGE_TYPE.VIPLIVENESS);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "VMIP(Clone)/Main/LivenessTask/Task/Grid/TaskBase(Clone)2/Button") != null);
+
+            UICamera.Click(GameObject.Find(Root + "VMIP(Clone)/Main/LivenessTask/Task/Grid/TaskBase(Clone)2/Button"));
+            Assert.Equal(2, MatchRoomTests.Read<CSVipQueryPrizeInfoMsg>(server).Id);
+            SCVipPrizeInfoMsg prize = new SCVipPrizeInfoMsg { Id = 2, ItemPrizeList = new List<ItemPrize>(), NumberPrizeList = new List<NumberPrize>() };
+            MatchRoomTests.Send(server, SCMessageType.SC_VIP_PRIZE_INFO_MSG, prize);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Bag + "ReceiveButton") != null);
+
+            UICamera.Click(GameObject.Find(Bag + "ReceiveButton"));
+            Assert.Equal(2, MatchRoomTests.Read<CSVipGetPrizeInfoMsg>(server).Id);
+            MatchRoomTests.Send(server, SCMessageType.SC_VIP_GET_PRIZE_INFO_MSG, new SCVipGetPrizeInfoMsg { Id = 2, Result = 1 });
+            ClientLoginTests.RunUntil(() => GameObject.Find(Bag) == null);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.VMIP);
+            ClientLoginTests.Frames(5);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    [Fact]
+    public void MembersGiftAskedIsTakenOnce()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            BaseCfg cfg = new BaseCfg { InitAvatar = new InitAvatar { vAvatar = new List<AvatarSettings>() }, ActionPowerCfg = new ActionPowerCfg() };
+            cfg.MemberCfg = new MemberCfg { RedMemberOpenAwardFlag = 24 };
+            MatchRoomTests.Loader().ParseThriftBaseCfg(TestDataLoader.Bytes(cfg));
+            MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, new SCUpdateCharPropertyMsg { Flags = new byte[4] });
+            MatchRoomTests.Send(server, SCMessageType.SC_BECOME_VIP_MSG, new SCBecomeVIPMsg { VipDiamond = 1 | 1 << 16 });
+            ClientLoginTests.RunUntil(() => GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.IsPastDiamondMember(VipDiamond.RED));
+            VMIPMgr.Instance.OpenVMIPUI(EVMIP_PAGE_TYPE.CLUB);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "VipInfo(Clone)/Main/Buttons/Award") != null);
+
+            UICamera.Click(GameObject.Find(Root + "VipInfo(Clone)/Main/Buttons/Award"));
+            MatchRoomTests.Read<CSVipQueryRedPrizeMsg>(server);
+            MatchRoomTests.Send(server, SCMessageType.SC_VIP_QUERY_RED_PRIZE_MSG, new SCVipQueryRedPrizeMsg { ItemPrizeList = new List<ItemPrize>(), NumberPrizeList = new List<NumberPrize>() });
+            ClientLoginTests.RunUntil(() => GameObject.Find(Bag + "ReceiveButton") != null);
+            UICamera.Click(GameObject.Find(Bag + "ReceiveButton"));
+            MatchRoomTests.Read<CSVipGetRedPrizeMsg>(server);
+
+            MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, new SCUpdateCharPropertyMsg { Flags = new byte[] { 0, 0, 0, 0x80 } });
+            ClientLoginTests.RunUntil(() => GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.GetFlag(24));
+            ClientLoginTests.Frames(120);
+            UICamera.Click(GameObject.Find(Bag + "ReceiveButton"));
+            Assert.False(MatchRoomTests.Sends<CSVipGetRedPrizeMsg>(server));
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.VMIP);
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.VIPINFO);
+            ClientLoginTests.Frames(5);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+}
