@@ -157,6 +157,7 @@ namespace GameServer
             }
             client.Send(ServerInfo());
             client.Send(player.Info);
+            ExpireMembership(client);
             ActSendSignInState(client);
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
             bag.Items = new List<BaseItemInfo>(player.Bag);

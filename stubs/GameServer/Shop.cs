@@ -627,13 +627,30 @@ namespace GameServer
             }
             else
             {
-                // From 2022 on yyMMddHHmm passes int's range (the client's own reckoning wraps the same way): read it unsigned.
-                uint valid = unchecked((uint)card.ValidTime);
-                DateTime until = new DateTime(2000 + (int)(valid / 100000000), (int)(valid / 1000000 % 100), (int)(valid / 10000 % 100), (int)(valid / 100 % 100), (int)(valid % 100), 0);
-                card.ValidTime = ValidTime(until.AddMonths(VipPrices[index].Month));
+                card.ValidTime = ValidTime(ValidUntil(card.ValidTime).AddMonths(VipPrices[index].Month));
                 SendToPlayer(player, new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
             SendToPlayer(player, new SCBecomeVIPMsg { VipDiamond = player.Info.VipDiamond });
+        }
+
+        /// <summary>A valid-until time read back: from 2022 on yyMMddHHmm passes int's range (the client's own reckoning wraps
+        /// the same way), so it is read unsigned.</summary>
+        static DateTime ValidUntil(int validTime)
+        {
+            uint valid = unchecked((uint)validTime);
+            return new DateTime(2000 + (int)(valid / 100000000), (int)(valid / 1000000 % 100), (int)(valid / 10000 % 100), (int)(valid / 100 % 100), (int)(valid % 100), 0);
+        }
+
+        /// <summary>At sign-in: a membership whose card is overdue has ended (the has-been bit stays), and the client is told.</summary>
+        static void ExpireMembership(Client client)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == VipPrices[0].ItemId);
+            if ((info.VipDiamond & 1 << (int)VipDiamond.RED) != 0 && card != null && ValidUntil(card.ValidTime) < Clock())
+            {
+                info.VipDiamond &= ~(1 << (int)VipDiamond.RED);
+                client.Send(new SCExpireVIPMsg { VipDiamond = info.VipDiamond });
+            }
         }
 
         // The VIP styles chosen on the VIP settings page (sent on leaving VMIP): kept with the player and told back.
@@ -933,8 +950,10 @@ namespace GameServer
             order.OrderId = (int)(msg.OrderId != 0 ? msg.OrderId : ++player.LastInstanceId);
             order.CreateTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             order.CostPoint = g.Item.ForeverCurrencyCount;
-            order.Status = 0;
+            order.Status = (int)PointOrderStatus.INIT;
             player.PendingOrder = order;
+            // The order is the player's from now on (listed not done, with Appeal, until its code settles it).
+            player.PointOrders.Add(order);
             player.OrderCode = MailedCode(player.Info.BindEmail);
             client.Send(new SCPointOrderIdMsg { OrderId = order.OrderId });
         }
@@ -952,13 +971,13 @@ namespace GameServer
             else if (order.CostPoint > player.Info.Point)
             {
                 reply.ErrorCode = PointMallErrorCode.JNET_RECHARGE_FAILE;
+                order.Status = (int)PointOrderStatus.RECHARGE_FAILE;
                 player.PendingOrder = null;
             }
             else
             {
                 player.Info.Point -= order.CostPoint;
                 order.Status = (int)PointOrderStatus.SUCCESS;
-                player.PointOrders.Add(order);
                 player.PendingOrder = null;
                 reply.Result = 1;
                 SendMoney(client);
@@ -969,6 +988,21 @@ namespace GameServer
         static void OnCSQueryPointOrderMsg(Client client, CSQueryPointOrderMsg msg)
         {
             client.Send(new SCPointOrderMsg { Orders = new List<PointOrderInfo>(client.Player.PointOrders) });
+        }
+
+        // An order not settled (not done, or its mail or code failed) is appealed: it waits for the staff (APPEAL); another
+        // order keeps its status.
+        static void OnCSPointOrderAppealMsg(Client client, CSPointOrderAppealMsg msg)
+        {
+            Player player = client.Player;
+            PointOrderInfo order = player.PointOrders.Find(o => o.OrderId == msg.OrderId);
+            PointOrderStatus[] open = { PointOrderStatus.INIT, PointOrderStatus.SEND_MAIL_FAILE, PointOrderStatus.DISCARD, PointOrderStatus.SEND_CHECK_CODE_FAILE };
+            if (order != null && Array.IndexOf(open, (PointOrderStatus)order.Status) >= 0)
+            {
+                order.Status = (int)PointOrderStatus.APPEAL;
+                player.PendingOrder = player.PendingOrder == order ? null : player.PendingOrder;
+            }
+            client.Send(new SCPointOrderAppealMsg { OrderId = msg.OrderId, Status = order != null ? order.Status : (int)PointOrderStatus.DISCARD });
         }
 
         // The points the server still gives out today (shown on the score mall).
