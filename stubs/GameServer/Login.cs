@@ -157,7 +157,6 @@ namespace GameServer
             }
             client.Send(ServerInfo());
             client.Send(player.Info);
-            ExpireMembership(client);
             ActSendSignInState(client);
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
             bag.Items = new List<BaseItemInfo>(player.Bag);
@@ -168,6 +167,7 @@ namespace GameServer
             body.AvatarItems = new List<AvatarItemInfo>(player.Body);
             body.VipAvatarInfoList = new List<AvatarInfo>();
             client.Send(body);
+            ExpireMembership(client);
             Relation lovers = LoverOf(player);
             if (lovers != null && lovers.Married)
             {
