@@ -6,7 +6,8 @@ using Xunit;
 using ZenmeTec;
 
 // The VIP prizes as the run took them: a liveness task row's button asks for its prize, whose Receive takes it; the member's
-// gift on the diamond rights page asks for the gift, whose Receive takes it once.
+// gift on the diamond rights page asks for the gift, whose Receive takes it once. The score mall's orders: a waiting order's
+// Appeal asks for the appeal of that order.
 public class VipJobTests
 {
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
@@ -82,6 +83,32 @@ public class VipJobTests
         {
             GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.VMIP);
             GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.VIPINFO);
+            ClientLoginTests.Frames(5);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    [Fact]
+    public void WaitingPointOrdersAppealAsksForThatOrder()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        const string Row = Root + "ScoreMallOrderaInfo(Clone)/Main/Panel/Offset/0001/RechargeAgainBtn/Button";
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.Score_Mall_OrderaInfo, GUIBase.EUIShowType.PopChild);
+            MatchRoomTests.Read<CSQueryPointOrderMsg>(server);
+            PointOrderInfo order = new PointOrderInfo { OrderId = 1003, CostPoint = 300, Status = (int)PointOrderStatus.INIT };
+            MatchRoomTests.Send(server, SCMessageType.SC_POINT_ORDER_MSG, new SCPointOrderMsg { Orders = new List<PointOrderInfo> { order } });
+            ClientLoginTests.RunUntil(() => GameObject.Find(Row) != null);
+
+            UICamera.Click(GameObject.Find(Row));
+            Assert.Equal(1003, MatchRoomTests.Read<CSPointOrderAppealMsg>(server).OrderId);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.Score_Mall_OrderaInfo);
             ClientLoginTests.Frames(5);
             MatchRoomTests.SignOut(listener);
         }
