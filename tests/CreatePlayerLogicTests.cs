@@ -24,7 +24,8 @@ public class CreatePlayerLogicTests
             Socket server = MatchRoomTests.SignIn(listener);
             CreatePlayerLogic logic = CreatePlayerLogic.Instance;
             MatchRoomTests.Send(server, SCMessageType.SC_CREATE_NEW_CHAR_MSG, new SCCreateNewCharMsg());
-            ClientLoginTests.Frames(5);
+            // The creation screen asks a name for a random sex of its own first (GUICreatePlayerMain); read past that ask.
+            MatchRoomTests.Read<CSRandCharNameMsg>(server);
             logic.InitData();
             Assert.Equal(logic.CreateData.Sex, MatchRoomTests.Read<CSRandCharNameMsg>(server).Sex);
 
