@@ -150,6 +150,7 @@ namespace GameServer
         {
             Client other = Online(player.Info.CharId);
             client.Player = player;
+            player.SignedIn = Clock();
             if (other != null && other != client)
             {
                 other.Player = null;
@@ -166,6 +167,7 @@ namespace GameServer
             body.AvatarItems = new List<AvatarItemInfo>(player.Body);
             body.VipAvatarInfoList = new List<AvatarInfo>();
             client.Send(body);
+            ExpireMembership(client);
             Relation lovers = LoverOf(player);
             if (lovers != null && lovers.Married)
             {

@@ -29,6 +29,8 @@ namespace GameServer
         public bool GMPrizeTaken;
         /// <summary>The wardrobe's open cells, told at sign-in (locked ones, up to MaxBagCount, are opened by CSExpandBagMsg).</summary>
         public int BagCount = 30;
+        /// <summary>When the player last signed in (the VIP liveness time task counts the time online since).</summary>
+        public DateTime SignedIn;
     }
 
     public partial class Server
@@ -614,7 +616,8 @@ namespace GameServer
         /// <summary>The player becomes a member for the months at the index (bought or given), told if online.</summary>
         static void BecomeMember(Player player, VipDiamond diamond, int index)
         {
-            player.Info.VipDiamond |= 1 << (int)diamond;
+            // The bit 16 above is kept: the player has been a member (IsPastDiamondMember: Renew, the opening gift).
+            player.Info.VipDiamond |= 1 << (int)diamond | 1 << (int)diamond + 16;
             // The membership is the chosen price's item in the bag, valid for its months (or that much longer).
             BaseItemInfo card = player.Bag.Find(b => b.TemplateId == VipPrices[index].ItemId);
             if (card == null)
@@ -624,13 +627,30 @@ namespace GameServer
             }
             else
             {
-                // From 2022 on yyMMddHHmm passes int's range (the client's own reckoning wraps the same way): read it unsigned.
-                uint valid = unchecked((uint)card.ValidTime);
-                DateTime until = new DateTime(2000 + (int)(valid / 100000000), (int)(valid / 1000000 % 100), (int)(valid / 10000 % 100), (int)(valid / 100 % 100), (int)(valid % 100), 0);
-                card.ValidTime = ValidTime(until.AddMonths(VipPrices[index].Month));
+                card.ValidTime = ValidTime(ValidUntil(card.ValidTime).AddMonths(VipPrices[index].Month));
                 SendToPlayer(player, new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
             SendToPlayer(player, new SCBecomeVIPMsg { VipDiamond = player.Info.VipDiamond });
+        }
+
+        /// <summary>A valid-until time read back: from 2022 on yyMMddHHmm passes int's range (the client's own reckoning wraps
+        /// the same way), so it is read unsigned.</summary>
+        static DateTime ValidUntil(int validTime)
+        {
+            uint valid = unchecked((uint)validTime);
+            return new DateTime(2000 + (int)(valid / 100000000), (int)(valid / 1000000 % 100), (int)(valid / 10000 % 100), (int)(valid / 100 % 100), (int)(valid % 100), 0);
+        }
+
+        /// <summary>At sign-in: a membership whose card is overdue has ended (the has-been bit stays), and the client is told.</summary>
+        static void ExpireMembership(Client client)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            BaseItemInfo card = client.Player.Bag.Find(b => b.TemplateId == VipPrices[0].ItemId);
+            if ((info.VipDiamond & 1 << (int)VipDiamond.RED) != 0 && card != null && ValidUntil(card.ValidTime) < Clock())
+            {
+                info.VipDiamond &= ~(1 << (int)VipDiamond.RED);
+                client.Send(new SCExpireVIPMsg { VipDiamond = info.VipDiamond });
+            }
         }
 
         // The VIP styles chosen on the VIP settings page (sent on leaving VMIP): kept with the player and told back.
@@ -825,6 +845,66 @@ namespace GameServer
             client.Send(new SCVipGetLevelPrizeMsg { Id = msg.Id, Result = ok ? 1 : 0 });
         }
 
+        // The VIP liveness tasks' prizes (by the activitytask row's ID) and the red member's opening gift: the stand-in's own.
+        static readonly Dictionary<int, int[]> LivenessGifts = new Dictionary<int, int[]> { { 1, new[] { 60103, 2 } }, { 2, new[] { 60102, 3 } } };
+        static readonly int[] RedMemberGift = { 10104, 1 };
+
+        static SCVipPrizeInfoMsg LivenessPrize(int id)
+        {
+            SCVipPrizeInfoMsg reply = new SCVipPrizeInfoMsg { Id = id, ItemPrizeList = new List<ItemPrize>(), NumberPrizeList = new List<NumberPrize>() };
+            if (LivenessGifts.TryGetValue(id, out int[] gift))
+            {
+                reply.ItemPrizeList.Add(new ItemPrize { ItemId = gift[0], Count = gift[1], ValidTimeType = (byte)EShopBuyTime.Forever });
+            }
+            return reply;
+        }
+
+        static void OnCSVipQueryPrizeInfoMsg(Client client, CSVipQueryPrizeInfoMsg msg)
+        {
+            client.Send(LivenessPrize(msg.Id));
+        }
+
+        // A liveness task's prize goes to a VIP player whose task is done today (the row's day counter CountID, with the time
+        // online since sign-in for a time task), once a day: the row's byte day counter RewardCountID marks it taken.
+        static void OnCSVipGetPrizeInfoMsg(Client client, CSVipGetPrizeInfoMsg msg)
+        {
+            SCUserInfoMsg info = client.Player.Info;
+            ActivityTask task = (ReadTable(new ActivityTaskArray(), "activitytask").VActivityTask ?? new List<ActivityTask>()).Find(t => t.ID == msg.Id);
+            List<int> done = info.IntDayLoopCounterList ?? new List<int>();
+            List<short> taken = info.ByteDayLoopCounterList ?? (info.ByteDayLoopCounterList = new List<short>());
+            int value = task == null ? 0 : (task.CountID < done.Count ? done[task.CountID] : 0)
+                + (task.TaskType == 0 ? (int)(Clock() - client.Player.SignedIn).TotalSeconds : 0);
+            bool ok = task != null && LivenessGifts.ContainsKey(msg.Id) && info.VipLevel >= 1 && value >= task.CompleteCount
+                && (task.RewardCountID >= taken.Count || taken[task.RewardCountID] == 0);
+            if (ok)
+            {
+                AddDayCounter(client, task.RewardCountID, 1);
+                GivePrizes(client, new List<NumberPrize>(), LivenessPrize(msg.Id).ItemPrizeList);
+            }
+            client.Send(new SCVipGetPrizeInfoMsg { Id = msg.Id, Result = ok ? 1 : 0 });
+        }
+
+        static void OnCSVipQueryRedPrizeMsg(Client client, CSVipQueryRedPrizeMsg msg)
+        {
+            ItemPrize gift = new ItemPrize { ItemId = RedMemberGift[0], Count = RedMemberGift[1], ValidTimeType = (byte)EShopBuyTime.Forever };
+            client.Send(new SCVipQueryRedPrizeMsg { ItemPrizeList = new List<ItemPrize> { gift }, NumberPrizeList = new List<NumberPrize>() });
+        }
+
+        // The opening gift goes to a player who has been a red member, once: the user flag basecfg MemberCfg names marks it
+        // taken. The client waits for no answer but the flag and the gift.
+        static void OnCSVipGetRedPrizeMsg(Client client, CSVipGetRedPrizeMsg msg)
+        {
+            Player player = client.Player;
+            MemberCfg cfg = ReadTable(new BaseCfg(), "basecfg").MemberCfg;
+            if (cfg == null || (player.Info.VipDiamond & 1 << (int)VipDiamond.RED + 16) == 0 || HasFlag(player, cfg.RedMemberOpenAwardFlag))
+            {
+                return;
+            }
+            SetFlag(player, cfg.RedMemberOpenAwardFlag);
+            client.Send(new SCUpdateCharPropertyMsg { Flags = player.Info.Flags });
+            GivePrizes(client, new List<NumberPrize>(), new List<ItemPrize> { new ItemPrize { ItemId = RedMemberGift[0], Count = RedMemberGift[1] } });
+        }
+
         // ---------------- the score mall ----------------
 
         // A check code for a mail or an order: no mail leaves this machine, so the code is written to the
@@ -870,8 +950,10 @@ namespace GameServer
             order.OrderId = (int)(msg.OrderId != 0 ? msg.OrderId : ++player.LastInstanceId);
             order.CreateTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             order.CostPoint = g.Item.ForeverCurrencyCount;
-            order.Status = 0;
+            order.Status = (int)PointOrderStatus.INIT;
             player.PendingOrder = order;
+            // The order is the player's from now on (listed not done, with Appeal, until its code settles it).
+            player.PointOrders.Add(order);
             player.OrderCode = MailedCode(player.Info.BindEmail);
             client.Send(new SCPointOrderIdMsg { OrderId = order.OrderId });
         }
@@ -889,13 +971,13 @@ namespace GameServer
             else if (order.CostPoint > player.Info.Point)
             {
                 reply.ErrorCode = PointMallErrorCode.JNET_RECHARGE_FAILE;
+                order.Status = (int)PointOrderStatus.RECHARGE_FAILE;
                 player.PendingOrder = null;
             }
             else
             {
                 player.Info.Point -= order.CostPoint;
                 order.Status = (int)PointOrderStatus.SUCCESS;
-                player.PointOrders.Add(order);
                 player.PendingOrder = null;
                 reply.Result = 1;
                 SendMoney(client);
@@ -906,6 +988,21 @@ namespace GameServer
         static void OnCSQueryPointOrderMsg(Client client, CSQueryPointOrderMsg msg)
         {
             client.Send(new SCPointOrderMsg { Orders = new List<PointOrderInfo>(client.Player.PointOrders) });
+        }
+
+        // An order not settled (not done, or its mail or code failed) is appealed: it waits for the staff (APPEAL); another
+        // order keeps its status.
+        static void OnCSPointOrderAppealMsg(Client client, CSPointOrderAppealMsg msg)
+        {
+            Player player = client.Player;
+            PointOrderInfo order = player.PointOrders.Find(o => o.OrderId == msg.OrderId);
+            PointOrderStatus[] open = { PointOrderStatus.INIT, PointOrderStatus.SEND_MAIL_FAILE, PointOrderStatus.DISCARD, PointOrderStatus.SEND_CHECK_CODE_FAILE };
+            if (order != null && Array.IndexOf(open, (PointOrderStatus)order.Status) >= 0)
+            {
+                order.Status = (int)PointOrderStatus.APPEAL;
+                player.PendingOrder = player.PendingOrder == order ? null : player.PendingOrder;
+            }
+            client.Send(new SCPointOrderAppealMsg { OrderId = msg.OrderId, Status = order != null ? order.Status : (int)PointOrderStatus.DISCARD });
         }
 
         // The points the server still gives out today (shown on the score mall).
