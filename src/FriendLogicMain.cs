@@ -306,6 +306,33 @@ public class FriendLogicMain
         EventMgr.Instance.FireEvent(EEventType.UpdateFriendList, new FriendListUpdate(EFriendType.Friend, list));
     }
 
+    // 好友是否在房间：打开好友页时查询好友在线和所在房间，在房间的好友显示进房按钮
+    void QueryFriendRooms()
+    {
+        if (friendCharIds.Count > 0)
+        {
+            CSQueryOnlineCharMsg msg = new CSQueryOnlineCharMsg();
+            msg.Tid = (byte)EONLINE_QUERY_TYPE.ONLINE_LIST_FRIEND;
+            msg.CharIdList = new List<long>(friendCharIds);
+            GlobalScriptInstanceMgr.Instance._NetWork.StartSendMsg(msg);
+        }
+    }
+
+    void OnFriendRooms(object param)
+    {
+        SCOnlineFriendListMsg msg = (SCOnlineFriendListMsg)param;
+        if (msg.Tid != (int)EONLINE_QUERY_TYPE.ONLINE_LIST_FRIEND)
+        {
+            return;
+        }
+        foreach (FriendInfo info in GetFriendList(EFriendType.Friend))
+        {
+            int roomId;
+            info.InRoom = null != msg.OnlineFriendRomeIdList && msg.OnlineFriendRomeIdList.TryGetValue(info.BusinessCardInfo.CharId, out roomId) && roomId > 0;
+        }
+        RefreshCurrentFriendList();
+    }
+
     public void FollowFriendRoom(long charId)
     {
         CSFollowFriendMsg msg = new CSFollowFriendMsg();
@@ -529,6 +556,7 @@ public class FriendLogicMain
     public void OnUIInit()
     {
         EventMgr.Instance.RegisterEvent(EEventType.ShowBusinessCardInfo, OnSearchNameCard);
+        EventMgr.Instance.RegisterEvent(EEventType.RecvOnlineIdList, OnFriendRooms);
         TryQueryFriendList();
         RefreshVoiceUnreadTip();
         ShowPage(openPage);
@@ -537,6 +565,7 @@ public class FriendLogicMain
     public void OnUIClose()
     {
         EventMgr.Instance.UnRegisterEvent(EEventType.ShowBusinessCardInfo, OnSearchNameCard);
+        EventMgr.Instance.UnRegisterEvent(EEventType.RecvOnlineIdList, OnFriendRooms);
         CurrentFriendPage = EFriendUIPage.Max;
         openPage = EFriendUIPage.Friend;
     }
@@ -563,6 +592,7 @@ public class FriendLogicMain
             case EFriendUIPage.Friend:
                 CurrentFriendType = EFriendType.Friend;
                 ui.FriendListVisible = true;
+                QueryFriendRooms();
                 break;
             case EFriendUIPage.Dance:
                 CurrentFriendType = EFriendType.Dance;

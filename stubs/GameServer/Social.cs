@@ -1,7 +1,7 @@
 // Stands in for the game server's social part: mail (the mailbox, reading, taking the items, and
 // PostMail for what sends a player mail), friends (lists with the online state, search by name, add,
-// delete, each told to the other player), chat (channels, whisper, horn), passed on to the players
-// they concern, and the popularity levels' prizes.
+// delete, each told to the other player; following one into a room, random and tag search), chat (channels, whisper,
+// horn, reports), passed on to the players they concern, and the popularity levels' prizes.
 using System.Collections.Generic;
 using ZenmeTec;
 
@@ -30,7 +30,9 @@ namespace GameServer
         // The horn item (baseitem row, first type horn) the horn channel uses up.
         const int HornId = 60101;
         // The server's tips of this part; the client shows message text 1000 + id.
-        const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipOffline = (MESSAGE_ID)504;
+        const MESSAGE_ID TipNoSuchPlayer = (MESSAGE_ID)501, TipFriendRequestSent = (MESSAGE_ID)502, TipOffline = (MESSAGE_ID)504,
+            TipNotInRoom = (MESSAGE_ID)508;
+        const int RandomSearchSize = 6;
 
         // ---------------- mail ----------------
 
@@ -256,6 +258,14 @@ namespace GameServer
             if (msg.CharIdList != null)
             {
                 answer.OnlineFriendCharIdList = msg.CharIdList.FindAll(id => Online(id) != null);
+                // and the room each one is in (the friend list's room button)
+                foreach (long id in answer.OnlineFriendCharIdList)
+                {
+                    if (FindPlayer(id).Room != null)
+                    {
+                        answer.OnlineFriendRomeIdList[id] = FindPlayer(id).Room.Id;
+                    }
+                }
             }
             client.Send(answer);
         }
@@ -329,6 +339,30 @@ namespace GameServer
                 told.CharId = player.Info.CharId;
                 otherClient.Send(told);
             }
+        }
+
+        // A friend row's room button: the player joins the friend's room as by its number (Rooms.cs); a friend in no room
+        // (gone since the list was shown) is told as a tip.
+        static void OnCSFollowFriendMsg(Client client, CSFollowFriendMsg msg)
+        {
+            Player friend = FindPlayer(msg.CharId);
+            if (friend == null || friend.Room == null)
+            {
+                SystemTip(client, TipNotInRoom, friend == null ? string.Empty : friend.Info.Name);
+                return;
+            }
+            OnCSJoinDanceRoomMsg(client, new CSJoinDanceRoomMsg { RoomId = friend.Room.Id });
+        }
+
+        // The search page's random and tag search: up to six other players in a random order, those online first; a tag
+        // (not 0) takes only the players whose card shows it.
+        static void OnCSRandomQueryCharacterMsg(Client client, CSRandomQueryCharacterMsg msg)
+        {
+            List<Player> found = Players.FindAll(p => p != client.Player && (msg.TagId == 0 || p.Info.TagId == msg.TagId));
+            found = new List<Player>(System.Linq.Enumerable.OrderBy(found, p => (Online(p.Info.CharId) == null ? 1 : 0) + System.Random.Shared.NextDouble()));
+            SCRandomCharacterMsg answer = new SCRandomCharacterMsg();
+            answer.CharInfos = found.GetRange(0, System.Math.Min(RandomSearchSize, found.Count)).ConvertAll(FriendCard);
+            client.Send(answer);
         }
 
         /// <summary>A tip the client shows (message text 1000 + id), with its arguments.</summary>
@@ -409,6 +443,12 @@ namespace GameServer
             }
             targetClient.Send(Whisper(player, msg, 0));
             client.Send(Whisper(target, msg, 1));
+        }
+
+        // A line reported from its pop menu; a server keeps it for the staff to read, the reporter waits for nothing.
+        static void OnCSReportChatMsg(Client client, CSReportChatMsg msg)
+        {
+            System.Console.WriteLine("chat report by " + client.Player.Info.Name + " of " + msg.ReportedCharId + ": " + msg.Content);
         }
 
         static SCWhisperMsg Whisper(Player from, CSWhisperMsg msg, byte status)
