@@ -339,8 +339,8 @@ namespace UnityEngine
                 {
                     if (root.name == parts[0])
                     {
-                        Transform t = parts.Length == 1 ? root : root.Find(string.Join("/", parts, 1, parts.Length - 1));
-                        if (t != null && t.gameObject.activeInHierarchy)
+                        Transform t = FindActive(root, parts, 1);
+                        if (t != null)
                         {
                             return t.gameObject;
                         }
@@ -352,6 +352,25 @@ namespace UnityEngine
             foreach (Transform root in Transform.SceneRoots())
             {
                 GameObject found = FindByPath(root, path);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        // Find returns active objects only: of same-named siblings (a list's clones beside its hidden template), the path
+        // through active ones.
+        static Transform FindActive(Transform t, string[] parts, int i)
+        {
+            if (i == parts.Length)
+            {
+                return t.gameObject.activeInHierarchy ? t : null;
+            }
+            foreach (Transform child in t)
+            {
+                Transform found = child.name == parts[i] && !child.gameObject.destroyed ? FindActive(child, parts, i + 1) : null;
                 if (found != null)
                 {
                     return found;
