@@ -337,13 +337,10 @@ namespace UnityEngine
                 string[] parts = name.Substring(1).Split('/');
                 foreach (Transform root in Transform.SceneRoots())
                 {
-                    if (root.name == parts[0])
+                    Transform t = root.name == parts[0] ? ActiveAt(root, parts, 1) : null;
+                    if (t != null)
                     {
-                        Transform t = FindActive(root, parts, 1);
-                        if (t != null)
-                        {
-                            return t.gameObject;
-                        }
+                        return t.gameObject;
                     }
                 }
                 return null;
@@ -360,20 +357,25 @@ namespace UnityEngine
             return null;
         }
 
-        // Find returns active objects only: of same-named siblings (a list's clones beside its hidden template), the path
-        // through active ones.
-        static Transform FindActive(Transform t, string[] parts, int i)
+        // The active object below t at path[i..], as Unity finds only active ones: of children of one name, the first
+        // active one on whose side the rest of the path is found (the copies of a list's hidden template share its name).
+        static Transform ActiveAt(Transform t, string[] path, int i)
         {
-            if (i == parts.Length)
+            if (!t.gameObject.activeInHierarchy)
             {
-                return t.gameObject.activeInHierarchy ? t : null;
+                return null;
             }
-            foreach (Transform child in t)
+            if (i == path.Length)
             {
-                Transform found = child.name == parts[i] && !child.gameObject.destroyed ? FindActive(child, parts, i + 1) : null;
-                if (found != null)
+                return t;
+            }
+            for (int c = 0; c < t.childCount; c++)
+            {
+                Transform child = t.GetChild(c);
+                Transform end = child.name == path[i] && !child.gameObject.destroyed ? ActiveAt(child, path, i + 1) : null;
+                if (end != null)
                 {
-                    return found;
+                    return end;
                 }
             }
             return null;
@@ -385,13 +387,10 @@ namespace UnityEngine
             {
                 return null;
             }
-            if (t.name == path[0])
+            Transform end = t.name == path[0] ? ActiveAt(t, path, 1) : null;
+            if (end != null)
             {
-                Transform end = path.Length == 1 ? t : t.Find(string.Join("/", path, 1, path.Length - 1));
-                if (end != null && end.gameObject.activeInHierarchy)
-                {
-                    return end.gameObject;
-                }
+                return end.gameObject;
             }
             for (int i = 0; i < t.childCount; i++)
             {
