@@ -10,13 +10,30 @@ public class FriendsJobTests
 {
     const string Friends = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/FriendMain(Clone)/MainUI/";
 
+    // The friend and chat screens go (their handlers of later tests' events with them), then the sign-in.
+    static void SignOut(TcpListener listener)
+    {
+        GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.FRIENDMAIN);
+        GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.CHAT);
+        ClientLoginTests.Frames(5);
+        PlayerChatTests.SignOut(listener);
+    }
+
+    // One player tag, 4 "Singer", and the blank head icon that a player without one shows.
+    static void Tags()
+    {
+        PlayerIconArray icons = new PlayerIconArray { VPlayerIcon = new List<PlayerIcon> { new PlayerIcon { SzId = "0", SzIconPKG = "headicon0_iconpkg" } } };
+        MatchRoomTests.Loader().ParseThriftPlayerIcon(TestDataLoader.Bytes(icons));
+        PlayerTagArray tags = new PlayerTagArray();
+        tags.VPlayerTag = new List<PlayerTag> { new PlayerTag { ID = 4, Type = 0, Sex = 2, Title = "Singer", Word = "Singer", FontColor = "ffffff", BgColor = "3366cc" } };
+        MatchRoomTests.Loader().ParseThriftPlayerTag(TestDataLoader.Bytes(tags));
+    }
+
     static void OnFriendScreen(TcpListener listener, EFriendUIPage page)
     {
         PlayerChatTests.SignIn(listener);
         RelationsJobTests.ToLobby();
-        PlayerTagArray tags = new PlayerTagArray();
-        tags.VPlayerTag = new List<PlayerTag> { new PlayerTag { ID = 4, Type = 0, Sex = 2, Title = "Singer", FontColor = "ffffff", BgColor = "3366cc" } };
-        MatchRoomTests.Loader().ParseThriftPlayerTag(TestDataLoader.Bytes(tags));
+        Tags();
         PlayerChatTests.Receive(SCMessageType.SC_FRIEND_CHAR_ID_LIST_MSG, new SCFriendCharIdListMsg { CharIds = new List<long> { 81 } },
             () => FriendLogicMain.Instance.HaveThisFriend(81));
         FriendLogicMain.Instance.OpenFriendUI(page);
@@ -44,7 +61,30 @@ public class FriendsJobTests
         }
         finally
         {
-            PlayerChatTests.SignOut(listener);
+            SignOut(listener);
+        }
+    }
+
+    // A click on a friend row's photo asks for that friend's card.
+    [Fact]
+    public void FriendRowsPhotoAsksForTheFriendsCard()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            OnFriendScreen(listener, EFriendUIPage.Friend);
+            BusinessCardInfo jo = new BusinessCardInfo { CharId = 81, Name = "Jo", Online = true };
+            PlayerChatTests.Receive(SCMessageType.SC_FRIEND_LIST_MSG, new SCFriendListMsg { FriendType = (byte)EFriendType.Friend, FriendList = new List<BusinessCardInfo> { jo } },
+                () => GameObject.Find(Friends + "FriendPanel/FriendsInfo/Offset/0001/Photo") != null);
+            PlayerChatTests.Drain();
+
+            UICamera.Click(GameObject.Find(Friends + "FriendPanel/FriendsInfo/Offset/0001/Photo"));
+            Assert.Equal(81, PlayerChatTests.Expect<CSShowBusinessCardInfoMsg>().FriendCharId);
+        }
+        finally
+        {
+            SignOut(listener);
         }
     }
 
@@ -70,11 +110,11 @@ public class FriendsJobTests
         }
         finally
         {
-            PlayerChatTests.SignOut(listener);
+            SignOut(listener);
         }
     }
 
-    // A click on the sender's name in a chat line opens the pop menu, whose Report reports that line.
+    // A chat line shows its sender's tag; a click on the sender's name opens the pop menu, whose Report reports that line.
     [Fact]
     public void SendersNameOpensThePopMenuWhoseReportReportsTheLine()
     {
@@ -85,12 +125,16 @@ public class FriendsJobTests
         {
             PlayerChatTests.SignIn(listener);
             RelationsJobTests.ToLobby();
+            Tags();
             PlayerChat.Instance.OpenChat();
             ClientLoginTests.RunUntil(() => GameObject.Find(Chat + "PopBtnPanel") != null);
             SCChatMsg line = new SCChatMsg { Scope = (byte)ECHAT_CHANNEL.CHAT_CHANNEL_WORLD, FromCharId = 81, FromName = "Jo", Content = "dance at eight" };
             line.FromPlayer = PlayerChatTests.Player(81, "Jo");
+            line.FromPlayer.TagId = 4;
             PlayerChatTests.Receive(SCMessageType.SC_CHAT_MSG, line, () => GameObject.Find(Chat + "WorldShow/DragPanel/Offset/OtherTextInfo/Name") != null);
 
+            // the sender's tag shows beside the name
+            Assert.Equal("Singer", GameObject.Find(Chat + "WorldShow/DragPanel/Offset/OtherTextInfo/TagGroup/Tag").GetComponent<UILabel>().text);
             UICamera.Click(GameObject.Find(Chat + "WorldShow/DragPanel/Offset/OtherTextInfo/Name"));
             UICamera.Click(GameObject.Find(Chat + "PopBtnPanel/3ReportButton"));
             CSReportChatMsg report = PlayerChatTests.Expect<CSReportChatMsg>();
@@ -99,7 +143,7 @@ public class FriendsJobTests
         }
         finally
         {
-            PlayerChatTests.SignOut(listener);
+            SignOut(listener);
         }
     }
 }
