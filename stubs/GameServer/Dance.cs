@@ -36,6 +36,14 @@ namespace GameServer
         public System.Threading.Timer TouchHeartJudge;
         /// <summary>The client's pings since its quick start was held (QuickWaitPinged).</summary>
         public int QuickWaitPings;
+        /// <summary>The lovers' modes: the heart's energy (a burst when full).</summary>
+        public int DanceEnergy;
+        /// <summary>The input sections told over, and this section's inputs, misses and inputs short of a perfect.</summary>
+        public int DanceSection;
+        public int SectionInputs, SectionMisses, SectionImperfect;
+        /// <summary>Battle: the player's team (1 or 2) and his mark as the part began.</summary>
+        public int BattleTeam;
+        public int PartStartMark;
     }
 
     public partial class Server
@@ -235,6 +243,7 @@ namespace GameServer
                 player.DanceMark = 0;
                 player.DanceSyncs = 0;
                 player.DanceMarks = null;
+                player.DanceEnergy = player.DanceSection = player.SectionInputs = player.SectionMisses = player.SectionImperfect = player.PartStartMark = 0;
 
                 PartnerInfo partner = new PartnerInfo();
                 partner.CharId = player.Info.CharId;
@@ -297,7 +306,7 @@ namespace GameServer
                 dancers[i].Player.LoversAnswer = -1;
             }
             LoversGame heart = new LoversGame { GameType = (byte)EAthleticsGameType.TouchHeart, GameId = (short)ETouchHeartType.Click };
-            return new SCLoversModeInitMsg { GameList = new List<LoversGame> { privity, heart }, MaxPower = 100, TouchHeartSendMsgTime = 1000 };
+            return new SCLoversModeInitMsg { GameList = new List<LoversGame> { privity, heart }, MaxPower = LoversMaxPower, TouchHeartSendMsgTime = 1000 };
         }
 
         // A lovers' game's answer: the privity test's once every dancer of the room has answered (the same answer a
@@ -324,11 +333,17 @@ namespace GameServer
                 {
                     answer.AqGameResp.IndexMap[p.Info.CharId] = (byte)p.LoversAnswer;
                     p.LoversAnswer = -1;
+                    p.DanceMark += answer.AqGameResp.Mark;
                 }
             }
             else if (msg.TouchHeartGameReq != null)
             {
+                // How far the heart has moved goes to the partner, whose screen moves his side's heart.
                 player.TouchHeartIndex = msg.TouchHeartGameReq.Index;
+                foreach (Player p in dancers.Where(p => p != player))
+                {
+                    Online(p.Info.CharId)?.Send(new SCSyncTouchHeartProcessMsg { PartenerIndex = (byte)player.TouchHeartIndex });
+                }
                 return;
             }
             else
@@ -348,6 +363,11 @@ namespace GameServer
         static void OnCSDancePeriodMsg(Client client, CSDancePeriodMsg msg)
         {
             Player player = client.Player;
+            if (player != null && player.Dance != null && (msg.Period == 1 || msg.Period == 2))
+            {
+                SectionEnded(player);
+                return;
+            }
             if (player == null || msg.Period != 3 || msg.GameType != (byte)EAthleticsGameType.TouchHeart)
             {
                 return;
@@ -363,21 +383,62 @@ namespace GameServer
                     int moved = player.TouchHeartIndex;
                     EInputResult result = moved >= last ? EInputResult.EInputResult_Perfect : moved * 4 >= last * 3 ? EInputResult.EInputResult_Great : moved * 2 >= last ? EInputResult.EInputResult_Good : EInputResult.EInputResult_Miss;
                     int mark = result == EInputResult.EInputResult_Perfect ? beat.PerfectAward : result == EInputResult.EInputResult_Great ? beat.GreatAward : result == EInputResult.EInputResult_Good ? beat.GoodAward : beat.MissAward;
+                    player.DanceMark += mark;
                     client.Send(new SCLoversGameMsg { GameIndex = msg.Index, TouchHeartGameResp = new LoversTouchHeartGameResp { Result = (byte)result, Mark = mark } });
                 }
             }, null, (int)((beat.ReadyTime + beat.StartTime + beat.MiddleTime + 0.5f) * 1000), System.Threading.Timeout.Infinite);
         }
 
-        // Battle: the dancers in turn to team A and B (two a team at most), each the team's first or second.
+        // Battle: the dancers' teams A and B are their room's teams (two a team at most), each the team's first or second.
         static SCBattleDanceTeamInfoMsg BattleTeams(List<Client> dancers)
         {
             SCBattleDanceTeamInfoMsg teams = new SCBattleDanceTeamInfoMsg();
             teams.TeamInfo = new List<BattleDanceTeamInfo>();
-            for (int i = 0; i < dancers.Count; i++)
+            foreach (Player p in dancers.Select(c => c.Player))
             {
-                teams.TeamInfo.Add(new BattleDanceTeamInfo { CharId = dancers[i].Player.Info.CharId, TeamId = 1 + i % 2, Index = i / 2 });
+                p.BattleTeam = 1 + TeamOf(p);
+                teams.TeamInfo.Add(new BattleDanceTeamInfo { CharId = p.Info.CharId, TeamId = p.BattleTeam, Index = teams.TeamInfo.Count(t => t.TeamId == p.BattleTeam) });
             }
             return teams;
+        }
+
+        // An input section is over (the client's show time or rest begins: period 1 or 2). The first of the song's dancers
+        // to tell it brings the stage every dancer's section (all combo: no miss; all perfect), and in battle the part's
+        // winning team by the part's marks (0 when even); the stand-in picks no winner's dance move.
+        static void SectionEnded(Player player)
+        {
+            List<Player> dancers = Players.Where(p => p.Dance == player.Dance).ToList();
+            bool told = dancers.Exists(p => p != player && p.DanceSection > player.DanceSection);
+            player.DanceSection++;
+            if (!told)
+            {
+                SCDanceInputStatusMsg status = new SCDanceInputStatusMsg { StatusMap = new Dictionary<long, byte>() };
+                foreach (Player p in dancers)
+                {
+                    INPUT_RESULT section = p.SectionInputs == 0 || p.SectionMisses > 0 ? INPUT_RESULT.INPUT_RESULT_NORMAL : p.SectionImperfect > 0 ? INPUT_RESULT.INPUT_RESULT_COMBO_ALL : INPUT_RESULT.INPUT_RESULT_PERFECT_ALL;
+                    status.StatusMap[p.Info.CharId] = (byte)section;
+                }
+                SCBattleDancePartResultInfoMsg part = null;
+                if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+                {
+                    int[] sums = { 0, 0, 0 };
+                    foreach (Player p in dancers)
+                    {
+                        sums[p.BattleTeam] += p.DanceMark - p.PartStartMark;
+                        p.PartStartMark = p.DanceMark;
+                    }
+                    part = new SCBattleDancePartResultInfoMsg { WinTeamId = sums[1] > sums[2] ? 1 : sums[2] > sums[1] ? 2 : 0, Actions = new Dictionary<long, int>() };
+                }
+                foreach (Client c in Stage(player))
+                {
+                    c.Send(status);
+                    if (part != null)
+                    {
+                        c.Send(part);
+                    }
+                }
+            }
+            player.SectionInputs = player.SectionMisses = player.SectionImperfect = 0;
         }
 
         // Battle's notes: the chart's two input parts, in each the turn of the teams' first players (group 0) and of
@@ -417,7 +478,7 @@ namespace GameServer
             SCBattleDanceSyncInfoMsg sync = new SCBattleDanceSyncInfoMsg();
             sync.CharId = player.Info.CharId;
             sync.TotalMark = player.DanceMark;
-            sync.PartMark = player.DanceMark;
+            sync.PartMark = player.DanceMark - player.PartStartMark;
             sync.CurCombo = (short)player.DanceCombo;
             sync.KeyResult = msg.KeyResult;
             foreach (Player p in player.Room != null ? player.Room.Members : new List<Player> { player })
@@ -437,7 +498,10 @@ namespace GameServer
             client.Send(new SCStartDanceMsg());
         }
 
-        // The client reports each judged input; the result counts them.
+        // The client reports each judged input (a report a row of arrows, or the dynamic inputs since the last): each
+        // is counted and marked with the traditional mode's points, and the dancer's mark so far, under the report's
+        // number, goes to everyone on the stage (the client takes every dancer's by CharId, and its own from the server).
+        // In the lovers' modes a hit fills the heart by a quarter; a full heart bursts the next rows for the dancer's pair.
         static void OnCSSyncDanceInfoMsg(Client client, CSSyncDanceInfoMsg msg)
         {
             Player player = client.Player;
@@ -445,34 +509,77 @@ namespace GameServer
             {
                 return;
             }
+            List<byte> results = new List<byte>();
             if (msg.TraditionalInput != null)
             {
-                // Each report is answered with the mark so far, under the report's number.
-                byte result = msg.TraditionalInput.Result;
-                Count(player, result);
-                player.DanceMark += result < TraditionalPoints.Length ? TraditionalPoints[result] : 0;
-                DanceSyncMarkInfo mark = new DanceSyncMarkInfo();
-                mark.CharId = player.Info.CharId;
-                mark.Mark = player.DanceMark;
-                mark.KeyResult = result;
-                mark.Combos = (short)player.DanceCombo;
-                mark.Index = player.DanceSyncs++;
-                SCSyncMarkInfoMsg marks = new SCSyncMarkInfoMsg();
-                marks.Marks = new List<DanceSyncMarkInfo> { mark };
-                client.Send(marks);
+                results.Add(msg.TraditionalInput.Result);
             }
             if (msg.LoversTrdInput != null)
             {
-                // The lovers' traditional mode marks on the client (its finish brings the mark); its inputs are counted.
-                Count(player, msg.LoversTrdInput.Result);
+                results.Add(msg.LoversTrdInput.Result);
             }
-            if (msg.DynamicInput != null && msg.DynamicInput.InputInfoList != null)
+            results.AddRange(msg.DynamicInput?.InputInfoList?.Select(i => i.Result) ?? Enumerable.Empty<byte>());
+            results.AddRange(msg.LoversDynInput?.InputInfoList?.Select(i => i.Result) ?? Enumerable.Empty<byte>());
+            if (results.Count == 0)
             {
-                foreach (DynamicInputInfo input in msg.DynamicInput.InputInfoList)
+                return;
+            }
+            bool lovers = player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC;
+            bool burst = false;
+            foreach (byte result in results)
+            {
+                Count(player, result);
+                player.DanceMark += result < TraditionalPoints.Length ? TraditionalPoints[result] : 0;
+                if (lovers && result > (byte)EInputResult.EInputResult_Miss && (player.DanceEnergy += LoversMaxPower / 4) >= LoversMaxPower)
                 {
-                    Count(player, input.Result);
+                    burst = true;
                 }
             }
+            DanceSyncMarkInfo mark = new DanceSyncMarkInfo();
+            mark.CharId = player.Info.CharId;
+            mark.Mark = player.DanceMark;
+            mark.KeyResult = results[results.Count - 1];
+            mark.Combos = (short)player.DanceCombo;
+            mark.Index = player.DanceSyncs++;
+            if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL)
+            {
+                mark.LoversTrdSyncMarkInfo = new LoversTrdSyncMarkInfo { TeamId = TeamOf(player), CharId = mark.CharId, KeyResult = mark.KeyResult, Mark = mark.Mark, CurrentEnery = (short)Math.Min(player.DanceEnergy, LoversMaxPower) };
+            }
+            else if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
+            {
+                mark.LoversDynSyncMarkInfo = new LoversDynSyncMarkInfo { CharId = mark.CharId, Mark = mark.Mark, Miss = results.Contains((byte)EInputResult.EInputResult_Miss), CurrentEnery = Math.Min(player.DanceEnergy, LoversMaxPower) };
+            }
+            SCSyncMarkInfoMsg marks = new SCSyncMarkInfoMsg();
+            marks.Marks = new List<DanceSyncMarkInfo> { mark };
+            foreach (Client c in Stage(player))
+            {
+                c.Send(marks);
+            }
+            if (burst)
+            {
+                player.DanceEnergy = 0;
+                SCDanceBurstMsg rows = new SCDanceBurstMsg { BeginNodeIndex = player.DanceSyncs + 1, EndNodeIndex = player.DanceSyncs + 3 };
+                foreach (Player p in Players.Where(p => p.Dance == player.Dance && TeamOf(p) == TeamOf(player)))
+                {
+                    Online(p.Info.CharId)?.Send(rows);
+                }
+            }
+        }
+
+        /// <summary>The lovers' modes' full heart (SCLoversModeInitMsg.MaxPower).</summary>
+        const int LoversMaxPower = 100;
+
+        // The player's team in his room (its pair in the lovers' modes), 0 out of a room.
+        static byte TeamOf(Player player)
+        {
+            return player.Room != null ? player.Room.TeamOf(player) : (byte)0;
+        }
+
+        // Everyone on the player's stage: his room's dancers and watchers during its song, else the dancers of his song.
+        static List<Client> Stage(Player player)
+        {
+            IEnumerable<Player> on = player.Room != null && player.Room.State == RoomState.DANCE ? player.Room.Members : Players.Where(p => p.Dance == player.Dance);
+            return on.Select(p => Online(p.Info.CharId)).Where(c => c != null).ToList();
         }
 
         static void Count(Player player, byte result)
@@ -482,6 +589,9 @@ namespace GameServer
                 return;
             }
             player.DanceResults[result]++;
+            player.SectionInputs++;
+            player.SectionMisses += result <= (byte)EInputResult.EInputResult_Miss ? 1 : 0;
+            player.SectionImperfect += result < (byte)EInputResult.EInputResult_Perfect ? 1 : 0;
             player.DanceCombo = result > (byte)EInputResult.EInputResult_Miss ? player.DanceCombo + 1 : 0;
             player.DanceMaxCombo = Math.Max(player.DanceMaxCombo, player.DanceCombo);
             player.DancePerfectCombo = result >= (byte)EInputResult.EInputResult_Perfect ? player.DancePerfectCombo + 1 : 0;
@@ -631,6 +741,12 @@ namespace GameServer
                 stars.IntCounterList = AddCounter(player.Info.IntCounterList ?? (player.Info.IntCounterList = new List<int>()), ChapterStars, result.TotalStars);
                 client.Send(stars);
             }
+            if (danced)
+            {
+                // The dancer's place on the song's board (the result shows it as No.N).
+                Dictionary<Player, int> board = SongMarks[(player.Dance.SongId, player.Dance.Mode, player.Dance.SongLevel)];
+                client.Send(new SCUpdateMusicRankInfoMsg { CurretRank = (short)(1 + board.Values.Count(m => m > board.GetValueOrDefault(player))) });
+            }
             client.Send(result);
             if (!danced)
             {
@@ -682,10 +798,10 @@ namespace GameServer
             for (int team = 1; team <= 2; team++)
             {
                 BattleTeamResult result = new BattleTeamResult { TeamId = team, Data = new List<BattleTeamMemberInfo>() };
-                for (int i = team - 1; i < dancers.Count; i += 2)
+                foreach (Player p in dancers.Where(p => p.BattleTeam == team))
                 {
-                    DanceMarkInfo mark = marks.Find(m => m.Name == dancers[i].Info.Name);
-                    result.Data.Add(new BattleTeamMemberInfo { CharId = dancers[i].Info.CharId, Score = mark.Mark });
+                    DanceMarkInfo mark = marks.Find(m => m.Name == p.Info.Name);
+                    result.Data.Add(new BattleTeamMemberInfo { CharId = p.Info.CharId, Score = mark.Mark });
                     result.Grade = Math.Max(result.Grade, mark.Grade);
                 }
                 info.Teams.Add(result);
