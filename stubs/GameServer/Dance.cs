@@ -402,8 +402,8 @@ namespace GameServer
             return teams;
         }
 
-        // An input section is over (the client's show time or rest begins: period 1 or 2). The first of the song's dancers
-        // to tell it brings the stage every dancer's section (all combo: no miss; all perfect), and in battle the part's
+        // An input section is over (the client's show time or rest begins: period 1 or 2; battle's part). The first of the
+        // song's dancers to tell it brings the stage every dancer's section (all combo: no miss; all perfect), and in battle the part's
         // winning team by the part's marks (0 when even); the stand-in picks no winner's dance move.
         static void SectionEnded(Player player)
         {
@@ -465,13 +465,18 @@ namespace GameServer
         }
 
         // A battle dancer's judged note: counted as the other modes' inputs, marked as the traditional mode's, and
-        // told to everyone on the stage.
+        // told to everyone on the stage. The first note of a part, or a dancer's finish, ends the part before.
         static void OnCSBattleDanceSyncInfoMsg(Client client, CSBattleDanceSyncInfoMsg msg)
         {
             Player player = client.Player;
             if (player == null || player.Dance == null)
             {
                 return;
+            }
+            // A note of the next part: the part before is over.
+            while (msg.PartIndex > player.DanceSection)
+            {
+                SectionEnded(player);
             }
             Count(player, msg.KeyResult);
             player.DanceMark += msg.KeyResult < TraditionalPoints.Length ? TraditionalPoints[msg.KeyResult] : 0;
@@ -501,7 +506,7 @@ namespace GameServer
         // The client reports each judged input (a report a row of arrows, or the dynamic inputs since the last): each
         // is counted and marked with the traditional mode's points, and the dancer's mark so far, under the report's
         // number, goes to everyone on the stage (the client takes every dancer's by CharId, and its own from the server).
-        // In the lovers' modes a hit fills the heart by a quarter; a full heart bursts the next rows for the dancer's pair.
+        // In the lovers' modes a hit fills the heart by a third; a full heart bursts the next rows for the dancer's pair.
         static void OnCSSyncDanceInfoMsg(Client client, CSSyncDanceInfoMsg msg)
         {
             Player player = client.Player;
@@ -530,7 +535,7 @@ namespace GameServer
             {
                 Count(player, result);
                 player.DanceMark += result < TraditionalPoints.Length ? TraditionalPoints[result] : 0;
-                if (lovers && result > (byte)EInputResult.EInputResult_Miss && (player.DanceEnergy += LoversMaxPower / 4) >= LoversMaxPower)
+                if (lovers && result > (byte)EInputResult.EInputResult_Miss && (player.DanceEnergy += LoversHitEnergy) >= LoversMaxPower)
                 {
                     burst = true;
                 }
@@ -566,8 +571,9 @@ namespace GameServer
             }
         }
 
-        /// <summary>The lovers' modes' full heart (SCLoversModeInitMsg.MaxPower).</summary>
+        /// <summary>The lovers' modes' full heart (SCLoversModeInitMsg.MaxPower) and a hit's energy (three hits fill it).</summary>
         const int LoversMaxPower = 100;
+        const int LoversHitEnergy = 35;
 
         // The player's team in his room (its pair in the lovers' modes), 0 out of a room.
         static byte TeamOf(Player player)
@@ -638,6 +644,10 @@ namespace GameServer
             mark.MasterPerfectRate = (short)(inputs > 0 ? counts[(int)EInputResult.EInputResult_MasterPerfect] * 10000 / inputs : 0);
             player.DanceMarks = mark;
             SongScored(player, player.Dance, mark.Mark);
+            if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+            {
+                SectionEnded(player);
+            }
 
             Room room = player.Room;
             if (room == null || room.State != RoomState.DANCE)
