@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using ZenmeTec;
+
+// Dancing together as the start program runs it: during a room's song the server stand-in sends each dancer's marks
+// to everyone on the stage, and each client takes every dancer's by CharId.
+public class DanceSyncJobTests
+{
+    static readonly MethodInfo ProcessMsg = typeof(ClientNetwork).GetMethod("ProcessMsg", BindingFlags.NonPublic | BindingFlags.Instance);
+
+    static void Receive(Thrift.Protocol.TBase msg, short type)
+    {
+        GameObject net = GameObject.Find("/CommonScript/ClientNetwork");
+        ProcessMsg.Invoke(net.GetComponent<ClientNetwork>(), new object[] { new ThriftSCMessage(type, msg) });
+    }
+
+    // The host's screen during a traditional and a lovers' traditional song: the guest's reported marks are the guest's.
+    [Theory]
+    [InlineData(EDanceMode.DANCE_MODE_TRADITIONAL)]
+    [InlineData(EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL)]
+    public void AnotherDancersMarksReachTheStage(EDanceMode mode)
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        control.ControlPlayer.PlayerName = "Host";
+        main.SetPartnersData(new List<PartnerInfo> { new PartnerInfo { CharId = 7, Name = "Host" }, new PartnerInfo { CharId = 8, Name = "Guest" } });
+        main.DanceMode = mode;
+
+        DanceSyncMarkInfo mark = new DanceSyncMarkInfo { CharId = 8, Mark = 1900, KeyResult = (byte)EInputResult.EInputResult_Perfect };
+        mark.LoversTrdSyncMarkInfo = new LoversTrdSyncMarkInfo { CharId = 8, Mark = 1900, KeyResult = mark.KeyResult, CurrentEnery = 35 };
+        Receive(new SCSyncMarkInfoMsg { Marks = new List<DanceSyncMarkInfo> { mark } }, SCMessageType.SC_SYNC_MARK_INFO_MSG);
+
+        Assert.Equal(1900, main.GetDancePlayerDataByCharId(8).MarkInfo.Mark);
+        Assert.Equal(0, main.GetDancePlayerDataByCharId(7).MarkInfo.Mark);
+        DanceScene.Clear();
+    }
+
+    // A battle's part won: the winning team's victories count up on the battle screen of everyone on the stage.
+    [Fact]
+    public void BattlePartResultCountsTheWinnersVictory()
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        typeof(BattleModeLogic).GetConstructor(System.Type.EmptyTypes).Invoke(BattleModeLogic.Instance, null);
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        main.DanceMode = EDanceMode.DANCE_MODE_BATTLE;
+        BattleModeLogic.Instance.BtlData = new BtlInputData { vSection = new[] { new BtlSectionInfo { eType = ESectionType.ESectionType_Rest } } };
+        Player.Scene.Run(120);
+        main.ShowPlayingMainUI(true);
+        Player.Scene.Run(20);
+        Assert.True(BattleModeLogic.Instance.InitBattleMode());
+        SCBattleDanceTeamInfoMsg teams = new SCBattleDanceTeamInfoMsg { TeamInfo = new List<BattleDanceTeamInfo> { new BattleDanceTeamInfo { CharId = 7, TeamId = (int)eBtlTeamType.TeamA }, new BattleDanceTeamInfo { CharId = 8, TeamId = (int)eBtlTeamType.TeamB } } };
+        Receive(teams, SCMessageType.SC_BATTLE_DANCE_TEAM_INFO_MSG);
+
+        Receive(new SCBattleDancePartResultInfoMsg { WinTeamId = (int)eBtlTeamType.TeamB, Actions = new Dictionary<long, int>() }, SCMessageType.SC_BATTLE_DANCE_PART_RESULT_INFO_MSG);
+
+        Assert.Equal(1, BattleModeLogic.Instance.GetTeamDataByType(eBtlTeamType.TeamB)._Victory);
+        Assert.Equal(0, BattleModeLogic.Instance.GetTeamDataByType(eBtlTeamType.TeamA)._Victory);
+        main.ShowPlayingMainUI(false);
+        typeof(BattleModeLogic).GetConstructor(System.Type.EmptyTypes).Invoke(BattleModeLogic.Instance, null);
+        DanceScene.Clear();
+    }
+}
