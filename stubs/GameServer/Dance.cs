@@ -295,6 +295,12 @@ namespace GameServer
             }
         }
 
+        // The locked songs the client asks about at sign-in: none unlocked (the stand-in sells no song).
+        static void OnCSQueryMusicLockInfoMsg(Client client, CSQueryMusicLockInfoMsg msg)
+        {
+            client.Send(new SCMusicLockInfoMsg { Data = (msg.Ids ?? new List<short>()).Distinct().ToDictionary(id => id, id => (byte)0) });
+        }
+
         // The lovers' modes' games, one a Game section of the chart in turn: the privity test (privitytest row 1, the
         // first dancer asked its first question, the others its second) and the touch-heart game by clicks (redhearttype 2).
         static SCLoversModeInitMsg LoversGames(List<Client> dancers)
