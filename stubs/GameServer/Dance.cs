@@ -41,6 +41,11 @@ namespace GameServer
         /// <summary>The input sections told over, and this section's inputs, misses and inputs short of a perfect.</summary>
         public int DanceSection;
         public int SectionInputs, SectionMisses, SectionImperfect;
+        /// <summary>What put the player's song on the stage (for a watcher who comes later), when it began, and whether
+        /// the player came to watch it once it had begun.</summary>
+        public List<Thrift.Protocol.TBase> DanceStage;
+        public DateTime DanceBegan;
+        public bool LateWatcher;
         /// <summary>Battle: the player's team (1 or 2) and his mark as the part began.</summary>
         public int BattleTeam;
         public int PartStartMark;
@@ -243,6 +248,7 @@ namespace GameServer
                 player.DanceMark = 0;
                 player.DanceSyncs = 0;
                 player.DanceMarks = null;
+                player.DanceBegan = default;
                 player.DanceEnergy = player.DanceSection = player.SectionInputs = player.SectionMisses = player.SectionImperfect = player.PartStartMark = 0;
 
                 PartnerInfo partner = new PartnerInfo();
@@ -273,26 +279,43 @@ namespace GameServer
                     inputs.InputKeyList.Add(row);
                 }
             }
+            // The lovers' games come first: the prepare's handling builds the games' views from them.
+            List<Thrift.Protocol.TBase> stage = new List<Thrift.Protocol.TBase>();
+            if (msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
+            {
+                stage.Add(LoversGames(dancers));
+            }
+            stage.Add(prepare);
+            if (inputs != null)
+            {
+                stage.Add(inputs);
+            }
+            if (msg.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+            {
+                stage.Add(BattleTeams(dancers));
+                stage.Add(BattleInputs());
+            }
             List<Client> everyone = new List<Client>(dancers);
             everyone.AddRange(watchers);
             foreach (Client c in everyone)
             {
-                // The lovers' games come first: the prepare's handling builds the games' views from them.
-                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
-                {
-                    c.Send(LoversGames(dancers));
-                }
-                c.Send(prepare);
-                if (inputs != null)
-                {
-                    c.Send(inputs);
-                }
-                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
-                {
-                    c.Send(BattleTeams(dancers));
-                    c.Send(BattleInputs());
-                }
+                c.Player.DanceStage = stage;
+                stage.ForEach(c.Send);
             }
+        }
+
+        // A watcher who comes into the room during its song gets its stage; once his client has prepared it, the song's
+        // progress (OnCSPrepareDanceFinishMsg) instead of the show, so that he watches from there on.
+        static partial void WatchDance(Client client, Room room)
+        {
+            Player dancer = room.Seats.FirstOrDefault(p => p != null && p.Dance != null && p.DanceStage != null);
+            if (dancer == null)
+            {
+                return;
+            }
+            client.Player.DanceStage = dancer.DanceStage;
+            client.Player.LateWatcher = true;
+            dancer.DanceStage.ForEach(client.Send);
         }
 
         // The locked songs the client asks about at sign-in: none unlocked (the stand-in sells no song).
@@ -501,11 +524,28 @@ namespace GameServer
 
         static void OnCSPrepareDanceFinishMsg(Client client, CSPrepareDanceFinishMsg msg)
         {
+            // A watcher who came once the song had begun (its show over) goes on from where its first dancer is.
+            Player player = client.Player;
+            Player dancer = player != null && player.LateWatcher && player.Room != null && player.Room.State == RoomState.DANCE
+                ? player.Room.Seats.FirstOrDefault(p => p != null && p.Dance != null && p.DanceBegan != default) : null;
+            if (player != null)
+            {
+                player.LateWatcher = false;
+            }
+            if (dancer != null)
+            {
+                client.Send(new SCSyncDanceProcessMsg { State = RoomState.DANCE, MusicProcess = (long)(DateTime.UtcNow - dancer.DanceBegan).TotalSeconds });
+                return;
+            }
             client.Send(new SCBeginShowMsg());
         }
 
         static void OnCSShowFinishMsg(Client client, CSShowFinishMsg msg)
         {
+            if (client.Player != null)
+            {
+                client.Player.DanceBegan = DateTime.UtcNow;
+            }
             client.Send(new SCStartDanceMsg());
         }
 

@@ -241,7 +241,14 @@ namespace GameServer
             add.MemberInfo = MemberInfo(room, p);
             SendToRoom(room, add, p);
             SyncTeams(room);
+            if (observer && room.State == RoomState.DANCE)
+            {
+                WatchDance(client, room);
+            }
         }
+
+        /// <summary>The dance part puts a watcher who comes during the room's song on its stage (declared here, written there).</summary>
+        static partial void WatchDance(Client client, Room room);
 
         // Takes the player out of his room; the others hear of it, a new leader is named, an empty room closes.
         static void LeaveRoom(Player p)
