@@ -552,7 +552,7 @@ namespace GameServer
         // The client reports each judged input (a report a row of arrows, or the dynamic inputs since the last): each
         // is counted and marked with the traditional mode's points, and the dancer's mark so far, under the report's
         // number, goes to everyone on the stage (the client takes every dancer's by CharId, and its own from the server).
-        // In the lovers' modes a hit fills the heart by a third; a full heart bursts the next rows for the dancer's pair.
+        // In the lovers' modes a hit fills half the heart; a full heart bursts the next rows for the dancer's pair.
         static void OnCSSyncDanceInfoMsg(Client client, CSSyncDanceInfoMsg msg)
         {
             Player player = client.Player;
@@ -617,9 +617,9 @@ namespace GameServer
             }
         }
 
-        /// <summary>The lovers' modes' full heart (SCLoversModeInitMsg.MaxPower) and a hit's energy (three hits fill it).</summary>
+        /// <summary>The lovers' modes' full heart (SCLoversModeInitMsg.MaxPower) and a hit's energy (two hits fill it).</summary>
         const int LoversMaxPower = 100;
-        const int LoversHitEnergy = 35;
+        const int LoversHitEnergy = 50;
 
         // The player's team in his room (its pair in the lovers' modes), 0 out of a room.
         static byte TeamOf(Player player)
