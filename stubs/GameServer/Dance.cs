@@ -431,9 +431,9 @@ namespace GameServer
             return teams;
         }
 
-        // An input section is over (the client's show time or rest begins: period 1 or 2; battle's part). The first of the
-        // song's dancers to tell it brings the stage every dancer's section (all combo: no miss; all perfect), and in battle the part's
-        // winning team by the part's marks (0 when even); the stand-in picks no winner's dance move.
+        // An input section is over (the client's show time or rest begins: period 1 or 2; battle's part). The first of
+        // the song's dancers to tell it brings the stage every dancer's section (all combo: no miss; all perfect), and in
+        // battle the part's winning team by the part's marks (0 when even); the stand-in picks no winner's dance move.
         static void SectionEnded(Player player)
         {
             List<Player> dancers = Players.Where(p => p.Dance == player.Dance).ToList();
