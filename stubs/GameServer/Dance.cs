@@ -36,6 +36,19 @@ namespace GameServer
         public System.Threading.Timer TouchHeartJudge;
         /// <summary>The client's pings since its quick start was held (QuickWaitPinged).</summary>
         public int QuickWaitPings;
+        /// <summary>The lovers' modes: the heart's energy (a burst when full).</summary>
+        public int DanceEnergy;
+        /// <summary>The input sections told over, and this section's inputs, misses and inputs short of a perfect.</summary>
+        public int DanceSection;
+        public int SectionInputs, SectionMisses, SectionImperfect;
+        /// <summary>What put the player's song on the stage (for a watcher who comes later), when it began, and whether
+        /// the player came to watch it once it had begun.</summary>
+        public List<Thrift.Protocol.TBase> DanceStage;
+        public DateTime DanceBegan;
+        public bool LateWatcher;
+        /// <summary>Battle: the player's team (1 or 2) and his mark as the part began.</summary>
+        public int BattleTeam;
+        public int PartStartMark;
     }
 
     public partial class Server
@@ -235,6 +248,8 @@ namespace GameServer
                 player.DanceMark = 0;
                 player.DanceSyncs = 0;
                 player.DanceMarks = null;
+                player.DanceBegan = default;
+                player.DanceEnergy = player.DanceSection = player.SectionInputs = player.SectionMisses = player.SectionImperfect = player.PartStartMark = 0;
 
                 PartnerInfo partner = new PartnerInfo();
                 partner.CharId = player.Info.CharId;
@@ -264,26 +279,49 @@ namespace GameServer
                     inputs.InputKeyList.Add(row);
                 }
             }
+            // The lovers' games come first: the prepare's handling builds the games' views from them.
+            List<Thrift.Protocol.TBase> stage = new List<Thrift.Protocol.TBase>();
+            if (msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
+            {
+                stage.Add(LoversGames(dancers));
+            }
+            stage.Add(prepare);
+            if (inputs != null)
+            {
+                stage.Add(inputs);
+            }
+            if (msg.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+            {
+                stage.Add(BattleTeams(dancers));
+                stage.Add(BattleInputs());
+            }
             List<Client> everyone = new List<Client>(dancers);
             everyone.AddRange(watchers);
             foreach (Client c in everyone)
             {
-                // The lovers' games come first: the prepare's handling builds the games' views from them.
-                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || msg.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
-                {
-                    c.Send(LoversGames(dancers));
-                }
-                c.Send(prepare);
-                if (inputs != null)
-                {
-                    c.Send(inputs);
-                }
-                if (msg.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
-                {
-                    c.Send(BattleTeams(dancers));
-                    c.Send(BattleInputs());
-                }
+                c.Player.DanceStage = stage;
+                stage.ForEach(c.Send);
             }
+        }
+
+        // A watcher who comes into the room during its song gets its stage; once his client has prepared it, the song's
+        // progress (OnCSPrepareDanceFinishMsg) instead of the show, so that he watches from there on.
+        static partial void WatchDance(Client client, Room room)
+        {
+            Player dancer = room.Seats.FirstOrDefault(p => p != null && p.Dance != null && p.DanceStage != null);
+            if (dancer == null)
+            {
+                return;
+            }
+            client.Player.DanceStage = dancer.DanceStage;
+            client.Player.LateWatcher = true;
+            dancer.DanceStage.ForEach(client.Send);
+        }
+
+        // The locked songs the client asks about at sign-in: none unlocked (the stand-in sells no song).
+        static void OnCSQueryMusicLockInfoMsg(Client client, CSQueryMusicLockInfoMsg msg)
+        {
+            client.Send(new SCMusicLockInfoMsg { Data = (msg.Ids ?? new List<short>()).Distinct().ToDictionary(id => id, id => (byte)0) });
         }
 
         // The lovers' modes' games, one a Game section of the chart in turn: the privity test (privitytest row 1, the
@@ -297,7 +335,7 @@ namespace GameServer
                 dancers[i].Player.LoversAnswer = -1;
             }
             LoversGame heart = new LoversGame { GameType = (byte)EAthleticsGameType.TouchHeart, GameId = (short)ETouchHeartType.Click };
-            return new SCLoversModeInitMsg { GameList = new List<LoversGame> { privity, heart }, MaxPower = 100, TouchHeartSendMsgTime = 1000 };
+            return new SCLoversModeInitMsg { GameList = new List<LoversGame> { privity, heart }, MaxPower = LoversMaxPower, TouchHeartSendMsgTime = 1000 };
         }
 
         // A lovers' game's answer: the privity test's once every dancer of the room has answered (the same answer a
@@ -324,11 +362,17 @@ namespace GameServer
                 {
                     answer.AqGameResp.IndexMap[p.Info.CharId] = (byte)p.LoversAnswer;
                     p.LoversAnswer = -1;
+                    p.DanceMark += answer.AqGameResp.Mark;
                 }
             }
             else if (msg.TouchHeartGameReq != null)
             {
+                // How far the heart has moved goes to the partner, whose screen moves his side's heart.
                 player.TouchHeartIndex = msg.TouchHeartGameReq.Index;
+                foreach (Player p in dancers.Where(p => p != player))
+                {
+                    Online(p.Info.CharId)?.Send(new SCSyncTouchHeartProcessMsg { PartenerIndex = (byte)player.TouchHeartIndex });
+                }
                 return;
             }
             else
@@ -348,6 +392,11 @@ namespace GameServer
         static void OnCSDancePeriodMsg(Client client, CSDancePeriodMsg msg)
         {
             Player player = client.Player;
+            if (player != null && player.Dance != null && (msg.Period == 1 || msg.Period == 2))
+            {
+                SectionEnded(player);
+                return;
+            }
             if (player == null || msg.Period != 3 || msg.GameType != (byte)EAthleticsGameType.TouchHeart)
             {
                 return;
@@ -363,21 +412,62 @@ namespace GameServer
                     int moved = player.TouchHeartIndex;
                     EInputResult result = moved >= last ? EInputResult.EInputResult_Perfect : moved * 4 >= last * 3 ? EInputResult.EInputResult_Great : moved * 2 >= last ? EInputResult.EInputResult_Good : EInputResult.EInputResult_Miss;
                     int mark = result == EInputResult.EInputResult_Perfect ? beat.PerfectAward : result == EInputResult.EInputResult_Great ? beat.GreatAward : result == EInputResult.EInputResult_Good ? beat.GoodAward : beat.MissAward;
+                    player.DanceMark += mark;
                     client.Send(new SCLoversGameMsg { GameIndex = msg.Index, TouchHeartGameResp = new LoversTouchHeartGameResp { Result = (byte)result, Mark = mark } });
                 }
             }, null, (int)((beat.ReadyTime + beat.StartTime + beat.MiddleTime + 0.5f) * 1000), System.Threading.Timeout.Infinite);
         }
 
-        // Battle: the dancers in turn to team A and B (two a team at most), each the team's first or second.
+        // Battle: the dancers' teams A and B are their room's teams (two a team at most), each the team's first or second.
         static SCBattleDanceTeamInfoMsg BattleTeams(List<Client> dancers)
         {
             SCBattleDanceTeamInfoMsg teams = new SCBattleDanceTeamInfoMsg();
             teams.TeamInfo = new List<BattleDanceTeamInfo>();
-            for (int i = 0; i < dancers.Count; i++)
+            foreach (Player p in dancers.Select(c => c.Player))
             {
-                teams.TeamInfo.Add(new BattleDanceTeamInfo { CharId = dancers[i].Player.Info.CharId, TeamId = 1 + i % 2, Index = i / 2 });
+                p.BattleTeam = 1 + TeamOf(p);
+                teams.TeamInfo.Add(new BattleDanceTeamInfo { CharId = p.Info.CharId, TeamId = p.BattleTeam, Index = teams.TeamInfo.Count(t => t.TeamId == p.BattleTeam) });
             }
             return teams;
+        }
+
+        // An input section is over (the client's show time or rest begins: period 1 or 2; battle's part). The first of
+        // the song's dancers to tell it brings the stage every dancer's section (all combo: no miss; all perfect), and in
+        // battle the part's winning team by the part's marks (0 when even); the stand-in picks no winner's dance move.
+        static void SectionEnded(Player player)
+        {
+            List<Player> dancers = Players.Where(p => p.Dance == player.Dance).ToList();
+            bool told = dancers.Exists(p => p != player && p.DanceSection > player.DanceSection);
+            player.DanceSection++;
+            if (!told)
+            {
+                SCDanceInputStatusMsg status = new SCDanceInputStatusMsg { StatusMap = new Dictionary<long, byte>() };
+                foreach (Player p in dancers)
+                {
+                    INPUT_RESULT section = p.SectionInputs == 0 || p.SectionMisses > 0 ? INPUT_RESULT.INPUT_RESULT_NORMAL : p.SectionImperfect > 0 ? INPUT_RESULT.INPUT_RESULT_COMBO_ALL : INPUT_RESULT.INPUT_RESULT_PERFECT_ALL;
+                    status.StatusMap[p.Info.CharId] = (byte)section;
+                }
+                SCBattleDancePartResultInfoMsg part = null;
+                if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+                {
+                    int[] sums = { 0, 0, 0 };
+                    foreach (Player p in dancers)
+                    {
+                        sums[p.BattleTeam] += p.DanceMark - p.PartStartMark;
+                        p.PartStartMark = p.DanceMark;
+                    }
+                    part = new SCBattleDancePartResultInfoMsg { WinTeamId = sums[1] > sums[2] ? 1 : sums[2] > sums[1] ? 2 : 0, Actions = new Dictionary<long, int>() };
+                }
+                foreach (Client c in Stage(player))
+                {
+                    c.Send(status);
+                    if (part != null)
+                    {
+                        c.Send(part);
+                    }
+                }
+            }
+            player.SectionInputs = player.SectionMisses = player.SectionImperfect = 0;
         }
 
         // Battle's notes: the chart's two input parts, in each the turn of the teams' first players (group 0) and of
@@ -404,7 +494,7 @@ namespace GameServer
         }
 
         // A battle dancer's judged note: counted as the other modes' inputs, marked as the traditional mode's, and
-        // told to everyone on the stage.
+        // told to everyone on the stage. The first note of a part, or a dancer's finish, ends the part before.
         static void OnCSBattleDanceSyncInfoMsg(Client client, CSBattleDanceSyncInfoMsg msg)
         {
             Player player = client.Player;
@@ -412,12 +502,17 @@ namespace GameServer
             {
                 return;
             }
+            // A note of the next part: the part before is over.
+            while (msg.PartIndex > player.DanceSection)
+            {
+                SectionEnded(player);
+            }
             Count(player, msg.KeyResult);
             player.DanceMark += msg.KeyResult < TraditionalPoints.Length ? TraditionalPoints[msg.KeyResult] : 0;
             SCBattleDanceSyncInfoMsg sync = new SCBattleDanceSyncInfoMsg();
             sync.CharId = player.Info.CharId;
             sync.TotalMark = player.DanceMark;
-            sync.PartMark = player.DanceMark;
+            sync.PartMark = player.DanceMark - player.PartStartMark;
             sync.CurCombo = (short)player.DanceCombo;
             sync.KeyResult = msg.KeyResult;
             foreach (Player p in player.Room != null ? player.Room.Members : new List<Player> { player })
@@ -429,15 +524,35 @@ namespace GameServer
 
         static void OnCSPrepareDanceFinishMsg(Client client, CSPrepareDanceFinishMsg msg)
         {
+            // A watcher who came once the song had begun (its show over) goes on from where its first dancer is.
+            Player player = client.Player;
+            Player dancer = player != null && player.LateWatcher && player.Room != null && player.Room.State == RoomState.DANCE
+                ? player.Room.Seats.FirstOrDefault(p => p != null && p.Dance != null && p.DanceBegan != default) : null;
+            if (player != null)
+            {
+                player.LateWatcher = false;
+            }
+            if (dancer != null)
+            {
+                client.Send(new SCSyncDanceProcessMsg { State = RoomState.DANCE, MusicProcess = (long)(DateTime.UtcNow - dancer.DanceBegan).TotalSeconds });
+                return;
+            }
             client.Send(new SCBeginShowMsg());
         }
 
         static void OnCSShowFinishMsg(Client client, CSShowFinishMsg msg)
         {
+            if (client.Player != null)
+            {
+                client.Player.DanceBegan = DateTime.UtcNow;
+            }
             client.Send(new SCStartDanceMsg());
         }
 
-        // The client reports each judged input; the result counts them.
+        // The client reports each judged input (a report a row of arrows, or the dynamic inputs since the last): each
+        // is counted and marked with the traditional mode's points, and the dancer's mark so far, under the report's
+        // number, goes to everyone on the stage (the client takes every dancer's by CharId, and its own from the server).
+        // In the lovers' modes a hit fills half the heart; a full heart bursts the next rows for the dancer's pair.
         static void OnCSSyncDanceInfoMsg(Client client, CSSyncDanceInfoMsg msg)
         {
             Player player = client.Player;
@@ -445,34 +560,78 @@ namespace GameServer
             {
                 return;
             }
+            List<byte> results = new List<byte>();
             if (msg.TraditionalInput != null)
             {
-                // Each report is answered with the mark so far, under the report's number.
-                byte result = msg.TraditionalInput.Result;
-                Count(player, result);
-                player.DanceMark += result < TraditionalPoints.Length ? TraditionalPoints[result] : 0;
-                DanceSyncMarkInfo mark = new DanceSyncMarkInfo();
-                mark.CharId = player.Info.CharId;
-                mark.Mark = player.DanceMark;
-                mark.KeyResult = result;
-                mark.Combos = (short)player.DanceCombo;
-                mark.Index = player.DanceSyncs++;
-                SCSyncMarkInfoMsg marks = new SCSyncMarkInfoMsg();
-                marks.Marks = new List<DanceSyncMarkInfo> { mark };
-                client.Send(marks);
+                results.Add(msg.TraditionalInput.Result);
             }
             if (msg.LoversTrdInput != null)
             {
-                // The lovers' traditional mode marks on the client (its finish brings the mark); its inputs are counted.
-                Count(player, msg.LoversTrdInput.Result);
+                results.Add(msg.LoversTrdInput.Result);
             }
-            if (msg.DynamicInput != null && msg.DynamicInput.InputInfoList != null)
+            results.AddRange(msg.DynamicInput?.InputInfoList?.Select(i => i.Result) ?? Enumerable.Empty<byte>());
+            results.AddRange(msg.LoversDynInput?.InputInfoList?.Select(i => i.Result) ?? Enumerable.Empty<byte>());
+            if (results.Count == 0)
             {
-                foreach (DynamicInputInfo input in msg.DynamicInput.InputInfoList)
+                return;
+            }
+            bool lovers = player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL || player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC;
+            bool burst = false;
+            foreach (byte result in results)
+            {
+                Count(player, result);
+                player.DanceMark += result < TraditionalPoints.Length ? TraditionalPoints[result] : 0;
+                if (lovers && result > (byte)EInputResult.EInputResult_Miss && (player.DanceEnergy += LoversHitEnergy) >= LoversMaxPower)
                 {
-                    Count(player, input.Result);
+                    burst = true;
                 }
             }
+            DanceSyncMarkInfo mark = new DanceSyncMarkInfo();
+            mark.CharId = player.Info.CharId;
+            mark.Mark = player.DanceMark;
+            mark.KeyResult = results[results.Count - 1];
+            mark.Combos = (short)player.DanceCombo;
+            mark.Index = player.DanceSyncs++;
+            if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL)
+            {
+                mark.LoversTrdSyncMarkInfo = new LoversTrdSyncMarkInfo { TeamId = TeamOf(player), CharId = mark.CharId, KeyResult = mark.KeyResult, Mark = mark.Mark, CurrentEnery = (short)Math.Min(player.DanceEnergy, LoversMaxPower) };
+            }
+            else if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_LOVERS_DYNAMIC)
+            {
+                mark.LoversDynSyncMarkInfo = new LoversDynSyncMarkInfo { CharId = mark.CharId, Mark = mark.Mark, Miss = results.Contains((byte)EInputResult.EInputResult_Miss), CurrentEnery = Math.Min(player.DanceEnergy, LoversMaxPower) };
+            }
+            SCSyncMarkInfoMsg marks = new SCSyncMarkInfoMsg();
+            marks.Marks = new List<DanceSyncMarkInfo> { mark };
+            foreach (Client c in Stage(player))
+            {
+                c.Send(marks);
+            }
+            if (burst)
+            {
+                player.DanceEnergy = 0;
+                SCDanceBurstMsg rows = new SCDanceBurstMsg { BeginNodeIndex = player.DanceSyncs + 1, EndNodeIndex = player.DanceSyncs + 3 };
+                foreach (Player p in Players.Where(p => p.Dance == player.Dance && TeamOf(p) == TeamOf(player)))
+                {
+                    Online(p.Info.CharId)?.Send(rows);
+                }
+            }
+        }
+
+        /// <summary>The lovers' modes' full heart (SCLoversModeInitMsg.MaxPower) and a hit's energy (two hits fill it).</summary>
+        const int LoversMaxPower = 100;
+        const int LoversHitEnergy = 50;
+
+        // The player's team in his room (its pair in the lovers' modes), 0 out of a room.
+        static byte TeamOf(Player player)
+        {
+            return player.Room != null ? player.Room.TeamOf(player) : (byte)0;
+        }
+
+        // Everyone on the player's stage: his room's dancers and watchers during its song, else the dancers of his song.
+        static List<Client> Stage(Player player)
+        {
+            IEnumerable<Player> on = player.Room != null && player.Room.State == RoomState.DANCE ? player.Room.Members : Players.Where(p => p.Dance == player.Dance);
+            return on.Select(p => Online(p.Info.CharId)).Where(c => c != null).ToList();
         }
 
         static void Count(Player player, byte result)
@@ -482,6 +641,9 @@ namespace GameServer
                 return;
             }
             player.DanceResults[result]++;
+            player.SectionInputs++;
+            player.SectionMisses += result <= (byte)EInputResult.EInputResult_Miss ? 1 : 0;
+            player.SectionImperfect += result < (byte)EInputResult.EInputResult_Perfect ? 1 : 0;
             player.DanceCombo = result > (byte)EInputResult.EInputResult_Miss ? player.DanceCombo + 1 : 0;
             player.DanceMaxCombo = Math.Max(player.DanceMaxCombo, player.DanceCombo);
             player.DancePerfectCombo = result >= (byte)EInputResult.EInputResult_Perfect ? player.DancePerfectCombo + 1 : 0;
@@ -528,6 +690,10 @@ namespace GameServer
             mark.MasterPerfectRate = (short)(inputs > 0 ? counts[(int)EInputResult.EInputResult_MasterPerfect] * 10000 / inputs : 0);
             player.DanceMarks = mark;
             SongScored(player, player.Dance, mark.Mark);
+            if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
+            {
+                SectionEnded(player);
+            }
 
             Room room = player.Room;
             if (room == null || room.State != RoomState.DANCE)
@@ -631,6 +797,12 @@ namespace GameServer
                 stars.IntCounterList = AddCounter(player.Info.IntCounterList ?? (player.Info.IntCounterList = new List<int>()), ChapterStars, result.TotalStars);
                 client.Send(stars);
             }
+            if (danced)
+            {
+                // The dancer's place on the song's board (the result shows it as No.N).
+                Dictionary<Player, int> board = SongMarks[(player.Dance.SongId, player.Dance.Mode, player.Dance.SongLevel)];
+                client.Send(new SCUpdateMusicRankInfoMsg { CurretRank = (short)(1 + board.Values.Count(m => m > board.GetValueOrDefault(player))) });
+            }
             client.Send(result);
             if (!danced)
             {
@@ -682,10 +854,10 @@ namespace GameServer
             for (int team = 1; team <= 2; team++)
             {
                 BattleTeamResult result = new BattleTeamResult { TeamId = team, Data = new List<BattleTeamMemberInfo>() };
-                for (int i = team - 1; i < dancers.Count; i += 2)
+                foreach (Player p in dancers.Where(p => p.BattleTeam == team))
                 {
-                    DanceMarkInfo mark = marks.Find(m => m.Name == dancers[i].Info.Name);
-                    result.Data.Add(new BattleTeamMemberInfo { CharId = dancers[i].Info.CharId, Score = mark.Mark });
+                    DanceMarkInfo mark = marks.Find(m => m.Name == p.Info.Name);
+                    result.Data.Add(new BattleTeamMemberInfo { CharId = p.Info.CharId, Score = mark.Mark });
                     result.Grade = Math.Max(result.Grade, mark.Grade);
                 }
                 info.Teams.Add(result);
