@@ -724,6 +724,7 @@ namespace GameServer
         static void ActSongDanced(Client client, List<DanceMarkInfo> marks)
         {
             Player player = client.Player;
+            int[] before = Array.ConvertAll(ActGMActivities, row => ActGMDone(player, (short)row[0]));
             if (player.ActSongDay != DateTime.Today)
             {
                 player.ActSongDay = DateTime.Today;
@@ -731,6 +732,16 @@ namespace GameServer
             }
             player.ActSongsToday++;
             player.ActBestPerfects = Math.Max(player.ActBestPerfects, player.DanceMarks.PerfectCount);
+            // A GM activity that this song brings to its goal marks the activities' tab (the client's SCActivityUpdateMsg).
+            for (int i = 0; i < ActGMActivities.Length; i++)
+            {
+                int goal = (int)ActGMActivities[i][3];
+                if (before[i] < goal && ActGMDone(player, (short)ActGMActivities[i][0]) >= goal)
+                {
+                    client.Send(new SCActivityUpdateMsg { TypeList = new List<GMActivityType> { GMActivityType.DANCECOMPETION } });
+                    break;
+                }
+            }
 
             List<Player> partners = marks.ConvertAll(m => FindPlayer(m.Name)).FindAll(p => p != null && p != player);
             bool withFriend = player.Room != null && partners.Exists(p => AreFriends(player, p));
