@@ -166,13 +166,13 @@ namespace GameServer
             card.GuildId = player.Info.GuildId;
             card.GuildName = player.Info.GuildName ?? string.Empty;
             card.Online = Online(player.Info.CharId) != null;
-            // The popularity the player's songs raised (Dance.cs) and the player's look.
+            // The popularity the player's songs raised (Dance.cs) and the player's look (with what the player wears).
             card.PopularityTotal = player.Info.PopularityTotal;
             card.PopularityLevel = player.Info.PopularityLevel;
             card.ModelId = player.Info.ModelId;
             card.SkinColor = player.Info.SkinColor;
             card.Stature = player.Info.Stature;
-            card.AvatarList = new List<AvatarInfo>();
+            card.AvatarList = player.Body.ConvertAll(b => new AvatarInfo { TemplateId = b.TemplateId, DiyAreas = b.DiyAreas });
             card.VipAvatarList = new List<AvatarInfo>();
             card.Copy(player.Card);
             return card;
