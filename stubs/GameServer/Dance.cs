@@ -515,9 +515,9 @@ namespace GameServer
             sync.PartMark = player.DanceMark - player.PartStartMark;
             sync.CurCombo = (short)player.DanceCombo;
             sync.KeyResult = msg.KeyResult;
-            foreach (Player p in player.Room != null ? player.Room.Members : new List<Player> { player })
+            foreach (Client c in Stage(player))
             {
-                Online(p.Info.CharId)?.Send(sync);
+                c.Send(sync);
             }
             player.DanceSyncs++;
         }

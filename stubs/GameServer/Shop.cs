@@ -847,7 +847,11 @@ namespace GameServer
 
         // The VIP liveness tasks' prizes (by the activitytask row's ID) and the red member's opening gift: the stand-in's own.
         static readonly Dictionary<int, int[]> LivenessGifts = new Dictionary<int, int[]> { { 1, new[] { 60103, 2 } }, { 2, new[] { 60102, 3 } } };
-        static readonly int[] RedMemberGift = { 10104, 1 };
+
+        static List<ItemPrize> RedMemberGift()
+        {
+            return new List<ItemPrize> { new ItemPrize { ItemId = 10104, Count = 1, ValidTimeType = (byte)EShopBuyTime.Forever } };
+        }
 
         static SCVipPrizeInfoMsg LivenessPrize(int id)
         {
@@ -886,8 +890,7 @@ namespace GameServer
 
         static void OnCSVipQueryRedPrizeMsg(Client client, CSVipQueryRedPrizeMsg msg)
         {
-            ItemPrize gift = new ItemPrize { ItemId = RedMemberGift[0], Count = RedMemberGift[1], ValidTimeType = (byte)EShopBuyTime.Forever };
-            client.Send(new SCVipQueryRedPrizeMsg { ItemPrizeList = new List<ItemPrize> { gift }, NumberPrizeList = new List<NumberPrize>() });
+            client.Send(new SCVipQueryRedPrizeMsg { ItemPrizeList = RedMemberGift(), NumberPrizeList = new List<NumberPrize>() });
         }
 
         // The opening gift goes to a player who has been a red member, once: the user flag basecfg MemberCfg names marks it
@@ -902,7 +905,7 @@ namespace GameServer
             }
             SetFlag(player, cfg.RedMemberOpenAwardFlag);
             client.Send(new SCUpdateCharPropertyMsg { Flags = player.Info.Flags });
-            GivePrizes(client, new List<NumberPrize>(), new List<ItemPrize> { new ItemPrize { ItemId = RedMemberGift[0], Count = RedMemberGift[1] } });
+            GivePrizes(client, new List<NumberPrize>(), RedMemberGift());
         }
 
         // ---------------- the score mall ----------------

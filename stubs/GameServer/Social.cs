@@ -261,9 +261,10 @@ namespace GameServer
                 // and the room each one is in (the friend list's room button)
                 foreach (long id in answer.OnlineFriendCharIdList)
                 {
-                    if (FindPlayer(id).Room != null)
+                    Room room = FindPlayer(id).Room;
+                    if (room != null)
                     {
-                        answer.OnlineFriendRomeIdList[id] = FindPlayer(id).Room.Id;
+                        answer.OnlineFriendRomeIdList[id] = room.Id;
                     }
                 }
             }
