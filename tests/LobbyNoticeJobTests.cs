@@ -43,15 +43,16 @@ public class LobbyNoticeJobTests
                     player.BeginErrorReadLine();
                     player.StandardInput.Write("frames 250\nclick " + Login + "Panel/Grid/ServerBase(Clone)0000/ServerName0\nclick " + Login + "LoginButton\nframes 100\n" +
                         "type " + Create + "InputName Dora\nclick " + Create + "StartButton\nframes 200\n" +
-                        // the day's sign-in comes up over the lobby at the first login, then the activity notice, each closed; or the
-                        // notice alone, when it came before the lobby was built
-                        "click " + Close + "\nframes 60\nclick " + Close + "\nframes 60\nscreen\nquit\n");
+                        // the day's sign-in comes up over the lobby at the first login (the server has no activity notice), closed
+                        "screen\nclick " + Close + "\nframes 60\nscreen\nquit\n");
                     player.StandardInput.Close();
                     screen = player.StandardOutput.ReadToEnd();
                     player.WaitForExit();
                 }
 
-                Assert.Contains("GameMain(Clone)", screen);
+                int signIn = screen.IndexOf("ActiveSignIn(Clone)", StringComparison.Ordinal);
+                Assert.True(signIn >= 0);
+                Assert.Contains("GameMain(Clone)", screen.Substring(signIn));
                 int notice = screen.IndexOf("GameNotice", StringComparison.Ordinal);
                 Assert.True(notice >= 0);
                 Assert.Contains("Label \"Doors open at nine\"", screen.Substring(notice));

@@ -53,12 +53,19 @@ namespace GameServer
             { "EGGS", new[] { 61007, 1, 61010, 2 } },
         };
 
+        // The operators' notice, GAME_ACTIVITY_NOTICE "version|title|content"; unset, there is none and the query gets no
+        // answer, so the client hides the notice's tab and the lobby opens the day's sign-in.
         static void OnCSQueryActivityNoticeMsg(Client client, CSQueryActivityNoticeMsg msg)
         {
+            string[] notice = (Environment.GetEnvironmentVariable("GAME_ACTIVITY_NOTICE") ?? "").Split('|');
+            if (notice.Length < 3)
+            {
+                return;
+            }
             SCActivityNoticeMsg answer = new SCActivityNoticeMsg();
-            answer.Title = "Winter dance week";
-            answer.Content = "Sign in every day this week and draw the lottery for a winter coat.";
-            answer.Version = 1;
+            answer.Version = long.Parse(notice[0]);
+            answer.Title = notice[1];
+            answer.Content = notice[2];
             answer.Notices = new List<GameNotice>();
             client.Send(answer);
         }
