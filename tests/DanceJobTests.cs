@@ -35,7 +35,7 @@ public class DanceJobTests
 
     static readonly MethodInfo ProcessMsg = typeof(ClientNetwork).GetMethod("ProcessMsg", BindingFlags.NonPublic | BindingFlags.Instance);
 
-    static void Receive(Thrift.Protocol.TBase msg, short type)
+    internal static void Receive(Thrift.Protocol.TBase msg, short type)
     {
         GameObject net = GameObject.Find("/CommonScript/ClientNetwork");
         ProcessMsg.Invoke(net.GetComponent<ClientNetwork>(), new object[] { new ThriftSCMessage(type, msg) });

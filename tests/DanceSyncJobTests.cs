@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
-using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
@@ -8,14 +6,6 @@ using ZenmeTec;
 // to everyone on the stage, and each client takes every dancer's by CharId.
 public class DanceSyncJobTests
 {
-    static readonly MethodInfo ProcessMsg = typeof(ClientNetwork).GetMethod("ProcessMsg", BindingFlags.NonPublic | BindingFlags.Instance);
-
-    static void Receive(Thrift.Protocol.TBase msg, short type)
-    {
-        GameObject net = GameObject.Find("/CommonScript/ClientNetwork");
-        ProcessMsg.Invoke(net.GetComponent<ClientNetwork>(), new object[] { new ThriftSCMessage(type, msg) });
-    }
-
     // The host's screen during a traditional and a lovers' traditional song: the guest's reported marks are the guest's.
     [Theory]
     [InlineData(EDanceMode.DANCE_MODE_TRADITIONAL)]
@@ -32,7 +22,7 @@ public class DanceSyncJobTests
 
         DanceSyncMarkInfo mark = new DanceSyncMarkInfo { CharId = 8, Mark = 1900, KeyResult = (byte)EInputResult.EInputResult_Perfect };
         mark.LoversTrdSyncMarkInfo = new LoversTrdSyncMarkInfo { CharId = 8, Mark = 1900, KeyResult = mark.KeyResult, CurrentEnery = 35 };
-        Receive(new SCSyncMarkInfoMsg { Marks = new List<DanceSyncMarkInfo> { mark } }, SCMessageType.SC_SYNC_MARK_INFO_MSG);
+        DanceJobTests.Receive(new SCSyncMarkInfoMsg { Marks = new List<DanceSyncMarkInfo> { mark } }, SCMessageType.SC_SYNC_MARK_INFO_MSG);
 
         Assert.Equal(1900, main.GetDancePlayerDataByCharId(8).MarkInfo.Mark);
         Assert.Equal(0, main.GetDancePlayerDataByCharId(7).MarkInfo.Mark);
@@ -55,9 +45,9 @@ public class DanceSyncJobTests
         Player.Scene.Run(20);
         Assert.True(BattleModeLogic.Instance.InitBattleMode());
         SCBattleDanceTeamInfoMsg teams = new SCBattleDanceTeamInfoMsg { TeamInfo = new List<BattleDanceTeamInfo> { new BattleDanceTeamInfo { CharId = 7, TeamId = (int)eBtlTeamType.TeamA }, new BattleDanceTeamInfo { CharId = 8, TeamId = (int)eBtlTeamType.TeamB } } };
-        Receive(teams, SCMessageType.SC_BATTLE_DANCE_TEAM_INFO_MSG);
+        DanceJobTests.Receive(teams, SCMessageType.SC_BATTLE_DANCE_TEAM_INFO_MSG);
 
-        Receive(new SCBattleDancePartResultInfoMsg { WinTeamId = (int)eBtlTeamType.TeamB, Actions = new Dictionary<long, int>() }, SCMessageType.SC_BATTLE_DANCE_PART_RESULT_INFO_MSG);
+        DanceJobTests.Receive(new SCBattleDancePartResultInfoMsg { WinTeamId = (int)eBtlTeamType.TeamB, Actions = new Dictionary<long, int>() }, SCMessageType.SC_BATTLE_DANCE_PART_RESULT_INFO_MSG);
 
         Assert.Equal(1, BattleModeLogic.Instance.GetTeamDataByType(eBtlTeamType.TeamB)._Victory);
         Assert.Equal(0, BattleModeLogic.Instance.GetTeamDataByType(eBtlTeamType.TeamA)._Victory);

@@ -9,7 +9,6 @@ using ZenmeTec;
 public class LoversJobTests
 {
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
-    static readonly System.Reflection.FieldInfo Switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
     // The lover screen's Pose opens the poses (socialanimation rows); a pose clicked and confirmed is asked of the server
     // for the pair.
@@ -18,10 +17,10 @@ public class LoversJobTests
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        object saved = Switches.GetValue(ServerInfoMgr.Instance);
+        object saved = RelationsJobTests.Switches.GetValue(ServerInfoMgr.Instance);
         try
         {
-            Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover);
+            RelationsJobTests.Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover);
             PlayerChatTests.SignIn(listener);
             SocialAnimationArray poses = new SocialAnimationArray();
             poses.VSocialAnimation = new List<SocialAnimation> { new SocialAnimation { Id = 2, LeftAnimation = 3, RightAnimation = 4 } };
@@ -49,7 +48,7 @@ public class LoversJobTests
         }
         finally
         {
-            Switches.SetValue(ServerInfoMgr.Instance, saved);
+            RelationsJobTests.Switches.SetValue(ServerInfoMgr.Instance, saved);
             MatchRoomTests.Loader().ParseThriftSocialAnimation(TestDataLoader.Bytes(new SocialAnimationArray { VSocialAnimation = new List<SocialAnimation>() }));
             PlayerChatTests.SignOut(listener);
         }
@@ -62,11 +61,11 @@ public class LoversJobTests
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        object saved = Switches.GetValue(ServerInfoMgr.Instance);
+        object saved = RelationsJobTests.Switches.GetValue(ServerInfoMgr.Instance);
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover | 1L << (int)ESystemSwitch.CloseFriend);
+            RelationsJobTests.Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover | 1L << (int)ESystemSwitch.CloseFriend);
             ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
             BusinessCardMgr.Instance.ShowBusinessCard(8L);
             Assert.Equal(8, MatchRoomTests.Read<CSShowBusinessCardInfoMsg>(server).FriendCharId);
@@ -88,7 +87,7 @@ public class LoversJobTests
         }
         finally
         {
-            Switches.SetValue(ServerInfoMgr.Instance, saved);
+            RelationsJobTests.Switches.SetValue(ServerInfoMgr.Instance, saved);
             GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.LoverUI);
             BusinessCardMgr.Instance.CloseUI();
             ClientLoginTests.Frames(5);

@@ -32,7 +32,7 @@ public class RelationsJobTests
     }
 
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
-    static readonly System.Reflection.FieldInfo Switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+    internal static readonly System.Reflection.FieldInfo Switches = typeof(ServerInfoMgr).GetField("m_nSystemSwitch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
     // The lobby that the sign-in leads to replaces the screens open then: it comes first.
     internal static void ToLobby()
