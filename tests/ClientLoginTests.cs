@@ -181,7 +181,13 @@ public class ClientLoginTests
             serve.Start();
             ClientLogin login = BuildScene();
             login.OnStartLoginClick(ClientLogin.LoginType.LOGIN_TYPE_NORMAL, "dancer", "secret");
-            RunUntil(() => ClientLogin.GameServerLst.Count == 1 && login.CanClickLogin());
+            // The answer is read on the request's thread, under the login lock, and marked received after the list is
+            // filled; the screen offers the lines once the frames after it have passed that mark.
+            RunUntil(() => ClientLogin.GameServerLst.Count == 1);
+            lock (typeof(ClientLogin).GetField("_LoginLock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))
+            {
+            }
+            RunUntil(login.CanClickLogin);
 
             login.SelectServerLogin("Local", "Line 1", "11");
 
