@@ -143,21 +143,24 @@ public class ConfigUpdate
         return szURL;
     }
 
+    // GAME_SOUND_UPLOAD_URL points this server at this machine; unset, the build's own host.
     public string MergeSoundUploadURL(string szServerId)
     {
-        string szURL = m_szSoundUploadURLBegin + szServerId + m_szUploadURLEnd;
+        string szURL = Environment.GetEnvironmentVariable("GAME_SOUND_UPLOAD_URL") ?? m_szSoundUploadURLBegin + szServerId + m_szUploadURLEnd;
         return szURL;
     }
 
+    // GAME_PICTURE_UPLOAD_URL points this server at this machine; unset, the build's own host.
     public string MergePictureUploadURL(string szServerId)
     {
-        string szURL = m_szPicUploadURLBegin + szServerId + m_szUploadURLEnd;
+        string szURL = Environment.GetEnvironmentVariable("GAME_PICTURE_UPLOAD_URL") ?? m_szPicUploadURLBegin + szServerId + m_szUploadURLEnd;
         return szURL;
     }
 
+    // GAME_SOUND_URL points this server at this machine; unset, the build's own host.
     public string MergeSoundDownloadURL(string szServerId)
     {
-        string szURL = m_szSoundDownloadURLBegin + szServerId + m_szDownloadURLEnd;
+        string szURL = Environment.GetEnvironmentVariable("GAME_SOUND_URL") ?? m_szSoundDownloadURLBegin + szServerId + m_szDownloadURLEnd;
         return szURL;
     }
 

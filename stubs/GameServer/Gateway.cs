@@ -1,5 +1,6 @@
 // Stands in for the login gateway: serves /login_gateway/gateway/region_list_v3.json over HTTP on
-// 127.0.0.1, one region whose line and login server are this game server stand-in.
+// 127.0.0.1, one region whose line and login server are this game server stand-in. The same port serves
+// the players' uploaded pictures and voice clips (Uploads).
 using System;
 using System.Net;
 using System.Text;
@@ -22,6 +23,10 @@ namespace GameServer
                 while (true)
                 {
                     HttpListenerContext context = http.GetContext();
+                    if (Uploads.Serve(context))
+                    {
+                        continue;
+                    }
                     bool known = context.Request.Url.AbsolutePath == "/login_gateway/gateway/region_list_v3.json";
                     Console.WriteLine("gateway: " + context.Request.Url.AbsolutePath);
                     byte[] answer = Encoding.UTF8.GetBytes(known ? regions : "");
