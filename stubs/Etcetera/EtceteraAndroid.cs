@@ -1,7 +1,8 @@
 // Stands in for the Prime31-style Etcetera plug-in's Android calls. This machine has no photo
 // album, camera or location service: the prompts report a cancelled choice through
-// EtceteraAndroidManager, and location updates report a failure through CoreLocationManager. The
-// image calls work on files at the given path.
+// EtceteraAndroidManager. Location updates report through CoreLocationManager the position that
+// GAME_LOCATION gives (CoreLocationManager.cs); unset, a failure. The image calls work on files at
+// the given path.
 using System.IO;
 using UnityEngine;
 
@@ -41,7 +42,7 @@ public class EtceteraAndroid
 
     public static void startUpdatingLocation()
     {
-        CoreLocationManager.LocationFailed(false);
+        CoreLocationManager.ReportLocation();
     }
 
     public static void stopUpdatingLocation()
