@@ -29,7 +29,7 @@ public class FriendsJobTests
         MatchRoomTests.Loader().ParseThriftPlayerTag(TestDataLoader.Bytes(tags));
     }
 
-    static void OnFriendScreen(TcpListener listener, EFriendUIPage page)
+    internal static void OnFriendScreen(TcpListener listener, EFriendUIPage page)
     {
         PlayerChatTests.SignIn(listener);
         RelationsJobTests.ToLobby();

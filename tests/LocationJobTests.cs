@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
 public class LocationJobTests
 {
+    const string Search = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/FriendMain(Clone)/MainUI/SearchPanel/";
+
     // The player's own open card, as the server sends it after the sign-in, starts the location service (GAME_LOCATION
     // here); the place it finds goes to the server with its position, for the cards and the nearby search.
     [Fact]
@@ -30,6 +34,40 @@ public class LocationJobTests
         finally
         {
             Environment.SetEnvironmentVariable("GAME_LOCATION", null);
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    // Nearby's list, pulled up past its end and let go, asks for the next page (LoadingTip), which takes the list's place.
+    [Fact]
+    public void NearbyListPulledPastItsEndAsksForTheNextPage()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            FriendsJobTests.OnFriendScreen(listener, EFriendUIPage.Search);
+            UICamera.Click(GameObject.Find(Search + "NearButton"));
+            CSNearQueryCharacterMsg first = PlayerChatTests.Expect<CSNearQueryCharacterMsg>();
+            Assert.Equal(0, first.StartIndex);
+            List<BusinessCardInfo> page = new List<BusinessCardInfo>();
+            for (int i = 1; i <= first.PageSize; i++)
+            {
+                page.Add(new BusinessCardInfo { CharId = 100 + i, Name = "Near" + i, HeadIconId = "1" });
+            }
+            PlayerChatTests.Receive(SCMessageType.SC_NEAR_CHARACTER_MSG, new SCNearCharacterMsg { CharInfos = page }, () => GameObject.Find(Search + "DragPanel/Offset/0001") != null);
+
+            UIDraggablePanel list = GameObject.Find(Search + "DragPanel").GetComponent<UIDraggablePanel>();
+            list.Press(true);
+            list.Drag(new Vector2(0, 100 * first.PageSize));
+            ClientLoginTests.Frames(2);
+            list.Press(false);
+            CSNearQueryCharacterMsg next = PlayerChatTests.Expect<CSNearQueryCharacterMsg>();
+            Assert.Equal(first.PageSize, next.StartIndex);
+            Assert.Equal(first.PageSize, next.PageSize);
+        }
+        finally
+        {
             PlayerChatTests.SignOut(listener);
         }
     }
