@@ -6,6 +6,7 @@ using Xunit;
 public class ActivityNoticeJobTests
 {
     // The notice's box, ticked, is kept when the notice closes, so that the next lobby opens the day's sign-in instead of it.
+    // The notice opens over the lobby (which replaces the screens open before it) with its box unticked, as on a new install.
     [Fact]
     public void TickingTheNoticesBoxKeepsTheNoticeFromOpeningAgain()
     {
@@ -13,7 +14,9 @@ public class ActivityNoticeJobTests
         listener.Start();
         try
         {
-            MatchRoomTests.SignIn(listener);
+            MatchRoomTests.SignIn(listener, true);
+            RelationsJobTests.ToLobby();
+            NoticeLogic.Instance.Switch = true;
             GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.ACTIVE_NOTICE, GUIBase.EUIShowType.PopChild);
             const string Box = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/ActiveNotice(Clone)/Main/Checkbox";
             ClientLoginTests.RunUntil(() => GameObject.Find(Box) != null);

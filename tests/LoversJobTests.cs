@@ -64,9 +64,11 @@ public class LoversJobTests
         object saved = RelationsJobTests.Switches.GetValue(ServerInfoMgr.Instance);
         try
         {
-            Socket server = MatchRoomTests.SignIn(listener);
+            Socket server = MatchRoomTests.SignIn(listener, true);
             RelationsJobTests.Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover | 1L << (int)ESystemSwitch.CloseFriend);
-            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
+            // The sign-in asks for the player's own lover, then for the player's own card; the card is opened over the lobby.
+            Assert.Equal(7, MatchRoomTests.Read<CSShowBusinessCardInfoMsg>(server).FriendCharId);
+            RelationsJobTests.ToLobby();
             BusinessCardMgr.Instance.ShowBusinessCard(8L);
             Assert.Equal(8, MatchRoomTests.Read<CSShowBusinessCardInfoMsg>(server).FriendCharId);
             BusinessCardInfo card = new BusinessCardInfo { CharId = 8, Name = "Other", Level = 1, HeadIconId = "0", VipDecalIds = new Dictionary<byte, int>() };

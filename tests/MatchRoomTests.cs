@@ -31,13 +31,16 @@ public class MatchRoomTests
         Assert.Equal(0, room.IsLock);
     }
 
-    // The game's whole first scene, signed in as player 7 ("Dancer") against a server on this machine;
-    // the singletons built before this scene (MatchRoom, Bag, StageMgr) are pointed at its objects. Returns the server's side.
-    internal static Socket SignIn(TcpListener listener)
+    // The game's whole first scene, signed in as player 7 ("Dancer") against a server on this machine (with bothLoads, once
+    // the second table load is done too, as the login button waits for it: the login reads the saved chat contacts with
+    // its chat options); the singletons built before this scene (MatchRoom, Bag, StageMgr) are pointed at its objects.
+    // Returns the server's side.
+    internal static Socket SignIn(TcpListener listener, bool bothLoads = false)
     {
         DanceScene.Build(new ScoreOption());
         s_Received.Clear();
-        ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsFirstDataLoad);
+        ClientDataLoader loader = GlobalScriptInstanceMgr.Instance._DataLoader;
+        ClientLoginTests.RunUntil(() => bothLoads ? loader.IsSecondDataLoad() : loader.IsFirstDataLoad());
         Socket server = ClientLoginTests.LoginTo(GameObject.Find("/CommonScript/ClientNetwork").GetComponent<ClientLogin>(), listener);
         Tables();
         SCUserInfoMsg info = new SCUserInfoMsg();
