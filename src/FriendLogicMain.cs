@@ -23,6 +23,7 @@ public class FriendLogicMain
     private HashSet<long> friendCharIds = new HashSet<long>();
     private Dictionary<EFriendType, List<FriendInfo>> friendLists = new Dictionary<EFriendType, List<FriendInfo>>();
     private List<FriendVoiceMsg> voiceMsgs = new List<FriendVoiceMsg>();
+    public List<FriendVoiceMsg> VoiceMsgs { get { return voiceMsgs; } }
     private bool voiceCacheLoaded = false;
     private bool friendListQueried = false;
     private EFriendUIPage openPage = EFriendUIPage.Friend;
@@ -451,6 +452,10 @@ public class FriendLogicMain
         }
         voiceMsgs.Sort(FriendVoiceMsg.CompareDate);
         RefreshVoiceUnreadTip();
+        if (null != FriendUI && FriendUI.VoiceMailBoxVisible)
+        {
+            FriendUI.voiceMailBoxPanel.Refresh();
+        }
     }
 
     // 录音结束：发给语音信箱当前的好友

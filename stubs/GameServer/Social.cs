@@ -366,13 +366,6 @@ namespace GameServer
             client.Send(answer);
         }
 
-        // The voice mailbox's conversations, asked at sign-in: no voice mail reaches this stand-in (recording needs a phone's
-        // microphone), so none.
-        static void OnCSQueryConversationListMsg(Client client, CSQueryConversationListMsg msg)
-        {
-            client.Send(new SCConversationListMsg { ConIds = new List<long>() });
-        }
-
         /// <summary>A tip the client shows (message text 1000 + id), with its arguments.</summary>
         static void SystemTip(Client client, MESSAGE_ID id, params string[] args)
         {

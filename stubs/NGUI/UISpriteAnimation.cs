@@ -1,6 +1,6 @@
 // Stands in for NGUI: UISpriteAnimation, steps the sprite on the same object through the atlas
 // sprites whose names start with namePrefix (in name order), at framesPerSecond, once or looping;
-// callback is called when a single run ends.
+// callback is called at the end of each run.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -39,6 +39,7 @@ public class UISpriteAnimation : MonoBehaviour
                     if (loop)
                     {
                         mIndex = 0;
+                        if (callback != null) callback();
                     }
                     else
                     {

@@ -10,7 +10,7 @@ namespace Player
     public static class Program
     {
         const string Help =
-            "commands: frames N | click PATH | type PATH TEXT | copy TEXT | screen | quit";
+            "commands: frames N | click PATH | press PATH | release PATH | type PATH TEXT | copy TEXT | screen | quit";
 
         public static int Main(string[] args)
         {
@@ -73,6 +73,11 @@ namespace Player
                     {
                         return "not clickable: " + rest + "\n";
                     }
+                    Scene.Run(1);
+                    return "";
+                case "press":
+                case "release":
+                    UICamera.Press(Find(rest), words[0] == "press");
                     Scene.Run(1);
                     return "";
                 case "type":

@@ -8,7 +8,8 @@
 //   UNITY_STREAMING_ASSETS_PATH  streamingAssetsPath (default <dataPath>/StreamingAssets)
 //   UNITY_PERSISTENT_DATA_PATH   persistentDataPath (default <local app data>/Game)
 //   UNITY_TEMPORARY_CACHE_PATH   temporaryCachePath (default <temp>/Game)
-// OpenURL opens nothing: the URLs are recorded in OpenedURLs; Quit sets QuitRequested for the host.
+// The phone's user has allowed the camera and microphone (HasUserAuthorization). OpenURL opens
+// nothing: the URLs are recorded in OpenedURLs; Quit sets QuitRequested for the host.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -125,7 +126,7 @@ namespace UnityEngine
         // No camera or microphone is here: nothing is ever authorized.
         public static bool HasUserAuthorization(UserAuthorization mode)
         {
-            return false;
+            return true;
         }
 
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode)
