@@ -11,7 +11,7 @@ public class FriendsJobTests
     const string Friends = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/FriendMain(Clone)/MainUI/";
 
     // The friend and chat screens go (their handlers of later tests' events with them), then the sign-in.
-    static void SignOut(TcpListener listener)
+    internal static void SignOut(TcpListener listener)
     {
         GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.FRIENDMAIN);
         GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.CHAT);
@@ -29,7 +29,7 @@ public class FriendsJobTests
         MatchRoomTests.Loader().ParseThriftPlayerTag(TestDataLoader.Bytes(tags));
     }
 
-    static void OnFriendScreen(TcpListener listener, EFriendUIPage page)
+    internal static void OnFriendScreen(TcpListener listener, EFriendUIPage page)
     {
         PlayerChatTests.SignIn(listener);
         RelationsJobTests.ToLobby();

@@ -1106,6 +1106,7 @@ namespace GameServer
             if (saved.__isset.birthday) card.Birthday = saved.Birthday;
             if (saved.__isset.constellationId) card.ConstellationId = saved.ConstellationId;
             if (saved.__isset.moodMessage) card.MoodMessage = saved.MoodMessage;
+            if (saved.__isset.moodMessageByVoice) card.MoodMessageByVoice = saved.MoodMessageByVoice;
             if (saved.__isset.height) card.Height = saved.Height;
             if (saved.__isset.weight) card.Weight = saved.Weight;
             if (saved.__isset.open) card.Open = saved.Open;
