@@ -22,7 +22,7 @@ namespace GameServer
         public HashSet<Player> Invited = new HashSet<Player>();
     }
 
-    /// <summary>Two players as close friends or lovers: what each calls the other and each one's mood words.</summary>
+    /// <summary>Two players as close friends or lovers: what each calls the other and each one's mood words and voice message.</summary>
     public class Relation
     {
         public Player A;
@@ -34,6 +34,7 @@ namespace GameServer
         public Dictionary<Player, int> Rings = new Dictionary<Player, int>();
         public Dictionary<Player, string> Names = new Dictionary<Player, string>();
         public Dictionary<Player, string> Moods = new Dictionary<Player, string>();
+        public Dictionary<Player, string> Voices = new Dictionary<Player, string>();
 
         public Player Other(Player one)
         {
@@ -774,8 +775,8 @@ namespace GameServer
             info.MoodMessageSelf = Said(relation.Moods, viewer);
             info.MoodMessageFriend = Said(relation.Moods, other);
             info.PoseIdSelf = info.PoseIdFriend = relation.Pose;
-            info.VoiceMessageSelf = string.Empty;
-            info.VoiceMessageFriend = string.Empty;
+            info.VoiceMessageSelf = Said(relation.Voices, viewer);
+            info.VoiceMessageFriend = Said(relation.Voices, other);
             info.AvatarListFriend = new List<AvatarInfo>();
             info.VipAvatarListFriend = new List<AvatarInfo>();
             return info;
@@ -1065,19 +1066,24 @@ namespace GameServer
         {
             Player other = FindPlayer(msg.ToCharId);
             Relation relation = other == null ? null : RelationOf(client.Player, other);
-            if (relation == null || msg.TextWords == null)
+            if (relation == null || (msg.TextWords == null && msg.SoundId == null))
             {
                 return;
             }
-            relation.Moods[client.Player] = msg.TextWords;
             SCSaveMoodMessageResultMsg mine = new SCSaveMoodMessageResultMsg();
+            SCSaveMoodMessageResultMsg theirs = new SCSaveMoodMessageResultMsg();
+            if (msg.TextWords != null)
+            {
+                relation.Moods[client.Player] = mine.TextWords = theirs.TextWords = msg.TextWords;
+            }
+            if (msg.SoundId != null)
+            {
+                relation.Voices[client.Player] = mine.SoundId = theirs.SoundId = msg.SoundId;
+            }
             mine.IsSelf = true;
-            mine.TextWords = msg.TextWords;
             mine.ToCharId = other.Info.CharId;
             client.Send(mine);
-            SCSaveMoodMessageResultMsg theirs = new SCSaveMoodMessageResultMsg();
             theirs.IsSelf = false;
-            theirs.TextWords = msg.TextWords;
             theirs.ToCharId = client.Player.Info.CharId;
             SendToPlayer(other, theirs);
         }
