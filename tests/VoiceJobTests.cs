@@ -52,11 +52,7 @@ public class VoiceJobTests
         try
         {
             FriendsJobTests.OnFriendScreen(listener, EFriendUIPage.VoiceMailBox);
-            string key = "20261219_120000_81_2_1_2.00";
-            Directory.CreateDirectory(AssetDownloader.GetAssetDownloadSaveDirectory(AssetLoader.EAssetType.ASSET_USERSOUND));
-            com.unity3d.player.UnityPlayer.currentActivity.startRecord(1, 8000);
-            ClientLoginTests.Frames(60);
-            com.unity3d.player.UnityPlayer.currentActivity.stopRecord(AssetDownloader.GetAssetDownloadSaveDirectory(AssetLoader.EAssetType.ASSET_USERSOUND) + "/" + key + ".bytes");
+            string key = Clip("20261219_120000_81_2_1_1.00");
             SCVoiceMailListMsg mail = new SCVoiceMailListMsg { CharId = 81, ConId = 1, TimeStamps = new List<int> { 1 }, VoiceKeys = new List<string> { key } };
             PlayerChatTests.Receive(SCMessageType.SC_VOICE_MAIL_LIST_MSG, mail, () => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)") != null);
             Assert.Equal("1", GameObject.Find(Friends + "SelectionArea/BtnPanel/Grid/06VioceBox/CountTip/Label").GetComponent<UILabel>().text);
@@ -71,5 +67,82 @@ public class VoiceJobTests
         {
             FriendsJobTests.SignOut(listener);
         }
+    }
+
+    // The card's voice message (another player's card) plays from the card: the speaker runs, then the finish flag.
+    [Fact]
+    public void CardsVoiceMessagePlaysFromTheCard()
+    {
+        const string Voice = Root + "BusinessCard(Clone)/MainUI/InfoPanel/SubPanel/Table/2EditMood/VoiceCtrl";
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
+            string key = Clip("20261219_120000_8_3_1_1.00");
+            BusinessCardMgr.Instance.ShowBusinessCard(8L);
+            BusinessCardInfo card = new BusinessCardInfo { CharId = 8, Name = "Other", Level = 1, HeadIconId = "0", VipDecalIds = new Dictionary<byte, int>() };
+            card.AvatarList = new List<AvatarInfo>();
+            card.VipAvatarList = new List<AvatarInfo>();
+            card.MoodMessageByVoice = key;
+            MatchRoomTests.Send(server, SCMessageType.SC_SHOW_BUSINESS_CARD_INFO_RESULT_MSG, new SCShowBusinessCardInfoResultMsg { CardInfo = card });
+            ClientLoginTests.RunUntil(() => GameObject.Find(Voice) != null);
+
+            UICamera.Click(GameObject.Find(Voice));
+            Assert.NotNull(GameObject.Find(Voice + "/SpeakerAnim"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Voice + "/FinishFlag") != null);
+        }
+        finally
+        {
+            BusinessCardMgr.Instance.CloseUI();
+            ClientLoginTests.Frames(5);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
+    // Held on the lover screen, one's own record button records the voice message for the pair.
+    [Fact]
+    public void LoversRecordButtonSavesTheVoiceMessageForThePair()
+    {
+        const string Record = Root + "LoverUI(Clone)/MainUI/RightPanel/TopGroup/InfoPanel/InfoList/1CloseRelationG/MyGroup/LeftMessageGroup/MessageGroup/ButtonRecord";
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        object saved = RelationsJobTests.Switches.GetValue(ServerInfoMgr.Instance);
+        try
+        {
+            RelationsJobTests.Switches.SetValue(ServerInfoMgr.Instance, 1L << (int)ESystemSwitch.Lover);
+            PlayerChatTests.SignIn(listener);
+            SCBeLoversResultMsg lovers = new SCBeLoversResultMsg { Info = new ZenmeTec.CloseFriendInfo { PlayerBaseInfo = PlayerChatTests.Player(81, "Jo") } };
+            PlayerChatTests.Receive(SCMessageType.SC_BE_LOVERS_RESULT_MSG, lovers, () => LoverLogicMain.Instance.IsHaveLover);
+            RelationsJobTests.ToLobby();
+            FriendLogicMain.Instance.OpenFriendUI(EFriendUIPage.Lover);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Record) != null);
+            ClientLoginTests.Frames(1);
+
+            UICamera.Press(GameObject.Find(Record), true);
+            ClientLoginTests.Frames(60);
+            UICamera.Press(GameObject.Find(Record), false);
+            CSSaveMoodWordsMsg save = PlayerChatTests.Expect<CSSaveMoodWordsMsg>();
+            Assert.Equal(81, save.ToCharId);
+            Assert.Contains("_7_3_1_1.", save.SoundId);
+        }
+        finally
+        {
+            RelationsJobTests.Switches.SetValue(ServerInfoMgr.Instance, saved);
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.LoverUI);
+            FriendsJobTests.SignOut(listener);
+        }
+    }
+
+    // A clip of 1 s in the sound folder, as the phone's recorder writes it, under that key.
+    static string Clip(string key)
+    {
+        string folder = AssetDownloader.GetAssetDownloadSaveDirectory(AssetLoader.EAssetType.ASSET_USERSOUND);
+        Directory.CreateDirectory(folder);
+        com.unity3d.player.UnityPlayer.currentActivity.startRecord(1, 8000);
+        ClientLoginTests.Frames(30);
+        com.unity3d.player.UnityPlayer.currentActivity.stopRecord(folder + "/" + key + ".bytes");
+        return key;
     }
 }
