@@ -1,7 +1,8 @@
 // Stands in for the Prime31-style Etcetera plug-in's Android calls. This machine has no photo
-// album, camera or location service: the prompts report a cancelled choice through
-// EtceteraAndroidManager, and location updates report a failure through CoreLocationManager. The
-// image calls work on files at the given path.
+// album, camera or location service: the album's choice and the camera's photo are the PNG file that
+// GAME_PICTURE_FILE names, copied into the temporary cache folder under the name asked for and reported
+// by its path through EtceteraAndroidManager; unset (or no such file), the choice is cancelled. Location
+// updates report a failure through CoreLocationManager. The image calls work on files at the given path.
 using System.IO;
 using UnityEngine;
 
@@ -9,12 +10,38 @@ public class EtceteraAndroid
 {
     public static void promptForPictureFromAlbum(string name)
     {
-        EtceteraAndroidManager.AlbumChooserCancelled();
+        string path = ChosenPicture(name);
+        if (path == null)
+        {
+            EtceteraAndroidManager.AlbumChooserCancelled();
+            return;
+        }
+        EtceteraAndroidManager.AlbumChooserSucceeded(path);
     }
 
     public static void promptToTakePhoto(string name)
     {
-        EtceteraAndroidManager.PhotoChooserCancelled();
+        string path = ChosenPicture(name);
+        if (path == null)
+        {
+            EtceteraAndroidManager.PhotoChooserCancelled();
+            return;
+        }
+        EtceteraAndroidManager.PhotoChooserSucceeded(path);
+    }
+
+    // The picture the person chooses (GAME_PICTURE_FILE), copied where the plug-in saves it; null when none.
+    static string ChosenPicture(string name)
+    {
+        string file = System.Environment.GetEnvironmentVariable("GAME_PICTURE_FILE");
+        if (string.IsNullOrEmpty(file) || !File.Exists(file))
+        {
+            return null;
+        }
+        string path = Path.Combine(Application.temporaryCachePath, name);
+        Directory.CreateDirectory(Application.temporaryCachePath);
+        File.Copy(file, path, true);
+        return path;
     }
 
     public static Texture2D textureFromFileAtPath(string filePath)

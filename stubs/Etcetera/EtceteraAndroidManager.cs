@@ -1,5 +1,6 @@
 // Stands in for the Prime31-style Etcetera plug-in's Android manager: the events through which the
-// photo album and the camera report back. Here only EtceteraAndroid raises them.
+// photo album and the camera report back: the chosen picture's path, or a cancelled choice. Here only
+// EtceteraAndroid raises them.
 using System;
 
 public class EtceteraAndroidManager
@@ -8,6 +9,22 @@ public class EtceteraAndroidManager
     public static event Action<string> photoChooserSucceededEvent;
     public static event Action albumChooserCancelledEvent;
     public static event Action photoChooserCancelledEvent;
+
+    internal static void AlbumChooserSucceeded(string path)
+    {
+        if (null != albumChooserSucceededEvent)
+        {
+            albumChooserSucceededEvent(path);
+        }
+    }
+
+    internal static void PhotoChooserSucceeded(string path)
+    {
+        if (null != photoChooserSucceededEvent)
+        {
+            photoChooserSucceededEvent(path);
+        }
+    }
 
     internal static void AlbumChooserCancelled()
     {

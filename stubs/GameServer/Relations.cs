@@ -1114,17 +1114,6 @@ namespace GameServer
             client.Send(new SCSaveBusinessCardInfoOKMsg());
         }
 
-        // No photo reaches this stand-in (the photo plug-in gives none): every album is empty.
-        static void OnCSPicShowMsg(Client client, CSPicShowMsg msg)
-        {
-            Player player = FindPlayer(msg.CharId);
-            SCPicturesMsg answer = new SCPicturesMsg();
-            answer.CharId = msg.CharId;
-            answer.CharName = player == null ? string.Empty : player.Info.Name;
-            answer.Ps = new List<Picture>();
-            client.Send(answer);
-        }
-
         // ---------------- presents and gift boxes ----------------
 
         // The present, paid by the sender, goes into the receiver's bag and present list; the sender is told it went, the receiver that it came.

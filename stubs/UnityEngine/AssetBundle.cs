@@ -23,7 +23,7 @@
 //   in double quotes with \n, \t, \" and \\ escapes; enums by name; vectors, rects and rotations as
 //   numbers separated by spaces ("0 1.5 0"); colours as "r g b [a]" (0 to 1) or #RRGGBB[AA]; a
 //   GameObject, Transform or component as the path of a GameObject below the root
-//   ("Buttons/OK", "." for the root); a Mesh as its name (a blank mesh); arrays and lists as items separated by " | "; null.
+//   ("Buttons/OK", "." for the root); a Mesh or Material as its name (a blank one); arrays and lists as items separated by " | "; null.
 //
 // Example:
 //   UnityWeb prefab
@@ -329,6 +329,10 @@ namespace UnityEngine
                 if (type == typeof(Mesh))
                 {
                     return new Mesh { name = Unquote(value) };
+                }
+                if (type == typeof(Material))
+                {
+                    return new Material((Shader)null) { name = Unquote(value) };
                 }
                 if (typeof(Object).IsAssignableFrom(type))
                 {
