@@ -129,11 +129,12 @@ namespace GameServer
             Enter(client, player);
         }
 
-        // The server's state: every system, activity, shop and ranking switch of this stand-in is open.
+        // The server's state: every system, activity, shop and ranking switch of this stand-in is open, but the
+        // review of uploaded pictures: nobody reviews them here, so they are shown at once.
         static SCServerInfoMsg ServerInfo()
         {
             SCServerInfoMsg info = new SCServerInfoMsg();
-            info.SystemSwitch = (1L << (int)ESystemSwitch.Max) - 1;
+            info.SystemSwitch = ((1L << (int)ESystemSwitch.Max) - 1) & ~(1L << (int)ESystemSwitch.PicReview);
             info.SystemSwitch &= PassModeQuick ? ~(1L << (int)ESystemSwitch.PassModeMatchRoom) : -1L;
             info.ActivitySwitch = -1;
             info.MarketSwitch = -1;

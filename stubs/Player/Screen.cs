@@ -1,6 +1,6 @@
 // Stands in for the display: prints the active UI under /UI Root (2D) as an indented tree with each
-// label's text, each input's text, each checkbox's state, each button and the sprite that a sprite
-// with an atlas shows.
+// label's text, each input's text, each checkbox's state, each button, the sprite that a sprite
+// with an atlas shows and the name of the image a texture widget shows (a downloaded picture's key).
 using System.Text;
 using UnityEngine;
 
@@ -41,6 +41,11 @@ namespace Player
             if (sprite != null && sprite.atlas != null)
             {
                 text.Append(" [sprite ").Append(sprite.spriteName).Append(']');
+            }
+            UITexture texture = t.GetComponent<UITexture>();
+            if (texture != null && texture.mainTexture != null && !string.IsNullOrEmpty(texture.mainTexture.name))
+            {
+                text.Append(" [texture ").Append(texture.mainTexture.name).Append(']');
             }
             if (box != null)
             {

@@ -65,7 +65,7 @@ namespace UnityEngine
         public override bool Equals(object other)
         {
             Object o = other as Object;
-            if (other != null && o == null)
+            if (other != null && ReferenceEquals(o, null))
             {
                 return false;
             }
