@@ -84,7 +84,7 @@ public class GuildJobTests
     const string Main = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/GuildMainUI(Clone)/MainUI/";
 
     // Runs the job signed in as the leader (char 7) of guild 3 with the guild's settings, the guild screen open on the guild.
-    static void AsLeader(Action<Socket> job)
+    internal static void AsLeader(Action<Socket> job)
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
