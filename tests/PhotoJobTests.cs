@@ -22,12 +22,8 @@ public class PhotoJobTests
     [Fact]
     public void ChosenPictureGoesToThePictureServerAndIntoTheAlbumOnce()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        PictureServer pictures = new PictureServer();
-        try
+        Signed(pictures =>
         {
-            PlayerChatTests.SignIn(listener);
             OpenAlbum(7, new List<Picture>());
             Pick();
             CSPicUploadMsg upload = PlayerChatTests.Expect<CSPicUploadMsg>();
@@ -39,11 +35,7 @@ public class PhotoJobTests
             Pick();
             Assert.ThrowsAny<Exception>(() => PlayerChatTests.Expect<CSPicUploadMsg>());
             Assert.Equal(2, pictures.Posts);
-        }
-        finally
-        {
-            Close(pictures, listener);
-        }
+        });
     }
 
     // An album picture set as head icon is clipped (OK records the clip, OK again takes it), its three head icons go to the
@@ -51,12 +43,8 @@ public class PhotoJobTests
     [Fact]
     public void AlbumPictureClippedBecomesTheHeadIcon()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        PictureServer pictures = new PictureServer();
-        try
+        Signed(pictures =>
         {
-            PlayerChatTests.SignIn(listener);
             string photo = pictures.Put("20261219_120000_7_3_1");
             OpenAlbum(7, new List<Picture> { new Picture { Pic = photo, Thumbnails = photo } });
             OpenFirstPicture();
@@ -67,11 +55,7 @@ public class PhotoJobTests
 
             Assert.Equal("20261219_120000_7_0_1", PlayerChatTests.Expect<CSSaveBusinessCardInfoMsg>().Info.HeadIconId);
             Assert.Equal(4, pictures.Posts);
-        }
-        finally
-        {
-            Close(pictures, listener);
-        }
+        });
     }
 
     // The guild's icon: its button offers the album, whose picture clipped (OK) goes to the picture server and, as the guild's
@@ -103,12 +87,8 @@ public class PhotoJobTests
     [Fact]
     public void LikedPictureCountsTheServersOk()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        PictureServer pictures = new PictureServer();
-        try
+        Signed(pictures =>
         {
-            PlayerChatTests.SignIn(listener);
             string photo = pictures.Put("20261219_120000_8_3_1");
             OpenAlbum(8, new List<Picture> { new Picture { Pic = photo, Thumbnails = photo } });
             OpenFirstPicture();
@@ -119,23 +99,15 @@ public class PhotoJobTests
             Assert.Equal(8, like.CharId);
             PlayerChatTests.Receive(SCMessageType.SC_PIC_ACTION_RESULT_MSG, new SCPicActionResultMsg { Action = PicAction.UP, Pic = photo, State = 1 },
                 () => GameObject.Find(Album + "PhotoDetail/Widgets/Top/LikeButton/InfoNumber/Label").GetComponent<UILabel>().text == "1");
-        }
-        finally
-        {
-            Close(pictures, listener);
-        }
+        });
     }
 
     // The owner's picture deleted (Delete, its X, OK): the server's OK takes it out of the album and off the picture server.
     [Fact]
     public void DeletedPictureLeavesTheAlbumAndThePictureServer()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        PictureServer pictures = new PictureServer();
-        try
+        Signed(pictures =>
         {
-            PlayerChatTests.SignIn(listener);
             string photo = pictures.Put("20261219_120000_7_3_1");
             OpenAlbum(7, new List<Picture> { new Picture { Pic = photo, Thumbnails = photo } });
             UICamera.Click(GameObject.Find(Album + "PhotoAlbum/ButtonDel"));
@@ -146,11 +118,7 @@ public class PhotoJobTests
             Assert.Equal(PicAction.DEL, PlayerChatTests.Expect<CSPicActionMsg>().Action);
             PlayerChatTests.Receive(SCMessageType.SC_PIC_ACTION_RESULT_MSG, new SCPicActionResultMsg { Action = PicAction.DEL, Pic = photo, State = 1 },
                 () => PhotoAlbumMgr.Instance.PhotoCount == 0 && !pictures.Has(photo));
-        }
-        finally
-        {
-            Close(pictures, listener);
-        }
+        });
     }
 
     // The player's album (or another's) opened over the lobby, with the pictures the server lists.
@@ -184,14 +152,26 @@ public class PhotoJobTests
         return photo != null && photo.GetComponent<UITexture>().mainTexture != null;
     }
 
-    static void Close(PictureServer pictures, TcpListener listener)
+    // The job signed in, beside a picture server; the album and picker closed after it.
+    static void Signed(Action<PictureServer> job)
     {
-        PhotoPickerMgr.Instance.CloseUI();
-        PhotoAlbumMgr.Instance.CloseUI();
-        ClientLoginTests.Frames(5);
-        typeof(PhotoAlbumMgr).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        pictures.Dispose();
-        PlayerChatTests.SignOut(listener);
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        PictureServer pictures = new PictureServer();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            job(pictures);
+        }
+        finally
+        {
+            PhotoPickerMgr.Instance.CloseUI();
+            PhotoAlbumMgr.Instance.CloseUI();
+            ClientLoginTests.Frames(5);
+            typeof(PhotoAlbumMgr).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            pictures.Dispose();
+            PlayerChatTests.SignOut(listener);
+        }
     }
 
     // The picture server on this machine (the server stand-in's Uploads), the upload and download settings pointed at it, and
