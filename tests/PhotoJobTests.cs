@@ -26,14 +26,14 @@ public class PhotoJobTests
         {
             OpenAlbum(7, new List<Picture>());
             Pick();
-            CSPicUploadMsg upload = PlayerChatTests.Expect<CSPicUploadMsg>();
+            CSPicUploadMsg upload = Expect<CSPicUploadMsg>();
             Assert.True(pictures.Has(upload.Pic) && pictures.Has(upload.Thumbnails));
-            PlayerChatTests.Receive(SCMessageType.SC_PIC_UPLOAD_OK_MSG, new SCPicUploadOkMsg { Pic = new Picture { Pic = upload.Pic, Thumbnails = upload.Thumbnails } },
+            Receive(SCMessageType.SC_PIC_UPLOAD_OK_MSG, new SCPicUploadOkMsg { Pic = new Picture { Pic = upload.Pic, Thumbnails = upload.Thumbnails } },
                 () => PhotoAlbumMgr.Instance.PhotoCount == 1 && GameObject.Find(Root + "PhotoPicker(Clone)") == null);
 
             UICamera.Click(GameObject.Find(Album + "PhotoAlbum/PhotoList/Grid/00000UploadBtn"));
             Pick();
-            Assert.ThrowsAny<Exception>(() => PlayerChatTests.Expect<CSPicUploadMsg>());
+            Assert.ThrowsAny<Exception>(() => Expect<CSPicUploadMsg>());
             Assert.Equal(2, pictures.Posts);
         });
     }
@@ -53,7 +53,7 @@ public class PhotoJobTests
             UICamera.Click(GameObject.Find(Clip + "Buttons/ConfirmButton"));
             UICamera.Click(GameObject.Find(Clip + "Buttons/ConfirmButton"));
 
-            Assert.Equal("20261219_120000_7_0_1", PlayerChatTests.Expect<CSSaveBusinessCardInfoMsg>().Info.HeadIconId);
+            Assert.Equal("20261219_120000_7_0_1", Expect<CSSaveBusinessCardInfoMsg>().Info.HeadIconId);
             Assert.Equal(4, pictures.Posts);
         });
     }
@@ -94,10 +94,10 @@ public class PhotoJobTests
             OpenFirstPicture();
             UICamera.Click(GameObject.Find(Album + "PhotoDetail/Widgets/Top/LikeButton/Button"));
 
-            CSPicActionMsg like = PlayerChatTests.Expect<CSPicActionMsg>();
+            CSPicActionMsg like = Expect<CSPicActionMsg>();
             Assert.Equal(PicAction.UP, like.Action);
             Assert.Equal(8, like.CharId);
-            PlayerChatTests.Receive(SCMessageType.SC_PIC_ACTION_RESULT_MSG, new SCPicActionResultMsg { Action = PicAction.UP, Pic = photo, State = 1 },
+            Receive(SCMessageType.SC_PIC_ACTION_RESULT_MSG, new SCPicActionResultMsg { Action = PicAction.UP, Pic = photo, State = 1 },
                 () => GameObject.Find(Album + "PhotoDetail/Widgets/Top/LikeButton/InfoNumber/Label").GetComponent<UILabel>().text == "1");
         });
     }
@@ -115,8 +115,8 @@ public class PhotoJobTests
             ClientLoginTests.RunUntil(() => GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton") != null);
             UICamera.Click(GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton"));
 
-            Assert.Equal(PicAction.DEL, PlayerChatTests.Expect<CSPicActionMsg>().Action);
-            PlayerChatTests.Receive(SCMessageType.SC_PIC_ACTION_RESULT_MSG, new SCPicActionResultMsg { Action = PicAction.DEL, Pic = photo, State = 1 },
+            Assert.Equal(PicAction.DEL, Expect<CSPicActionMsg>().Action);
+            Receive(SCMessageType.SC_PIC_ACTION_RESULT_MSG, new SCPicActionResultMsg { Action = PicAction.DEL, Pic = photo, State = 1 },
                 () => PhotoAlbumMgr.Instance.PhotoCount == 0 && !pictures.Has(photo));
         });
     }
@@ -124,11 +124,10 @@ public class PhotoJobTests
     // The player's album (or another's) opened over the lobby, with the pictures the server lists.
     static void OpenAlbum(long charId, List<Picture> listed)
     {
-        ClientLoginTests.RunUntil(() => GameObject.Find(Root + "GameMain(Clone)") != null);
-        PlayerChatTests.Drain();
+        RelationsJobTests.ToLobby();
         PhotoAlbumMgr.Instance.ShowPhotoAlbum(charId, true);
-        Assert.Equal(charId, PlayerChatTests.Expect<CSPicShowMsg>().CharId);
-        PlayerChatTests.Receive(SCMessageType.SC_PICTURES_MSG, new SCPicturesMsg { CharId = charId, CharName = "Dancer", Ps = listed, Total = listed.Count },
+        Assert.Equal(charId, Expect<CSPicShowMsg>().CharId);
+        Receive(SCMessageType.SC_PICTURES_MSG, new SCPicturesMsg { CharId = charId, CharName = "Dancer", Ps = listed, Total = listed.Count },
             () => GameObject.Find(Album + "PhotoAlbum/PhotoList/Grid").GetComponentsInChildren<PhotoAlbumSummary>().Length == listed.Count);
     }
 
@@ -152,7 +151,21 @@ public class PhotoJobTests
         return photo != null && photo.GetComponent<UITexture>().mainTexture != null;
     }
 
-    // The job signed in, beside a picture server; the album and picker closed after it.
+    static Socket s_Server;
+
+    static T Expect<T>() where T : Thrift.Protocol.TBase, new()
+    {
+        return MatchRoomTests.Read<T>(s_Server, 400);
+    }
+
+    static void Receive(short msgType, Thrift.Protocol.TBase msg, Func<bool> done)
+    {
+        MatchRoomTests.Send(s_Server, msgType, msg);
+        ClientLoginTests.RunUntil(done);
+    }
+
+    // The job signed in once both table loads are done (as the login button waits for them), beside a picture server; the
+    // album and picker closed after it.
     static void Signed(Action<PictureServer> job)
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -160,7 +173,8 @@ public class PhotoJobTests
         PictureServer pictures = new PictureServer();
         try
         {
-            PlayerChatTests.SignIn(listener);
+            s_Server = MatchRoomTests.SignIn(listener);
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
             job(pictures);
         }
         finally
@@ -170,7 +184,7 @@ public class PhotoJobTests
             ClientLoginTests.Frames(5);
             typeof(PhotoAlbumMgr).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             pictures.Dispose();
-            PlayerChatTests.SignOut(listener);
+            MatchRoomTests.SignOut(listener);
         }
     }
 
