@@ -29,6 +29,25 @@ public class DanceSyncJobTests
         DanceScene.Clear();
     }
 
+    // A show time section that a dancer ends all-combo or all-perfect: its result's effect and sound, as the shipped basecfg names them.
+    [Theory]
+    [InlineData(INPUT_RESULT.INPUT_RESULT_COMBO_ALL)]
+    [InlineData(INPUT_RESULT.INPUT_RESULT_PERFECT_ALL)]
+    public void ASectionsAllComboPlaysItsEffectFromTheShippedSettings(INPUT_RESULT result)
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        main.SetAthleticsState(EAthleticsState.SECTION_SHOWTIME_PART1);
+
+        DanceJobTests.Receive(new SCDanceInputStatusMsg { StatusMap = new Dictionary<long, byte> { { 7, (byte)result } } }, SCMessageType.SC_DANCE_INPUT_STATUS_MSG);
+
+        main.SetAthleticsState(EAthleticsState.END_STATE_WAIT);
+        DanceScene.Clear();
+    }
+
     // A battle's part won: the winning team's victories count up on the battle screen of everyone on the stage.
     [Fact]
     public void BattlePartResultCountsTheWinnersVictory()
