@@ -952,8 +952,7 @@ namespace GameServer
             self.Coupon -= cost[1];
             self.Point -= cost[3];
             SendMoney(client);
-            List<BaseItemInfo> given = wish.Items.ConvertAll(i => GiveItem(owner, i.ItemId, i.Count,
-                i.ValidTimeType == (byte)EShopBuyTime.Forever ? -1 : ValidTime(DateTime.Now.AddDays(7))));
+            List<BaseItemInfo> given = wish.Items.ConvertAll(i => GiveItem(owner, i.ItemId, i.Count, ValidTimeFor((EShopBuyTime)i.ValidTimeType)));
             wish.isOver = true;
             wish.OverCharId = self.CharId;
             wish.OverCharName = self.Name;

@@ -618,16 +618,17 @@ namespace GameServer
         {
             // The bit 16 above is kept: the player has been a member (IsPastDiamondMember: Renew, the opening gift).
             player.Info.VipDiamond |= 1 << (int)diamond | 1 << (int)diamond + 16;
-            // The membership is the chosen price's item in the bag, valid for its months (or that much longer).
+            // The membership is the chosen price's item in the bag, valid for its months on the stand-in's clock (or that much
+            // longer, from now if the card is overdue).
             BaseItemInfo card = player.Bag.Find(b => b.TemplateId == VipPrices[index].ItemId);
             if (card == null)
             {
-                card = GiveItem(player, VipPrices[index].ItemId, 1, ValidTime(DateTime.Now.AddMonths(VipPrices[index].Month)));
+                card = GiveItem(player, VipPrices[index].ItemId, 1, ValidTime(Clock().AddMonths(VipPrices[index].Month)));
                 SendToPlayer(player, new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
             }
             else
             {
-                card.ValidTime = ValidTime(ValidUntil(card.ValidTime).AddMonths(VipPrices[index].Month));
+                card.ValidTime = ValidTime((ValidUntil(card.ValidTime) > Clock() ? ValidUntil(card.ValidTime) : Clock()).AddMonths(VipPrices[index].Month));
                 SendToPlayer(player, new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
             SendToPlayer(player, new SCBecomeVIPMsg { VipDiamond = player.Info.VipDiamond });
@@ -848,9 +849,10 @@ namespace GameServer
         // The VIP liveness tasks' prizes (by the activitytask row's ID) and the red member's opening gift: the stand-in's own.
         static readonly Dictionary<int, int[]> LivenessGifts = new Dictionary<int, int[]> { { 1, new[] { 60103, 2 } }, { 2, new[] { 60102, 3 } } };
 
-        static List<ItemPrize> RedMemberGift()
+        static List<ItemPrize> RedMemberGift(Player player)
         {
-            return new List<ItemPrize> { new ItemPrize { ItemId = 10104, Count = 1, ValidTimeType = (byte)EShopBuyTime.Forever } };
+            // Goods of the member's sex (baseavatar's ESex, as the player's: 1 female, 0 male).
+            return new List<ItemPrize> { new ItemPrize { ItemId = player.Info.Sex == 1 ? 10104 : 10204, Count = 1, ValidTimeType = (byte)EShopBuyTime.Forever } };
         }
 
         static SCVipPrizeInfoMsg LivenessPrize(int id)
@@ -890,7 +892,7 @@ namespace GameServer
 
         static void OnCSVipQueryRedPrizeMsg(Client client, CSVipQueryRedPrizeMsg msg)
         {
-            client.Send(new SCVipQueryRedPrizeMsg { ItemPrizeList = RedMemberGift(), NumberPrizeList = new List<NumberPrize>() });
+            client.Send(new SCVipQueryRedPrizeMsg { ItemPrizeList = RedMemberGift(client.Player), NumberPrizeList = new List<NumberPrize>() });
         }
 
         // The opening gift goes to a player who has been a red member, once: the user flag basecfg MemberCfg names marks it
@@ -905,7 +907,7 @@ namespace GameServer
             }
             SetFlag(player, cfg.RedMemberOpenAwardFlag);
             client.Send(new SCUpdateCharPropertyMsg { Flags = player.Info.Flags });
-            GivePrizes(client, new List<NumberPrize>(), RedMemberGift());
+            GivePrizes(client, new List<NumberPrize>(), RedMemberGift(player));
         }
 
         // ---------------- the score mall ----------------
