@@ -1021,7 +1021,8 @@ namespace GameServer
             }
         }
 
-        // Ends a close friendship or a love; the other is told.
+        // Ends a close friendship or a love; the other is told. The friendship stays: each friend list, which the clients
+        // took the other off when the two became close, gets the other back.
         static void OnCSDeleteCloseFriendMsg(Client client, CSDeleteCloseFriendMsg msg)
         {
             Player other = FindPlayer(msg.CharId);
@@ -1037,6 +1038,11 @@ namespace GameServer
             SCDeleteCloseFriendNotifyMsg told = new SCDeleteCloseFriendNotifyMsg();
             told.CharId = client.Player.Info.CharId;
             SendToPlayer(other, told);
+            if (AreFriends(client.Player, other))
+            {
+                client.Send(new SCBecomeFriendMsg { Info = FriendCard(other) });
+                SendToPlayer(other, new SCBecomeFriendMsg { Info = FriendCard(client.Player) });
+            }
         }
 
         // What the player calls the other; both are told (ToCharId: the one each sees it with).
