@@ -317,7 +317,15 @@ namespace GameServer
             Rooms.Add(room);
             EnterRoom(client, room, false);
             ChapterQuickStart(client, room);
+            // A wedding room is opened by using a Wedding Card (the wardrobe's Use), which it takes.
+            BaseItemInfo card = room.Type == CreateRoomType.WEDDING ? p.Bag.Find(b => b.TemplateId == WeddingCardId) : null;
+            if (card != null)
+            {
+                TakeItem(client, card, 1);
+            }
         }
+
+        const int WeddingCardId = 61102;
 
         // The groom (the wedding room's leader, his lover in seat 1) moves the wedding on; everyone in the room
         // is told the step, and at its end the two are married (FriendType 3).
