@@ -123,7 +123,7 @@ namespace UnityEngine
             QuitRequested = true;
         }
 
-        // No camera or microphone is here: nothing is ever authorized.
+        // The phone's user has allowed the camera and the microphone (the recorder stand-in: UnityPlayer).
         public static bool HasUserAuthorization(UserAuthorization mode)
         {
             return true;
