@@ -10,7 +10,7 @@ namespace Player
     public static class Program
     {
         const string Help =
-            "commands: frames N | click PATH | press PATH | release PATH | type PATH TEXT | copy TEXT | screen | quit";
+            "commands: frames N | click PATH | press PATH | drag PATH DX DY | release PATH | type PATH TEXT | copy TEXT | screen | quit";
 
         public static int Main(string[] args)
         {
@@ -78,6 +78,11 @@ namespace Player
                 case "press":
                 case "release":
                     UICamera.Press(Find(rest), words[0] == "press");
+                    Scene.Run(1);
+                    return "";
+                case "drag":
+                    string[] move = rest.Split(' ');
+                    UICamera.Move(Find(string.Join(" ", move, 0, move.Length - 2)), new Vector2(float.Parse(move[move.Length - 2]), float.Parse(move[move.Length - 1])));
                     Scene.Run(1);
                     return "";
                 case "type":
