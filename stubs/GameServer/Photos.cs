@@ -44,21 +44,23 @@ namespace GameServer
             Picture picture = owner == null ? null : owner.Photos.Find(p => p.Pic == msg.Pic);
             bool own = owner == client.Player;
             int state = picture == null || (!own && (msg.Action == PicAction.DEL || msg.Action == PicAction.HEAD)) ? 0 : 1;
-            if (state == 1 && msg.Action == PicAction.UP)
+            if (state == 1)
             {
-                picture.UpCount++;
-            }
-            else if (state == 1 && msg.Action == PicAction.DOWN)
-            {
-                picture.DownCount++;
-            }
-            else if (state == 1 && msg.Action == PicAction.DEL)
-            {
-                owner.Photos.Remove(picture);
-            }
-            else if (state == 1 && msg.Action == PicAction.HEAD)
-            {
-                owner.Info.HeadIconId = picture.Pic;
+                switch (msg.Action)
+                {
+                    case PicAction.UP:
+                        picture.UpCount++;
+                        break;
+                    case PicAction.DOWN:
+                        picture.DownCount++;
+                        break;
+                    case PicAction.DEL:
+                        owner.Photos.Remove(picture);
+                        break;
+                    case PicAction.HEAD:
+                        owner.Info.HeadIconId = picture.Pic;
+                        break;
+                }
             }
             client.Send(new SCPicActionResultMsg { Action = msg.Action, Pic = msg.Pic, State = state });
         }

@@ -621,14 +621,17 @@ namespace GameServer
             // The membership is the chosen price's item in the bag, valid for its months on the stand-in's clock (or that much
             // longer, from now if the card is overdue).
             BaseItemInfo card = player.Bag.Find(b => b.TemplateId == VipPrices[index].ItemId);
+            DateTime now = Clock();
+            DateTime from = card != null && ValidUntil(card.ValidTime) > now ? ValidUntil(card.ValidTime) : now;
+            int validTime = ValidTime(from.AddMonths(VipPrices[index].Month));
             if (card == null)
             {
-                card = GiveItem(player, VipPrices[index].ItemId, 1, ValidTime(Clock().AddMonths(VipPrices[index].Month)));
+                card = GiveItem(player, VipPrices[index].ItemId, 1, validTime);
                 SendToPlayer(player, new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { card } });
             }
             else
             {
-                card.ValidTime = ValidTime((ValidUntil(card.ValidTime) > Clock() ? ValidUntil(card.ValidTime) : Clock()).AddMonths(VipPrices[index].Month));
+                card.ValidTime = validTime;
                 SendToPlayer(player, new SCUpdateItemInfoMsg { UpdateItems = new List<BaseItemInfo> { card } });
             }
             SendToPlayer(player, new SCBecomeVIPMsg { VipDiamond = player.Info.VipDiamond });
