@@ -59,12 +59,23 @@ public class StartTests
         }
     }
 
-    static string RunStart(string dataUrl)
+    // The phone's Back key on the login screen opens the box that asks to quit, and its OK stops the program: the
+    // screen after OK is never printed.
+    [Fact]
+    public void BackKeyAsksToQuitAndOKStopsTheProgram()
+    {
+        string screens = RunStart(null, "frames 100\nkey Escape\nscreen\nclick /UI Root (2D)/UICamera/Anchor/UIRootPanel/MessageBox(Clone)/Main/OKButton\nscreen\nquit\n");
+
+        Assert.Contains("Quit the game?", screens);
+        Assert.Equal(screens.IndexOf("UI Root (2D)"), screens.LastIndexOf("UI Root (2D)"));
+    }
+
+    static string RunStart(string dataUrl, string commands = "frames 100\nscreen\nquit\n")
     {
         string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         try
         {
-            return RunStart(dataUrl, saved, "frames 100\nscreen\nquit\n");
+            return RunStart(dataUrl, saved, commands);
         }
         finally
         {

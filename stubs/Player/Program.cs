@@ -10,7 +10,7 @@ namespace Player
     public static class Program
     {
         const string Help =
-            "commands: frames N | click PATH | press PATH | drag PATH DX DY | release PATH | type PATH TEXT | copy TEXT | screen | quit";
+            "commands: frames N | click PATH | press PATH | drag PATH DX DY | release PATH | type PATH TEXT | copy TEXT | key KEYCODE | screen | quit";
 
         public static int Main(string[] args)
         {
@@ -91,6 +91,10 @@ namespace Player
                     {
                         return "no input at: " + rest.Substring(0, space) + "\n";
                     }
+                    Scene.Run(1);
+                    return "";
+                case "key":
+                    Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
                     Scene.Run(1);
                     return "";
                 case "copy":
