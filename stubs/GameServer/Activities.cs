@@ -131,7 +131,7 @@ namespace GameServer
             }
             client.Player.ActGMTaken.Add(msg.ActivityId);
             client.Player.Info.Coupon += info.MoneyPrizes[0].Count;
-            ActSendMoney(client);
+            SendMoney(client);
             ActGiveItem(client, info.ItemPrizes[0].ItemId, info.ItemPrizes[0].Count);
         }
 
@@ -185,16 +185,6 @@ namespace GameServer
             }
             TakeItem(client, item, count);
             return true;
-        }
-
-        /// <summary>Sends the player's money (gold, diamonds, bound diamonds) after a change.</summary>
-        static void ActSendMoney(Client client)
-        {
-            SCUpdateCharPropertyMsg update = new SCUpdateCharPropertyMsg();
-            update.Coupon = client.Player.Info.Coupon;
-            update.RechargeIb = client.Player.Info.RechargeIb;
-            update.FreeIb = client.Player.Info.FreeIb;
-            client.Send(update);
         }
 
         // The card exchanges: index, name, the cards each costs (template id, count), the item it gives, times allowed.
@@ -316,7 +306,7 @@ namespace GameServer
                 return;
             }
             client.Player.Info.Coupon -= cost;
-            ActSendMoney(client);
+            SendMoney(client);
             ActGiveItem(client, (int)row[2], msg.Count);
             int done;
             client.Player.ActKeyExchanged.TryGetValue(msg.Id, out done);
@@ -461,7 +451,7 @@ namespace GameServer
                         client.Player.Info.FreeIb += 10 * collective;
                     }
                 }
-                ActSendMoney(client);
+                SendMoney(client);
             }
             client.Send(answer);
         }
@@ -538,7 +528,7 @@ namespace GameServer
                 info.RechargeIb += prize.Numbertype == NumberType.IB ? prize.Count : 0;
                 info.FreeIb += prize.Numbertype == NumberType.FREE_IB ? prize.Count : 0;
             }
-            ActSendMoney(client);
+            SendMoney(client);
             foreach (ItemPrize prize in items)
             {
                 ActGiveItem(client, prize.ItemId, prize.Count);
@@ -671,7 +661,7 @@ namespace GameServer
             {
                 int next = dailies[(at + 1) % dailies.Count].CourseID;
                 player.Info.Coupon -= cost;
-                ActSendMoney(client);
+                SendMoney(client);
                 player.ActDailyId = player.ActDailyId == msg.CourseId ? next : player.ActDailyId;
                 player.ActShelved = player.ActShelved.ConvertAll(id => id == msg.CourseId ? next : id);
             }
@@ -1009,7 +999,7 @@ namespace GameServer
                 {
                     client.Player.Info.RechargeIb += position == 0 ? place[3] : 0;
                     client.Player.Info.FreeIb += position == 6 ? place[3] : 0;
-                    ActSendMoney(client);
+                    SendMoney(client);
                 }
                 else
                 {
@@ -1068,7 +1058,7 @@ namespace GameServer
             int bound = Math.Min(info.FreeIb, missing * ActStarKeyPrice);
             info.FreeIb -= bound;
             info.RechargeIb -= missing * ActStarKeyPrice - bound;
-            ActSendMoney(client);
+            SendMoney(client);
             client.Player.ActConsDraws.TryGetValue(msg.ConstellationId, out int drawn);
             client.Player.ActConsDraws[msg.ConstellationId] = drawn + msg.Count;
             int[][] pool = ActConsPools[msg.ConstellationId % 2 * 2 + (info.Sex == 0 ? 0 : 1)];
@@ -1121,7 +1111,7 @@ namespace GameServer
                 return;
             }
             info.RechargeIb -= 20;
-            ActSendMoney(client);
+            SendMoney(client);
             client.Player.ActConsSwapped.Add(key);
             BaseItemInfo given = GiveItem(client.Player, ActSwapGoods[msg.Star + (msg.Sex == 0 ? 0 : 3)][msg.ItemIndex], 1, -1);
             client.Send(new SCAddBagItemsMsg { BaseItems = new List<BaseItemInfo> { given } });

@@ -499,7 +499,7 @@ namespace GameServer
             }
             info.Coupon -= msg.Gold;
             info.FreeIb -= msg.BindDiamond;
-            ActSendMoney(client);
+            SendMoney(client);
             GuildCfg cfg = GuildSettings();
             AddDayCounter(client, cfg.LoopDonate, 1);
             int worth = msg.Gold + msg.BindDiamond * cfg.GoldDonateRate / Math.Max(1, cfg.DiamondDonateRate);
