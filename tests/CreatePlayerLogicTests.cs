@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
@@ -21,16 +23,26 @@ public class CreatePlayerLogicTests
         listener.Start();
         try
         {
-            Socket server = MatchRoomTests.SignIn(listener);
+            Socket server = MatchRoomTests.SignIn(listener, true);
             CreatePlayerLogic logic = CreatePlayerLogic.Instance;
+            // One initial look of each sex (the test tables have none), so that the screen shows both models.
+            AvatarSettings female = new AvatarSettings { nSex = 1, nId = 2 }, male = new AvatarSettings { nSex = 0, nId = 3 };
+            GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().InitAvatar.vAvatar = new List<AvatarSettings> { female, male };
+            logic.FemaleSettingLst = new List<AvatarSettings> { female };
+            logic.MaleSettingLst = new List<AvatarSettings> { male };
             MatchRoomTests.Send(server, SCMessageType.SC_CREATE_NEW_CHAR_MSG, new SCCreateNewCharMsg());
             // The creation screen asks a name for a random sex of its own first (GUICreatePlayerMain); read past that ask.
             MatchRoomTests.Read<CSRandCharNameMsg>(server);
             logic.InitData();
             Assert.Equal(logic.CreateData.Sex, MatchRoomTests.Read<CSRandCharNameMsg>(server).Sex);
+            // The right box chooses the female model (sex 1), the left one the male (sex 0); the role goes with the last choice.
+            const string Boxes = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/CreatePlayer(Clone)/SelectGroup/";
+            UICamera.Click(GameObject.Find(Boxes + "RGroup/RBox"));
+            Assert.Equal(1, logic.CreateData.Sex);
+            UICamera.Click(GameObject.Find(Boxes + "LGroup/LBox"));
 
             logic.Send_CreatePlayer();
-            Assert.Equal(logic.CreateData.Sex, MatchRoomTests.Read<CSCreateNewCharMsg>(server).Sex);
+            Assert.Equal(0, MatchRoomTests.Read<CSCreateNewCharMsg>(server).Sex);
             MatchRoomTests.Send(server, SCMessageType.SC_CREATE_CHAR_RESULT_MSG, Result(1));
             // The role is made; once the login's wait is over the game takes it into the main scene, which clears the mark.
             ClientLoginTests.RunUntil(() => logic.CreatedPlayer || !ClientLogin.FirstLogin);
@@ -39,6 +51,9 @@ public class CreatePlayerLogicTests
         {
             MainLoopScript.DelUpdateHandler(CreatePlayerLogic.Instance.OnUpdateAnim);
             CreatePlayerLogic.Instance.CreatedPlayer = false;
+            // As the test tables have them: no initial looks.
+            CreatePlayerLogic.Instance.FemaleSettingLst = new List<AvatarSettings>();
+            CreatePlayerLogic.Instance.MaleSettingLst = new List<AvatarSettings>();
             MatchRoomTests.SignOut(listener);
         }
     }
