@@ -274,11 +274,14 @@ namespace GameServer
             return time.Minute + time.Hour * 100 + time.Day * 10000 + time.Month * 1000000 + time.Year % 100 * 100000000;
         }
 
-        /// <summary>Puts the item in the player's bag (props of one kind on one stack) and gives its bag entry.</summary>
+        /// <summary>Puts the item in the player's bag and gives its bag entry: goods that stack (their baseitem row's Wrap) on
+        /// one stack, which the client, given it as a new bag item, takes as that stack's new count; other goods a new entry
+        /// each time, as the client shows each its own row.</summary>
         static BaseItemInfo GiveItem(Player player, int templateId, int count, int validTime)
         {
             bool avatar = Item.IsAvatar(templateId);
-            BaseItemInfo stack = avatar ? null : player.Bag.Find(b => b.TemplateId == templateId);
+            BaseItem row = ReadTable(new BaseItemArray(), "baseitem").VBaseItem.Find(i => i.NId == templateId);
+            BaseItemInfo stack = PropsItem.IsAtrr(row, PropsItem.EItemAttr.Wrap) ? player.Bag.Find(b => b.TemplateId == templateId) : null;
             if (stack != null)
             {
                 stack.Count += count;
