@@ -38,9 +38,11 @@ namespace GameServer
         public int QuickWaitPings;
         /// <summary>The lovers' modes: the heart's energy (a burst when full).</summary>
         public int DanceEnergy;
-        /// <summary>The input sections told over, and this section's inputs, misses and inputs short of a perfect.</summary>
+        /// <summary>The input sections told over, and this section's inputs, misses and inputs short of a perfect; the result
+        /// (INPUT_RESULT) of the section last told.</summary>
         public int DanceSection;
         public int SectionInputs, SectionMisses, SectionImperfect;
+        public byte SectionResult;
         /// <summary>What put the player's song on the stage (for a watcher who comes later), when it began, and whether
         /// the player came to watch it once it had begun.</summary>
         public List<Thrift.Protocol.TBase> DanceStage;
@@ -431,22 +433,28 @@ namespace GameServer
             return teams;
         }
 
-        // An input section is over (the client's show time or rest begins: period 1 or 2; battle's part). The first of
-        // the song's dancers to tell it brings the stage every dancer's section (all combo: no miss; all perfect), and in
-        // battle the part's winning team by the part's marks (0 when even); the stand-in picks no winner's dance move.
+        // An input section is over (the client's show time or rest begins: period 1 or 2; battle's part). Every dancer's
+        // section (all combo: no miss; all perfect; a dancer who told it before, as it was then) goes to the dancer who
+        // tells it, whose client takes it only now, as its show time or rest begins; the first to tell brings it to the
+        // others on the stage who do not dance, and in battle the part's winning team to the whole stage by the part's
+        // marks (0 when even); the stand-in picks no winner's dance move.
         static void SectionEnded(Player player)
         {
             List<Player> dancers = Players.Where(p => p.Dance == player.Dance).ToList();
             bool told = dancers.Exists(p => p != player && p.DanceSection > player.DanceSection);
             player.DanceSection++;
+            SCDanceInputStatusMsg status = new SCDanceInputStatusMsg { StatusMap = new Dictionary<long, byte>() };
+            foreach (Player p in dancers)
+            {
+                if (p == player || p.DanceSection < player.DanceSection)
+                {
+                    p.SectionResult = (byte)(p.SectionInputs == 0 || p.SectionMisses > 0 ? INPUT_RESULT.INPUT_RESULT_NORMAL : p.SectionImperfect > 0 ? INPUT_RESULT.INPUT_RESULT_COMBO_ALL : INPUT_RESULT.INPUT_RESULT_PERFECT_ALL);
+                }
+                status.StatusMap[p.Info.CharId] = p.SectionResult;
+            }
+            Online(player.Info.CharId)?.Send(status);
             if (!told)
             {
-                SCDanceInputStatusMsg status = new SCDanceInputStatusMsg { StatusMap = new Dictionary<long, byte>() };
-                foreach (Player p in dancers)
-                {
-                    INPUT_RESULT section = p.SectionInputs == 0 || p.SectionMisses > 0 ? INPUT_RESULT.INPUT_RESULT_NORMAL : p.SectionImperfect > 0 ? INPUT_RESULT.INPUT_RESULT_COMBO_ALL : INPUT_RESULT.INPUT_RESULT_PERFECT_ALL;
-                    status.StatusMap[p.Info.CharId] = (byte)section;
-                }
                 SCBattleDancePartResultInfoMsg part = null;
                 if (player.Dance.Mode == (byte)EDanceMode.DANCE_MODE_BATTLE)
                 {
@@ -460,7 +468,10 @@ namespace GameServer
                 }
                 foreach (Client c in Stage(player))
                 {
-                    c.Send(status);
+                    if (!dancers.Contains(c.Player))
+                    {
+                        c.Send(status);
+                    }
                     if (part != null)
                     {
                         c.Send(part);
