@@ -188,4 +188,33 @@ public class DanceJobTests
         Assert.Equal(6000, main.GetDancePlayerDataByCharId(8).MarkInfo.Mark);
         DanceScene.Clear();
     }
+
+    // A room's result screen leads back to the room only (its count-down button): the lobby is the way out of a song
+    // danced out of a room, which the client leaves for the lobby without telling the server or its room.
+    [Fact]
+    public void RoomResultScreenLeadsBackToTheRoomOnly()
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        main.SetPartnersData(new List<PartnerInfo> { new PartnerInfo { CharId = 7, Name = "Host" } });
+        MatchRoom.Instance.RoomState = MatchRoom.ERoomState.Dancing;
+        try
+        {
+            main.ShowStatUI(true);
+            const string Buttons = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/PlayStatUI(Clone)/UIButtonGroup";
+            ClientLoginTests.RunUntil(() => GameObject.Find(Buttons + "/MatchRoom/RetrunMatchRoom") != null);
+
+            StatusUIButtonEvent[] buttons = GameObject.Find(Buttons).GetComponentsInChildren<StatusUIButtonEvent>();
+            Assert.Equal(new[] { StatusUIButtonEvent.eReturnType.INVITE_ROOM }, System.Array.ConvertAll(buttons, b => b.eType));
+        }
+        finally
+        {
+            main.ShowStatUI(false);
+            MatchRoom.Instance.RoomState = MatchRoom.ERoomState.Max;
+            DanceScene.Clear();
+        }
+    }
 }
