@@ -1199,7 +1199,7 @@ namespace GameServer
         // What a gift box holds: the use function (func group) of its baseitem row. An item that is no gift box holds nothing.
         static SCTreaBoxResultMsg BoxContents(int templateId)
         {
-            BaseItem box = ReadTable(new BaseItemArray(), "baseitem").VBaseItem.Find(i => i.NId == templateId);
+            BaseItem box = ItemRow(templateId);
             FuncPrizes(box == null || box.EFirstType != ItemFirstType.ItemFirstType_GiftBox ? 0 : box.NUseFuncId, out List<NumberPrize> money, out List<ItemPrize> items);
             return new SCTreaBoxResultMsg { MoneyPrizes = money, ItemPrizes = items };
         }

@@ -280,7 +280,7 @@ namespace GameServer
         static BaseItemInfo GiveItem(Player player, int templateId, int count, int validTime)
         {
             bool avatar = Item.IsAvatar(templateId);
-            BaseItem row = ReadTable(new BaseItemArray(), "baseitem").VBaseItem.Find(i => i.NId == templateId);
+            BaseItem row = ItemRow(templateId);
             BaseItemInfo stack = PropsItem.IsAtrr(row, PropsItem.EItemAttr.Wrap) ? player.Bag.Find(b => b.TemplateId == templateId) : null;
             if (stack != null)
             {
@@ -295,6 +295,14 @@ namespace GameServer
             entry.ValidTime = validTime;
             player.Bag.Add(entry);
             return entry;
+        }
+
+        static List<BaseItem> s_Items;
+
+        /// <summary>The item's baseitem row (read once), or null for an item with none (avatars).</summary>
+        static BaseItem ItemRow(int templateId)
+        {
+            return (s_Items ??= ReadTable(new BaseItemArray(), "baseitem").VBaseItem).Find(i => i.NId == templateId);
         }
 
         /// <summary>Tells the client the player's money as Player.Info holds it now.</summary>
@@ -443,7 +451,7 @@ namespace GameServer
         // Wardrobe Detail: the conditions of using the item, from its row's use limit (the player's level); none without one.
         static void OnCSUseItemConditionMsg(Client client, CSUseItemConditionMsg msg)
         {
-            BaseItem row = ReadTable(new BaseItemArray(), "baseitem").VBaseItem.Find(i => i.NId == msg.ItemId);
+            BaseItem row = ItemRow(msg.ItemId);
             s_CourseLimits ??= ReadTable(new LimitDataGroupArray(), "limit").VLimitDataGroup ?? new List<LimitDataGroup>();
             LimitDataGroup limit = row != null ? s_CourseLimits.Find(g => g.LimitId == row.NUseLimitId) : null;
             SCUseItemConditionMsg answer = new SCUseItemConditionMsg { Conditions = new List<UseItemCondition>() };
