@@ -28,6 +28,7 @@ public class FriendLogicMain
     private bool friendListQueried = false;
     private EFriendUIPage openPage = EFriendUIPage.Friend;
     private int nearStartIndex = 0;
+    private List<BusinessCardInfo> nearCards = new List<BusinessCardInfo>();
 
     public EFriendUIPage CurrentFriendPage { get; private set; }
     public EFriendType CurrentFriendType { get; private set; }
@@ -394,6 +395,7 @@ public class FriendLogicMain
         if (bFirst)
         {
             nearStartIndex = 0;
+            nearCards.Clear();
         }
         CSNearQueryCharacterMsg msg = new CSNearQueryCharacterMsg();
         msg.StartIndex = nearStartIndex;
@@ -404,9 +406,10 @@ public class FriendLogicMain
 
     public void RecvQueryNearCharacter(SCNearCharacterMsg msg)
     {
+        nearCards.AddRange(msg.CharInfos ?? new List<BusinessCardInfo>());
         if (null != FriendUI && null != FriendUI.searchPanel)
         {
-            FriendUI.searchPanel.RefreshSearchFriend(msg.CharInfos, true);
+            FriendUI.searchPanel.RefreshSearchFriend(nearCards, true);
         }
     }
 
