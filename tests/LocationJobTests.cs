@@ -38,9 +38,9 @@ public class LocationJobTests
         }
     }
 
-    // Nearby's list, pulled up past its end and let go, asks for the next page (LoadingTip), which takes the list's place.
+    // Nearby's list, pulled up past its end and let go, asks for the next page (LoadingTip), listed below the first.
     [Fact]
-    public void NearbyListPulledPastItsEndAsksForTheNextPage()
+    public void NearbyListPulledPastItsEndListsTheNextPageBelowTheFirst()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -65,6 +65,8 @@ public class LocationJobTests
             CSNearQueryCharacterMsg next = PlayerChatTests.Expect<CSNearQueryCharacterMsg>();
             Assert.Equal(first.PageSize, next.StartIndex);
             Assert.Equal(first.PageSize, next.PageSize);
+            page = new List<BusinessCardInfo> { new BusinessCardInfo { CharId = 121, Name = "Near21", HeadIconId = "1" } };
+            PlayerChatTests.Receive(SCMessageType.SC_NEAR_CHARACTER_MSG, new SCNearCharacterMsg { CharInfos = page }, () => GameObject.Find(Search + "DragPanel/Offset/0021") != null);
         }
         finally
         {
