@@ -1,6 +1,7 @@
 // Stands in for the game server's photo album part: the pictures a player uploaded (their names on the picture
 // server, Uploads.cs, as the client names them), listed for the owner and for others, liked and disliked by
-// others (the counts kept on the picture), deleted by the owner; set as head icon on the owner's card.
+// others (the counts kept on the picture, a like also on the owner's card, its like total told to the owner), deleted
+// by the owner; set as head icon on the owner's card.
 using System.Collections.Generic;
 using System.Linq;
 using ZenmeTec;
@@ -50,6 +51,8 @@ namespace GameServer
                 {
                     case PicAction.UP:
                         picture.UpCount++;
+                        owner.Card.PraiseTotal++;
+                        SendToPlayer(owner, new SCUpdateCharPropertyMsg { Praise = owner.Card.PraiseTotal });
                         break;
                     case PicAction.DOWN:
                         picture.DownCount++;
