@@ -137,7 +137,8 @@ public class MainLoopScript : MonoBehaviour
             return;
         }
         List<UpdateHandler> list = (List<UpdateHandler>)mapUpdateHandler[priority];
-        list.ForEach(delegate(UpdateHandler handler)
+        // Walks a copy: a handler may add or remove handlers (itself too); that counts from the group's next run.
+        new List<UpdateHandler>(list).ForEach(delegate(UpdateHandler handler)
         {
             handler(fElapseTime[(int)priority]);
         }
