@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// 好友界面的语音信箱面板，CurrSelCharId 为正在收听/回复的好友；打开时列出语音信箱中的语音，每条一份 VoiceList/Voice0 的拷贝
+// 好友界面的语音信箱面板，CurrSelCharId 为正在收听/回复的好友；打开时列出语音信箱中的语音，每条一份 VoiceList/Voice0 的拷贝，按序号命名（0、1、…）
 [AddComponentMenu("rrmusic/Friend/FriendVoiceMailBoxPanel")]
 public class FriendVoiceMailBoxPanel : MonoBehaviour
 {
@@ -36,12 +36,13 @@ public class FriendVoiceMailBoxPanel : MonoBehaviour
                 NGUITools.Destroy(list.GetChild(i).gameObject);
             }
         }
-        foreach (FriendVoiceMsg voice in FriendLogicMain.Instance.VoiceMsgs)
+        for (int i = 0; i < FriendLogicMain.Instance.VoiceMsgs.Count; i++)
         {
             GameObject row = GameObject.Instantiate(voiceTemplate) as GameObject;
             row.SetActive(true);
             row.transform.parent = list;
-            row.GetComponent<FriendVoiceCtrl>().setVoiceInfo(voice);
+            row.name = i.ToString();
+            row.GetComponent<FriendVoiceCtrl>().setVoiceInfo(FriendLogicMain.Instance.VoiceMsgs[i]);
         }
         list.GetComponent<UIGrid>().repositionNow = true;
     }

@@ -54,14 +54,14 @@ public class VoiceJobTests
             FriendsJobTests.OnFriendScreen(listener, EFriendUIPage.VoiceMailBox);
             string key = Clip("20261219_120000_81_2_1_1.00");
             SCVoiceMailListMsg mail = new SCVoiceMailListMsg { CharId = 81, ConId = 1, TimeStamps = new List<int> { 1 }, VoiceKeys = new List<string> { key } };
-            PlayerChatTests.Receive(SCMessageType.SC_VOICE_MAIL_LIST_MSG, mail, () => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)") != null);
+            PlayerChatTests.Receive(SCMessageType.SC_VOICE_MAIL_LIST_MSG, mail, () => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0") != null);
             Assert.Equal("1", GameObject.Find(Friends + "SelectionArea/BtnPanel/Grid/06VioceBox/CountTip/Label").GetComponent<UILabel>().text);
-            Assert.NotNull(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg/NewMsgFlag"));
+            Assert.NotNull(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg/NewMsgFlag"));
 
-            UICamera.Click(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg"));
+            UICamera.Click(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg"));
             Assert.Equal(0, FriendLogicMain.Instance.GetVoiceUnreadCount(81));
-            Assert.Null(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg/NewMsgFlag"));
-            ClientLoginTests.RunUntil(() => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg/FinishFlag") != null);
+            Assert.Null(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg/NewMsgFlag"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg/FinishFlag") != null);
         }
         finally
         {
