@@ -448,6 +448,9 @@ public class FriendLogicMain
             voice.charId = msg.CharId;
             voice.voiceKey = key;
             voice.timeStamp = (null != msg.TimeStamps && i < msg.TimeStamps.Count) ? msg.TimeStamps[i] : 0;
+            voice.played = voice.self;
+            FriendInfo sender = GetFriendInfoFromAny(msg.CharId);
+            voice.photo = voice.self ? GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.HeadIconId : (null == sender ? voice.photo : sender.BusinessCardInfo.HeadIconId);
             voiceMsgs.Add(voice);
         }
         voiceMsgs.Sort(FriendVoiceMsg.CompareDate);
@@ -484,21 +487,9 @@ public class FriendLogicMain
         return voiceMsgs.FindAll(m => m.charId == charId && !m.played && !m.self).Count;
     }
 
-    // 标记会话 conId 中最早的 count 条语音为已听
+    // 会话 conId 中的语音已由播放者标记为已听，未读数随之更新
     public void DecVoiceUnreadCount(long conId, int count)
     {
-        foreach (FriendVoiceMsg voice in voiceMsgs)
-        {
-            if (count <= 0)
-            {
-                break;
-            }
-            if (voice.conId == conId && !voice.played)
-            {
-                voice.played = true;
-                count--;
-            }
-        }
         RefreshVoiceUnreadTip();
     }
 

@@ -69,6 +69,32 @@ public class VoiceJobTests
         }
     }
 
+    // Of a friend's two unheard voice mails, playing the second leaves the first unheard, with its new-mail flag.
+    [Fact]
+    public void PlayingOneOfTwoVoiceMailsLeavesTheOtherUnheard()
+    {
+        const string List = Root + "FriendMain(Clone)/MainUI/VoiceMailPanel/VoiceList/";
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            FriendsJobTests.OnFriendScreen(listener, EFriendUIPage.VoiceMailBox);
+            string first = Clip("20261219_120000_82_2_1_1.00"), second = Clip("20261219_120100_82_2_1_1.00");
+            SCVoiceMailListMsg mail = new SCVoiceMailListMsg { CharId = 82, ConId = 2, TimeStamps = new List<int> { 2, 3 }, VoiceKeys = new List<string> { first, second } };
+            PlayerChatTests.Receive(SCMessageType.SC_VOICE_MAIL_LIST_MSG, mail, () => FriendLogicMain.Instance.GetVoiceUnreadCount(82) == 2);
+            int row = FriendLogicMain.Instance.VoiceMsgs.FindIndex(m => m.voiceKey == second);
+
+            UICamera.Click(GameObject.Find(List + row + "/VoiceMsg"));
+            Assert.Equal(1, FriendLogicMain.Instance.GetVoiceUnreadCount(82));
+            FriendLogicMain.Instance.ShowPage(EFriendUIPage.VoiceMailBox);
+            Assert.NotNull(GameObject.Find(List + (row - 1) + "/VoiceMsg/NewMsgFlag"));
+        }
+        finally
+        {
+            FriendsJobTests.SignOut(listener);
+        }
+    }
+
     // The card's voice message (another player's card) plays from the card: the speaker runs, then the finish flag.
     [Fact]
     public void CardsVoiceMessagePlaysFromTheCard()
