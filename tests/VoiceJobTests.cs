@@ -54,14 +54,40 @@ public class VoiceJobTests
             FriendsJobTests.OnFriendScreen(listener, EFriendUIPage.VoiceMailBox);
             string key = Clip("20261219_120000_81_2_1_1.00");
             SCVoiceMailListMsg mail = new SCVoiceMailListMsg { CharId = 81, ConId = 1, TimeStamps = new List<int> { 1 }, VoiceKeys = new List<string> { key } };
-            PlayerChatTests.Receive(SCMessageType.SC_VOICE_MAIL_LIST_MSG, mail, () => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)") != null);
+            PlayerChatTests.Receive(SCMessageType.SC_VOICE_MAIL_LIST_MSG, mail, () => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0") != null);
             Assert.Equal("1", GameObject.Find(Friends + "SelectionArea/BtnPanel/Grid/06VioceBox/CountTip/Label").GetComponent<UILabel>().text);
-            Assert.NotNull(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg/NewMsgFlag"));
+            Assert.NotNull(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg/NewMsgFlag"));
 
-            UICamera.Click(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg"));
+            UICamera.Click(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg"));
             Assert.Equal(0, FriendLogicMain.Instance.GetVoiceUnreadCount(81));
-            Assert.Null(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg/NewMsgFlag"));
-            ClientLoginTests.RunUntil(() => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/Voice0(Clone)/VoiceMsg/FinishFlag") != null);
+            Assert.Null(GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg/NewMsgFlag"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Friends + "VoiceMailPanel/VoiceList/0/VoiceMsg/FinishFlag") != null);
+        }
+        finally
+        {
+            FriendsJobTests.SignOut(listener);
+        }
+    }
+
+    // Of a friend's two unheard voice mails, playing the second leaves the first unheard, with its new-mail flag.
+    [Fact]
+    public void PlayingOneOfTwoVoiceMailsLeavesTheOtherUnheard()
+    {
+        const string List = Root + "FriendMain(Clone)/MainUI/VoiceMailPanel/VoiceList/";
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            FriendsJobTests.OnFriendScreen(listener, EFriendUIPage.VoiceMailBox);
+            string first = Clip("20261219_120000_82_2_1_1.00"), second = Clip("20261219_120100_82_2_1_1.00");
+            SCVoiceMailListMsg mail = new SCVoiceMailListMsg { CharId = 82, ConId = 2, TimeStamps = new List<int> { 2, 3 }, VoiceKeys = new List<string> { first, second } };
+            PlayerChatTests.Receive(SCMessageType.SC_VOICE_MAIL_LIST_MSG, mail, () => FriendLogicMain.Instance.GetVoiceUnreadCount(82) == 2);
+            int row = FriendLogicMain.Instance.VoiceMsgs.FindIndex(m => m.voiceKey == second);
+
+            UICamera.Click(GameObject.Find(List + row + "/VoiceMsg"));
+            Assert.Equal(1, FriendLogicMain.Instance.GetVoiceUnreadCount(82));
+            FriendLogicMain.Instance.ShowPage(EFriendUIPage.VoiceMailBox);
+            Assert.NotNull(GameObject.Find(List + (row - 1) + "/VoiceMsg/NewMsgFlag"));
         }
         finally
         {
