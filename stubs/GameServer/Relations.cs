@@ -60,8 +60,8 @@ namespace GameServer
         /// <summary>Who asked this player to be close friends, or lovers, and waits for the answer.</summary>
         public HashSet<long> AskedCloseFriend = new HashSet<long>();
         public HashSet<long> AskedLover = new HashSet<long>();
-        /// <summary>What the player wrote on the card (birthday, height, weight, mood words, open or not).</summary>
-        public BusinessCardInfo Card = new BusinessCardInfo();
+        /// <summary>What the player wrote on the card (birthday, height, weight, mood words, open or not: a new card open, as the client's own).</summary>
+        public BusinessCardInfo Card = new BusinessCardInfo { Open = true };
         /// <summary>The presents the player got, newest first.</summary>
         public List<Wish> Gifts = new List<Wish>();
     }
