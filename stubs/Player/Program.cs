@@ -10,7 +10,7 @@ namespace Player
     public static class Program
     {
         const string Help =
-            "commands: frames N | click PATH | press PATH | drag PATH DX DY | release PATH | type PATH TEXT | copy TEXT | key KEYCODE | screen | quit";
+            "commands: frames N | click PATH | press PATH | drag PATH DX DY | release PATH | type PATH TEXT | copy TEXT | key KEYCODE | home | screen | quit";
 
         public static int Main(string[] args)
         {
@@ -45,6 +45,7 @@ namespace Player
                     break;
                 }
             }
+            EngineLoop.SendToAll("OnApplicationQuit", null);
             return 0;
         }
 
@@ -95,6 +96,11 @@ namespace Player
                     return "";
                 case "key":
                     Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
+                    Scene.Run(1);
+                    return "";
+                case "home":
+                    EngineLoop.SendToAll("OnApplicationPause", true);
+                    EngineLoop.SendToAll("OnApplicationPause", false);
                     Scene.Run(1);
                     return "";
                 case "copy":

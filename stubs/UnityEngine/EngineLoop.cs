@@ -1,7 +1,8 @@
 // Stands in for the Unity engine's player loop, offered to the host program and the tests:
 // RunFrame runs one frame in Unity's order (Start, Update, coroutines, Invoke timers, animation
 // time, LateUpdate, end-of-frame waits, destroys due); Reset destroys everything and sets the
-// clock back. Time advances by the given step times Time.timeScale.
+// clock back. Time advances by the given step times Time.timeScale. SendToAll sends the
+// application's messages (OnApplicationPause, OnApplicationQuit) to every active script.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -71,6 +72,18 @@ namespace UnityEngine
                 }
             }
             FlushDestroys(false);
+        }
+
+        public static void SendToAll(string methodName, object value)
+        {
+            foreach (MonoBehaviour b in behaviours.ToArray())
+            {
+                MethodInfo method = Messages.Find(b.GetType(), methodName, value);
+                if (b.live && !b.destroyed && method != null)
+                {
+                    Messages.Call(b, method, method.GetParameters().Length == 0 ? null : new[] { value });
+                }
+            }
         }
 
         public static void Reset()
