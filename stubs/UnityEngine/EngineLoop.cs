@@ -78,10 +78,9 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour b in behaviours.ToArray())
             {
-                MethodInfo method = Messages.Find(b.GetType(), methodName, value);
-                if (b.live && !b.destroyed && method != null)
+                if (b.live && !b.destroyed)
                 {
-                    Messages.Call(b, method, method.GetParameters().Length == 0 ? null : new[] { value });
+                    Messages.Send(b, methodName, value);
                 }
             }
         }

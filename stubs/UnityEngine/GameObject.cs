@@ -312,18 +312,10 @@ namespace UnityEngine
             foreach (Component c in components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
-                if (mb == null || mb.destroyed)
+                if (mb != null && !mb.destroyed && Messages.Send(mb, methodName, value))
                 {
-                    continue;
+                    received = true;
                 }
-                MethodInfo method = Messages.Find(mb.GetType(), methodName, value);
-                if (method == null)
-                {
-                    continue;
-                }
-                received = true;
-                object[] args = method.GetParameters().Length == 0 ? null : new object[] { Messages.Argument(method, value) };
-                Messages.Call(mb, method, args);
             }
             return received;
         }

@@ -46,6 +46,18 @@ namespace UnityEngine
             return value == null && type.IsValueType ? Activator.CreateInstance(type) : value;
         }
 
+        // Calls the named method on the script, with the value where it takes one; false when it has none.
+        internal static bool Send(MonoBehaviour target, string name, object value)
+        {
+            MethodInfo method = Find(target.GetType(), name, value);
+            if (method == null)
+            {
+                return false;
+            }
+            Call(target, method, method.GetParameters().Length == 0 ? null : new object[] { Argument(method, value) });
+            return true;
+        }
+
         // Calls a method; an IEnumerator it returns runs as a coroutine of the script.
         internal static void Call(MonoBehaviour target, MethodInfo method, object[] args)
         {
