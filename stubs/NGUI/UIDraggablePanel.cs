@@ -27,7 +27,7 @@ public class UIDraggablePanel : IgnoreTimeScale
     public float momentumAmount = 35f;
 
     /// <summary>
-    /// Asked before a drag starts when disableDragIfFits is set; false keeps the content still.
+    /// Asked before a drag starts, where one is set; false keeps the content still.
     /// </summary>
     public OnDragBeginLimit onDragBeginLimit;
     public OnDragFinished onDragFinished;
@@ -93,8 +93,8 @@ public class UIDraggablePanel : IgnoreTimeScale
     {
         get
         {
-            if (!disableDragIfFits) return true;
             if (onDragBeginLimit != null) return onDragBeginLimit();
+            if (!disableDragIfFits) return true;
             return shouldMoveHorizontally || shouldMoveVertically;
         }
     }
