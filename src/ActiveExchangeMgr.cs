@@ -161,6 +161,11 @@ public class ActiveExchangeMgr
             }
         }
 
+        if (info.ExchangeTotalCount != 0 && iExchangeCount > (int)(info.ExchangeTotalCount - info.ExchangedCount))
+        {
+            iExchangeCount = (int)(info.ExchangeTotalCount - info.ExchangedCount);
+        }
+
         return iExchangeCount;
     }
 
