@@ -198,7 +198,7 @@ public class ActiveSingIn
         {
             return 0;
         }
-        if (day < 0 || day >= signInStateMsg.DailyState.Count)
+        if (day < 1 || day > signInStateMsg.DailyState.Count)
         {
             return 0;
         }
