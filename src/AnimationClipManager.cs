@@ -48,6 +48,10 @@ public class AnimationClipManager : MonoBehaviour
 			}
 
 			AnimationClip Clip = GetAnimClipFromAsset(AssetData);
+			if (null == Clip)
+			{
+				return null;
+			}
 			m_Animation.AddClip(Clip, paramData.szAssetName);
 			AnimClipRef newAnimClip = new AnimClipRef();
 			newAnimClip.clip = m_Animation[paramData.szAssetName].clip;
