@@ -177,6 +177,10 @@ public class AssistLogicMain : MonoBehaviour
             tp.callWhenFinished = "OnHideOK";
             tp.eventReceiver = this.gameObject;
         }
+        else
+        {
+            OnHideOK();
+        }
 	}
 
 	void OnHideOK()
