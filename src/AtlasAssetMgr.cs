@@ -101,8 +101,8 @@ public class AtlasAssetBase
     public AssetBundle  _Asset          = null;
     public GameObject   _objClone       = null ;
     /// <summary>
-    /// True when this record issued the load request, and false when it waits on another record
-    /// with the same atlas name.
+    /// True when this record issued a load request that has not failed, and false when it waits on
+    /// another record with the same atlas name.
     /// </summary>
     public bool         _bLoadAsset     = false;
     public ParamData    _paramData      = null;
@@ -214,8 +214,8 @@ public class AtlasAssetMgr
         // 刷新前一个预设对象
         bool bFlag = false;
 
-        // bFlag records that this name already has a record without a loaded clone, meaning a load
-        // is under way and must not be requested again.
+        // bFlag records that this name already has a record that issued a load without a loaded
+        // clone, meaning a load is under way and must not be requested again.
         foreach(int key in m_dicAtlasAsset.Keys)
         {
             AtlasAssetBase atlasBase = m_dicAtlasAsset[key];
@@ -230,7 +230,7 @@ public class AtlasAssetMgr
                     loadParam.Handle(atlasBase._objClone);
                     return key;
                 }
-                else if ( atlasBase._atlasName == atlasName )
+                else if ( atlasBase._atlasName == atlasName && atlasBase._bLoadAsset )
                 {
                     bFlag = true;
                 }
@@ -320,7 +320,7 @@ public class AtlasAssetMgr
 
     /// <summary>
     /// On success this starts the bundle load with the callback and data packed by LoadAsset; on a
-    /// download error it does nothing, so the waiting record never gets a clone.
+    /// download error it marks the record as no longer loading, so a later request loads again.
     /// </summary>
     static void AtlasDownloadCallback(bool bDownloadError, ParamData Param)
     {
@@ -331,6 +331,28 @@ public class AtlasAssetMgr
             {
                 AssetLoader.LoadAssetBundle(param.szName, AssetLoader.EAssetType.ASSET_UI, param.Callback, param.paramData);
             }
+        }
+        else if (Param != null)
+        {
+            AtlasDownParam param = (AtlasDownParam)Param.LoadParam;
+            if (null != param)
+            {
+                g_AtlasAssetInstance.ClearLoadFlag(param.paramData);
+            }
+        }
+    }
+
+    private void ClearLoadFlag(ParamData paramData)
+    {
+        if (paramData == null)
+        {
+            return;
+        }
+
+        AtlasAssetBase atlasBase = GetData(paramData.iParam);
+        if (atlasBase != null)
+        {
+            atlasBase._bLoadAsset = false;
         }
     }
 
@@ -351,6 +373,7 @@ public class AtlasAssetMgr
     {
         if (null == AssetData)
         {
+            ClearLoadFlag(paramData);
             return;
         }
 
@@ -358,6 +381,7 @@ public class AtlasAssetMgr
         // bFlag set to true.
         if(null == AssetData.mainAsset || paramData == null)
         {
+            ClearLoadFlag(paramData);
             DeleteAsset(AssetData,true);
             return;
         }
