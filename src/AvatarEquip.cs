@@ -54,7 +54,7 @@ public class AvatarEquip
 
         if (m_DiyData != null)
         {
-            m_DiyData.DiyAreas.Clear();
+            m_DiyData = new ZenmeTec.AvatarDiyArea();
         }
     }
 
