@@ -115,7 +115,7 @@ public class AvatarItem : Item
 
         for (int i = 0; i < this.m_byDetail.Length; i++)
         {
-            item.DetailValue[i] = this.DetailValue[i];
+            item.m_byDetail[i] = this.m_byDetail[i];
         }
 
         if (this.m_Detail != null && this.m_Detail.Count > 0)
