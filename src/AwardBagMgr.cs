@@ -119,12 +119,14 @@ public class AwardBagMgr
                 {
                     eEAwardType = EAwardType.Item;
                     BaseItem baseItem = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(item.ItemId);
+                    if (baseItem == null) continue;
                     strInfo = baseItem.SzName;
                 }
                 else
                 {
                     eEAwardType = EAwardType.Avatar;
                     BaseAvatar info = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseAvatar(item.ItemId);
+                    if (info == null) continue;
                     strInfo = info.szName;
                 }
                 AwardInfo tAwardinfo = new AwardInfo(eEAwardType, item.ItemId, strInfo, item.ValidTimeType);
