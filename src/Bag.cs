@@ -264,7 +264,10 @@ public class Bag
             m_EquipsAvatars[ii] = new AvatarItem();
         }
 
-        m_nMaxWrap = m_DataLoader.DefaultIniReader.GetInt("Item_Config", "wrap", 60000);
+        if (null != m_DataLoader)
+        {
+            m_nMaxWrap = m_DataLoader.DefaultIniReader.GetInt("Item_Config", "wrap", 60000);
+        }
     }
 
     public void ClearProps()
@@ -308,6 +311,13 @@ public class Bag
         PropsItem FindItem = GetPropItem(Info.InstanceId);
         if (FindItem != null && PropsItem.IsAtrr(FindItem.ItemBase, PropsItem.EItemAttr.Wrap))
         {
+            FindItem.Count = Info.Count;
+            return EBagError.BagError_Scuess;
+        }
+        if (FindItem != null)
+        {
+            FindItem.BindState = Info.Bind;
+            FindItem.ValidTime = Info.ValidTime;
             FindItem.Count = Info.Count;
             return EBagError.BagError_Scuess;
         }
@@ -368,7 +378,15 @@ public class Bag
         {
             if (bContainEquip)
             {
-                return GetAvatarCount(nID) + EquipCount;
+                int nEquip = 0;
+                foreach (AvatarItem equip in m_EquipsAvatars)
+                {
+                    if (null != equip && equip.ID > 0 && equip.ItemTableID == nID)
+                    {
+                        ++nEquip;
+                    }
+                }
+                return GetAvatarCount(nID) + nEquip;
             }
             else
             {
