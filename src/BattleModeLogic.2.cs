@@ -73,6 +73,8 @@ public class BattleModeLogic
 
 	private bool m_bRest;
 
+	private bool m_bShowTimeEnd;
+
 	private float m_fRandomSongStartTime;
 
 	private float m_fRandomSongChangeStartTime;
@@ -167,6 +169,7 @@ public class BattleModeLogic
 		}
 		this.m_InputData.Clear();
 		this.m_SelfInputLst.Clear();
+		this.m_OtherInputLst.Clear();
 		this.m_sCurSectionData = null;
 		this.m_iSectionIndex = 0;
 		this.m_iCurrInputIndex = 0;
@@ -299,6 +302,7 @@ public class BattleModeLogic
 
 	private void InitShowTimeSection()
 	{
+		this.m_bShowTimeEnd = false;
 		if (null != this._MusicMain)
 		{
 			this._MusicMain.SetAthleticsState(EAthleticsState.SECTION_SHOWTIME_PART1);
@@ -547,8 +551,9 @@ public class BattleModeLogic
 			{
 				if (athleticsState == EAthleticsState.SECTION_SHOWTIME_PART3)
 				{
-					if (this.m_sCurSectionData != null && this._MusicMain.MusicCurTime + 1f >= (float)this.m_sCurSectionData.nEndTime * 0.001f)
+					if (!this.m_bShowTimeEnd && this.m_sCurSectionData != null && this._MusicMain.MusicCurTime + 1f >= (float)this.m_sCurSectionData.nEndTime * 0.001f)
 					{
+						this.m_bShowTimeEnd = true;
 						this._BattleModeUI.TweenPosBattleGroup(true, 1f);
 						this._BattleModeUI.TweenPosInputGroup(true, 1f);
 						this._MusicMain.ChangePlayerPos(EDanceMode.DANCE_MODE_BATTLE, EPointType.EPointType_Dance, 0f, 0f, true, false);
@@ -860,6 +865,7 @@ public class BattleModeLogic
 					TouchNote._eState = BATTLE_MODE_BTN_STATE.CLICKED;
 					this._MusicMain.PerfectTotal++;
 					this._MusicMain.ComboCount++;
+					this._MusicMain.PerfectCombo++;
 				}
 				else
 				{
@@ -1284,7 +1290,7 @@ public class BattleModeLogic
 				{
 					if (baseCfg != null && baseCfg.DanceSolo != null)
 					{
-						if ((int)b == i)
+						if (this.m_Team[i]._eTeam == ((b == 0) ? eBtlTeamType.TeamA : eBtlTeamType.TeamB))
 						{
 							playerByCharId.PlayAnimation(baseCfg.DanceSolo.DanceWinId, 34, playerByCharId.GetCrossFadeTime());
 						}

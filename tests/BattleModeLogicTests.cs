@@ -65,8 +65,8 @@ public class BattleModeLogicTests
         Assert.Equal(1, main.PerfectTotal);
         Assert.Equal(1, main.ComboCount);
         Assert.Equal(BATTLE_MODE_BTN_STATE.CLICKED, note._eState);
-        // 100 * (1000 + 1000 + 0 + 10 * (0 + 0) / 1) / 1000
-        Assert.Equal(200, main.GetGameValue());
+        // 100 * (1000 + 1000 + 0 + 10 * (1 + 0) / 1) / 1000
+        Assert.Equal(201, main.GetGameValue());
         Clear();
     }
 
