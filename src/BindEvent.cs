@@ -183,6 +183,8 @@ public class BindEvent : MonoBehaviour
 	public void RegisterAccountCallback(HttpStatusCode statusCode, Hashtable tabel, ArrayList list)
 	{
 		if (null == tabel){
+			m_bSucc = false;
+			m_eBindType = EBindEventType.REGISTER_ACCOUNT;
 			return;
 		}
 
