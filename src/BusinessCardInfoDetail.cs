@@ -97,6 +97,10 @@ public class BusinessCardInfoDetail : MonoBehaviour
         {
             InviteVisible = false;
         }
+        else
+        {
+            InviteVisible = true;
+        }
 
         AddFriendVisible = !self && !FriendLogicMain.Instance.HaveThisFriend(info.CharId);
         WhisperVisible = !self;
