@@ -232,8 +232,12 @@ public class BusinessCardPanel : MonoBehaviour
                 birthDayStr = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.BUSINESSCARD_BIRTH);
                 birthDayStr = StringFormat.Format(birthDayStr, tempDateTime.Month, tempDateTime.Day);
 
-                var nowDateTiem = GlobalValue.ServerSysDateTime.Year;
-                var age = nowDateTiem - tempDateTime.Year;
+                var nowDateTiem = GlobalValue.ServerSysDateTime;
+                var age = nowDateTiem.Year - tempDateTime.Year;
+                if (nowDateTiem.Month < tempDateTime.Month || (nowDateTiem.Month == tempDateTime.Month && nowDateTiem.Day < tempDateTime.Day))
+                {
+                    age--;
+                }
 
                 ageStr = StringFormat.Format(GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.BUSINESSCARD_AGE), age);
             }
@@ -286,7 +290,8 @@ public class BusinessCardPanel : MonoBehaviour
             else
             {
                 bool isOpen = ( businessCardInfo.Open) || isSelf;
-                weightStr = StringFormat.Format(GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt( MESSAGE_ID.BUSINESSCARD_WEIGHT), value);
+                weightStr = isOpen ? StringFormat.Format(GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt( MESSAGE_ID.BUSINESSCARD_WEIGHT), value)
+                                   : GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.KEEP_SECRET);
             }
 
             txtWeight.text = weightStr;

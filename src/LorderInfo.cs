@@ -143,7 +143,13 @@ public class LorderInfo
 
                         if (DateTime.TryParse(MatchRoom.Instance.LeaderCardInfo.Birthday, out CurDate))
                         {
-                            m_AgeLabel.text = (GlobalValue.ServerSysDateTime.Year - CurDate.Year).ToString();
+                            DateTime NowDate = GlobalValue.ServerSysDateTime;
+                            int nAge = NowDate.Year - CurDate.Year;
+                            if (NowDate.Month < CurDate.Month || (NowDate.Month == CurDate.Month && NowDate.Day < CurDate.Day))
+                            {
+                                nAge--;
+                            }
+                            m_AgeLabel.text = nAge.ToString();
                         }
                     }
                 }
