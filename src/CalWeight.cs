@@ -17,7 +17,6 @@ public static class CalWeight {
         for (int i = 0; i < WeightLst.Length; i++)
             iWeightMax += WeightLst[i];
 
-        UnityEngine.Random.seed = (int)DateTime.Now.Ticks;
         int iRandWeight = UnityEngine.Random.Range(1, iWeightMax + 1);
 
         int i1 = 0;
@@ -42,7 +41,6 @@ public static class CalWeight {
         for (int i = 0; i < WeightLst.Count; i++)
             iWeightMax += WeightLst[i];
 
-        UnityEngine.Random.seed = (int)DateTime.Now.Ticks;
         int iRandWeight = UnityEngine.Random.Range(1, iWeightMax + 1);
 
         int i1 = 0;
