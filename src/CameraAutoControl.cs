@@ -259,10 +259,10 @@ public class CameraAutoControl  : MonoBehaviour
 		Vector3 localPos = transform.localPosition;
 
 		if(currentDistance < targetInitDistance) {
-			localPos.y = targetDefaultPosY + targetOffsetY * (targetInitDistance - currentDistance) / (targetInitDistance - UsedMinDistance);
+			localPos.y += targetDefaultPosY + targetOffsetY * (targetInitDistance - currentDistance) / (targetInitDistance - UsedMinDistance);
 		}
 		else {
-			localPos.y = targetDefaultPosY;
+			localPos.y += targetDefaultPosY;
 		}
 		mainCamera.localPosition = localPos;
 

@@ -119,8 +119,8 @@ public class CameraAutoTrail  : MonoBehaviour
             return;
 
 		if(m_PathMoveTime <= 0) {
-			OnMoveEnd();
 			bAutoControlCamera = false;
+			OnMoveEnd();
 			return;
 		}
 
@@ -283,10 +283,10 @@ public class CameraAutoTrail  : MonoBehaviour
 		Vector3 localPos = transform.localPosition;
 		
 		if(currentDistance < targetInitDistance) {
-			localPos.y = targetDefaultPosY + targetOffsetY * (targetInitDistance - currentDistance) / (targetInitDistance - UsedMinDistance);
+			localPos.y += targetDefaultPosY + targetOffsetY * (targetInitDistance - currentDistance) / (targetInitDistance - UsedMinDistance);
 		}
 		else {
-			localPos.y = targetDefaultPosY;
+			localPos.y += targetDefaultPosY;
 		}
 		mainCamera.localPosition = localPos;
 		
