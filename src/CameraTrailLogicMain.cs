@@ -118,7 +118,7 @@ public class CameraTrailLogicMain
                 {
                     continue;
                 }
-                for (int j = 0; j <= m_nDistanceMax; ++j)
+                for (int j = 1; j <= m_nDistanceMax; ++j)
                 {
                     if (nDistance != 0 && nDistance != j)
                     {
