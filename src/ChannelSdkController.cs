@@ -717,13 +717,14 @@ public class ChannelSdkController
             {
                 Debug.Log("android call " + apiName + " with " + args.ToString());
                 // CallStatic needs a static Java method whose parameter types match the boxed
-                // argument types; a mismatch throws and is swallowed below.
+                // argument types; a mismatch throws and is logged below.
                 jc.CallStatic(apiName, args);
 
             }
         }
         catch (System.Exception ex)
         {
+            ClientLog.Instance.LogErrorEx(ex.ToString());
             return;
         }
     }
@@ -747,6 +748,7 @@ public class ChannelSdkController
         }
         catch (System.Exception ex)
         {
+            ClientLog.Instance.LogErrorEx(ex.ToString());
             return default(T);
         }
     }
