@@ -83,6 +83,7 @@ public class ChatContactInfoMgr
             case EChatType.Attention:       return EONLINE_QUERY_TYPE.ONLINE_LIST_ATTENTION;    
             case EChatType.Relation:      return EONLINE_QUERY_TYPE.ONLINE_LIST_RELATION; 
             case EChatType.Dance:       return EONLINE_QUERY_TYPE.ONLINE_LIST_DANCE; 
+            case EChatType.Company:     return EONLINE_QUERY_TYPE.ONLINE_LIST_COMPANY;
         }
         return queryType;
     }
@@ -99,6 +100,7 @@ public class ChatContactInfoMgr
             case EONLINE_QUERY_TYPE.ONLINE_LIST_ATTENTION:  return EChatType.Attention;
             case EONLINE_QUERY_TYPE.ONLINE_LIST_RELATION:   return EChatType.Relation;
             case EONLINE_QUERY_TYPE.ONLINE_LIST_DANCE:      return EChatType.Dance;
+            case EONLINE_QUERY_TYPE.ONLINE_LIST_COMPANY:    return EChatType.Company;
         }
         return chatType;
     }
@@ -485,7 +487,9 @@ public class ChatContactInfoMgr
             }
 
             // 存储
-            AddContactInfo(eType, chatInfo.charId, chatInfo.sex, chatInfo.name,chatInfo.photo, chatInfo.iVipHead, chatInfo.iVipName, chatInfo.iVipLevel, chatInfo.iTagId, chatInfo.szGuildName);
+            ChatContactInfo loadedInfo = AddContactInfo(eType, chatInfo.charId, chatInfo.sex, chatInfo.name,chatInfo.photo, chatInfo.iVipHead, chatInfo.iVipName, chatInfo.iVipLevel, chatInfo.iTagId, chatInfo.szGuildName);
+            if (loadedInfo != null)
+                loadedInfo.lastChatDate = chatInfo.lastChatDate;
             chatInfo    = null;
         }
     }
