@@ -134,10 +134,10 @@ public class ChatContactInfo
         }
         if (strs.Length > 9)
         {
-            szGuildName = strs[9];
+            szGuildName = UnescapeField(strs[9]);
         }
 
-        ChatContactInfo retInfo = new ChatContactInfo(charID, nSex, strs[2], strs[3], false, 0, iVipName, iVipHead, iVipLevel,  iTagId, szGuildName);
+        ChatContactInfo retInfo = new ChatContactInfo(charID, nSex, UnescapeField(strs[2]), strs[3], false, 0, iVipName, iVipHead, iVipLevel,  iTagId, szGuildName);
         retInfo.lastChatDate = outTime;
         return retInfo;
     }
@@ -149,10 +149,28 @@ public class ChatContactInfo
         }
 
         string strInfo = StringFormat.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}:{8}:{9}",
-            info.charId, info.sex, info.name, info.photo, info.lastChatDate.ToShortDateString(),
-            info.iVipName, info.iVipHead, info.iVipLevel, info.iTagId, info.szGuildName);
+            info.charId, info.sex, EscapeField(info.name), info.photo, info.lastChatDate.ToShortDateString(),
+            info.iVipName, info.iVipHead, info.iVipLevel, info.iTagId, EscapeField(info.szGuildName));
 
         return StringFormat.StringToBase64(strInfo);
+    }
+
+    private static string EscapeField(string s)
+    {
+        if (string.IsNullOrEmpty(s))
+        {
+            return s;
+        }
+        return s.Replace("%", "%25").Replace(":", "%3A");
+    }
+
+    private static string UnescapeField(string s)
+    {
+        if (string.IsNullOrEmpty(s))
+        {
+            return s;
+        }
+        return s.Replace("%3A", ":").Replace("%25", "%");
     }
 }
 
