@@ -69,6 +69,8 @@ public class CityEditorCtrl : MonoBehaviour
 
     public static void StartUpdatingLocation()
     {
+        CoreLocationManager.locationServicesDidUpdate -= LocationServicesDidUpdateEventHandler;
+        CoreLocationManager.locationServicesDidFailed -= LocationServicesDidFailedEventHandler;
         CoreLocationManager.locationServicesDidUpdate += LocationServicesDidUpdateEventHandler;
         CoreLocationManager.locationServicesDidFailed += LocationServicesDidFailedEventHandler;
         EtceteraAndroid.startUpdatingLocation();
