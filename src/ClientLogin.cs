@@ -1164,6 +1164,11 @@ public class ClientLogin : MonoBehaviour
                     szPort = CanLoginSrvLst[RandomNum].LoginSrvPort.ToString();
                 }
             }
+            else
+            {
+                m_GatewayErrorId = MESSAGE_ID.SERVER_MAINTENANCE;
+                return;
+            }
             
             //赋值给当前项
             SelSrvName = szSrvName;
