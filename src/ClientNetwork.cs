@@ -257,10 +257,17 @@ public class ClientNetwork : MonoBehaviour
 
         if (CommonDefines.IsVersionOfDepartmentVersion())
         {
-            System.Net.IPHostEntry host = System.Net.Dns.GetHostEntry(IPAddr);
-            if (null != host)
+            try
             {
-                IPAddr = host.AddressList[0].ToString();
+                System.Net.IPHostEntry host = System.Net.Dns.GetHostEntry(IPAddr);
+                if (null != host)
+                {
+                    IPAddr = host.AddressList[0].ToString();
+                }
+            }
+            catch (Exception e)
+            {
+                ClientLog.Instance.LogError("Resolve host failed : " + e.Message);
             }
         }
         
@@ -630,7 +637,10 @@ public class ClientNetwork : MonoBehaviour
 
             case (int)MESSAGE_TYPE.ID_SC_ActiveLevelUp:
                 ZenmeTec.SCActiveLevelUpMsg MsgVipLivenessLvlUp = (ZenmeTec.SCActiveLevelUpMsg)Msg;
-                m_PlayerControl.ControlPlayer.VipLivenessLvl = (int)MsgVipLivenessLvlUp.CurrentLevel;
+                if (null != m_PlayerControl && null != m_PlayerControl.ControlPlayer)
+                {
+                    m_PlayerControl.ControlPlayer.VipLivenessLvl = (int)MsgVipLivenessLvlUp.CurrentLevel;
+                }
                 LevUpMgr.Instance.AddItem(ELevKind.VipLiveness, MsgVipLivenessLvlUp);
 			    break;
             case (int)MESSAGE_TYPE.ID_SC_ChangeAvatarMsg:
@@ -863,7 +873,7 @@ public class ClientNetwork : MonoBehaviour
             case (int)MESSAGE_TYPE.ID_SC_UpdateItemInfoMsg:
                 ZenmeTec.SCUpdateItemInfoMsg UpdateItemMsg = (ZenmeTec.SCUpdateItemInfoMsg)Msg;
 
-                for (int i = 0; i < UpdateItemMsg.UpdateItems.Count; i++)
+                for (int i = 0; null != UpdateItemMsg.UpdateItems && i < UpdateItemMsg.UpdateItems.Count; i++)
                 {
                     if (UpdateItemMsg.UpdateItems[i] == null)
                     {
