@@ -63,7 +63,7 @@ public class CloseFriendSummary : OptListCtrl.OptListSummary
             {
                 spBack.spriteName = value ? "BackCloseFriend1" : "BackCloseFriend0";
             }
-            if (lastSelectSummary != this)
+            if (value && lastSelectSummary != this)
             {
                 if (null != lastSelectSummary)
                 {
