@@ -126,7 +126,7 @@ public class ConstellationLotteryLogicMain
                 if (m_RollGiftItemIndex >= GetLotteryPool().Count) {
                     m_RollGiftItemIndex = 0;
                 }
-                m_ConsLotteryUI.ShowLotteryGift(GetLotteryPool()[m_RollGiftItemIndex]);
+                if (GetLotteryPool().Count > 0) m_ConsLotteryUI.ShowLotteryGift(GetLotteryPool()[m_RollGiftItemIndex]);
                 m_RollGiftItemIndex++;
                 m_RollGiftItemTimer = m_RollGiftItemTimerSave;
             }
@@ -188,6 +188,7 @@ public class ConstellationLotteryLogicMain
             {
                 ClearLottery();
                 ResetLotteryData();
+                if (m_LotteryData == null) { return; }
                 StartShowItemPool(0.8f);
                 m_ConsLotteryUI.InitEffect();
                 m_ConsLotteryUI.SetGiftName(string.Empty);
@@ -326,6 +327,7 @@ public class ConstellationLotteryLogicMain
 
     private void ResetLotteryData() {
         if (m_LotteryConfig == null) {
+            m_fOpenUITime = 0;
             CloseLottery();
             return;
         }
@@ -337,6 +339,7 @@ public class ConstellationLotteryLogicMain
         m_LotteryData = GlobalScriptInstanceMgr.Instance._DataLoader.GetLotteryData(lotteryId);
         if(m_LotteryData == null){
             ClientLog.Instance.LogError(" m_LotteryData null ");
+            m_fOpenUITime = 0;
             CloseLottery();
             return;
         }
@@ -529,6 +532,12 @@ public class ConstellationLotteryLogicMain
 
     public void StartTryRollLottery(bool bOK, bool bCheck, object param) { 
         if (bOK == false || param == null) { return; }
+
+        int nLeftBag = Bag.Instance.CellCount - Bag.Instance.CurrItemsCount;
+        if (nLeftBag < (int)param) {
+            MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.LOTTERY_BAG_NOCELLS, 2.0f);
+            return;
+        }
 
         if (bCheck) {
             ConfigDB.SaveDataString(RRM_SAVEDATA.RRM_CONS_LOTTERY_NOTICE, "1");
