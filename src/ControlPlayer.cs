@@ -238,7 +238,7 @@ public class ControlPlayer : DancePlayer
 		return m_SelfBusinessInfo; } 
 	}
 	//当前资料是否开启  
-	public bool isSelfLocationOpen { get { return m_SelfBusinessInfo.Open; } }
+	public bool isSelfLocationOpen { get { return selfBusinessCardInfo.Open; } }
 
 	static private float m_LoginTime = 0;
 	static public float LoginTime { get { return m_LoginTime; } set { m_LoginTime = value; } }
@@ -338,7 +338,7 @@ public class ControlPlayer : DancePlayer
 		if (msg == null)
 			return;
 
-		if (msg.__isset.friendType)
+		if (msg.__isset.friendType && null != GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer)
 			GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.FriendType = msg.FriendType;
 
 		if (msg.__isset.nonPointIb) 
