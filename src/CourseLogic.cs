@@ -465,6 +465,7 @@ public class CourseLogic
 								BaseCourse = _Loader.GetBaseCourse (iCourseId);
 								CourseTaskData = tmp._Data;
 						} else {
+								BaseCourse = _Loader.GetBaseCourse (iCourseId);
 								CourseTaskData = GetGiveupCourse (iCourseId);
 								bGiveUpCourse = true;
 						}
