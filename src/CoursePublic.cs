@@ -22,6 +22,7 @@ public class CoursePublic
 
     public void Destory()
     {
+        EventMgr.Instance.UnRegisterEvent(EEventType.EffectLoadSucess, LoadEffEnd);
         if (null != m_objEffect)
         {
             UnityEngine.Object.DestroyImmediate(m_objEffect);
