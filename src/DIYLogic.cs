@@ -168,6 +168,9 @@ public class DIYLogic
         m_bTexChange[0] = false;
         m_bTexChange[1] = false;
         m_bTexChange[2] = false;
+        m_ChangeDecalName[0] = string.Empty;
+        m_ChangeDecalName[1] = string.Empty;
+        m_ChangeDecalName[2] = string.Empty;
         m_CurTexSliderValue = iPicAplhaMax;
         m_CurColorSliderValue = iBrightnessMax;
         m_CurAllBrightnessSlierValue = iAllBrightnessMax;
