@@ -648,8 +648,10 @@ public class DancePlayer : MonoBehaviour
 		ModelId = MemInfo.ModelId;
 		PlayerName = MemInfo.Name;
 		HeadIconId = MemInfo.HeadIconId;
-		GuildName = MemInfo.PlayerBaseInfo.GuildName;
-		GuildId = MemInfo.PlayerBaseInfo.GuildId;
+		if (null != MemInfo.PlayerBaseInfo) {
+			GuildName = MemInfo.PlayerBaseInfo.GuildName;
+			GuildId = MemInfo.PlayerBaseInfo.GuildId;
+		}
 
 		IsMyFriend = (MemInfo.Relation == 1);
 		StatureStage = MemInfo.Stature;
@@ -1903,6 +1905,7 @@ public class DancePlayer : MonoBehaviour
 	/// </summary>
 	public void DeleteBaseAni()
 	{
+		listBaseAnimId.Clear();
 		DeletePlayerAnim(16);
 		DeletePlayerAnim(6);
 		DeletePlayerAnim(7);
@@ -4231,6 +4234,7 @@ public class DancePlayer : MonoBehaviour
 		int iRegionIndex = Param.iParam2;
 		PlayerAspect AssAspect = GetAspectByAvatarId(iAspecId);
 		if (null == AssAspect) {
+			IconAssetMgr.DeleteAsset(Asset, true);
 			return;
 		}
 
@@ -4323,6 +4327,9 @@ public class DancePlayer : MonoBehaviour
 
 		string BrightName = "_ColorBrightness";
 
+		if (PlAspect.ModelMaterials.Count < 1)
+			return -1;
+
 		PlayerAspect.ModelMat Mod = PlAspect.ModelMaterials[0];
 		if (null == Mod || null == Mod.Mat)
 			return -1;
@@ -4371,7 +4378,8 @@ public class DancePlayer : MonoBehaviour
 		if (null == m_objFootEffect)
 			return;
 
-		foreach (Transform child in m_objFootEffect.transform) {
+		for (int i = m_objFootEffect.transform.childCount - 1; i >= 0; --i) {
+			Transform child = m_objFootEffect.transform.GetChild(i);
 			if (null == child || null == child.gameObject)
 				continue;
 
