@@ -131,7 +131,10 @@ public class DataManager
             m_DynamicUI.PublicUI.LoadEff();
         }
         
-        m_DynamicUI.OnTxtDataLoadDone();
+        if (null != m_DynamicUI)
+        {
+            m_DynamicUI.OnTxtDataLoadDone();
+        }
     }
 
     #endregion
