@@ -144,6 +144,14 @@ public class DataResCacheMgr<T> where T : UnityEngine.Object
     {
         if (bDownloadError)
         {
+            if (Param != null)
+            {
+                ResItem<T> failedItem = GetResItem(Param.szAssetName);
+                if (failedItem != null)
+                {
+                    m_lstLoaderItem.Remove(failedItem);
+                }
+            }
             return ;
         }
 
@@ -218,7 +226,7 @@ public class DataResCacheMgr<T> where T : UnityEngine.Object
     // Check Delete Icon
     private void CheckDeleteIcon()
     {
-        for( int i = 0; i < m_lstLoaderItem.Count; i++)
+        for( int i = m_lstLoaderItem.Count - 1; i >= 0; i--)
         {
             ResItem<T> item = m_lstLoaderItem[i];
             if( item.m_AssetInfo == null || item.m_AssetInfo.iRef <= 0)
