@@ -21,7 +21,7 @@ public partial class DefaultRes : TBase
     /// </summary>
     public int getDefaultResByIndex(int index)
     {
-        if(NId.Count == 0)
+        if(NId == null || NId.Count == 0)
         {
             // An empty list yields 0 instead of an ID.
             return 0;
