@@ -245,7 +245,7 @@ public class ComposeData : OptListCtrl.OptListItem
             }
             int nBHours = time.BeginHour * 100 + time.BeginMinute;
             int nEHours = time.EndHour * 100 + time.EndMinute;
-            if (nTotal > nBHours && nTotal <= nEHours)
+            if (nTotal >= nBHours && nTotal <= nEHours)
             {
                 return true;
             }
