@@ -422,14 +422,14 @@ public class DiamondMemberMgr
 
     public int GetVipDecalId(DancePlayer player, EVipResStyle eStyle)
     {
-        // Returns the player's decal id only when the player is the controlled player and has the
-        // right to that id; other players and a null player get 0.
+        // Returns the player's decal id; the controlled player gets it only when it has the right
+        // to that id, and a null player gets 0.
         int nDecalTableID = 0;
         if (null != player)
         {
             nDecalTableID = player.GetVipDecal(eStyle);
             // 仅对于主角，才判断是否有该资源权限
-            if (player.IsContorlPlayer() && player.IsHaveThisResRight(nDecalTableID))
+            if (!player.IsContorlPlayer() || player.IsHaveThisResRight(nDecalTableID))
             {
                 return nDecalTableID;
             }
