@@ -31,6 +31,10 @@ public class DisplayControl : MonoBehaviour {
 
     void Awake()
     {
+        for (int i = 0; i < ItemObjs.Length; i++)
+        {
+            m_lstItema.Add(ItemObjs[i]);
+        }
         Init();
     }
 
@@ -39,11 +43,6 @@ public class DisplayControl : MonoBehaviour {
         if (!m_SwipControlXY)
         {
             m_SwipControlXY = gameObject.GetComponent<SwipeControlXY>();
-        }
-
-        for (int i = 0; i < ItemObjs.Length; i++)
-        {
-            m_lstItema.Add(ItemObjs[i]);
         }
 
         m_SwipControlXY.pxDistBetweenValues.x = ItemBackSize.x;
@@ -121,7 +120,7 @@ public class DisplayControl : MonoBehaviour {
                 BackObj.SetActive(false);
         }
         //active selectbackobj
-        if (m_nSelectIndex >0 && m_nSelectIndex <= m_lstItema.Count && BackObj != null)
+        if (m_nSelectIndex >= 0 && m_nSelectIndex < m_lstItema.Count && BackObj != null)
         {
             if (!BackObj.activeSelf)
                 BackObj.SetActive(true);
