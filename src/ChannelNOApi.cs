@@ -332,8 +332,9 @@ public class NOChannelEvent : MonoBehaviour
     public void StartTick()
     {
         // Cancelling first stops repeated StartTick calls from stacking several pollers.
-        // m_TickTime is not reset here, so a restarted run counts on from its current value.
+        // m_TickTime is reset here, so a restarted run polls for the full count.
         this.CloseTick();
+        NOChannelLogic.Instance.m_TickTime = 0.0f;
 
         InvokeRepeating("TickPayOrder",0,10f);
     }

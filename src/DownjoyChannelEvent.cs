@@ -90,8 +90,9 @@ public class DownjoyChannelEvent : MonoBehaviour
     public void StartTick()
     { 
         // Cancelling first keeps a second successful pay from stacking another repeating tick.
-        // m_TickTime is not reset here, so a restarted poll continues from the old count.
+        // m_TickTime is reset here, so a restarted poll runs for the full count.
         CancelInvoke(); 
+        DownjoyChannelLogic.Instance.m_TickTime = 0f;
         InvokeRepeating("TickPayOrder", 0f, 10f); 
     }
     public void CloseTick()

@@ -85,6 +85,7 @@ public class G3ChannelEvent : MonoBehaviour
 		// Cancelling first keeps a second successful payment from stacking another repeating
 		// invoke. The call without arguments cancels every pending invoke on this behaviour.
 		CloseTick();
+		G3ChannelLogic.Instance.m_TickTime = 0;
 		InvokeRepeating("TickPayOrder", 0.0f, 10.0f);
 	}
 	public void CloseTick()

@@ -26,6 +26,7 @@ public class KWChannelEvent : MonoBehaviour
     public void StartTick()
     {
         CloseTick();
+        KWChannelLogic.Instance.m_TickTime = 0;
         InvokeRepeating("TickPayOrder", 0.0f, 10.0f);
     }
 

@@ -26,6 +26,7 @@ public class KuGouChannelEvent : MonoBehaviour
     public void StartTick()
     {
         CloseTick();
+        KuGouChannelLogic.Instance.m_TickTime = 0;
         InvokeRepeating("TickPayOrder", 0.0f, 10.0f);
     }
 

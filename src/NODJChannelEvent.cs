@@ -50,6 +50,7 @@ public class NODJChannelEvent : MonoBehaviour
     public void StartTick()
     {
         this.CloseTick();
+        NODJChannelLogic.Instance.TickTime = 0.0f;
 
         InvokeRepeating("TickPayOrder", 0, 10f);
     }

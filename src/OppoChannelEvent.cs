@@ -95,6 +95,7 @@ public class OppoChannelEvent : MonoBehaviour
     public void StartTick()
     {
         CloseTick();
+        OppoChannelLogic.Instance.m_TickTime = 0.0f;
         InvokeRepeating("TickPayOrder", 0.0f, 10.0f);
     }
 

@@ -26,6 +26,7 @@ public class PPChannelEvent : MonoBehaviour
     public void StartTick()
     {
         CloseTick();
+        PPChannelLogic.Instance.m_TickTime = 0;
         InvokeRepeating("TickPayOrder", 0.0f, 10.0f);
     }
 

@@ -77,6 +77,7 @@ public class PPSChannelEvent : MonoBehaviour
     public void StartTick()
     {
         CloseTick();
+        PPSChannelLogic.Instance.m_TickTime = 0.0f;
         InvokeRepeating("TickPayOrder", 0.0f, 10.0f);
     }
 

@@ -209,6 +209,7 @@ public class QiHoo360ChannelEvent : MonoBehaviour
     public void StartTick()
     {
         CloseTick();
+        QiHoo360ChannelLogic.Instance.m_TickTime = 0.0f;
         InvokeRepeating("TickPayOrder", 0, 10.0f);
     }
 

@@ -143,6 +143,7 @@ public class SouGouChannelEvent : MonoBehaviour {
     public void StartTick()
     {
         CloseTick();
+        SouGouChannelLogic.Instance.m_TickTime = 0f;
         InvokeRepeating("TickPayOrder", 0, 10f);
     }
 

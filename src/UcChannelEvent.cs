@@ -88,8 +88,8 @@ public class UcChannelEvent : MonoBehaviour
 	public void TickPayOrder()
 	{
 		// Called every 10 seconds starting at once, so m_TickTime counts seconds: the 90th call,
-		// about 890 seconds in, reaches 900, sends one last query and stops. StartTick never
-		// resets the count.
+		// about 890 seconds in, reaches 900, sends one last query and stops. StartTick resets
+		// the count.
 		UcChannelLogic.Instance.m_TickTime += 10;
 		UcChannelLogic.Instance.SendPayFinMessage();
 		if(UcChannelLogic.Instance.m_TickTime >= 900)
@@ -107,6 +107,7 @@ public class UcChannelEvent : MonoBehaviour
 		// CancelInvoke with no name stops every pending Invoke on this component, so a repeated
 		// payment restarts the poll rather than doubling it.
 		this.CancelInvoke();
+		UcChannelLogic.Instance.m_TickTime = 0;
 		InvokeRepeating("TickPayOrder",0,10.0f);
 	}
 	/// <summary>

@@ -61,6 +61,7 @@ public class XiaoMiChannelEvent : MonoBehaviour {
     public void StartTick()
     {
         CancelInvoke();
+        XiaoMiChannelLogic.Instance.m_TickTime = 0;
         InvokeRepeating("TickPayOrder", 0, 10);
     }
 

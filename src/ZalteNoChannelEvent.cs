@@ -104,6 +104,7 @@ public class ZalteNoChannelEvent : MonoBehaviour
     public void StartTick()
     {
         CloseTick();
+        ZalteNoChannelLogic.Instance.m_TickTime = 0;
         InvokeRepeating("TickPayOrder", 0.0f, 10.0f);
     }
 
