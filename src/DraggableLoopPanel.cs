@@ -92,7 +92,7 @@ public class DraggableLoopPanel : MonoBehaviour
             Init();
         }
 
-        clipRange = (arrangement == Arrangement.Horizontal) ? (cellWidth * tr.childCount) : (cellHeight * tr.childCount);
+        clipRange = (arrangement == Arrangement.Horizontal) ? (cellWidth * lstTrans.Count) : (cellHeight * lstTrans.Count);
         clipHalf = clipRange * 0.5f;
 
         int col = 0;
@@ -538,7 +538,7 @@ public class DraggableLoopPanel : MonoBehaviour
             }
             else
             {
-                delta.x += fHalfCellWidth + 1;
+                delta.x += fHalfCellWidth - 1;
             }
         }
         else
@@ -550,7 +550,7 @@ public class DraggableLoopPanel : MonoBehaviour
             }
             else
             {
-                delta.y += fHalfCellHeight + 1;
+                delta.y += fHalfCellHeight - 1;
             }
         }
 
