@@ -1,6 +1,6 @@
 /*
  * Swaps the renderer's material between two shaders around a colour tween. BeforeTweenColorPlay
- * chooses by the alpha the tween heads to, and OnTweenColorFinish chooses by the tween's final
+ * sets the alpha shader for the tween, and OnTweenColorFinish chooses by the tween's final
  * alpha. Both return early unless both shaders are assigned.
  */
 using System;
@@ -31,11 +31,11 @@ public class DynChangeShaderEvent : MonoBehaviour
         {
             return;
         }
-        // Below 0.95, Opaque is used here, but Alpha is used on finish. A tween to 0.5 therefore
-        // plays with the opaque shader and ends with the alpha shader.
+        // Below 0.95, Alpha is used here, as on finish. A tween to 0.5 therefore
+        // plays and ends with the alpha shader.
         if (fToAlpha < 0.95)
         {
-            Mat.shader = OpaqueShader;
+            Mat.shader = AlphaShader;
         }
         else
         {
