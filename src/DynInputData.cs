@@ -228,7 +228,11 @@ public class DynInputData
 
     public int GetAnimCount()
     {
-        // This assumes vDanceData was present in the XML, because Length is read directly.
+        // A missing dance list counts as zero entries.
+        if (vDanceData == null)
+        {
+            return 0;
+        }
         return vDanceData.Length;
     }
 }
