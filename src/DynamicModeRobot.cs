@@ -80,6 +80,8 @@ public class DynamicModeRobot
 		float randNum = (float)UnityEngine.Random.Range(0, MAX_NUM);
 		float randRaito = (float)(randNum / MAX_NUM);
 
+		InitRobotRaito();
+
 		ERobotIntelligence eIntelligence;
 		if (randRaito > fIntelligenceRatio[0][0])
 		{
