@@ -39,6 +39,11 @@ public class EmotionSelector {
     }
     public bool isActive()
     {
+        if (null == GlobalScriptInstanceMgr.Instance._DynamicUI || GlobalScriptInstanceMgr.Instance._DynamicUI.EmotionUI == null
+            || GlobalScriptInstanceMgr.Instance._DynamicUI.EmotionUI.GetUIObject() == null)
+        {
+            return false;
+        }
         return GlobalScriptInstanceMgr.Instance._DynamicUI.EmotionUI.GetUIObject().active;
     }
 
