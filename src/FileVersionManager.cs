@@ -47,10 +47,16 @@ public class FileVersionManager
             FileStream fs = File.Open(szSaveFileName, FileMode.Create);
             if (null != fs)
             {
-                ConfigUpdate.Instance.WriteLocalCRCStream(fs);
-                fs.Flush();
-                fs.Close();
-                fs.Dispose();
+                try
+                {
+                    ConfigUpdate.Instance.WriteLocalCRCStream(fs);
+                    fs.Flush();
+                }
+                finally
+                {
+                    fs.Close();
+                    fs.Dispose();
+                }
             }                        
         }
     }
