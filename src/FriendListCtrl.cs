@@ -102,10 +102,7 @@ public class FriendListCtrl : MonoBehaviour
             if (visible)
             {
                 FriendInfo info = listFriendInfo[realIndex];
-                if (item.CharId != info.BusinessCardInfo.CharId)
-                {
-                    item.setInfo(info);
-                }
+                item.setInfo(info);
                 bool selected = lastSelectCharId != 0 && item.CharId == lastSelectCharId;
                 item.Selected = selected;
                 item.InRoom = info.InRoom;
