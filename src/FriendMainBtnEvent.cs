@@ -24,7 +24,7 @@ public class FriendMainBtnEvent : MonoBehaviour {
                 UISprite lastSprite=NGUITools.FindChildComponent<UISprite>(lastClickBtn.gameObject,"Background");
                 if(null!=lastSprite)
                 {
-                    lastSprite.spriteName = lastClickBtn.normalSprite= szNormalSprite;
+                    lastSprite.spriteName = lastClickBtn.normalSprite= lastClickBtn.GetComponent<FriendMainBtnEvent>().szNormalSprite;
                 }
             }                            
                  
