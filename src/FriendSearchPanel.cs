@@ -105,7 +105,7 @@ public class FriendSearchPanel : MonoBehaviour
             return -1;
         }
 
-        return 1;
+        return 0;
     }
 
     public void RefreshSearchFriend(List<ZenmeTec.BusinessCardInfo> listCharInfo, bool canDrag)
