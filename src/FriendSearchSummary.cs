@@ -113,10 +113,6 @@ public class FriendSearchSummary : OptListCtrl.OptListSummary
 		}
 		Sex = charSex;
 
-        friendInfo.VipDecalIds = new Dictionary<byte, int>();
-        friendInfo.VipDecalIds.Add((byte)EVipResStyle.Head, 3);
-        friendInfo.VipDecalIds.Add((byte)EVipResStyle.Name, 1);
-
         if (null != vipHead)
         {
             vipHead.Reset(DiamondMemberMgr.Instance.GetVipDecalId(friendInfo, EVipResStyle.Head));
