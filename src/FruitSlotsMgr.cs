@@ -638,6 +638,7 @@ public class FruitSlotsMgr
             m_DancePlayer.gameObject.SetActive(true);
             m_DancePlayer.gameObject.transform.parent = m_PlayerOldParent;
             m_DancePlayer.SetColliderActive(true);
+            m_DancePlayer.SetUseDynamicLight(true);
             m_DancePlayer.gameObject.transform.localRotation = m_PlayerOldRot;
             m_DancePlayer.PlayerScale = m_PlayerOldScale;
             m_DancePlayer.PlayerLayer = m_PlayerOldLayer;
