@@ -10,6 +10,7 @@ public class GMActivePublishLogic
     private IList<GMActivePubInfo> m_lstActive = new List<GMActivePubInfo>();
     Hashtable m_ItemListToClear = new Hashtable();
     Hashtable m_GoldListToClear = new Hashtable();
+    Material m_ActiveIconMat = null;
     #endregion
 
     private static readonly GMActivePublishLogic g_Instance = new GMActivePublishLogic();
@@ -176,7 +177,12 @@ public class GMActivePublishLogic
             icon = ui.GetComponent<UITexture>();
             if (null != icon)
             {
+                if (m_ActiveIconMat != null)
+                {
+                    GameObject.Destroy(m_ActiveIconMat);
+                }
                 Material newMat = new Material(GlobalScriptInstanceMgr.Instance._DynamicUI.ActiveGMPublishUI.ActiveIconMat);
+                m_ActiveIconMat = newMat;
                 icon.material = newMat;
                 HeadIconLoader.Instance.LoadIcon(info.Icon, icon);
             }
@@ -233,8 +239,16 @@ public class GMActivePublishLogic
         GMActivePublishEvent gmPubEvent = null;
         if (null != ui)
         {
-            gmPubEvent = ui.AddComponent<GMActivePublishEvent>();
-            UIButtonMessage btnMess = ui.AddComponent<UIButtonMessage>();
+            gmPubEvent = ui.GetComponent<GMActivePublishEvent>();
+            if (gmPubEvent == null)
+            {
+                gmPubEvent = ui.AddComponent<GMActivePublishEvent>();
+            }
+            UIButtonMessage btnMess = ui.GetComponent<UIButtonMessage>();
+            if (btnMess == null)
+            {
+                btnMess = ui.AddComponent<UIButtonMessage>();
+            }
             btnMess.functionName = "OnClickBtn";
             GameObject tObj = NGUITools.FindChild(ui, "Background");
             if (tObj != null)
@@ -281,6 +295,10 @@ public class GMActivePublishLogic
             if (info.Type != 4)
             {
                 ui.SetActive(false);
+            }
+            else
+            {
+                ui.SetActive(true);
             }
         }
 
@@ -426,14 +444,20 @@ public class GMActivePublishLogic
                         itemType = AwardBagMgr.EAwardType.Item;
                         BaseItem baseItem = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(itemprize.ItemId);
 
-                        itemname = baseItem.SzName + " X" + itemprize.Count;
+                        if (baseItem != null)
+                        {
+                            itemname = baseItem.SzName + " X" + itemprize.Count;
+                        }
                     }
                     else
                     {
 						itemType = AwardBagMgr.EAwardType.Avatar;
                         BaseAvatar baseAvatar = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseAvatar(itemprize.ItemId);
 
-                        itemname = baseAvatar.szName + " X" + itemprize.Count;
+                        if (baseAvatar != null)
+                        {
+                            itemname = baseAvatar.szName + " X" + itemprize.Count;
+                        }
                     }
 
                     AwardBagMgr.AwardInfo newAward = new AwardBagMgr.AwardInfo(itemType, itemprize.ItemId, itemname, itemprize.ValidTimeType);
