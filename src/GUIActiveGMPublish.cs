@@ -273,8 +273,9 @@ public class GUIActiveGMPublish : GUIBase
     {
         if (null != m_DetailGrid)
         {
-            foreach (Transform tran in m_DetailGrid.transform)
+            for (int i = m_DetailGrid.transform.childCount - 1; i >= 0; i--)
             {
+                Transform tran = m_DetailGrid.transform.GetChild(i);
                 if (null != tran && null != tran.gameObject)
                 {                    
                     GameObject.DestroyImmediate(tran.gameObject);
