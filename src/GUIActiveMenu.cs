@@ -224,8 +224,9 @@ public class GUIActiveMenu : GUIBase
             return;
         }
 
-        foreach (Transform tran in m_objActiveBKParent.transform)
+        for (int i = m_objActiveBKParent.transform.childCount - 1; i >= 0; --i)
         {
+            Transform tran = m_objActiveBKParent.transform.GetChild(i);
             if (null == tran || null == tran.gameObject)
             {
                 continue;
@@ -259,7 +260,7 @@ public class GUIActiveMenu : GUIBase
 
         //Insert Active UI
 
-        GameObject BackItem = GameObject.Find(m_strUIRoot + "/Active/Grid/" + newItem.name);
+        GameObject BackItem = newItem;
         if (null == BackItem)
         {
             return;
@@ -321,6 +322,8 @@ public class GUIActiveMenu : GUIBase
             return;
         }
 
+        m_objActiveGroup.SetActive(true);
+
         if (null != m_ActiveInfoLabel)
         {
             m_ActiveInfoLabel.text = strInfo;
@@ -345,7 +348,8 @@ public class GUIActiveMenu : GUIBase
             GameObject ActiveSwitch = GameObject.Find(m_strUIRoot + "/LeftArea/ButtonPanel/Buttons/Button" + i.ToString());
             if( null == ActiveSwitch )
             {
-                ActiveSwitch = GameObject.Find(m_strUIRoot + "/LeftArea/ButtonPanel/Contains/Button" + i.ToString());
+                Transform tranSwitch = m_ActiveSwitchContainPanel.transform.FindChild("Button" + i.ToString());
+                ActiveSwitch = (null != tranSwitch) ? tranSwitch.gameObject : null;
             }
 
 
