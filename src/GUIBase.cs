@@ -357,7 +357,7 @@ public abstract class GUIBase : Object
         {
             TweenColor tween = TweenColor.Begin(child.gameObject, fDurtime, colorto);
             tween.from = colorfrom;
-            TweenColorRecursion(child.gameObject, fDurtime, colorto);
+            TweenColorRecursion(child.gameObject, fDurtime, colorfrom, colorto);
         }
     }
 
@@ -425,11 +425,11 @@ public abstract class GUIBase : Object
         }
 
         GameObject CurrentTran = Obj;
-        Vector3 pos = CurrentTran.transform.localPosition;
+        Vector3 pos = Vector3.zero;
 
         while (CurrentTran.name != m_UIObject.name)
         {
-            pos += CurrentTran.transform.parent.transform.localPosition;
+            pos += CurrentTran.transform.localPosition;
             CurrentTran = CurrentTran.transform.parent.gameObject;
         }
 
@@ -456,20 +456,20 @@ public abstract class GUIBase : Object
         }
 
         GameObject CurrentTran = Obj;
-        Vector3 scale = CurrentTran.transform.localScale;
+        Vector3 scale = Vector3.one;
 
         while (CurrentTran.name != m_UIObject.name)
         {
-            scale = new Vector3(scale.x * CurrentTran.transform.parent.transform.localScale.x,
-                scale.y * CurrentTran.transform.parent.transform.localScale.y,
-                scale.z * CurrentTran.transform.parent.transform.localScale.z);
+            scale = new Vector3(scale.x * CurrentTran.transform.localScale.x,
+                scale.y * CurrentTran.transform.localScale.y,
+                scale.z * CurrentTran.transform.localScale.z);
 
             CurrentTran = CurrentTran.transform.parent.gameObject;
         }
 
-        scale = new Vector3(scale.x * CurrentTran.transform.parent.transform.localScale.x,
-                    scale.y * CurrentTran.transform.parent.transform.localScale.y,
-                    scale.z * CurrentTran.transform.parent.transform.localScale.z);
+        scale = new Vector3(scale.x * CurrentTran.transform.localScale.x,
+                    scale.y * CurrentTran.transform.localScale.y,
+                    scale.z * CurrentTran.transform.localScale.z);
 
         return scale;
     }
