@@ -227,7 +227,7 @@ public class GUIBuyshopItem : GUIBase
 
         EShopBuyTime eBuyTime = Mall.Instance.BuyForever ? EShopBuyTime.Forever : EShopBuyTime.Seven;
 
-        int iCurrencyType = vi.GetCurrencyType(EShopBuyTime.Forever);
+        int iCurrencyType = vi.GetCurrencyType(eBuyTime);
         switch (iCurrencyType)
         {
             case (int)ECurrencyType.EShopCurrencyIB:
