@@ -18,7 +18,7 @@ public class GUICompetition : GUIBase
             GameObject go = firstMode.gameObject.transform.parent.gameObject;
             GameObject childGo = NGUITools.AddCloneChild(go, firstMode.gameObject);
             childGo.SetActive(true);
-            childGo.name = StringFormat.Format("{0:00}", i.ToString());
+            childGo.name = StringFormat.Format("{0:00}", i);
             modeCompetitionSummary[i] = childGo.GetComponent<ModeCompetitionSummary>();
         }
 

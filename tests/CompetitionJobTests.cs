@@ -19,10 +19,10 @@ public class CompetitionJobTests
         Player.Scene.Run(60);
 
         string strGrid = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/CompetitionUI(Clone)/Main/Competition/Grid/";
-        Assert.Equal("8", GameObject.Find(strGrid + "1/TotalCount").GetComponent<UILabel>().text);
-        Assert.Equal("37.50%", GameObject.Find(strGrid + "1/WinRate").GetComponent<UILabel>().text);
-        Assert.Equal("0.00%", GameObject.Find(strGrid + "2/WinRate").GetComponent<UILabel>().text);
-        Assert.Equal("Battle", GameObject.Find(strGrid + "5/Mode").GetComponent<UILabel>().text);
+        Assert.Equal("8", GameObject.Find(strGrid + "01/TotalCount").GetComponent<UILabel>().text);
+        Assert.Equal("37.50%", GameObject.Find(strGrid + "01/WinRate").GetComponent<UILabel>().text);
+        Assert.Equal("0.00%", GameObject.Find(strGrid + "02/WinRate").GetComponent<UILabel>().text);
+        Assert.Equal("Battle", GameObject.Find(strGrid + "05/Mode").GetComponent<UILabel>().text);
         CompetitionMgr.Instance.CloseUI();
         Player.Scene.Run(5);
         DanceScene.Clear();
