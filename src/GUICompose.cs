@@ -412,6 +412,7 @@ public class GUICompose : GUIBase
                 if (false == IsHave(lstFilter[i].UniqueId))
                 {
                     m_lstFilterCompose.Add(lstFilter[i]);
+                    bChange = true;
                 }
             }
         }
