@@ -160,6 +160,10 @@ public class GUIConstellatioLottery : GUIBase
                             GameObject.DestroyImmediate(tempChild.gameObject);
                         }
                     }
+                    else
+                    {
+                        GameObject.DestroyImmediate(tempChild.gameObject);
+                    }
                 }
             }
         }
@@ -674,7 +678,11 @@ public class GUIConstellatioLottery : GUIBase
     {
         if (m_ConsPanel != null)
         {
-            m_ConsPanel.MoveIndexMulti((m_ConsPanel.CurrIndex+1) %12, true);
+            int consCount = m_ConsPanel.transform.childCount;
+            if (consCount > 0)
+            {
+                m_ConsPanel.MoveIndexMulti((m_ConsPanel.CurrIndex + 1) % consCount, true);
+            }
         }
     }
 
@@ -682,7 +690,11 @@ public class GUIConstellatioLottery : GUIBase
     {
         if (m_ConsPanel != null)
         {
-            m_ConsPanel.MoveIndexMulti((m_ConsPanel.CurrIndex + 11) %12, true);
+            int consCount = m_ConsPanel.transform.childCount;
+            if (consCount > 0)
+            {
+                m_ConsPanel.MoveIndexMulti((m_ConsPanel.CurrIndex + consCount - 1) % consCount, true);
+            }
         }
     }
 
