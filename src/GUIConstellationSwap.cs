@@ -147,10 +147,16 @@ public class GUIConstellationSwap : GUIBase {
                 if ( m_PlayerFemale != null ) {
                     m_PlayerFemale.SetActive( false );
                 }
+                if ( m_PlayerMale != null ) {
+                    m_PlayerMale.SetActive( true );
+                }
             }
             else {  // 女
                 if ( m_PlayerMale != null ) {
                     m_PlayerMale.SetActive( false );
+                }
+                if ( m_PlayerFemale != null ) {
+                    m_PlayerFemale.SetActive( true );
                 }
             }
         }
@@ -452,7 +458,7 @@ public class GUIConstellationSwap : GUIBase {
                                         tempSprite.spriteName = "GrayStar";
                                     }
                                     if ( data.ItemState == StarItemState.EnableExcharge ) {
-                                        if ( CourseLogic.Instance.ActiveEffUniqueId != 0 ) {
+                                        if ( CourseLogic.Instance.ActiveEffUniqueId != 0 && starItem.transform.FindChild( "EffectObj" ) == null ) {
                                             // Load CourseLgic.Instance.ActiveEffUniqueId and show
                                             UnityEngine.GameObject effectObj = null;
                                             effectObj = EffectTools.Instance.CreateEffectObject( CourseLogic.Instance.ActiveEffUniqueId, true );
@@ -467,7 +473,7 @@ public class GUIConstellationSwap : GUIBase {
                                     }
                                     else {
                                         // Find And Destroy
-                                        for ( int j = 0; j < starItem.transform.childCount; j++ ) {
+                                        for ( int j = starItem.transform.childCount - 1; j >= 0; j-- ) {
                                             UnityEngine.Transform childTrans = starItem.transform.GetChild( j );
                                             if ( childTrans != null
                                                 && string.Compare( childTrans.gameObject.name, "EffectObj" ) == 0 ) {
