@@ -57,7 +57,7 @@ public class GUIDIYCothes : GUIBase
     private UISlider m_SliderUp;
     private UISlider m_SliderDown;
     // 表示当前套装UP 亮度值（请求套装返回值）
-    private float m_CurLiangDuValue = 0.0f;
+    private float m_CurLiangDuValue = -1.0f;
 
     // 滑动条 数值显示窗口
     private UILabel m_UpDisplayValue;
