@@ -453,7 +453,7 @@ public class GUIFruitSlots : GUIBase
     {
         foreach (int num in this.m_ItemList)
         {
-            ItemIconLoader.Instance.Delete(EBagItemType.EBagItemType_BaseItem, num);
+            ItemIconLoader.Instance.Delete(Item.GetBagType(num), num);
         }
         this.m_ItemList.Clear();
         for (int i = 0; i < 12; i++)
