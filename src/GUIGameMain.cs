@@ -525,6 +525,7 @@ public class GUIGameMain : GUIBase
         {
             GUIBase.m_PlayerControl.ControlPlayer.gameObject.transform.parent = null;
             GUIBase.m_PlayerControl.ControlPlayer.SetColliderActive(true);
+            GUIBase.m_PlayerControl.ControlPlayer.SetUseDynamicLight(true);
             GUIBase.m_PlayerControl.ControlPlayer.gameObject.transform.localPosition = this.m_PlayerOldPos;
             GUIBase.m_PlayerControl.ControlPlayer.gameObject.transform.localRotation = this.m_PlayerOldRot;
             GUIBase.m_PlayerControl.ControlPlayer.PlayerScale = this.m_PlayerOldScale;
