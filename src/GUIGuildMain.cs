@@ -595,7 +595,7 @@ public class GUIGuildMain : GUIBase
 
     public void ShowGuildDonateBoard()
     {
-        if (GuildUIShowType.GuildCreate == m_GuildUIShowType)
+        if (GuildUIShowType.GuildDonate == m_GuildUIShowType)
         {
             return;
         }
