@@ -154,7 +154,12 @@ public class GUIInputNumberUI : GUIBase
 
     void OK(object obj)
     {
-        Bag.Instance.UseItem(Wardrobe.Instance.SelectItem.BagItem.ID, InputCount);
+        int nCount = InputCount;
+        if (nCount < 1)
+        {
+            return;
+        }
+        Bag.Instance.UseItem(Wardrobe.Instance.SelectItem.BagItem.ID, nCount);
 
         GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.InputNumber);
     }
