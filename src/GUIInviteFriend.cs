@@ -235,7 +235,7 @@ public class GUIInviteFriend : GUIBase
 
     public override void OnDestroyUI()
     {
-
+        ClearListItem();
     }
 
     public override void OnFocus(object obj)
