@@ -58,7 +58,7 @@ public class GUIItemReward:GUIBase
 		
 		public void Destory()
 		{
-			ItemIconLoader.Instance.Delete(EBagItemType.EBagItemType_BaseItem, m_nItemID);
+			ItemIconLoader.Instance.Delete(Item.GetBagType(m_nItemID), m_nItemID);
 			if (null != m_Obj)
 			{
 				GameObject.DestroyImmediate(m_Obj);
