@@ -200,6 +200,7 @@ public class GUILimitBuy : GUIBase
             }
         }
         m_SmallItemList.Clear();
+        m_lstUISmallPage.Clear();
     }
 
     public void SetItemListInfo(List<LimitSaleItem> infoList)
