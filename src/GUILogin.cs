@@ -234,7 +234,7 @@ public class GUILogin : GUIBase
                 m_vipHead = NGUITools.FindChildComponent<VipHeadIcon>(m_StarGroup, "Info/Photo/VipHead");
                 m_PlayerTitle = NGUITools.FindChildComponent<UIPlayerTitle>(m_StarGroup, "Info/Player");
 
-                if (ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds != null)
+                if (ClientLogin.LastLoginUserData._SaveMsg != null && ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds != null)
                 {
                     if (null != m_vipName && ClientLogin.LastLoginUserData._SaveMsg.VipDecalIds.ContainsKey((byte)EVipResStyle.Name))
                     {
@@ -711,7 +711,7 @@ public class GUILogin : GUIBase
                 UITexture Tex = Photo.GetComponent<UITexture>();
                 if (null != Tex)
                 {
-                    UserHeadIconWidget.ChangeUserHeadIconWidget(m_RoleHeadIcon[i], ClientLogin.SaveUserLst[i]._SaveMsg.HeadIconId, Tex);
+                    m_RoleHeadIcon[i] = UserHeadIconWidget.ChangeUserHeadIconWidget(m_RoleHeadIcon[i], ClientLogin.SaveUserLst[i]._SaveMsg.HeadIconId, Tex);
                 }
             }
 
@@ -1266,7 +1266,7 @@ public class GUILogin : GUIBase
         {
             if (null != m_PlayerIcon)
             {
-                UserHeadIconWidget.ChangeUserHeadIconWidget(m_UserHeadIcon, ClientLogin.LastLoginUserData._SaveMsg.HeadIconId, m_PlayerIcon);
+                m_UserHeadIcon = UserHeadIconWidget.ChangeUserHeadIconWidget(m_UserHeadIcon, ClientLogin.LastLoginUserData._SaveMsg.HeadIconId, m_PlayerIcon);
             }
 
             if (null != m_PlayerTitle)
