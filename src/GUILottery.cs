@@ -259,9 +259,24 @@ public class GUILottery : GUIBase
     {
         foreach (int objTempU in m_ItemList)
         {
-            ItemIconLoader.Instance.Delete(EBagItemType.EBagItemType_BaseItem, objTempU);
+            ItemIconLoader.Instance.Delete(Item.GetBagType(objTempU), objTempU);
         }
         m_ItemList.Clear();
+        foreach (int nItemID in m_ItemList2)
+        {
+            ItemIconLoader.Instance.Delete(Item.GetBagType(nItemID), nItemID);
+        }
+        m_ItemList2.Clear();
+        foreach (int nItemID in m_ItemList3)
+        {
+            ItemIconLoader.Instance.Delete(Item.GetBagType(nItemID), nItemID);
+        }
+        m_ItemList3.Clear();
+        foreach (int nItemID in m_PropList2)
+        {
+            ItemIconLoader.Instance.Delete(Item.GetBagType(nItemID), nItemID);
+        }
+        m_PropList2.Clear();
         m_EggsObjList.Clear();
         m_EggsEffectUpList.Clear();
         m_EggsGiftList.Clear();
@@ -327,9 +342,9 @@ public class GUILottery : GUIBase
             GameObject objTempU = m_EggsObjList[m_CurrentEggEffectIndex];
             if (objTempU != null)
             {
-                foreach (Transform trans in objTempU.transform)
+                for (int i = objTempU.transform.childCount - 1; i >= 0; --i)
                 {
-                    DestroyImmediate(trans.gameObject);
+                    DestroyImmediate(objTempU.transform.GetChild(i).gameObject);
                 }
             }
         }
@@ -351,9 +366,9 @@ public class GUILottery : GUIBase
         {
             return;
         }
-        foreach (Transform trans in m_EffectParent.transform)
+        for (int i = m_EffectParent.transform.childCount - 1; i >= 0; --i)
         {
-            DestroyImmediate(trans.gameObject);
+            DestroyImmediate(m_EffectParent.transform.GetChild(i).gameObject);
         }
         EFFECT_ID effectId;
         if (nLvl == 0)
@@ -680,9 +695,9 @@ public class GUILottery : GUIBase
                 GameObject childEffect = GetChildObject(objSmallItem.transform, "Effect");
                 if (childEffect != null)
                 {
-                    foreach (Transform trans in childEffect.transform)
+                    for (int i = childEffect.transform.childCount - 1; i >= 0; --i)
                     {
-                        DestroyImmediate(trans.gameObject);
+                        DestroyImmediate(childEffect.transform.GetChild(i).gameObject);
                     }
                     EFFECT_ID effectId;
                     if (giftEffect == 0)
@@ -897,6 +912,7 @@ public class GUILottery : GUIBase
                                     if (awardShowList[i].VItemID != null &&
                                         awardShowList[i].VItemID.Count > j)
                                     {
+                                        m_ItemList.Add(awardShowList[i].VItemID[j]);
                                         FillItemObj(awardShowList[i].VItemID[j], 1, 0, childObj, false, false, -1);
                                     }
                                     else
