@@ -1279,7 +1279,8 @@ public class GUIMatchRoom : GUIBase
         }
 
         ResetExpand(nIndex);
-        ExpandDetail(nIndex);
+        if (nIndex >= 0)
+            m_RoomPlayer[nIndex].IsExpand = true;
     }
 
     //重置展开按钮
@@ -1320,7 +1321,7 @@ public class GUIMatchRoom : GUIBase
 
             if (true == m_RoomPlayer[i].IsPlayer(player))
             {
-                m_RoomPlayer[i].IsShowFriendBtn = player.IsMyFriend;
+                m_RoomPlayer[i].IsShowFriendBtn = !player.IsMyFriend;
                 break;
             }
         }
