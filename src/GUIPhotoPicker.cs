@@ -268,6 +268,10 @@ public class GUIPhotoPicker : GUIBase
             }
 
             GetPhotoAndThumbnailToPhotoAlbum();
+            if (null == photoName)
+            {
+                return;
+            }
 
             EventMgr.Instance.FireEvent(EEventType.PhotoPick_PhotoClipOK, new PhotoClipResult(photoName, lastStoreTextuePhotoThunmbnail));
             UploadPhotoTexture();
@@ -337,7 +341,7 @@ public class GUIPhotoPicker : GUIBase
     void UploadGuildIconTexture()
     {
         userPicUploaderTools.BeginProcessTexture(EUploadPicType.Guild, PhotoPickerMgr.Instance.UploadCallBack);
-        userPicUploaderTools.processTexture(EUploadSubPicType.GuildIcon, photoName, lastStoreTextuePhotoThunmbnail, 65);
+        userPicUploaderTools.processTexture(EUploadSubPicType.GuildIcon, headIconName, lastStoreTextueHead, 65);
         userPicUploaderTools.EndProcessTexture();
     }
 
@@ -467,6 +471,7 @@ public class GUIPhotoPicker : GUIBase
             catch (Exception e)
             {
                 Debug.Log("imagePickerChoseImage: " + e.Message);
+                lastStoreLoadTextueCRC = 0;
             }
 		}
 
