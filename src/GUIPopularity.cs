@@ -125,6 +125,10 @@ public class GUIPopularity : GUIBase
             }
             else
             {
+                if (null != m_objAward)
+                {
+                    m_objAward.SetActive(true);
+                }
                 if (null != m_Event)
                 {
                     m_Event.m_pop = m_info;
