@@ -725,7 +725,7 @@ public class GUIRankingSongList : GUIBase {
 
         List<MusicListTabLine> FilterList = SelectMuscMgr.Instance.GetMusicDataLst(Filter);
         MusicExtraData extraData = null;
-        if (m_objMusicParent.transform.GetChildCount() > 0)
+        if (null != m_objFar && m_objFar.transform.GetChildCount() > 0)
         {
             ClientLog.Instance.LogErrorEx("Child Count : " + m_objFar.transform.GetChildCount());
         }
