@@ -131,7 +131,7 @@ public class GUIRoomListNew : GUIBase
         }
 
         GameObject objChild = null;
-        objChild = GameObject.Find(m_strUIRoot+"/Main.CountDown/CountNumber");
+        objChild = GameObject.Find(m_strUIRoot+"/Main/CountDown/CountNumber");
         if(null != objChild)
         {
            m_CountdownSprite = objChild.GetComponent<UISprite>();
