@@ -217,7 +217,7 @@ public class GUIScoreShopBindMail :  GUIBase
     /// </summary>
     private bool CheckMail(string strValue)
     {
-        string strRegex = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$";
+        string strRegex = @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$";
 
         if (GlobalScriptInstanceMgr.Instance._DataLoader.DefaultIniReader != null)
         {
