@@ -469,7 +469,7 @@ public class GUISelMusic : GUIBase
 							}
 
 							MusicCopyBase copyUI = m_LstMusicCopy[0];
-							vPos.y -= k * m_gridMusicLst.cellHeight / iMusicIndex;
+							vPos.y = -k * m_gridMusicLst.cellHeight / iMusicIndex;
 
 							copyUI.Instance(
 								m_LstMusicUnit[j].RootTrans,
@@ -528,7 +528,7 @@ public class GUISelMusic : GUIBase
 							}
 
 							MusicCopyBase copyUI = m_LstMusicCopy[m_LstMusicCopy.Count - 1];
-							vPos.y -= k * m_gridMusicLst.cellHeight / iMusicIndex;
+							vPos.y = -k * m_gridMusicLst.cellHeight / iMusicIndex;
 
 							copyUI.Instance(
 								m_LstMusicUnit[j].RootTrans,
@@ -836,15 +836,14 @@ public class GUISelMusic : GUIBase
         if (extraData != null)
         {
             eRank = extraData.GetRank(SelectMuscMgr.Instance.MusicDifficulty);
-
-            string szTex = GetGradeSprName(eRank);
-            if (string.IsNullOrEmpty(szTex))
-                szTex = "NoRank";
-
-            m_sprGrade.spriteName = szTex;
-            m_sprGrade.transform.localScale = new UnityEngine.Vector3(m_sprGrade.sprite.inner.width, m_sprGrade.sprite.inner.height, 1f);
-
         }
+
+        string szTex = GetGradeSprName(eRank);
+        if (string.IsNullOrEmpty(szTex))
+            szTex = "NoRank";
+
+        m_sprGrade.spriteName = szTex;
+        m_sprGrade.transform.localScale = new UnityEngine.Vector3(m_sprGrade.sprite.inner.width, m_sprGrade.sprite.inner.height, 1f);
     }
     private void UpdateStartBtn(object obj)
     {
