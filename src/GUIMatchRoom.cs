@@ -1475,7 +1475,7 @@ public class GUIMatchRoom : GUIBase
                     m_objCloneStageTex.transform.localScale = m_objStageTex.transform.localScale;
 
                     UITexture texture = m_objCloneStageTex.GetComponent<UITexture>();
-                    UserHeadIconWidget.ChangeUserHeadIconWidget(m_StageWidget, stageInfo.Icon, texture);
+                    m_StageWidget = UserHeadIconWidget.ChangeUserHeadIconWidget(m_StageWidget, stageInfo.Icon, texture);
                 }
                 if (null != m_StageVIPSprite)
                 {

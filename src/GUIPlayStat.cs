@@ -710,6 +710,10 @@ public class GUIPlayStat : GUIBase
         {
             return m_SelfIconWidget;
         }
+        set
+        {
+            m_SelfIconWidget = value;
+        }
     }
 
     //分享分数框

@@ -372,7 +372,7 @@ public class GUISelectTarget : GUIBase
 				m_Event.mInfo = m_Info;
 			}
 
-            UserHeadIconWidget.ChangeUserHeadIconWidget(m_Widget, m_Info.photo, m_HeadTex);
+            m_Widget = UserHeadIconWidget.ChangeUserHeadIconWidget(m_Widget, m_Info.photo, m_HeadTex);
 		}
         
 		public void Desory()

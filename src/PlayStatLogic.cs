@@ -183,7 +183,7 @@ public class PlayStatLogic
 
         if (GameStatResult._TexIcon != null)
         {
-            UserHeadIconWidget.ChangeUserHeadIconWidget(_DynamicUI.PlayStatUI.SelfIconWidget, PlayerData.IconPerfabId, GameStatResult._TexIcon);
+            _DynamicUI.PlayStatUI.SelfIconWidget = UserHeadIconWidget.ChangeUserHeadIconWidget(_DynamicUI.PlayStatUI.SelfIconWidget, PlayerData.IconPerfabId, GameStatResult._TexIcon);
         }
 
         if (GameStatResult._LabName != null)
