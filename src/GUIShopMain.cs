@@ -361,6 +361,12 @@ public class GUIShopMain : GUIBase
             m_lv1Sprite[4] = objLabel.GetComponent<UISprite>();
         }
 
+        objLabel = GameObject.Find(m_strUIRoot + "/Main/ShopType/RightButtons/Button5/Background");  //掌管一级按钮组件
+        if (null != objLabel)
+        {
+            m_lv1Sprite[5] = objLabel.GetComponent<UISprite>();
+        }
+
 
         for (int i = 0; i < 12; ++i)
         {
@@ -565,7 +571,7 @@ public class GUIShopMain : GUIBase
             return;
         }
 
-        if (m_fVisableLoadAssetTimeOut > 0.01f && Time.realtimeSinceStartup - m_fVisableLoadAssetTimeOut >= 6f)  //下载avatar超时
+        if (m_fVisableLoadAssetTimeOut > 0.01f && Time.realtimeSinceStartup - m_fVisableLoadAssetTimeOut >= AVATAR_TIME_OUT)  //下载avatar超时
         {
             VisiableLoadAsset(false);
             m_fVisableLoadAssetTimeOut = 0f;
