@@ -150,7 +150,7 @@ public class GUITaikoMain : GUIBase
 
 	public GameObject GetTaikoIconPrefab(int iIndex)
 	{
-		if (iIndex >= 0 && iIndex < m_TaikoIconPrefab.Length)
+		if (null != m_TaikoIconPrefab && iIndex >= 0 && iIndex < m_TaikoIconPrefab.Length)
 		{
 			return m_TaikoIconPrefab[iIndex];
 		}
