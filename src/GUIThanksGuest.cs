@@ -12,6 +12,7 @@ public class GUIThanksGuest : GUIBase
     int m_iAllGuestMoney;
     int m_playerCount;
     int m_iMoneyGuest = 1;
+    int m_iMoneyWitness;
     #endregion
     /// <summary>
     /// 初始化界面
@@ -66,6 +67,11 @@ public class GUIThanksGuest : GUIBase
                 if (money <= 0)
                 {
                     m_lblMoneyWitness.text = "0";
+                }
+                if (money != m_iMoneyWitness)
+                {
+                    m_iMoneyWitness = money;
+                    setTitleTxt();
                 }
             }
         }
