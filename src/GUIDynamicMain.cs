@@ -531,7 +531,12 @@ public class GUIDynamicMain : GUIBase
 
 		if(m_Hold.HoldFG)
 		{
-			m_Hold.HoldFG.spriteName = "HoldBG" + strIndexImage;
+			GameObject goForeground = GetChildObject(goHold.transform, "HoldScalePanle/Foreground");
+			UIFilledSprite sprForeground = (null != goForeground) ? goForeground.GetComponent<UIFilledSprite>() : null;
+			if(null != sprForeground)
+			{
+				sprForeground.spriteName = "HoldBG" + strIndexImage;
+			}
 		}
 
 		if(null != goScaleBackground)

@@ -103,7 +103,7 @@ public class GUITutorial : GUIBase
 
         m_PlayerParent = GameObject.Find(m_strUIRoot + "/PlayerParent");
 
-        AssetBundle ab = GUIBase.m_UIAssetManager.GetAsset(m_UITableData.M_szCommonUIName[0]);
+        AssetBundle ab = null;
         if (ab == null
             && m_UITableData.M_szCommonUIName != null
             && m_UITableData.M_szCommonUIName.Count > 0)
@@ -418,7 +418,12 @@ public class GUITutorial : GUIBase
 
         if (m_Hold.HoldFG)
         {
-            m_Hold.HoldFG.spriteName = "HoldBG" + szTmpIndex;
+            GameObject tmpFGObj = GetChildObject(rtnObj.transform, "HoldScalePanle/Foreground");
+            UIFilledSprite tmpFG = (null != tmpFGObj) ? tmpFGObj.GetComponent<UIFilledSprite>() : null;
+            if (null != tmpFG)
+            {
+                tmpFG.spriteName = "HoldBG" + szTmpIndex;
+            }
         }
 
         if (null != tmpPlusObj)
