@@ -30,7 +30,7 @@ public class GUITutorial_Detail : GUIBase
 
     public GameObject GetLogicButton(int nId)
     {
-        if(m_LogicButtonParent != null && m_LogicButton == null)
+        if(m_LogicButtonParent != null)
         {
             m_LogicButton = GetChildObject(m_LogicButtonParent.transform, "LogicBtn" + nId.ToString());
         }
