@@ -124,13 +124,15 @@ public class GUIVOSMain : GUIBase
             return m_qUsedInput.Dequeue();
         }
 
-        return CreateNewBall();
+        GameObject newBall = CreateNewBall();
+        newBall.SetActive(true);
+        return newBall;
     }
 
     //Create New Ball
     private GameObject CreateNewBall()
     {
-        int InputOwner = Random.Range(1, 3);
+        int InputOwner = Random.Range(1, 4);
         if (InputOwner == 1)
         {
             return Instantiate(m_RedBall) as GameObject;
