@@ -258,7 +258,7 @@ public class GUIWardrobeNew : GUIBase
 			m_fLaseUpdateTime = Time.realtimeSinceStartup;
 		}
 		
-		if(m_bVisableLoadAsset && m_fVisableLoadAssetTimeOut > 0.01f && Time.realtimeSinceStartup - m_fVisableLoadAssetTimeOut >= 6.0f)
+		if(m_bVisableLoadAsset && m_fVisableLoadAssetTimeOut > 0.01f && Time.realtimeSinceStartup - m_fVisableLoadAssetTimeOut >= AVATAR_TIME_OUT)
 		{
 			VisiableLoadAsset(false);
 			m_fVisableLoadAssetTimeOut = 0f;
