@@ -50,6 +50,7 @@ public class GlobalValue
         }
         set
         {
+            m_RecvServerTime = value - (int)Time.realtimeSinceStartup;
             m_ServerSysTime = value;
         }
     }
