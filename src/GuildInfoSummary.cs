@@ -136,6 +136,12 @@ public class GuildInfoSummary : MonoBehaviour
         {
             headIconWidget = UserHeadIconWidget.ChangeUserHeadIconWidget(headIconWidget, info.GuildIcon, photoTexture);
         }
+        else if (photoTexture != null)
+        {
+            UserHeadIconWidget.ReleaseUserHeadIconWidget(headIconWidget);
+            headIconWidget = null;
+            photoTexture.mainTexture = null;
+        }
 
 
         RefreshBtnVisible();
