@@ -166,9 +166,9 @@ public class GuildMemberInfoSummary : MonoBehaviour
             System.TimeSpan ts = currentDt - datetime;
             int currentTime = (int)ts.TotalSeconds;
 
-            datetime = datetime.AddSeconds(value);
+            datetime = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds(value).ToLocalTime();
 
-            int days = (currentTime / (int)DateTimeUtil.SECONDS_OF_DAY) - (value / (int)DateTimeUtil.SECONDS_OF_DAY);
+            int days = (int)(currentDt.Date - datetime.Date).TotalDays;
             if (days == 0)
             {
                 szText = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.GUILD_TODAY);
