@@ -125,7 +125,10 @@ public class GuildMemberListCtrl : MonoBehaviour
             {
                 ZenmeTec.GuildMemInfo info = listGuildMemberInfo[nCurrIndex];
                 if (info == null || info.PlayBaseInfo == null)
+                {
+                    nOffset++;
                     continue;
+                }
 
                 if (item.CharId != info.PlayBaseInfo.CharId)
                 {
