@@ -110,6 +110,11 @@ public class HornCtrl : MonoBehaviour
 
         onHideCallBack = onHide;
 
+        CancelInvoke("OnShowInvoke");
+        CancelInvoke("OnHideInvoke");
+        CancelInvoke("DelayBeginMoveMsgCtrlInvoke");
+        CancelInvoke("DelayEndMoveMsgCtrlInvoke");
+
         bool bBeginMove = BeginMoveMsgCtrl();
 
         if (!bBeginMove)
