@@ -1,7 +1,7 @@
 /*
  * Wraps a list of int ids as an Apache Thrift struct with one list field, id 1. The constructor
- * starts with an empty list but leaves its flag false, so Write emits nothing for the list until
- * nIdArray is assigned or the struct is read.
+ * starts with an empty list and raises its flag, so Write emits the list, including any ids added
+ * to it, unless nIdArray is set to null.
  */
 using System;
 using System.Collections.Generic;
@@ -22,11 +22,12 @@ public class IdList : TBase
   }
 
   /// <summary>
-  /// Creating the list here lets callers add ids right away without a null check. Adding to it does
-  /// not raise the flag, because only the setter does that.
+  /// Creating the list here lets callers add ids right away without a null check. The flag is raised
+  /// here too, so ids added to it are written.
   /// </summary>
   public IdList() {
     this._nIdArray = new List<int>();
+    this.__isset.nIdArray = true;
   }
 
   public List<int> nIdArray {
