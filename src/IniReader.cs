@@ -9,6 +9,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -183,8 +184,8 @@ public class IniReader
     }
 
     /// <summary>
-    /// float.TryParse reads the text with the current culture's number format, so the decimal
-    /// separator it accepts depends on the device settings.
+    /// float.TryParse reads the text with the invariant culture's number format, so the decimal
+    /// separator it accepts is '.' whatever the device settings.
     /// </summary>
     public float GetFloat(string strSection, string strKey, float fDefaule)
     {
@@ -194,7 +195,7 @@ public class IniReader
             return fDefaule;
         }
         float fValue = 0;
-        if (!float.TryParse(strValue, out fValue))
+        if (!float.TryParse(strValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out fValue))
         {
             return fDefaule;
         }
@@ -208,7 +209,7 @@ public class IniReader
             return dDefault;
         }
         double dValue = 0;
-        if (!double.TryParse(strValue, out dValue))
+        if (!double.TryParse(strValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dValue))
         {
             return dDefault;
         }
