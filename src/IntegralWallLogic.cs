@@ -17,6 +17,8 @@ public class IntegralWallLogic
 
     private bool m_bRequestFinish;
 
+    private bool m_bRequesting;
+
     //广告数据结构
     public class AdData
     {
@@ -99,6 +101,7 @@ public class IntegralWallLogic
             return;
 
         m_bRequestFinish = false;
+        m_bRequesting = true;
 
         URLParams pars = new URLParams();
         pars.Callback = RevAdLst;
@@ -109,6 +112,7 @@ public class IntegralWallLogic
 
     public void RevAdLst(System.Net.HttpStatusCode statusCode, Hashtable tabel, ArrayList list)
     {
+        m_bRequesting = false;
         if (null == list)
             return ;
 
@@ -258,6 +262,10 @@ public class IntegralWallLogic
         {
             m_DownloadCount++;
         }
+        else
+        {
+            m_DownloadCount++;
+        }
 
         if (m_DownLoadAllCount == m_DownloadCount)
         {
@@ -283,7 +291,7 @@ public class IntegralWallLogic
         {
             MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.INTEGRALWALL_MSG, 3);
 
-            if (!m_bRequestFinish)
+            if (m_bRequesting)
                 return;
             RequestAdLstFromHttp();
         }
