@@ -105,7 +105,8 @@ public class MusicCoverLoader
         if (m_lstRefresh.Count <= 0)
             return;
 
-        foreach (LoadCoverParam param in m_lstRefresh)
+        LoadCoverParam[] arrRefresh = m_lstRefresh.ToArray();
+        foreach (LoadCoverParam param in arrRefresh)
         {
             if ( null == param )
                 continue;
@@ -119,7 +120,7 @@ public class MusicCoverLoader
                 param.Callback();
         }
 
-        m_lstRefresh.Clear();
+        m_lstRefresh.RemoveRange(0, arrRefresh.Length);
     }
 
     private LoadCoverItem GetCoverItem( string strName )
@@ -250,6 +251,13 @@ public class MusicCoverLoader
     {
         if (bDownloadError)
         {
+            LoadCoverParam errParam = Param as LoadCoverParam;
+            LoadCoverItem errItem = (null == errParam) ? null : GetCoverItem(errParam.Name);
+            if (null != errItem && null == errItem.Tex2D)
+            {
+                errItem.Delete();
+                m_lstItem.Remove(errItem);
+            }
             return;
         }
 
