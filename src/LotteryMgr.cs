@@ -76,6 +76,7 @@ public class LotteryMgr
     private Vector3 m_PlayerOldScale = Vector3.zero;          //前一次的大小信息
     private ELayer m_PlayerOldLayer = ELayer.Max;      //前一次的图层
     private Transform m_PlayerOldParent = null;        //前一次的父节点
+    private Vector3 m_ControlPlayerOldPos = Vector3.zero;    //控制玩家原来的位置
     private bool m_bPlayerOldFly;                  //玩家之前能否FLY的信息
     private DancePlayer m_DancePlayer = null;                //玩家
     private bool m_bCreateplayer = false;                    //创建玩家
@@ -684,7 +685,10 @@ public class LotteryMgr
         {
             ResetLottery();
             ChangeLotteryState(ELotteryState.ELotteryState_Init);
-            StartBrokeEgg();
+            if (m_CurrentState == ELotteryState.ELotteryState_Init)
+            {
+                StartBrokeEgg();
+            }
         }
         else if(m_CurrentState == ELotteryState.ELotteryState_ShowGift && m_fIceTimer <= 0)
         {
@@ -834,6 +838,7 @@ public class LotteryMgr
             return;
         }
 
+        m_ControlPlayerOldPos = m_PlayerControl.ControlPlayer.gameObject.transform.localPosition;
         if (GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.PlayerSex == 0)
         {
             if (item.EFirstType == ItemFirstType.ItemFirstType_LotteryMale || item.EFirstType == ItemFirstType.ItemFirstType_Lottery)
@@ -1037,6 +1042,7 @@ public class LotteryMgr
             {
                 m_DancePlayer.DeleteChangeAvatarAni();
                 m_PlayerControl.DeletePlayerObject(m_DancePlayer);
+                m_PlayerControl.ControlPlayer.gameObject.transform.localPosition = m_ControlPlayerOldPos;
                 m_bCreateplayer = false;
             }
         }
