@@ -70,6 +70,10 @@ public class LoverDetail : MonoBehaviour
 
         // 角色预览
 		CloseFriendInfo info = LoverLogicMain.Instance.CurrLoverInfo;
+        if (info == null)
+        {
+            return;
+        }
         RefreshAvatar(info, info.PoseIdSelf, info.PoseIdFriend);
     }
 
