@@ -394,6 +394,10 @@ public class LevUpMgr
             m_lstItems.RemoveAt(0);
             return;
         }
+        if (item.Status == EffectState.Start)
+        {
+            item.StartTime = Time.realtimeSinceStartup;
+        }
         if (Time.realtimeSinceStartup - item.StartTime > 10)//10秒没有做完，强行结束。
         {
             item.Destory();
