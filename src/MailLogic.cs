@@ -542,7 +542,7 @@ public class MailLogic
         }
         else
         {
-            m_mlaidatainfo = info;
+            this.m_MailDataInfoLst[this.m_MailDataInfoLst.IndexOf(m_mlaidatainfo)] = info;
         }
 
         this.m_MailDataInfoLst.Sort(SortMailByCreateTime);
@@ -563,7 +563,7 @@ public class MailLogic
         }
         else
         {
-            m_mlaidatainfo = info;
+            this.m_MaildataInfoClientLst[this.m_MaildataInfoClientLst.IndexOf(m_mlaidatainfo)] = info;
         }
     }
     //打开UI
