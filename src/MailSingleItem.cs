@@ -23,6 +23,8 @@ public class MailSingleItem : MonoBehaviour
         set { lastSelectMailId = value; }
     }
 
+    private Color m_SenderNameColor = Color.white;	//sender name color as set up in the prefab
+
     //store mail item data
     private MailLogic.MailDataInfo MailSingleItemData = new MailLogic.MailDataInfo();
 	public long MailID{
@@ -54,6 +56,7 @@ public class MailSingleItem : MonoBehaviour
 	{
         m_MailItemBackGround = NGUITools.FindChildComponent<UISprite>(gameObject, "Background");
         m_MailItemSenderName = NGUITools.FindChildComponent<UILabel>(gameObject, "Info");
+        if (null != m_MailItemSenderName) { m_SenderNameColor = m_MailItemSenderName.color; }
         m_MailItemGiftIcon = NGUITools.FindChild(gameObject, "PresentLabel");
         m_MailItemStateIcon = NGUITools.FindChildComponent<UISprite>(gameObject, "Sprite");
         m_MailItemTitle = NGUITools.FindChildComponent<UILabel>(gameObject, "Style");
@@ -93,6 +96,7 @@ public class MailSingleItem : MonoBehaviour
         else
         {
             m_MailItemSenderName.text = info.mailItem.Name;
+            m_MailItemSenderName.color = m_SenderNameColor;
         }
 		
         setMailContent(info);
