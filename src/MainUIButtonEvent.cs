@@ -65,7 +65,7 @@ public class MainUIButtonEvent : MonoBehaviour
     {
         if (OfflinePlay.Offline)
         {
-			MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.OFFLINE_NOT_OPEN_WARDROBE, 2);
+			MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.OFFLINE_MODE, 2);
             return;
         }
         if (m_DynamicUI.GameMainUI != null && m_DynamicUI.GameMainUI.GameUIMainLogic != null)
