@@ -377,7 +377,7 @@ public class Mall
     public int ShowSmallPage
     {
         get { return m_nShowSmallPage; }
-        set { m_nShowSmallPage = 0; }
+        set { m_nShowSmallPage = value; }
     }
 
     public List<EThirdCategory> Lv3List
