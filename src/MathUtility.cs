@@ -63,7 +63,7 @@ public class MathUtility
         if (selfInfo.isValidLocation == false)
             return distance;
 
-        if (string.IsNullOrEmpty(szLocation) || otherLatitude <= 0)
+        if (string.IsNullOrEmpty(szLocation) || otherLatitude == 0)
             return distance;
 
         int customDistance = (int)MathUtility.CalculateDistance(selfInfo.Latitude, selfInfo.Longitude, otherLatitude, otherLongitude);
@@ -114,7 +114,7 @@ public class MathUtility
     public static int TransLocalTimeToSrvTimeStamp(DateTime dateTime)
     {
         DateTime dt1970 = new DateTime(1970,1,1);
-        TimeSpan ts = dateTime - dt1970;
+        TimeSpan ts = dateTime.ToUniversalTime() - dt1970;
         long time = (long)ts.TotalMilliseconds;
         int timeStamp = TimeToInt(time);
         return timeStamp;

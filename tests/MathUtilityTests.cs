@@ -17,7 +17,7 @@ public class MathUtilityTests
     public void ServerTimeStampsAreSecondsSince1970InUtc()
     {
         Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc).ToLocalTime(), MathUtility.TransSrvTimeStampToLocalTime(86400));
-        Assert.Equal(86400, MathUtility.TransLocalTimeToSrvTimeStamp(new DateTime(1970, 1, 2)));
+        Assert.Equal(86400, MathUtility.TransLocalTimeToSrvTimeStamp(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc).ToLocalTime()));
         Assert.Equal(5, MathUtility.TimeToInt(5999));
         Assert.Equal(3000000000L, MathUtility.TimeToLong(3000000));
     }
