@@ -33,15 +33,19 @@ public class MeshCombineEditorView : MonoBehaviour
 			return;
 		}
 		List<CombineInstance> combineInstances = new List<CombineInstance>();
+		List<Material> materials = new List<Material>();
 		for (int i=0; i < CombineSkins.Length; i++)//实现解析MeshFilter   
 		{                    
 			MeshFilter aCombineSkin = CombineSkins[i];    	
+			Renderer aRenderer = aCombineSkin.GetComponent<Renderer>();
+			Material[] mats = (null != aRenderer) ? aRenderer.sharedMaterials : new Material[0];
 			for(int j =0; j<aCombineSkin.sharedMesh.subMeshCount; j++)
 			{
 				CombineInstance combine = new CombineInstance();                    
 				combine.mesh = aCombineSkin.sharedMesh;                    
 				combine.subMeshIndex = j;
 				combineInstances.Add(combine);
+				materials.Add(j < mats.Length ? mats[j] : null);
 			}
 		    if (i != 0)                    
 				CombineSkins[i].gameObject.SetActive(false);                
@@ -51,6 +55,11 @@ public class MeshCombineEditorView : MonoBehaviour
 		{             
 			CombineSkins[0].sharedMesh = new Mesh();                          
 			CombineSkins[0].sharedMesh.CombineMeshes(combineInstances.ToArray(), false, false);        
+		}
+		Renderer firstRenderer = CombineSkins[0].GetComponent<Renderer>();
+		if(combineInstances.Count > 0 && null != firstRenderer)
+		{
+			firstRenderer.sharedMaterials = materials.ToArray();
 		}
 	}
 }
