@@ -309,7 +309,7 @@ public class MessageBox
 					continue;
 				m_listMessageBox.RemoveAt( i );
 			}
-			m_CurMessageBox = null;
+			this.ShowNextMessageBox();
 		}
 	}
 	public void Cancel()
