@@ -113,7 +113,7 @@ public class ModelColor
         }
 
         m_hsb[2] = m_rearranged[2] / 255;
-        m_hsb[1] = 1 - m_rearranged[0] / m_rearranged[2];
+        m_hsb[1] = m_rearranged[2] > 0 ? 1 - m_rearranged[0] / m_rearranged[2] : 0;
         m_hsb[0] = MaxValue_Index * 120 + 60.0f * (m_rearranged[1] / m_hsb[1] / m_rearranged[2] + (1 - 1 / m_hsb[1])) * ((MaxValue_Index - MinValue_Index + 3) % 3 == 1 ? 1 : -1);
         while ( m_hsb[0] < 0 ) m_hsb[0] += 360;
         m_hsb[0] = m_hsb[0] / 360;
