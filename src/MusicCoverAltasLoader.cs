@@ -61,6 +61,7 @@ public class MusicCoverAltasLoader
 
 
             item.Destory();
+            DeleteAsset(item.AssetName, true);
         }
 
         m_dicAltasItem.Clear();
@@ -109,6 +110,8 @@ public class MusicCoverAltasLoader
     {
         if (bDownloadError)
         {
+            ClientLog.Instance.LogErrorEx("MusicCoverAltasLoader download failed. asset is " + Param.szAssetName);
+            m_dicAltasItem.Remove(Param.szAssetName);
             return;
         }
         LoadAsset(Param.szAssetName, Param);
