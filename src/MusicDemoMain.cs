@@ -783,7 +783,7 @@ public class MusicDemoMain : MonoBehaviour
                         currPlayer.EnableNameBoard(true);
                         if(currPlayer.IsContorlPlayer())
                         {
-                            currPlayer.SetNameBoardColor(new Color(0f, 255f, 128f));
+                            currPlayer.SetNameBoardColor(new Color32(0, 255, 128, 255));
                         }
                         if (null != m_iEnterEffLst)
                         {
@@ -805,7 +805,7 @@ public class MusicDemoMain : MonoBehaviour
                     currPlayer.EnableNameBoard(true);
                     if (currPlayer.IsContorlPlayer())
                     {
-                        currPlayer.SetNameBoardColor(new Color(0f, 255f, 128f));
+                        currPlayer.SetNameBoardColor(new Color32(0, 255, 128, 255));
                     }
                     //入场特效
                     int iResId = DiamondMemberMgr.Instance.GetVipDecalId(currPlayer, EVipResStyle.Athletics_Enter);
@@ -2261,7 +2261,7 @@ public class MusicDemoMain : MonoBehaviour
                         List<byte> keyrlt = new List<byte>();
                         for(int j = 0; j < iPlayerCount; ++j)
                         {
-                            keyrlt.Clear();
+                            keyrlt = new List<byte>();
                             foreach(TradeSectionInfo sectionInfo in TraditionMode.Instance.TrdtData.vSection)
                             {
                                 if(sectionInfo.eType != ESectionType.ESectionType_Input)
@@ -2283,7 +2283,8 @@ public class MusicDemoMain : MonoBehaviour
                                     continue;
                                 }
                                 m_PlayerDataPool[iIndex].RobotKeyResultLst = keyrlt;
-                                ++iResult;
+                                iResult = iIndex + 1;
+                                break;
                             }                            
                         }
                     }  
@@ -2704,7 +2705,7 @@ public class MusicDemoMain : MonoBehaviour
                     int dValue = mark - GetSyncScore(MarkInfo.Marks[i].Index);
                     if (0 != dValue)
                     {
-                        mark += dValue;
+                        mark = GetSyncScore(MarkInfo.Marks[i].Index) + dValue;
                         IncGameValue(dValue);
                         ClientLog.Instance.LogError("Server and Client are not synchronized! D-Value is :" + dValue.ToString());
                     }
@@ -4813,8 +4814,8 @@ public class MusicDemoMain : MonoBehaviour
                 }
                 break;
             }
-            cameraData = cameraArray[CameraIndex];
             CameraIndex = iInitIndex;
+            cameraData = cameraArray[CameraIndex];
         }
 
         if (null == cameraData)
