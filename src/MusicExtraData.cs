@@ -43,7 +43,7 @@ public class MusicExtraData
     public void SetRecordInfoList(EMusicLevel eLevel, System.Collections.Generic.List<ZenmeTec.RankInfo> lst)
     {
         if (m_DicRecordInfo == null)
-            return;
+            m_DicRecordInfo = new System.Collections.Generic.Dictionary<EMusicLevel, System.Collections.Generic.List<ZenmeTec.MusicRecordInfo>>();
         System.Collections.Generic.List<ZenmeTec.MusicRecordInfo> listTmp = new System.Collections.Generic.List<ZenmeTec.MusicRecordInfo>();
         for (int refuIndex = 0; refuIndex < lst.Count; refuIndex++)
         {
