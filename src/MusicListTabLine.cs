@@ -119,6 +119,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_TRADITIONAL);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return M_sTrd2LevelInfo[(int)level].M_nStarLevel;
     }
 
@@ -130,6 +131,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_TRADITIONAL);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return M_sTrd2LevelInfo[(int)level].M_szDisplayTime;
     }
 
@@ -141,6 +143,7 @@ public class MusicListTabLine : TBase
     {
         if (level==EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_TRADITIONAL);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return M_sTrd4LevelInfo[(int)level].M_nStarLevel;
     }
 
@@ -152,6 +155,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_TRADITIONAL);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return M_sTrd4LevelInfo[(int)level].M_szDisplayTime;
     }
     /// <summary>
@@ -162,6 +166,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_DYNAMIC);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return M_sDynLevelInfo[(int)level].M_nStarLevel;
     }
 
@@ -172,6 +177,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_DYNAMIC);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return M_sDynLevelInfo[(int)level].M_szDisplayTime;
     }
 
@@ -183,6 +189,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return LvsTraLevelInfo[(int)level].M_nStarLevel;
     }
 
@@ -193,6 +200,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_LOVERS_TRADITIONAL);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return LvsTraLevelInfo[(int)level].M_szDisplayTime;
     }
 
@@ -205,6 +213,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_LOVERS_DYNAMIC);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return LvsDynLevelInfo[(int)level].M_nStarLevel;
     }
 
@@ -215,6 +224,7 @@ public class MusicListTabLine : TBase
     {
         if (level == EMusicLevel.EMusicLevel_Max)
             level = maxModeLevel(EDanceMode.DANCE_MODE_LOVERS_DYNAMIC);
+        if (level == EMusicLevel.EMusicLevel_Max) level = EMusicLevel.EMusicLevel_Easy;
         return LvsDynLevelInfo[(int)level].M_szDisplayTime;
     }
 
@@ -351,8 +361,8 @@ public class MusicListTabLine : TBase
                 break;
         }
         // EMusicLevel_Max doubles as the not-found result, both for a mode with no present chart
-        // and for a mode without a case. A getter asked for EMusicLevel_Max then indexes its list
-        // with the integer value of EMusicLevel_Max itself.
+        // and for a mode without a case. A getter asked for EMusicLevel_Max then falls back to
+        // the Easy entry of its list.
         return EMusicLevel.EMusicLevel_Max;
     }
     /// <summary>
