@@ -73,6 +73,10 @@ public class MusicMgr
                 MusicMgr.Instance.DownloadMusicOK(m_MusicData);
                 MusicMgr.Instance.SendAppendMusicID(m_MusicData.M_wId);
             }
+            else if (null != m_MusicData)
+            {
+                MusicMgr.Instance.m_lstNeedDownload.Remove(m_MusicData);
+            }
             OnDownloadFinish(bDownloadError, Param);
 
             MusicMgr.Instance.DownloadOne();
@@ -223,7 +227,7 @@ public class MusicMgr
                                                     if (!PlayerAssetMgr.IsAnimExistLocal(ANIM_TAB_TYPE.ANIM_TAB_TYPE_FEMALE, nId))
                                                     {
                                                         if (!mapAni.ContainsKey(nId))
-                                                            mapAni.Add(nId, 0);
+                                                            mapAni.Add(nId, 1);
                                                     }
                                                 }
                                             }
@@ -240,7 +244,7 @@ public class MusicMgr
                                                     if (!PlayerAssetMgr.IsAnimExistLocal(ANIM_TAB_TYPE.ANIM_TAB_TYPE_FEMALE, nId))
                                                     {
                                                         if (!mapAni.ContainsKey(nId))
-                                                            mapAni.Add(nId, 0);
+                                                            mapAni.Add(nId, 1);
                                                     }
                                                 }
                                             }
