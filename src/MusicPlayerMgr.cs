@@ -204,9 +204,8 @@ public class MusicPlayerMgr {
     {
         
         ClientLog.Instance.LogError( "Music Player Next song" );
+        // Play(true) sets IsPlay when a track starts; with nothing started it keeps its value.
         PlayRandMusic();
-        // IsPlay becomes true even when the pool was empty and nothing started.
-        IsPlay  =   true;
     }
 
 
@@ -219,8 +218,8 @@ public class MusicPlayerMgr {
                 return;
             }
 
-            // Traced: at real time 100 with PlayTime 30, StartTime becomes 130.
-            StartTime = Time.realtimeSinceStartup + PlayTime;
+            // Traced: at real time 100 with PlayTime 30, StartTime becomes 70.
+            StartTime = Time.realtimeSinceStartup - PlayTime;
 
             SoundTools.PlayMusic( CurrMusicData.M_wId ,     PlayTime,  false,SoundTools.EMusicPlayType.Background );
             EventMgr.Instance.FireEvent( EEventType.UpdateBGMusicName, CurrMusicData.M_szName );
