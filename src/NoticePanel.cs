@@ -111,6 +111,7 @@ public class NoticeSummary : OptListCtrl.OptListSummary
         else if (ZenmeTec.NotificationType.GIFT == notifyType)
         {
             List<string> sendInfo = mNoticeMsg.notify.NotificationArgv;
+            List<string> langArgv = notify.LangArgv;
             if (null != sendInfo && sendInfo.Count >= 3 && null != notify.LangArgv && notify.LangArgv.Count > 2)
             {
                 byte senderIndex = 0,receiverIndex = 0;
@@ -118,10 +119,11 @@ public class NoticeSummary : OptListCtrl.OptListSummary
                 Byte.TryParse(sendInfo[2], out receiverIndex);
                 Color nameColor = GlobalScriptInstanceMgr.Instance._DataLoader.GetPlayerNameColor(senderIndex);
                 Color nameColor2 = GlobalScriptInstanceMgr.Instance._DataLoader.GetPlayerNameColor(receiverIndex);
-                notify.LangArgv[0] = "[" + NGUITools.EncodeColor(nameColor) + "]" + notify.LangArgv[0] + "[-]";
-                notify.LangArgv[1] = "[" + NGUITools.EncodeColor(nameColor2) + "]" + notify.LangArgv[1] + "[-]";
+                langArgv = new List<string>(notify.LangArgv);
+                langArgv[0] = "[" + NGUITools.EncodeColor(nameColor) + "]" + notify.LangArgv[0] + "[-]";
+                langArgv[1] = "[" + NGUITools.EncodeColor(nameColor2) + "]" + notify.LangArgv[1] + "[-]";
             }
-            string info = ClientNetwork.MakeSystemInfo(notify.LangId, notify.LangArgv, ref msgTxt);
+            string info = ClientNetwork.MakeSystemInfo(notify.LangId, langArgv, ref msgTxt);
             dynInfo = info;
             BtnEnable = true;
             BtnGroupEnable = false;
@@ -145,6 +147,7 @@ public class NoticeSummary : OptListCtrl.OptListSummary
         {
             string info = ClientNetwork.MakeSystemInfo(notify.LangId, notify.LangArgv, ref msgTxt);
             dynInfo = info;
+            BtnEnable = true;
             BtnGroupEnable = false;
         }
         else if (ZenmeTec.NotificationType.DROPEGG_LOTTERY == notifyType)
@@ -310,6 +313,7 @@ public class NoticeSummary : OptListCtrl.OptListSummary
                 if (FriendLogicMain.Instance.HaveThisFriend(charId))
                 {
                     BtnEnable = false;
+                    break;
                 }
                 FriendLogicMain.Instance.AddNewFriend(charId, EAddFriendUI.Unused);
                 break;
