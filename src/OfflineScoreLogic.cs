@@ -95,7 +95,10 @@ public class OfflineScoreLogic
         //隐藏游戏主页面挑战离线获取金币图标
         ActiveMgr.Instance.SetShowActiveIcon(ActiveTitle.EActiveTitle_Athletics, EActiveID.Offline, false, string.Empty);
 
-        GlobalScriptInstanceMgr.Instance._DynamicUI.ActiveOfflineUI.VisGetAwardBtn(false);
+        if (null != GlobalScriptInstanceMgr.Instance._DynamicUI && GlobalScriptInstanceMgr.Instance._DynamicUI.ActiveOfflineUI != null)
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.ActiveOfflineUI.VisGetAwardBtn(false);
+        }
     }
     #endregion
 }
