@@ -81,7 +81,7 @@ public class OptListCtrl : MonoBehaviour
         {
             if (null == oos) continue;
             if (oos.UniqueId == lastSelectUniqueId) oos.OnSelectItem(false);
-            if (oos.UniqueId == UniqueId) oos.OnSelectItem(true);
+            if (oos.UniqueId == UniqueId) oos.OnSelectItem(selected);
         }
         lastSelectUniqueId = selected ? UniqueId : lastSelectUniqueId;
     }
@@ -352,7 +352,8 @@ public class OptListCtrl : MonoBehaviour
         if (null == dragPanelTransform) return;
 
         //保证容器初始位置
-        dragPanel.RestrictWithoutBoundsV(true);
+        if (Arrangement == UIGrid.Arrangement.Horizontal) dragPanel.RestrictWithoutBoundsV(true);
+        else dragPanel.RestrictWithoutBoundsH(true);
         if (null != dragPanelTransform)
         {
             if (Arrangement == UIGrid.Arrangement.Horizontal)
@@ -380,7 +381,7 @@ public class OptListCtrl : MonoBehaviour
 
     private bool OnDragBeginLimit()
     {
-        return ItemCount >= maxVisibleSummaryCount - MAX_INVISIBLE_SUMMARY_COUNT;
+        return ItemCount >= maxVisibleSummaryCount - MAX_INVISIBLE_SUMMARY_COUNT * MaxPerLine;
     }
 
     private void OnPanelMove(ref Vector3 offset, int nflag)
