@@ -9,6 +9,7 @@ public class OptSummaryExample : OptListCtrl.OptListSummary
     public override void OnLoadData(OptListCtrl.OptListItem item)
     {
         OptDataItemExample dataItem = (OptDataItemExample)item;
+        data = dataItem;
 
         //设置数据
         txtName.text = dataItem.name + "example";
