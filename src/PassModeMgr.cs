@@ -682,7 +682,11 @@ public class PassModeMgr
     #region handle
     void OnMusicDownLoad(bool bDownloadError, ParamData Param)
     {
-        // Completion sends 100 through the same event as progress, so the label ends at 100%.
+        // A successful completion sends 100 through the same event as progress, so the label ends at 100%.
+        if (bDownloadError)
+        {
+            return;
+        }
         EventMgr.Instance.FireEvent(EEventType.PassMode_MusicDownloadProgress, 100.0f);
     }
 
