@@ -55,6 +55,10 @@ public class PassModeTimeCounter : MonoBehaviour
         Stop();
 
         curr = Counter;
+        if (null != txtCounter)
+        {
+            txtCounter.text = curr.ToString();
+        }
         InvokeRepeating("Tick", 1, 1);
         // Launch comes one second after the last tick. With Counter 30, ticks show 29 down to 0
         // over 30 seconds and Launch runs at 31.
