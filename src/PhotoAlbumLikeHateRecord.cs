@@ -25,7 +25,7 @@ public class PhotoAlbumLikeHateRecord
     {
         /// <summary>
         /// Slot number used in this entry's ConfigDB key. Loaded entries keep their slot; new ones
-        /// take the table size plus one.
+        /// take the highest used slot plus one.
         /// </summary>
         public int index;
         public byte record;
@@ -154,7 +154,7 @@ public class PhotoAlbumLikeHateRecord
         }
         else
         {
-            Record record = new Record(mRecordTable.Count + 1, 0, photoId);
+            Record record = new Record(MaxRecordIndex() + 1, 0, photoId);
             record.like = like;
             mRecordTable.Add(photoId, record);
             SaveRecord(record);
@@ -175,11 +175,22 @@ public class PhotoAlbumLikeHateRecord
         SaveRecord(record);
     }
 
+    private int MaxRecordIndex()
+    {
+        int max = 0;
+        foreach (Record r in mRecordTable.Values)
+        {
+            if (r.index > max)
+                max = r.index;
+        }
+        return max;
+    }
+
     private void SaveRecord(Record recordValue)
     {
-        // The saved total is the current table size, which also counts entries cleared to a zero
-        // mask.
-        int count = mRecordTable.Count;
+        // The saved total is the highest used slot number, which also covers entries cleared to a
+        // zero mask.
+        int count = MaxRecordIndex();
 
         string strId = GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.CharId.ToString();
         string strKey = strId + "_Count";
