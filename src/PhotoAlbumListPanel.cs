@@ -92,7 +92,7 @@ public class PhotoAlbumListPanel : MonoBehaviour
     public void RefreshAlbum(List<ZenmeTec.Picture> listPhotoAlbumInfo)
     {
         PlayerName = PhotoAlbumMgr.Instance.Name;
-        TotalPhotoCount = listPhotoAlbumInfo.Count;
+        TotalPhotoCount = null != listPhotoAlbumInfo ? listPhotoAlbumInfo.Count : 0;
 
         if (listPhotoAlbumInfo == null || listPhotoAlbumInfo.Count == 0)
             return;
@@ -473,7 +473,7 @@ public class PhotoAlbumListPanel : MonoBehaviour
                 This.OnTextureUploadProcess(param);
 
             // The server is told about the photo only after the file upload reports success.
-            if (!string.IsNullOrEmpty(szPhotoId) || !string.IsNullOrEmpty(szThumbnail))
+            if (!string.IsNullOrEmpty(szPhotoId) && !string.IsNullOrEmpty(szThumbnail))
                 PhotoAlbumMgr.Instance.UploadPhoto(szPhotoId, szThumbnail);
 
             PhotoPickerMgr.Instance.CloseUI();
