@@ -178,8 +178,9 @@ public class PhotoAlbumMgr
         // Cleared here because RecvQueryPhotoAlbum appends rather than replaces.
         listPhotoAlbumInfo.Clear();
         //显示相册窗口
-        if (!isUIActive)
-            GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.PhotoAlbum, GUIBase.EUIShowType.PopChild);
+        if (isUIActive)
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.PhotoAlbum);
+        GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.PhotoAlbum, GUIBase.EUIShowType.PopChild);
     }
 
     public void CloseUI()
