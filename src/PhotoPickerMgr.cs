@@ -59,6 +59,7 @@ public class PhotoPickerMgr
 			if (!photoPicker.showUI)
 			{
 				photoPicker.showUI = true;
+				uploadCallBack = callBack;
 				return;
 			}
 			ClientLog.Instance.LogErrorEx("Photo Picking now, wait.....");
@@ -84,6 +85,7 @@ public class PhotoPickerMgr
 				if (!photoPicker.showUI)
 				{
 					photoPicker.showUI = true;
+					uploadCallBack = callBack;
 					return;
 				}
 				ClientLog.Instance.LogErrorEx("Photo Picking now, wait.....");
