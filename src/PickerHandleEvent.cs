@@ -25,7 +25,7 @@ public class PickerHandleEvent : MonoBehaviour
 			vLastTouchPos1 = Input.GetTouch(0).position;
 			vLastTouchPos2 = Input.GetTouch(1).position;
 		}
-		if (pressed)
+		if (pressed && Input.touchCount == 2)
 		{
 			touchTwo = true;
 		}
