@@ -390,6 +390,7 @@ public class PlatformControl : MonoBehaviour
         }
         catch (Exception e) 
         {            
+            ClientLog.Instance.LogError("AndroidCheckUpdateBundle error ! " + e.ToString());
         }
     }
 
@@ -459,13 +460,21 @@ public class PlatformControl : MonoBehaviour
     /// <returns></returns>
     public static System.Int64 GetFreeMemory()
     {
-        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        try
         {
-            using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                return jo.Call<System.Int64>("GetFreeMemory");
+                using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                {
+                    return jo.Call<System.Int64>("GetFreeMemory");
+                }
             }
         }
+        catch (Exception e)
+        {
+            ClientLog.Instance.LogError("GetFreeMemory error ! " + e.ToString());
+        }
+        return 0;
     }
     //获取总内存..返回值为0表示失败 返回值为1表示系统不支持
     public static int GetTotalMemory()
@@ -494,7 +503,7 @@ public class PlatformControl : MonoBehaviour
     public static bool CheckPhotoMemEnough(bool showMsg) 
     {
         float freeMem = PlatformControl.GetFreeMemory();
-        if (freeMem <= 0) return true;
+        if (freeMem <= 1) return true;
         IniReader reader = GlobalScriptInstanceMgr.Instance._DataLoader.DefaultIniReader;
         float memConfigCanUseCamera = reader.GetFloat("System", "PhotoMem", 30.0f);
         float freeM = freeMem / 1048576.0f;
