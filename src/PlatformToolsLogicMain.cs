@@ -133,6 +133,7 @@ public class PlatformToolsLogicMain  {
 	{
 		m_CallBackUrl = string.Empty;
 		m_CallBackUrlId = id;
+		m_bNeedUI = true;
 		//如果网页没有打开则发送协议获取Url
 		if(!m_bWebPageShow)
 		{
