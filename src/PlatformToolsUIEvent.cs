@@ -31,12 +31,12 @@ public class PlatformToolsUIEvent : MonoBehaviour
 	public string WebUrl = string.Empty;
 	
 	/// <summary>
-	/// The size is read once, when the component is constructed, so a later change of screen size
+	/// The size is read once, when the component awakes, so a later change of screen size
 	/// does not reach captures. With capx and capy defaulting to 0, a capture covers the whole
 	/// screen from the bottom-left corner.
 	/// </summary>
-	private int capwidth = Screen.width;
-	private int capheight = Screen.height;
+	private int capwidth;
+	private int capheight;
 	
 	/// <summary>
 	/// 截屏的位置
@@ -44,6 +44,12 @@ public class PlatformToolsUIEvent : MonoBehaviour
 	private int capx;
 	private int capy;
 	
+
+	void Awake()
+	{
+		capwidth = Screen.width;
+		capheight = Screen.height;
+	}
 
 	void Start()
 	{
@@ -184,6 +190,7 @@ public class PlatformToolsUIEvent : MonoBehaviour
 		t.ReadPixels(new Rect(capx, capy, capwidth, capheight), 0, 0, false);
 		t.Apply();
 		byte[] byt = t.EncodeToPNG();
+		Destroy(t);
 		// Any file already at path is overwritten.
 		System.IO.File.WriteAllBytes(path, byt);
 	}
