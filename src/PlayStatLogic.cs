@@ -699,15 +699,16 @@ public class PlayStatLogic
             int iTemp = 1;
             do
             {
-                iTemp = iFinal / (int)Mathf.Pow(10.0f, ++iLen);
+                iTemp = iFinal / (int)Mathf.Pow(10.0f, iLen);
+                if (iTemp > 0) ++iLen;
             }while (iTemp > 0);
         }
 
         int iResult = 0;
-        System.Random r = new System.Random((int)System.DateTime.Now.Ticks);
+        System.Random r = m_RollRandom;
         for(int i = 0; i < iLen; ++i)
         {
-            int iRandom = r.Next(0, 9);
+            int iRandom = r.Next(0, 10);
             iResult += iRandom * (int)Mathf.Pow(10.0f, i);
         }
         return iResult;
@@ -737,6 +738,7 @@ public class PlayStatLogic
     private int m_iGradeEffUId = 0;
     private int m_iRoomGradeEffUId = 0;
     private bool m_bPlayCountdownSound = false;
+    private static readonly System.Random m_RollRandom = new System.Random();
 
     public enum EUpdateState
     {
