@@ -149,6 +149,7 @@ public class PlayerAvatarBodyDoubleCtrl : MonoBehaviour {
         if (null != player[index]) {
             UnloadTouchAnim(player[index]);
             playerControl.DeletePlayerObject(player[index]);
+            player[index] = null;
         }
     }
 
