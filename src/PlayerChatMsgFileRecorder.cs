@@ -24,7 +24,7 @@ public class PlayerChatMsgFileRecorder
         strSaveFileName = saveDir + "/" + strSaveFileName;
         try
         {
-            FileStream file = File.Open(strSaveFileName, FileMode.Create, FileAccess.Write, FileShare.Read);
+            FileStream file = File.Open(strSaveFileName, FileMode.Append, FileAccess.Write, FileShare.Read);
             writer = new StreamWriter(file);
             bStartRecord = true;
         }
