@@ -113,7 +113,7 @@ public class PlayerCountLimitDB< T >
 
         ++currIndex;
 
-        if (currIndex >= maxCount - 1)
+        if (currIndex >= maxCount)
         {
             currIndex = 0;
         }
