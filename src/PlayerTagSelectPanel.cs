@@ -19,7 +19,7 @@ public class PlayerTagSelectPanel : MonoBehaviour {
     
     private bool isInit = false;
     private Dictionary<int, List<PlayerTag>> dictTagType = null;
-    private int currSelectType = 1;
+    private int currSelectType = int.MinValue;
     private byte sexFilter = 2; // 性别过滤2代表不开启过滤
     
     public int linePerPage = 4;
@@ -90,7 +90,14 @@ public class PlayerTagSelectPanel : MonoBehaviour {
             if(listPageTagGrid.Count == page) {
                 tagGrid = createNewPageGrid(gridPageTag);
                 if (null != tagGrid) {
-                    templateTag = tagGrid.gameObject.GetComponentInChildren<PlayerTagSummary>();
+                    // 克隆出的分页去掉从第一页复制来的标签和模板，新标签仍用模板创建
+                    Transform gridTrans = tagGrid.transform;
+                    for (int c = gridTrans.childCount - 1; c >= 0; --c) {
+                        GameObject child = gridTrans.GetChild(c).gameObject;
+                        if (null != child.GetComponent<PlayerTagSummary>()) {
+                            GameObject.DestroyImmediate(child);
+                        }
+                    }
                 }
                 listPageTagGrid.Add(tagGrid);
             }
