@@ -150,6 +150,7 @@ public class PresentItemSummary : MonoBehaviour
         presentItem = present;
         this.Name = presentItem.ItemName;
         ItemIconLoader.Instance.LoadIcon ((EBagItemType)presentItem.ItemType, presentItem.ItemId, iconTexture, null,null);
+        eCurrencyTimeType = EShopBuyTime.Max;
 	    this.CurrencyTimeType = time;
     }
 
