@@ -44,6 +44,6 @@ public class PresentSendInfoSummary : MonoBehaviour
 	
 	private void OnClick()
 	{
-		lastSelectedSummary = null;
+		lastSelectedSummary = this;
 	}
 }
