@@ -66,6 +66,7 @@ public class PresentSystem
     private int startIndexDonate = 0;									//查询赠送信息的起始位置
     private int startIndexPresent = 0;									//查询赠送赠送信息的起始位置
     private int startIndexPresentDetail = 0;								//查询赠送赠送详情详细信息的起始位置
+    private bool isQueryingDonate = false;								//赠送信息查询是否等待回复
 
 	private EPresentUIPage currShowPage = EPresentUIPage.Gift;
     private long currShowCharId = 0;
@@ -386,6 +387,8 @@ public class PresentSystem
 
     public void QueryMyDonatesMsg(long charId)
     {
+		if (isQueryingDonate) return;
+		isQueryingDonate = true;
 		CSMyDonatesMsg msg = new CSMyDonatesMsg();
 		msg.CharId = charId;
 		msg.StartIndex = listMyDonates.Count;
@@ -399,6 +402,7 @@ public class PresentSystem
     /// <param name="msg">消息数据</param>
     public void RecvMyDonatesMsg(SCMyDonatesMsg msg)////消息没带角色ID  所以不判断showid了
     {
+		isQueryingDonate = false;
 		if(null == msg || null == msg.Donates) return;
 		msg.Donates.ForEach(delegate (Donate donate)
 		{
@@ -531,6 +535,7 @@ public class PresentSystem
         this.currShowPage = EPresentUIPage.Gift;
         this.listMyGifts.Clear();
         this.listMyDonates.Clear();
+        this.isQueryingDonate = false;
         this.listMyDonatesDetail.Clear();
     }
     #endregion
