@@ -27,7 +27,7 @@ public class RandSelectMusic
     public void Reset()
     {
         IsContainNeedDownload = false;
-        for (int i = 1; i < 4; i++)
+        for (int i = 0; i < 4; i++)
         {
             SetContainLev((EMusicLevel)i, false);
         }
@@ -46,7 +46,7 @@ public class RandSelectMusic
             return;
         if (!int.TryParse(szContain, out m_nBitValue))
             return;
-        IsContainNeedDownload = CommonHeader.IsAtrribute(m_nBitValue, 0);
+        m_bContainNeedDownload = CommonHeader.IsAtrribute(m_nBitValue, 0);
         for (int i = 1; i < 4; i++)
         {
             m_bLev[i - 1] = CommonHeader.IsAtrribute(m_nBitValue, i);
