@@ -59,7 +59,7 @@ public class RankingAwardInfoPanel : MonoBehaviour
 						if (null == baseItem) continue;
 						strItem = baseItem.szName;
 					}
-					else if (itemType == EBagItemType.EBagItemType_BaseAvatar) 
+					else if (itemType != EBagItemType.EBagItemType_BaseAvatar) 
 					{
 						BaseItem baseItem = loader.GetBaseItem(value.ItemId);
 						if (null == baseItem) continue;
