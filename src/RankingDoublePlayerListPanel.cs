@@ -88,7 +88,7 @@ public class RankingDoublePlayerListPanel : MonoBehaviour
         get
         {
             int InLineCount = gridPhotoSummary.maxPerLine;
-            int RankLeftCount = RankCount - 3;
+            int RankLeftCount = Mathf.Max(0, RankCount - 3);
             int RankLineCount = RankLeftCount / InLineCount + ((RankLeftCount % InLineCount > 0) ? 1 : 0);
             return RankLineCount;
         }

@@ -75,7 +75,7 @@ public class RankingSinglePlayerListPanel : MonoBehaviour
         get
         {
             int perLine = (gridPhotoSummary as UIGrid).maxPerLine;
-            int rankCount = RankCount - SpecialRankCount;
+            int rankCount = Mathf.Max(0, RankCount - SpecialRankCount);
             int lineCount = rankCount / perLine + (rankCount % perLine > 0 ? 1 : 0);
             return lineCount;
         }
