@@ -274,13 +274,11 @@ public class UIMusicItem
             foreach(GameObject objStar in m_lstStar)
             {
                 idx++;
-                if (idx > nLev)
-                    break;
                 if (null == objStar)
                 {
                     continue;
                 }
-                objStar.SetActive(true);
+                objStar.SetActive(idx <= nLev);
 
             }
             if (null != m_StarGrid)
