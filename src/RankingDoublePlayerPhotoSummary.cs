@@ -124,6 +124,7 @@ public class RankingDoublePlayerPhotoSummary : MonoBehaviour
             return;
         }
         Rank = -1;
+        rankingInfo = null;
         UnloadPhoto();
         NGUITools.ClearAndDeactiveLabel(txtName1);
         NGUITools.ClearAndDeactiveLabel(txtName2);

@@ -205,6 +205,7 @@ public class RankingSinglePlayerPhotoSummary : MonoBehaviour
         }
 
         Rank = -1;
+        rankingInfo = null;
 
         UnloadPhoto();
         NGUITools.ClearAndDeactiveLabel(txtName);
