@@ -311,12 +311,13 @@ public class RankingsLogic
             // 刷新日，往回到开始算起
             int nWeekDay = (int)dateQuery.DayOfWeek;
             // Weekly example: server time is Wednesday 10:00, so DayOfWeek is 3. With UpdateDate 1
-            // and UpdateTime 5, midnight minus 3 days is Sunday, plus 1 day is Monday 00:00, which
-            // is not after now, and plus 5 hours gives Monday 05:00. A list last queried on Sunday
-            // is then stale. With UpdateDate 4, Thursday 00:00 is later than Wednesday 10:00, so
-            // the step below moves it back to the previous Thursday.
+            // and UpdateTime 5, midnight minus 3 days is Sunday, plus 1 day and 5 hours is Monday
+            // 05:00, which is not after now. A list last queried on Sunday is then stale. With
+            // UpdateDate 4, Thursday 05:00 is later than Wednesday 10:00, so the step below moves
+            // it back to the previous Thursday 05:00.
             dateUpdate = dateUpdate.AddDays(-nWeekDay);
             dateUpdate = dateUpdate.AddDays(titleLine.UpdateDate);
+            dateUpdate = dateUpdate.AddHours(titleLine.UpdateTime);
 
             // 不能超过当前时间
             if (dateUpdate > dateQuery)
@@ -325,7 +326,6 @@ public class RankingsLogic
                 dateUpdate = dateUpdate.AddDays(-7);
             }
 
-            dateUpdate = dateUpdate.AddHours(titleLine.UpdateTime);
             return (listInfo.lastQueryDateTime < dateUpdate);
         }
         // 每天
@@ -354,7 +354,7 @@ public class RankingsLogic
 
 
     /// <summary>
-    /// Elapsed time is measured from lastQueryDateTime to DateTime.Now. Example: 10 minutes 30
+    /// Elapsed time is measured from lastQueryDateTime to server time. Example: 10 minutes 30
     /// seconds gives 10.5 &gt; 10, so the list is stale; exactly 10 minutes is still fresh.
     /// </summary>
     public bool IsMusicRankTypeTimeOut(RankTypeInfoList musicRankTypeInfoList)
@@ -368,7 +368,7 @@ public class RankingsLogic
         //时差
         System.TimeSpan diffSpan = new System.TimeSpan(musicRankTypeInfoList.lastQueryDateTime.Ticks);
         //现在时间
-        System.TimeSpan nowSpan = new System.TimeSpan(DateTime.Now.Ticks);
+        System.TimeSpan nowSpan = new System.TimeSpan(GlobalValue.ServerSysDateTime.Ticks);
         //时差
         System.TimeSpan subSpan = nowSpan.Subtract(diffSpan);
         //时间过期, 选歌排行缓存10分钟
@@ -625,12 +625,13 @@ public class RankingsLogic
             return;
         }
 
-        // A stale list is emptied so the reply rebuilds it from scratch. A fresh but too-short
-        // list keeps its rows, and the reply is merged after them.
+        // A stale list is emptied and asked for from rank 0, so the reply rebuilds it from
+        // scratch. A fresh but too-short list keeps its rows, and the reply is merged after them.
         if (rankTypeInfoList != null && IsRankTypeTimeOut(rankTypeInfoList))
         {
             // 清除所有缓存,请求整个列表
             rankTypeInfoList.ClearRankTypeInfoList();
+            start = 0;
         }
 
         ZenmeTec.CSQueryRankListMsg msg = new ZenmeTec.CSQueryRankListMsg();
@@ -661,10 +662,11 @@ public class RankingsLogic
             return;
         }
 
-        if (rankTypeInfoList != null && IsRankTypeTimeOut(rankTypeInfoList))
+        if (rankTypeInfoList != null && IsMusicRankTypeTimeOut(rankTypeInfoList))
         {
             // 清除所有缓存,请求整个列表
             rankTypeInfoList.ClearRankTypeInfoList();
+            start = 0;
         }
 
         // The per-song cache is trimmed before a new song can be added by the reply.
@@ -779,11 +781,13 @@ public class RankingsLogic
     }
 
     /// <summary>
-    /// Fired both for new replies and for cache hits. Rank and score come from the singleton
-    /// fields, which hold the values of the last reply.
+    /// Fired both for new replies and for cache hits. Rank and score come from msg and are
+    /// stored in the singleton fields first.
     /// </summary>
     void OnRecvQueryRankingList(ZenmeTec.SCRankListMsg msg)
     {
+        nMyRanking = msg.SelfRank;
+        lMySocre = msg.SelfScore;
         EventMgr.Instance.FireEvent(EEventType.Ranking_ShowMyRank, myRanking);
         EventMgr.Instance.FireEvent(EEventType.Ranking_ShowMyScore, myRankScore);
         EventMgr.Instance.FireEvent(EEventType.Ranking_ShowRankingList, msg);
