@@ -226,6 +226,7 @@ public class RedDiamondRight
         {
             m_sVersion = msg.Version;
             m_lstCache.Clear();
+            m_nTotalSize = 0;
         }
 
         //如果总数发生变化,需要重新通知一次
@@ -298,6 +299,7 @@ public class RedDiamondRight
         if (m_sVersion != msg.Version)
         {
             m_lstCache.Clear();
+            m_nTotalSize = 0;
         }
         m_sVersion = msg.Version;
     }
