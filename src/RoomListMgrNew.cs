@@ -430,7 +430,7 @@ public class InvitePlayerMgr
         {
             return;
         }
-        if (m_lstShow == null)
+        if (m_lstShow == null || GlobalScriptInstanceMgr.Instance._DynamicUI.InviteFriendMainUI == null)
         {
             return;
         }
