@@ -46,8 +46,9 @@ public class ScreenLog
             return;
         }
 
-        foreach (Transform Child in m_objParent.transform)
+        for (int i = m_objParent.transform.childCount - 1; i >= 0; --i)
         {
+            Transform Child = m_objParent.transform.GetChild(i);
             if (null != Child)
             {
                 Object.DestroyImmediate(Child.gameObject);
