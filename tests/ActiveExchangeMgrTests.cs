@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using Xunit;
 using ZenmeTec;
 
@@ -92,6 +93,32 @@ public class ActiveExchangeMgrTests
             failed.Result = true;
             ActiveExchangeMgr.Instance.Recv_GetCollectExchangePrizeRltMsg(failed);
             Assert.False(ActiveExchangeMgr.Instance.CheckCanExchange(1));
+        }
+        finally
+        {
+            Done(added);
+        }
+    }
+
+    // The most that may be asked for is what the cards allow, but no more than the exchange's limit leaves.
+    [Fact]
+    public void TheMostToExchangeIsWhatTheLimitLeaves()
+    {
+        DanceScene.Build(new ScoreOption());
+        List<PropsItem> added = FillBag();
+        try
+        {
+            CardExchangePrizeInfo prize = Prize(3, 5, 301, 1);
+            prize.ExchangedCount = 4;
+            CollectExchangeInfo activity = new CollectExchangeInfo();
+            activity.PrizeList = new List<CardExchangePrizeInfo> { prize, Prize(4, 0, 301, 1) };
+            SCCollectExcharngeActivityInfoMsg msg = new SCCollectExcharngeActivityInfoMsg();
+            msg.Activity = activity;
+            ActiveExchangeMgr.Instance.Recv_GetCollectExchangeInfoMsg(msg);
+
+            MethodInfo most = typeof(ActiveExchangeMgr).GetMethod("GetCanExchangeCount", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Equal(1, most.Invoke(ActiveExchangeMgr.Instance, new object[] { (byte)3 }));
+            Assert.Equal(4, most.Invoke(ActiveExchangeMgr.Instance, new object[] { (byte)4 }));
         }
         finally
         {
