@@ -75,6 +75,35 @@ public class ChatContactInfoMgrTests
         }
     }
 
+    // Switching the chat to the guild list asks the server which guild members are on; its answer marks them online.
+    [Fact]
+    public void GuildChatAsksAndSetsTheGuildMembersOnline()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            ChatContactInfoMgr mgr = ChatContactInfoMgr.Instance;
+            mgr.AddContactInfo(EChatType.Company, 81, 0, "Gus", "1", 0, 0, 0, 0, "Crew");
+            PlayerChatTests.Drain();
+
+            mgr.SwitchChatType(EChatType.Company);
+            CSQueryOnlineCharMsg query = PlayerChatTests.Expect<CSQueryOnlineCharMsg>();
+            Assert.Equal((int)EONLINE_QUERY_TYPE.ONLINE_LIST_COMPANY, (int)query.Tid);
+            Assert.Equal(new List<long> { 81 }, query.CharIdList);
+
+            SCOnlineFriendListMsg online = new SCOnlineFriendListMsg();
+            online.Tid = query.Tid;
+            online.OnlineFriendCharIdList = new List<long> { 81 };
+            PlayerChatTests.Receive(SCMessageType.SC_ONLINE_FRIEND_LIST_MSG, online, () => mgr.GetContactInfo(EChatType.Company, 81).online);
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
     // Recent contacts hold twenty, dropping the oldest; the player is never a contact of their own.
     [Fact]
     public void RecentContactsHoldTwentyAndNeverThePlayer()
