@@ -104,6 +104,34 @@ public class ChatContactInfoMgrTests
         }
     }
 
+    // A recent contact whose name holds a colon comes back from the saved settings with that name and its other fields.
+    [Fact]
+    public void RecentContactWithAColonInItsNameIsLoadedBackWhole()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            ChatContactInfoMgr mgr = ChatContactInfoMgr.Instance;
+            mgr.LoadAllContactInfo();
+            mgr.AddContactInfo(EChatType.Relation, 52, 1, "Bea:Star", "3", 0, 0, 2, 1, "Crew");
+            mgr.SaveAllContactInfo();
+            mgr.DelContactInfo(EChatType.Relation, 52);
+            mgr.LoadAllContactInfo();
+
+            ChatContactInfo contact = mgr.GetContactInfo(EChatType.Relation, 52);
+            Assert.Equal("Bea:Star", contact.name);
+            Assert.Equal("3", contact.photo);
+            Assert.Equal(2, contact.iVipLevel);
+            Assert.Equal("Crew", contact.szGuildName);
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
     // Recent contacts hold twenty, dropping the oldest; the player is never a contact of their own.
     [Fact]
     public void RecentContactsHoldTwentyAndNeverThePlayer()
