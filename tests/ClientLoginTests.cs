@@ -154,7 +154,8 @@ public class ClientLoginTests
         }
     }
 
-    // The gateway (the setting GAME_GATEWAY_URL) lists the servers; choosing a line hands its open login server to ClientNetwork.
+    // The gateway (the setting GAME_GATEWAY_URL) lists the servers; choosing an open line hands its open login server to
+    // ClientNetwork, choosing a closed one starts no login.
     [Fact]
     public void GatewayAnswerHandsTheChosenLinesLoginServerToClientNetwork()
     {
@@ -173,7 +174,7 @@ public class ClientLoginTests
                 HttpListenerContext context;
                 try { context = http.GetContext(); } catch (Exception) { return; }
                 byte[] answer = Encoding.UTF8.GetBytes("{\"status\":0,\"regionList\":[{\"wsName\":\"Local\",\"domain\":\"localhost\"," +
-                    "\"gameLines\":[{\"gsId\":\"11\",\"name\":\"Line 1\",\"state\":1}]," +
+                    "\"gameLines\":[{\"gsId\":\"11\",\"name\":\"Line 1\",\"state\":1},{\"gsId\":\"12\",\"name\":\"Line 2\",\"state\":3}]," +
                     "\"loginServers\":[{\"ip\":\"127.0.0.2\",\"port\":6002,\"isOpen\":false},{\"ip\":\"localhost\",\"port\":6001,\"isOpen\":true}]}]}");
                 context.Response.OutputStream.Write(answer, 0, answer.Length);
                 context.Response.Close();
@@ -188,6 +189,10 @@ public class ClientLoginTests
             {
             }
             RunUntil(login.CanClickLogin);
+
+            // A closed line starts no login: the login can still be clicked.
+            login.SelectServerLogin("Local", "Line 2", "12");
+            Assert.True(login.CanClickLogin());
 
             login.SelectServerLogin("Local", "Line 1", "11");
 
