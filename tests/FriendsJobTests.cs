@@ -88,6 +88,33 @@ public class FriendsJobTests
         }
     }
 
+    // A friend list sent again shows what changed on a friend's row that is already listed (here the mood).
+    [Fact]
+    public void FriendListSentAgainShowsTheFriendsNewMoodOnItsRow()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            OnFriendScreen(listener, EFriendUIPage.Friend);
+            BusinessCardInfo jo = new BusinessCardInfo { CharId = 81, Name = "Jo", Online = true, MoodMessage = "dance at eight" };
+            PlayerChatTests.Receive(SCMessageType.SC_FRIEND_LIST_MSG, new SCFriendListMsg { FriendType = (byte)EFriendType.Friend, FriendList = new List<BusinessCardInfo> { jo } },
+                () => GameObject.Find(Friends + "FriendPanel/FriendsInfo/Offset/0001/Mood") != null);
+            UILabel mood = GameObject.Find(Friends + "FriendPanel/FriendsInfo/Offset/0001/Mood").GetComponent<UILabel>();
+            ClientLoginTests.Frames(5);
+            Assert.Equal("dance at eight", mood.text);
+
+            jo = new BusinessCardInfo { CharId = 81, Name = "Jo", Online = true, MoodMessage = "dance at nine" };
+            PlayerChatTests.Send(SCMessageType.SC_FRIEND_LIST_MSG, new SCFriendListMsg { FriendType = (byte)EFriendType.Friend, FriendList = new List<BusinessCardInfo> { jo } });
+            ClientLoginTests.Frames(10);
+            Assert.Equal("dance at nine", mood.text);
+        }
+        finally
+        {
+            SignOut(listener);
+        }
+    }
+
     // A tag chosen in the search's tag panel (a tag row of the player tags) is searched for; the players found are listed.
     [Fact]
     public void TagChosenInTheTagPanelIsSearchedAndTheFoundListed()
