@@ -81,4 +81,33 @@ public class GMActivityJobTests
             DanceScene.Clear();
         }
     }
+
+    // A prize whose item the tables lack (a table older than the server's activity) still opens the bag, with the
+    // other prizes listed.
+    [Fact]
+    public void APrizeItemTheTablesLackStillOpensTheAwards()
+    {
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        try
+        {
+            GMActivityInfo info = new GMActivityInfo { ActiviyId = 4, State = 0 };
+            info.ItemPrizes = new List<ItemPrize> { new ItemPrize { ItemId = 69999, Count = 1 } };
+            info.MoneyPrizes = new List<MoneyPrize> { new MoneyPrize { CurrencyType = 1, Count = 500 } };
+            Infos.SetValue(GMActivePublishLogic.Instance, new List<GMActivityInfo> { info });
+
+            GMActivePublishLogic.Instance.OpenAwardBag(4);
+            Player.Scene.Run(30);
+
+            Assert.EndsWith(" X500", GameObject.Find(Bag + "ItemPanel/Grid/1/AwardLabel").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.AwardBag);
+            Player.Scene.Run(5);
+            Infos.SetValue(GMActivePublishLogic.Instance, null);
+            AwardBagMgr.Instance.ClearAwardBag();
+            DanceScene.Clear();
+        }
+    }
 }
