@@ -48,4 +48,44 @@ public class KeyCodePasteJobTests
             MatchRoomTests.SignOut(listener);
         }
     }
+
+    // A menu title of two activities shows each in a page of its own (the menu's grid item made for it).
+    [Fact]
+    public void EachActivityOfATitleHasAPageOfItsOwn()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int exchange = (int)ActiveTitle.EActiveTitle_Exchange;
+        TestDataLoader.Install().ParseThriftBaseActive(TestDataLoader.Bytes(new BaseActiveArray { VBaseActive = new List<BaseActive>() }));
+        List<BaseActive>[] actives = (List<BaseActive>[])Actives.GetValue(ActiveMgr.Instance);
+        TestDataLoader.Remove();
+        List<BaseActive> saved = actives[exchange];
+        try
+        {
+            MatchRoomTests.SignIn(listener);
+            actives[exchange] = new List<BaseActive>
+            {
+                new BaseActive { NId = 7, EActiveTitle = ActiveTitle.EActiveTitle_Exchange, BSwitch = true, NUiId = (int)GUIDefines.UI_ASSET_ID.ReceiveActCodeUI },
+                new BaseActive { NId = 8, EActiveTitle = ActiveTitle.EActiveTitle_Exchange, BSwitch = true, NUiId = (int)GUIDefines.UI_ASSET_ID.Activity_Key }
+            };
+            ActiveMgr.Instance.ShowActiveTitle = ActiveTitle.EActiveTitle_Max;
+            ActiveMgr.Instance.OpenActiveMenuUI(ActiveTitle.EActiveTitle_Exchange);
+            const string Grid = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/ActiveMenu(Clone)/Active/Grid";
+            ClientLoginTests.RunUntil(() => GameObject.Find(Grid + "/ActiveItem(Clone)/ReceiveActCodeUI(Clone)") != null
+                && GameObject.Find(Grid + "/ActiveItem(Clone)/ActivityKey(Clone)") != null);
+
+            Transform grid = GameObject.Find(Grid).transform;
+            Assert.Equal(2, grid.childCount);
+            Assert.Equal(1, grid.GetChild(0).childCount);
+            Assert.Equal(1, grid.GetChild(1).childCount);
+        }
+        finally
+        {
+            ActiveMgr.Instance.ShowActiveTitle = ActiveTitle.EActiveTitle_Max;
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyAllUI(true);
+            Player.Scene.Run(5);
+            actives[exchange] = saved;
+            MatchRoomTests.SignOut(listener);
+        }
+    }
 }
