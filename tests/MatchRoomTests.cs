@@ -299,6 +299,27 @@ public class MatchRoomTests
     const string Room2D = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/MatchRoom(Clone)/Main/";
     const string Room3D = "/UI Root (2D)/UICamera3D/Anchor/UIRootPanel/MatchRoom3D(Clone)/Main/";
 
+    // The room opens with its first dancer's details unfolding, the other seats' folding (the tweens' ends: the lobby
+    // may still replace the room a few frames later in this scene).
+    [Fact]
+    public void TheRoomOpensWithTheFirstDancersDetailsExpanded()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = SignIn(listener);
+            EnterRoom(server, Member(9, 1, 0));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Room2D + "PlayerList/Player1/Detail") != null);
+            Assert.Equal(1f, GameObject.Find(Room2D + "PlayerList/Player0/Detail").GetComponent<TweenScale>().to.x);
+            Assert.Equal(0f, GameObject.Find(Room2D + "PlayerList/Player1/Detail").GetComponent<TweenScale>().to.x);
+        }
+        finally
+        {
+            SignOut(listener);
+        }
+    }
+
     // In a battle room the leader's Team button on a seat asks the server to move that dancer; the teams the
     // server tells the room show on the seats.
     [Fact]
