@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
@@ -76,6 +77,29 @@ public class ComposeMgrTests
 
         Assert.Same(mgr.ComposeDataList, shown.list);
         Assert.Null(mgr.GetComposeData(23));
+        Done();
+    }
+
+    // The screen's list: a further page (pulled past the list's end) shows its activities below those already listed.
+    [Fact]
+    public void AFurtherPageShowsItsActivitiesBelowTheFirst()
+    {
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        ComposeMgr mgr = Fresh();
+        mgr.OpenComposeUI();
+        Player.Scene.Run(30);
+        mgr.RecvComposeInfo(Page(0, 3, Activity(41, 0), Activity(42, 0)));
+        Player.Scene.Run(5);
+        mgr.RecvComposeInfo(Page(2, 3, Activity(43, 0)));
+        Player.Scene.Run(5);
+
+        string strList = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/Compose(Clone)/Main/LeftArea/ActivityPanel/Offset/";
+        Assert.NotNull(GameObject.Find(strList + "0002"));
+        Assert.NotNull(GameObject.Find(strList + "0003"));
+        mgr.CloseComposeUI();
+        Player.Scene.Run(5);
+        DanceScene.Clear();
         Done();
     }
 
