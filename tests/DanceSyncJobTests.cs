@@ -29,6 +29,25 @@ public class DanceSyncJobTests
         DanceScene.Clear();
     }
 
+    // The player's own marks, where the server counted otherwise than the client: the server's count is kept.
+    [Fact]
+    public void OwnMarksThatDifferFromTheClientsAreKeptAsTheServerCountedThem()
+    {
+        MusicDemoMain main = DanceScene.Build(new ScoreOption());
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        control.ControlPlayer.PlayerName = "Host";
+        main.SetPartnersData(new List<PartnerInfo> { new PartnerInfo { CharId = 7, Name = "Host" }, new PartnerInfo { CharId = 8, Name = "Guest" } });
+        main.DanceMode = EDanceMode.DANCE_MODE_TRADITIONAL;
+
+        DanceSyncMarkInfo mark = new DanceSyncMarkInfo { CharId = 7, Mark = 1900, KeyResult = (byte)EInputResult.EInputResult_Perfect };
+        DanceJobTests.Receive(new SCSyncMarkInfoMsg { Marks = new List<DanceSyncMarkInfo> { mark } }, SCMessageType.SC_SYNC_MARK_INFO_MSG);
+
+        Assert.Equal(1900, main.GetDancePlayerDataByCharId(7).MarkInfo.Mark);
+        DanceScene.Clear();
+    }
+
     // A show time section that a dancer ends all-combo or all-perfect: its result's effect and sound, as the shipped basecfg names them.
     [Theory]
     [InlineData(INPUT_RESULT.INPUT_RESULT_COMBO_ALL)]
