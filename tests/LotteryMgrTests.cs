@@ -66,6 +66,40 @@ public class LotteryMgrTests
         }
     }
 
+    // A man's lottery with a women's egg shows a stand-in woman and moves the player out of sight; closing the lottery
+    // puts the player back where he stood.
+    [Fact]
+    public void ClosingTheLotteryOfAnOtherSexsEggPutsThePlayerBack()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        TakeOver();
+        try
+        {
+            MatchRoomTests.SignIn(listener);
+            ClientLoginTests.RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsSecondDataLoad);
+            Tables(ItemFirstType.ItemFirstType_LotteryFemale);
+            // One initial look of a woman (the test tables have none), for the stand-in.
+            GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().InitAvatar.vAvatar = new List<AvatarSettings> { new AvatarSettings { nSex = 1, nId = 2 } };
+            Transform player = GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.transform;
+            Vector3 stood = player.localPosition;
+
+            LotteryMgr.Instance.UseLotteryItem(601);
+            ClientLoginTests.RunUntil(() => player.localPosition != stood);
+            LotteryMgr.Instance.OnCloseUI();
+            Player.Scene.Run(5);
+
+            Assert.Equal(stood, player.localPosition);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.LotteryUI);
+            Player.Scene.Run(5);
+            PutBack();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
     static object s_Saved;
     static int s_nAtlases;
 
