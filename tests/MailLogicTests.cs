@@ -45,4 +45,38 @@ public class MailLogicTests
         logic.MailPageMaxCount = 50;
         DanceScene.Clear();
     }
+
+    // A mail whose items were taken is kept by the client; asked for again (the mailbox opened once more), then
+    // deleted at the box's OK, it is gone from the client's store too and does not come back.
+    [Fact]
+    public void TakenMailDeletedAfterTheMailboxIsAskedAgainStaysDeleted()
+    {
+        DanceScene.Build(new ScoreOption());
+        SCUserInfoMsg user = ControlPlayer.UserInfo;
+        ControlPlayer.UserInfo = new SCUserInfoMsg { CharId = 8821 };
+        MailLogic logic = MailLogic.Instance;
+        try
+        {
+            logic.CloseUI();
+            logic.RecvMailListMsg(List(Mail(821, 100)));
+            logic.RecvRewardMailMsg(new SCGetRewardByMailOkMsg { MailId = 821 });
+            logic.QueryMailListMsg();
+            Assert.Single(logic.m_MailDataInfoLst);
+
+            MessageBox.Instance.ForceHideAll(true);
+            logic.ReMoveMailDataInfoItem(821);
+            MessageBox.Instance.OK();
+            Assert.Empty(logic.m_MailDataInfoLst);
+
+            logic.CloseUI();
+            logic.QueryMailListMsg();
+            Assert.Empty(logic.m_MailDataInfoLst);
+        }
+        finally
+        {
+            logic.CloseUI();
+            ControlPlayer.UserInfo = user;
+            DanceScene.Clear();
+        }
+    }
 }
