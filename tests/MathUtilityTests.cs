@@ -22,6 +22,24 @@ public class MathUtilityTests
         Assert.Equal(3000000000L, MathUtility.TimeToLong(3000000));
     }
 
+    // Another player's card in the southern hemisphere (a negative latitude) shows the distance like any other.
+    [Fact]
+    public void DistanceToAPlayerInTheSouthernHemisphereIsShown()
+    {
+        DanceScene.Build(new ScoreOption());
+        TestDataLoader.Messages(MatchRoomTests.Loader(), "176", "Secret", "283", "{0} km");
+        PlayerControl control = GlobalScriptInstanceMgr.Instance._PlayerControl;
+        control.CreateControlPlayer(false);
+        control.ControlPlayer.CharId = 7;
+        ZenmeTec.BusinessCardInfo self = control.ControlPlayer.selfBusinessCardInfo;
+        self.isValidLocation = true;
+        self.Latitude = -33.87;
+        self.Longitude = 151.21;
+
+        Assert.Equal("2 km", MathUtility.CalculateDistanceString(8, true, "Sydney", -33.86, 151.21));
+        DanceScene.Clear();
+    }
+
     [Fact]
     public void DateStringsAreReadAsYearToSecond()
     {
