@@ -28,9 +28,11 @@ public class PhotoAlbumLikeHateRecordTests
         }
     }
 
-    // Like and dislike are kept apart: erasing one leaves the other, and a photo with neither is not loaded back.
+    // Like and dislike are kept apart: erasing one leaves the other, and a photo with neither is not loaded back. A record
+    // erased to nothing leaves a gap among the saved slots; a photo liked after a reload takes a slot of its own, so every
+    // record before it is still there at the next load.
     [Fact]
-    public void ErasingOneMarkKeepsTheOtherAndAnUnmarkedPhotoIsNotLoaded()
+    public void ErasingAMarkKeepsTheOthersAndAnUnmarkedPhotoIsNotLoaded()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -49,10 +51,25 @@ public class PhotoAlbumLikeHateRecordTests
             record.ReleaseSelfLikeHateRecord();
             record.LoadSelfLikeHateRecord();
             Assert.False(record.isRecord("p2", false));
+
+            record.RecordPhoto("g1", true);
+            record.RecordPhoto("g2", true);
+            record.RecordPhoto("g3", true);
+            record.EraserRecordPhoto("g2", true);
+            record.ReleaseSelfLikeHateRecord();
+            record.LoadSelfLikeHateRecord();
+            record.RecordPhoto("g4", true);
+            record.ReleaseSelfLikeHateRecord();
+            record.LoadSelfLikeHateRecord();
+            Assert.True(record.isRecord("g1", true));
+            Assert.False(record.isRecord("g2", true));
+            Assert.True(record.isRecord("g3", true));
+            Assert.True(record.isRecord("g4", true));
         }
         finally
         {
             PlayerChatTests.SignOut(listener);
         }
     }
+
 }
