@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 public class MusicMgrTests
@@ -22,6 +23,11 @@ public class MusicMgrTests
     static List<MusicMgr.DownloadMusicItem> Queue()
     {
         return (List<MusicMgr.DownloadMusicItem>)typeof(MusicMgr).GetField("m_lstDownloading", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MusicMgr.Instance);
+    }
+
+    static List<MusicListTabLine> NeedList()
+    {
+        return (List<MusicListTabLine>)typeof(MusicMgr).GetField("m_lstNeedDownload", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MusicMgr.Instance);
     }
 
     static void Clear()
@@ -60,5 +66,35 @@ public class MusicMgrTests
         Assert.False(MusicMgr.Instance.IsDownloading(3));
         Assert.Empty(Queue());
         Clear();
+    }
+
+    // With the batch download on, a song whose download failed leaves the songs to download; the next one is queued, not
+    // the failed one again and again.
+    [Fact]
+    public void FailedBatchDownloadQueuesTheNextSongNotTheFailedOneAgain()
+    {
+        Songs();
+        GameObject.Find("/CommonScript/GameLogic").AddComponent<DynamicUI>();
+        TestDataLoader.FindObjects();
+        NeedList().Add(GlobalScriptInstanceMgr.Instance._DataLoader.GetMusicData(1));
+        NeedList().Add(GlobalScriptInstanceMgr.Instance._DataLoader.GetMusicData(2));
+        bool batch = SysSettingsLogic.Instance.SysSettingData.IsSwitch(ESysSwitch.BatchMusicDownload);
+        SysSettingsLogic.Instance.SysSettingData.SetSwitch(ESysSwitch.BatchMusicDownload, true);
+        try
+        {
+            Assert.True(MusicMgr.Instance.IsDownloading(1));
+
+            Queue()[0].OnDownloadMusicEnd(true, new ParamData { szAssetName = "song1" });
+
+            Assert.False(MusicMgr.Instance.IsDownloading(1));
+            Assert.True(MusicMgr.Instance.IsDownloading(2));
+            Assert.Equal(1, MusicMgr.Instance.NeedDownloadCount);
+        }
+        finally
+        {
+            NeedList().Clear();
+            SysSettingsLogic.Instance.SysSettingData.SetSwitch(ESysSwitch.BatchMusicDownload, batch);
+            Clear();
+        }
     }
 }
