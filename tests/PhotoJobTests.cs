@@ -121,6 +121,21 @@ public class PhotoJobTests
         });
     }
 
+    // Another's album asked for while the player's own is open (his card's Photo album over it) shows his pictures only.
+    [Fact]
+    public void AlbumAskedForOverAnOpenAlbumShowsOnlyItsOwnersPictures()
+    {
+        Signed(pictures =>
+        {
+            string mine = pictures.Put("20261219_120000_7_3_5");
+            OpenAlbum(7, new List<Picture> { new Picture { Pic = mine, Thumbnails = mine } });
+            string his = pictures.Put("20261219_120000_8_3_5");
+            OpenAlbum(8, new List<Picture> { new Picture { Pic = his, Thumbnails = his } });
+
+            Assert.Equal(his, GameObject.Find(Album + "PhotoAlbum/PhotoList/Grid").GetComponentInChildren<PhotoAlbumSummary>().photoAlbumInfo.Pic);
+        });
+    }
+
     // The player's album (or another's) opened over the lobby, with the pictures the server lists.
     static void OpenAlbum(long charId, List<Picture> listed)
     {
