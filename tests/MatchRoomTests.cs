@@ -31,6 +31,25 @@ public class MatchRoomTests
         Assert.Equal(0, room.IsLock);
     }
 
+    // The levels ticked for the room's random song (saved as bits: 1 download, 2 easy, 4 normal, 8 hard) are read back at
+    // sign-in; a song chosen from the list clears them all, so the room stops picking a random song.
+    [Fact]
+    public void RandomSongLevelsAreReadBackAtSignInAndAllClearedWhenASongIsChosen()
+    {
+        RandSelectMusic rand = RandSelectMusic.Instance;
+        rand.Reset();
+        ConfigDB.SetRandMusicInfo("10");
+        rand.Init();
+        Assert.True(rand.IsContainLev(EMusicLevel.EMusicLevel_Easy));
+        Assert.False(rand.IsContainLev(EMusicLevel.EMusicLevel_Normal));
+        Assert.True(rand.IsContainLev(EMusicLevel.EMusicLevel_Hard));
+
+        rand.Reset();
+        Assert.False(rand.IsContainLev(EMusicLevel.EMusicLevel_Easy));
+        Assert.False(rand.IsUseRandMusic);
+        Assert.Equal("0", ConfigDB.GetRandMusicInfo());
+    }
+
     // The game's whole first scene, signed in as player 7 ("Dancer") against a server on this machine (with bothLoads, once
     // the second table load is done too, as the login button waits for it: the login reads the saved chat contacts with
     // its chat options); the singletons built before this scene (MatchRoom, Bag, StageMgr) are pointed at its objects.
