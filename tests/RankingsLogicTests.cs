@@ -42,6 +42,46 @@ public class RankingsLogicTests
         EventMgr.Instance.UnRegisterEvent(EEventType.Ranking_ShowRankingList, onShow);
     }
 
+    // A board fetched since its last weekly refresh (Monday 05:00, as the shipped boards) is answered from the cache,
+    // also on the refresh day before the refresh hour, with its own self rank, not that of the board shown last.
+    [Fact]
+    public void AFreshBoardIsAnsweredFromTheCacheWithItsOwnSelfRank()
+    {
+        int serverTime = GlobalValue.ServerSysTime;
+        SCRankListMsg shown = null;
+        HandleEvent onShow = delegate(object obj) { shown = (SCRankListMsg)obj; };
+        EventMgr.Instance.RegisterEvent(EEventType.Ranking_ShowRankingList, onShow);
+        RankingsLogic logic = RankingsLogic.Instance;
+        try
+        {
+            RankingTitle weekly = new RankingTitle();
+            weekly.RankingType = ERankingType.Popularity;
+            weekly.UpdateType = EUpdateRankType.EURT_Week;
+            weekly.UpdateDate = 1;
+            weekly.UpdateTime = 5;
+            RankingTitleArray titles = new RankingTitleArray();
+            titles.VRankingTitle = new List<RankingTitle> { weekly };
+            TestDataLoader.Install().ParseThriftRankingTitle(TestDataLoader.Bytes(titles));
+            GlobalValue.ServerSysTime = MathUtility.TransLocalTimeToSrvTimeStamp(new System.DateTime(2026, 12, 21, 3, 0, 0));
+            logic.RecvQueryRankingList(Page(ERankingType.Popularity, 0, 100, 90));
+            SCRankListMsg cups = Page(ERankingType.Cup, 0, 80);
+            cups.SelfRank = 3;
+            logic.RecvQueryRankingList(cups);
+            shown = null;
+
+            logic.QueryRankingType_NoParam(ERankingType.Popularity, 0, 1);
+
+            Assert.Equal(new List<long> { 100, 90 }, shown.RankInfoList.ConvertAll(r => r.Score));
+            Assert.Equal(7, logic.myRanking);
+        }
+        finally
+        {
+            EventMgr.Instance.UnRegisterEvent(EEventType.Ranking_ShowRankingList, onShow);
+            GlobalValue.ServerSysTime = serverTime;
+            TestDataLoader.Remove();
+        }
+    }
+
     [Fact]
     public void ASongBoardReplyWithoutItsSongIsNotShown()
     {
