@@ -148,6 +148,46 @@ public class RelationsJobTests
         }
     }
 
+    // The wedding's thanks to the guests: the witness money typed in counts in the total, and OK sends the guests' part and
+    // the witness's.
+    [Fact]
+    public void ThanksToTheGuestsSendsTheGuestsAndTheWitnesssMoneyAsTyped()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        WeddingCfg saved = WeddingProcessLogic.Instance.m_WeddingData;
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            TestDataLoader.Messages(MatchRoomTests.Loader(), "671", "{0} guests, {1} diamonds", "673", "Give {0} diamonds?");
+            WeddingProcessLogic.Instance.m_WeddingData = new WeddingCfg { GuestMoney = 10, WitnessMoney = 0 };
+            ChatContactInfoMgr.Instance.GetContactInfoList(EChatType.Room).Add(new ChatContactInfo { charId = 81 });
+            ToLobby();
+
+            WeddingProcessLogic.Instance.openWeddingThanksUI();
+            string thanks = Root + "WeddingThanksGuest(Clone)/Main/";
+            ClientLoginTests.RunUntil(() => GameObject.Find(thanks + "OKButton") != null);
+            ClientLoginTests.Frames(2);
+            Assert.Equal("1 guests, 10 diamonds", GameObject.Find(thanks + "LabelGroup/LabelDefault").GetComponent<UILabel>().text);
+            GameObject.Find(thanks + "InputGroup/InputWitness/Input").GetComponent<UIInput>().text = "5";
+            ClientLoginTests.Frames(2);
+            Assert.Equal("1 guests, 15 diamonds", GameObject.Find(thanks + "LabelGroup/LabelDefault").GetComponent<UILabel>().text);
+
+            UICamera.Click(GameObject.Find(thanks + "OKButton"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton") != null);
+            UICamera.Click(GameObject.Find(Root + "MessageBox(Clone)/Main/OKButton"));
+            CSWeddingThankMsg thank = MatchRoomTests.Read<CSWeddingThankMsg>(server);
+            Assert.Equal(10, thank.GuestDiamond);
+            Assert.Equal(5, thank.WitnessDiamond);
+        }
+        finally
+        {
+            WeddingProcessLogic.Instance.m_WeddingData = saved;
+            ChatContactInfoMgr.Instance.ClearRoomContact();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
     // A present from the mall opened for another player: its give button opens the cart, whose buy opens the sending, whose confirmed send gives
     // the cart's first good to that player.
     [Fact]
