@@ -45,4 +45,26 @@ public class RoomListJobTests
         Player.Scene.Run(5);
         DanceScene.Clear();
     }
+
+    // The server's count-down, come while the list is up, shows its number there.
+    [Fact]
+    public void CountDownShowsItsNumberOnTheList()
+    {
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        OfflinePlay.Offline = false;
+        GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.ROOMLIST, GUIBase.EUIShowType.Main);
+        Player.Scene.Run(60);
+
+        ProcessMsg.Invoke(GameObject.Find("/CommonScript/ClientNetwork").GetComponent<ClientNetwork>(),
+            new object[] { new ThriftSCMessage(SCMessageType.SC_ROOM_COUNT_DOWN__PROCESS_MSG, new SCRoomCountDownProcessMsg()) });
+        Player.Scene.Run(1);
+
+        GameObject countDown = GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/RoomList(Clone)/Main/CountDown/CountNumber");
+        Assert.NotNull(countDown);
+        Assert.Equal("Count_3", countDown.GetComponent<UISprite>().spriteName);
+        GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.ROOMLIST);
+        Player.Scene.Run(5);
+        DanceScene.Clear();
+    }
 }
