@@ -257,26 +257,14 @@ public class GUILottery : GUIBase
 
     public override void OnDestroyUI()
     {
-        foreach (int objTempU in m_ItemList)
+        foreach (List<int> lstItem in new List<int>[] { m_ItemList, m_ItemList2, m_ItemList3, m_PropList2 })
         {
-            ItemIconLoader.Instance.Delete(Item.GetBagType(objTempU), objTempU);
+            foreach (int objTempU in lstItem)
+            {
+                ItemIconLoader.Instance.Delete(Item.GetBagType(objTempU), objTempU);
+            }
+            lstItem.Clear();
         }
-        m_ItemList.Clear();
-        foreach (int nItemID in m_ItemList2)
-        {
-            ItemIconLoader.Instance.Delete(Item.GetBagType(nItemID), nItemID);
-        }
-        m_ItemList2.Clear();
-        foreach (int nItemID in m_ItemList3)
-        {
-            ItemIconLoader.Instance.Delete(Item.GetBagType(nItemID), nItemID);
-        }
-        m_ItemList3.Clear();
-        foreach (int nItemID in m_PropList2)
-        {
-            ItemIconLoader.Instance.Delete(Item.GetBagType(nItemID), nItemID);
-        }
-        m_PropList2.Clear();
         m_EggsObjList.Clear();
         m_EggsEffectUpList.Clear();
         m_EggsGiftList.Clear();
