@@ -8,6 +8,7 @@ public class SelectModePannel : MonoBehaviour
     Vector2 m_fStep = Vector2.zero;
     int MouseDirection = -1;
     bool bFirstOpen = true;
+    int TargetDirection = -1;
 
     class MoveObjAttribute
     {
@@ -111,6 +112,18 @@ public class SelectModePannel : MonoBehaviour
 
             bFirstOpen = false;
         }
+        else if (MouseDirection != TargetDirection)
+        {
+            if (MouseDirection == 1)
+            {
+                MoveLstRight();
+            }
+            else
+            {
+                MoveLstLeft();
+            }
+        }
+        TargetDirection = MouseDirection;
 
         for (int i = 0; i < m_MoveObjAttributeLst.Count; i++)
         {
