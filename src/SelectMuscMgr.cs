@@ -1081,9 +1081,13 @@ public class SelectMuscMgr
         m_szCurDownloadMusicPrefabName = string.Empty;
         ClientLog.Instance.LogErrorEx("OnDownloadMusicEnd2 ==>4");
 
-        if (null != m_SelectMusicData)
+        MusicListTabLine DownloadData = m_SelectMusicData;
+        if (null != Param && (null == DownloadData || DownloadData.M_PrefabsName != Param.szAssetName))
+            DownloadData = GetMusicDataByPrefabName(Param.szAssetName);
+
+        if (null != DownloadData)
         {
-            MusicExtraData exData = GetMusicExtraData(m_SelectMusicData.M_wId);
+            MusicExtraData exData = GetMusicExtraData(DownloadData.M_wId);
             ClientLog.Instance.LogErrorEx("OnDownloadMusicEnd2 ==>5");
             if (null != exData)
             {
@@ -1092,13 +1096,26 @@ public class SelectMuscMgr
             ClientLog.Instance.LogErrorEx("OnDownloadMusicEnd2 ==>6");
 
             List<short> lstID = new List<short>();
-            lstID.Add(m_SelectMusicData.M_wId);
+            lstID.Add(DownloadData.M_wId);
             SendAppendMusicList(lstID);
             ClientLog.Instance.LogErrorEx("OnDownloadMusicEnd2 ==>7");
-            SelectMusic(m_SelectMusicData);
+            if (DownloadData == m_SelectMusicData)
+                SelectMusic(m_SelectMusicData);
         }
 
         EventMgr.Instance.FireEvent(EEventType.SelectMusic_DownloadMusicEnd, null != Param ? Param.szAssetName : null);
+    }
+
+    private MusicListTabLine GetMusicDataByPrefabName(string szName)
+    {
+        int iListCount = GlobalScriptInstanceMgr.Instance._DataLoader.GetMusicListCount();
+        for (int i = 0; i < iListCount; i++)
+        {
+            MusicListTabLine MusicData = GlobalScriptInstanceMgr.Instance._DataLoader.GetMusicDataByIndex(i);
+            if (null != MusicData && MusicData.M_PrefabsName == szName)
+                return MusicData;
+        }
+        return null;
     }
 
     public void DownloadMusicCallBack(string szName, float fProgress, bool bBeginDown)
