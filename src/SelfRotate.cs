@@ -17,6 +17,6 @@ public class SelfRotate : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		transform.Rotate(Vector3.forward * -Time.deltaTime * 25);
+		transform.Rotate(Vector3.forward * -Time.deltaTime * 25 * speed);
 	}
 }
