@@ -52,7 +52,8 @@ public class ServerInfoMgr
 
 		UpdateSystemSwitch();
 		
-		m_fFelmalePercent = (float)m_nFemaleCount /(float)(m_nFemaleCount+m_nMaleCount);
+		int nTotalCount = m_nFemaleCount+m_nMaleCount;
+		m_fFelmalePercent = nTotalCount > 0 ? (float)m_nFemaleCount * 100f /(float)nTotalCount : 0f;
 		if(m_fFelmalePercent < 51){
 			m_fFelmalePercent = UnityEngine.Random.Range(52f,60f);
 		}
