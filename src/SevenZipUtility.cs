@@ -221,7 +221,17 @@ public class SevenZipUtility
         }
 
         // Null here means the input file was 13 bytes or shorter.
-        byte[] output = DecompressData(bData);
+        byte[] output;
+        try
+        {
+            output = DecompressData(bData);
+        }
+        catch
+        {
+            fsInFile.Close();
+            fsOutFile.Close();
+            throw;
+        }
         if (null == output)
         {
             fsInFile.Close();
