@@ -36,8 +36,8 @@ public class SkinMeshCombineEditorView : MonoBehaviour
     /// <summary>
     /// Each source submesh becomes its own submesh, and materials are appended in the same renderer
     /// order. For example, renderers with 2 and 1 submeshes give 3 combine entries, 3 submeshes and
-    /// the materials in matching order. Bones with no same-named transform under RootBone are left
-    /// out of the bone list.
+    /// the materials in matching order. Bones with no same-named transform under RootBone keep the
+    /// source renderer's own bone in the bone list.
     /// </summary>
     private void CombineAspect(SkinnedMeshRenderer AddToSkin, SkinnedMeshRenderer[] CombineSkins, Transform RootBone)
     {
@@ -65,6 +65,10 @@ public class SkinMeshCombineEditorView : MonoBehaviour
                 for (int j = 0; j < meshRenderer.bones.Length; j++)
                 {
                     Transform TargetBone = FindChild(meshRenderer.bones[j].name, RootBone);
+                    if (null == TargetBone)
+                    {
+                        TargetBone = meshRenderer.bones[j];
+                    }
                     if (null != TargetBone)
                     {
                         BoneMerge bm = new BoneMerge();
