@@ -191,6 +191,7 @@ public class SoundRecord : MonoBehaviour
 			float fTime = Time.realtimeSinceStartup - m_fStartRecordTime;
 			if( fTime < fMinTime )
 			{
+				platformStopRecord(string.Empty);
 				return;
 			}
 
@@ -224,6 +225,10 @@ public class SoundRecord : MonoBehaviour
 	/// </summary>
 	public void CancelRecord()
 	{
+		// 恢复主音量
+		SysMusicVolumeUp();
+		CancelInvoke("realStartRecord");
+
 		if( !m_bRecording )
 		{
 			return;
