@@ -232,7 +232,7 @@ public static class SoundTools
 
     public static void StopSound(string szName)
     {
-        if (string.IsNullOrEmpty(szName))
+        if (string.IsNullOrEmpty(szName) || null == m_SoundPlayers)
         {
             return;
         }
@@ -255,7 +255,7 @@ public static class SoundTools
 
     public static int CheckSoundPlaying(string szName)
     {
-        if (szName.Length < 1)
+        if (szName.Length < 1 || null == m_SoundPlayers)
         {
             return -1;
         }
@@ -285,7 +285,7 @@ public static class SoundTools
 
     public static float GetSoundLength(string szName)
     {
-        if (szName.Length < 1)
+        if (szName.Length < 1 || null == m_SoundPlayers)
         {
             return -1.0f;
         }
@@ -316,6 +316,10 @@ public static class SoundTools
 
         if (!string.IsNullOrEmpty(m_MusicCache.szName))
         {
+            if (null != m_MusicCache.SoundPackage)
+            {
+                MusicAssetMgr.DeleteAsset(m_MusicCache.SoundPackage, true);
+            }
             m_MusicCache.Clear();
         }
 
@@ -452,6 +456,15 @@ public static class SoundTools
 
 			// PlayCache
 			m_MusicPlay.SoundPlayer.clip = m_MusicCache.SoundObj;
+			if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
+			{
+				m_fLoopMusicEndTime = bLoop ? Time.realtimeSinceStartup + m_MusicCache.SoundObj.length : 0.0f;
+			}
+			else
+			{
+				m_MusicPlay.SoundPlayer.loop = bLoop;
+			}
+			m_MusicPlay.SoundPlayer.volume = m_MusicPlay.fVolume;
 			m_MusicPlay.SoundPlayer.Play();
 			m_MusicPlay.SoundPlayer.time = fTime;
 		
@@ -676,7 +689,10 @@ public static class SoundTools
 				CurrInfo.SoundObj = Clip;
                 CurrInfo.SoundPackage = AssetData;
 				
-	            CurrInfo.SoundPlayer.clip = Clip;
+	            if (paramData.iParam2 == 2)
+	            {
+	                CurrInfo.SoundPlayer.clip = Clip;
+	            }
                 if (paramData.szParam == "Loop")
                 {
                     CurrInfo.SoundPlayer.loop = true;
@@ -735,7 +751,10 @@ public static class SoundTools
 				CurrInfo.SoundObj = Clip;
                 CurrInfo.SoundPackage = null;
 				
-	            CurrInfo.SoundPlayer.clip = Clip;
+	            if (paramData.iParam2 == 2)
+	            {
+	                CurrInfo.SoundPlayer.clip = Clip;
+	            }
                 if (paramData.szParam == "Loop")
                 {
                     if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
