@@ -442,11 +442,14 @@ public class StageMgr
 
     void StageCallback(AssetBundle Asset, ParamData paramData)
     {
-        IsLoadingStage = false;
         if (paramData.szAssetName.Contains("lightmapfar-0") ||
             paramData.szAssetName.Contains("lightprobes"))
         {
             m_nChangeLight++;
+        }
+        else
+        {
+            IsLoadingStage = false;
         }
 
         if (null == Asset)
