@@ -284,6 +284,7 @@ public class SysSettingsLogic
             }
         }
         private float m_fEffectVolume = 1.0f;
+        private float m_fPowerEffectVolume = 1.0f;
         public float EffectVolume
         {
             get { return m_fEffectVolume; }
@@ -333,7 +334,11 @@ public class SysSettingsLogic
                 case ESysSwitch.Power:
                     if (GlobalScriptInstanceMgr.Instance._DynamicUI.SysSettingsUI != null && GlobalScriptInstanceMgr.Instance._DynamicUI.SysSettingsUI.NormalUI != null)
                     {
-                        EffectVolume = bSwitch ? 0.0f : 1.0f;
+                        if (bSwitch)
+                        {
+                            m_fPowerEffectVolume = m_fEffectVolume;
+                        }
+                        EffectVolume = bSwitch ? 0.0f : m_fPowerEffectVolume;
                         GlobalScriptInstanceMgr.Instance._DynamicUI.SysSettingsUI.NormalUI.EfxVolumeValue = bSwitch ? 0.0f : m_fEffectVolume;
                     }
                     m_SettingArray.Set((int)(ESysSwitch.RefreshMusicList), !bSwitch);
