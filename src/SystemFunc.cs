@@ -32,7 +32,7 @@ public class SystemFunc
             return;
         }
         HandleTarget _handelTarget = null;
-        _iFuncGroupLst.Clear();
+        _iFuncGroupLst = new List<FuncGroupData>();
         switch (eType)
         {
             case ZenmeTec.ECourseScene.Login:
