@@ -217,12 +217,12 @@ public class TXMTAStatControl
 
     public void setPigeonTag(string tag)
     {
-        CallAndroidAPI("setPigeonTag", iStarApp, strAppKey);
+        CallAndroidAPI("setPigeonTag", tag);
     }
 
     public void delPigeonTag(string tag)
     {
-        CallAndroidAPI("delPigeonTag", iStarApp, strAppKey);
+        CallAndroidAPI("delPigeonTag", tag);
     }
 
     public void PigeonRegisterDevice()
