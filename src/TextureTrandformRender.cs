@@ -19,6 +19,7 @@ public class TextureTrandformRender : MonoBehaviour {
 		m_Pos0.y = 0;
 		m_Pos1.x = 1;
 		m_Pos1.y = 1;
+		m_Offset = Vector2.zero;
 		m_Rotate = 0;
 
 		return DoRender(texSrc, destWidth, destHeight);
