@@ -585,7 +585,7 @@ public class TutorialLogicMain
                         DynamicLogicMain.BaseNote note = m_DynNoteList[i];
                         if (note == null || null == note.Obj)
                         {
-                            m_DynNoteList.RemoveAt(i);
+                            m_DynNoteList.RemoveAt(i--);
                             continue;
                         }
                         CreateHandPoint(note.Obj, 1.0f, false);
@@ -786,10 +786,6 @@ public class TutorialLogicMain
                     if (tutoLine.NeedDetail != (int)Define.TUTORIAL_LINE_NEED_DETAIL.DETAIL_NO)
                     {
                         m_DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.TutorialUI_Detail, GUIBase.EUIShowType.Tutorial);
-                    }
-                    else
-                    {
-                        TutorialLogicMain.GetInstance().LoadUiFinish();
                     }
 
                     m_bIsTutoShown = true;
@@ -2804,7 +2800,7 @@ public class TutorialLogicMain
         int nSoundId = 0;
         if (!m_bMale)
         {
-            if (m_ClickError)
+            if (!m_ClickError)
             {
                 nSoundId = m_TutoInfo.M_SoundID;
             }
