@@ -88,7 +88,7 @@ public class UIAnimSpriteWidget : UILabelMessage, ILabelExtWidget
                 return null;
             }
 
-            string[] arrayList = szAnimSpriteData.Split(':');
+            string[] arrayList = szAnimSpriteData.Split(new char[] { ':' }, 8);
 			if(arrayList.Length < 8)
 			{
 				return null;
