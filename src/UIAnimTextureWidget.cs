@@ -95,7 +95,7 @@ public class UIAnimTextureWidget : UILabelMessage, ILabelExtWidget
                 return null;
             }
             
-            string[] arrayList = szAnimTexData.Split(':');
+            string[] arrayList = szAnimTexData.Split(new char[] { ':' }, 11);
 			if(arrayList.Length < 11)
 			{
 				return null;
