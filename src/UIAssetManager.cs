@@ -75,6 +75,7 @@ public class UIAssetManager : MonoBehaviour
             GUIBase pMainGUIBase = m_DynamicUI.GetUIBase((GUIDefines.UI_ASSET_ID)param.iParam);
             if (null == pMainGUIBase)
             {
+                DeleteAsset(AssetData, true);
                 return;
             }
 
