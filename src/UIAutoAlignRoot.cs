@@ -226,15 +226,17 @@ public class UIAutoAlignRoot :  MonoBehaviour
             // editor start from the same mode.
             EditorInitAlignMode = m_AlignMode;
 
-            // Both toggles are cleared on the next edit-mode frame.
+            // On the next edit-mode frame each toggle records the children's align data and is cleared.
             if (Record)
             {
                 Record = false;
+                RecordAlign(gameObject);
             }
 
             if (RecordZAllMode)
             {
                 RecordZAllMode = false;
+                RecordAllModeZ(gameObject);
             }
         }
     }
