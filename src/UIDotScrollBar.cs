@@ -3,8 +3,8 @@
  * background sprite is cloned once per page by RebuildDots, and the clones are kept in a
  * serialized list. ForceUpdate then spaces the clones evenly around zero and places the foreground
  * on the dot at scrollValue. The property setters set a dirty flag so that Update repositions on
- * the next frame. barSize and dotPadding also rebuild the dots immediately, and the scroll, size
- * and padding setters notify onChange.
+ * the next frame. background, barSize and dotPadding also rebuild the dots immediately, and the
+ * scroll, size and padding setters notify onChange.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -62,7 +62,7 @@ public class UIDotScrollBar : MonoBehaviour
 	/// <summary>
 	/// Background sprite used for the slider.
 	/// </summary>
-	public UISprite background { get { return mBG; } set { if(mBG != value) { mBG = value; mIsDirty = true; } } }
+	public UISprite background { get { return mBG; } set { if(mBG != value) { mBG = value; mIsDirty = true; RebuildDots( ); } } }
 	
 	/// <summary>
 	/// Foreground sprite, whose fill amount will be adjusted by the slider's value.
