@@ -83,6 +83,10 @@ public class UIDragPanelLoadTip : MonoBehaviour
 
     void OnDestroy()
     {
+        if ( null != dragPanel )
+        {
+            dragPanel.onPanelPress -= OnDragPanelPress;
+        }
         EventMgr.Instance.UnRegisterEvent( EEventType.DragPanelLoadTip, OnDataLoadFinished );
     }
     
@@ -159,10 +163,11 @@ public class UIDragPanelLoadTip : MonoBehaviour
         {
             if ( CurrState == TipState.ShowWaiting || CurrState == TipState.Waiting )
             {
+                bool bStartLoad = CurrState == TipState.ShowWaiting;
                 AttachToPanel( true );
                 CurrState = TipState.Waiting;
 
-                if ( OnWatingLoadCallBack != null )
+                if ( bStartLoad && OnWatingLoadCallBack != null )
                 {
                     OnWatingLoadCallBack();
                 }
