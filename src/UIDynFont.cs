@@ -111,13 +111,14 @@ public class UIDynFont : UIFont
 			return mDynFontName;
 		}
 		set {
-			// Resets the font, its texture and the glyph cache, then reloads them and caches 'A'
+			// Resets the font, its texture and the glyph caches, then reloads them and caches 'A'
 			// again.
 			if ( mDynFontName != value ) { 
 				mDynFontName = value;
 				mDynFont = null;
 				if ( material ) material.mainTexture = null;
 				bmFont.Clear( );
+				mapBMFont.Clear( );
 				DynFontLegacyCheck( );
 				// cache basic letter
 				bmFont.GetGlyph( 'A', true );
