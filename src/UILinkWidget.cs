@@ -77,7 +77,7 @@ public class UILinkWidget : UILabelMessage, ILabelExtWidget
                 return null;
             }
             
-            string[] arrayList = szLinkData.Split(':');
+            string[] arrayList = szLinkData.Split(new char[] { ':' }, 2);
 			if(arrayList.Length < 2)
 			{
 				return null;
