@@ -99,6 +99,8 @@ public class UISwitchButton : IgnoreTimeScale
 		{
 			mBtnDownTime = Time.time;
 			mDownPos	 = UICamera.currentTouch.pos;
+			mLastPos = UICamera.lastHit.point;
+			mPlane = new Plane(target.rotation * Vector3.back, mLastPos);
 
 			SpringPosition sp = target.GetComponent<SpringPosition>();
 			// Stops any running spring so it does not pull the knob against the finger.

@@ -88,6 +88,7 @@ namespace Player
                     {
                         ((Camera)c).orthographic = true;
                         ((Camera)c).orthographicSize = 1f;
+                        ((Camera)c).nearClipPlane = -10f;
                     }
                 }
             }

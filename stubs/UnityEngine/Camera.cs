@@ -26,6 +26,9 @@ namespace UnityEngine
 
         public bool orthographic { get; set; }
 
+        // Where rays from the screen start (orthographic); NGUI's 2D UI camera puts it behind its widgets.
+        public float nearClipPlane { get; set; } = 0.3f;
+
         public float orthographicSize
         {
             get { return orthoSize; }
@@ -78,12 +81,12 @@ namespace UnityEngine
             return transform.position + transform.rotation * local;
         }
 
-        // The ray from the camera through a screen point (orthographic: straight ahead from it).
+        // The ray from the camera through a screen point (orthographic: straight ahead from the near plane).
         public Ray ScreenPointToRay(Vector3 position)
         {
             if (orthographic)
             {
-                return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0f)), transform.rotation * Vector3.forward);
+                return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), transform.rotation * Vector3.forward);
             }
             Vector3 through = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
             return new Ray(transform.position, (through - transform.position).normalized);

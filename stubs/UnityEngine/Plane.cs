@@ -6,6 +6,13 @@ namespace UnityEngine
         Vector3 m_Normal;
         float m_Distance;
 
+        // The plane through inPoint that faces inNormal.
+        public Plane(Vector3 inNormal, Vector3 inPoint)
+        {
+            m_Normal = inNormal.normalized;
+            m_Distance = -Vector3.Dot(m_Normal, inPoint);
+        }
+
         // True when the ray meets the plane in front of its origin; enter is the distance along it.
         public bool Raycast(Ray ray, out float enter)
         {
