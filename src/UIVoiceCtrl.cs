@@ -368,6 +368,10 @@ public class UIVoiceCtrl : MonoBehaviour
 	private void SoundFinishCallBack(bool pause)
 	{
 		StopAnimation(false);
+		if (lastPlayCtrl == this)
+		{
+			lastPlayCtrl = null;
+		}
 	}
 
 	private void OnAnimationFinished()
