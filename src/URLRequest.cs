@@ -45,11 +45,13 @@ public class HttpUtil
 	void ResponseUrl(IAsyncResult rlt)
 	{
 		string str = string.Empty;
+		HttpWebResponse response = null;
+		StreamReader respStream = null;
 		try
 		{
 			URLParams Params = rlt.AsyncState as URLParams;
-			HttpWebResponse response = Params.request.EndGetResponse(rlt) as HttpWebResponse;
-			StreamReader respStream = new StreamReader(response.GetResponseStream());
+			response = Params.request.EndGetResponse(rlt) as HttpWebResponse;
+			respStream = new StreamReader(response.GetResponseStream());
 
 			// 分段读取
 			char[] str_array = new char[DEFAULT_READ_SIZE];
@@ -66,7 +68,7 @@ public class HttpUtil
 				str = Regex.Unescape(str);
 				object callback = MiniJSON.jsonDecode(str);
 
-				if (typeof(Hashtable) == callback.GetType())
+				if (callback is Hashtable)
 				{
 					Hashtable result = callback as Hashtable;
 					if (result != null)
@@ -74,7 +76,7 @@ public class HttpUtil
 						Params.Callback(response.StatusCode, result, null);
 					}
 				}
-				else if (typeof(ArrayList) == callback.GetType())
+				else if (callback is ArrayList)
 				{
 					ArrayList result = callback as ArrayList;
 					if (result != null)
@@ -87,15 +89,37 @@ public class HttpUtil
 					ClientLog.Instance.LogError("Unable to parse Json!");
 				}
 			}
-			response.Close();
-			DelRequest(Params.request);
-
-			// 用完然后关掉
-			respStream.Close();
 		}
 		catch (WebException exp)
 		{
 			ClientLog.Instance.LogError(exp.ToString());
+			URLParams errParams = rlt.AsyncState as URLParams;
+			HttpWebResponse errResponse = exp.Response as HttpWebResponse;
+			if (errParams != null && errParams.Callback != null)
+			{
+				errParams.Callback(errResponse != null ? errResponse.StatusCode : default(HttpStatusCode), null, null);
+			}
+			if (errResponse != null)
+			{
+				errResponse.Close();
+			}
+		}
+		finally
+		{
+			// 用完然后关掉
+			if (respStream != null)
+			{
+				respStream.Close();
+			}
+			if (response != null)
+			{
+				response.Close();
+			}
+			URLParams reqParams = rlt.AsyncState as URLParams;
+			if (reqParams != null)
+			{
+				DelRequest(reqParams.request);
+			}
 		}
 	}
 
@@ -130,6 +154,7 @@ public class HttpUtil
 
 		bool bTimeOut = false;
 		float realtimeSinceStartup = Time.realtimeSinceStartup;
+		lock (m_RequestLst)
 		for (int i = m_RequestLst.Count - 1; i >= 0; i--)
 		{
 			if (m_RequestLst[i] == null || m_RequestLst[i]._request == null)
@@ -138,8 +163,10 @@ public class HttpUtil
 			}
 			else if (m_RequestLst[i]._fTimeOut <= realtimeSinceStartup)
 			{
-				m_RequestLst[i]._request.Abort();
+				// Off the list first: Abort runs the request's callback at once, and that takes the request off the list
+				WebRequest request = m_RequestLst[i]._request;
 				m_RequestLst.RemoveAt(i);
+				request.Abort();
 				bTimeOut = true;
 			}
 		}
@@ -165,7 +192,8 @@ public class HttpUtil
 		RequestData reqData = new RequestData();
 		reqData._fTimeOut = Time.realtimeSinceStartup + 10f;		// 连接超时10秒
 		reqData._request = request;
-		m_RequestLst.Add(reqData);
+		lock (m_RequestLst)
+			m_RequestLst.Add(reqData);
 
 		MainLoopScript.AddUpdateHandler(EUpdatePriority.Realtime, Update);
 	}
@@ -177,6 +205,7 @@ public class HttpUtil
 			return;
 		}
 
+		lock (m_RequestLst)
 		for (int i = m_RequestLst.Count - 1; i >= 0; i--)
 		{
 			if (m_RequestLst[i] == null || m_RequestLst[i]._request == null)
