@@ -9,6 +9,7 @@ public class UserPicMgr
         public string m_strName;
         public Texture2D m_Tex;
         public int m_nRef;
+        public bool m_bDownloadError;
         private List<TextureCallBackPair> m_listWidget = new List<TextureCallBackPair>();
 
         public PicItem (string name, Texture2D tex, int nRef) {
@@ -195,6 +196,9 @@ public class UserPicMgr
             }
             else {
                 item.AddTextureCallBackPair( widget, callBack );
+                if( item.m_bDownloadError ) {
+                    item.m_bDownloadError = !AssetLoader.DownloadAsset(szImgName, AssetLoader.EAssetType.ASSET_USERPIC, DownloadUserPicCallback, ParamData.Empty);
+                }
             }
         }
         else {
@@ -236,6 +240,7 @@ public class UserPicMgr
         Texture2D tex = www.texture;
         PicItem item = GetPicItem( paramData.szAssetName );
         if( null == item ) {
+            GameObject.DestroyImmediate( tex );
             tex = null;
             return;
         }
@@ -248,6 +253,10 @@ public class UserPicMgr
 
     private void DownloadUserPicCallback(bool bDownloadError, ParamData Param) {
 	    if( bDownloadError ){
+		    PicItem item = GetPicItem( Param.szAssetName );
+		    if( null != item ) {
+		        item.m_bDownloadError = true;
+		    }
 		    return;
 	    }
 	    AssetLoader.LoadWWW(Param.szAssetName, AssetLoader.EAssetType.ASSET_USERPIC, UserPicLoadCallback, ParamData.Empty);
