@@ -115,7 +115,7 @@ public class UserPicUploaderTools : MonoBehaviour {
         JpegProcessor.CompressionParameters.Quality = uploadData.quality;
         JpegProcessor.Compress(uploadData.texture2D, OutputStream);
 
-        uploadData.data = OutputStream.GetBuffer();
+        uploadData.data = OutputStream.ToArray();
 
         if( false == ServerInfoMgr.Instance.GetSystemSwitch( ESystemSwitch.PicReview ) ) {
             SaveUserPicToFile (uploadData.name, uploadData.data);
@@ -256,7 +256,7 @@ public class UserPicUploaderTools : MonoBehaviour {
                         data.state = EUploadPicState.Failure;
                         item.uploadParam.currState = EUploadPicState.Uploading;
                     }
-                    item.uploadParam.progress += engle * data.uploadWWW.uploadProgress;
+                    item.uploadParam.progress = engle * item.uploadSuccessCounter + engle * data.uploadWWW.uploadProgress;
                     if( null != item.callBack ) {
                         DispathCallBack( item.callBack, item.uploadParam );
                     }
@@ -264,6 +264,8 @@ public class UserPicUploaderTools : MonoBehaviour {
                         item.uploadParam.currState = EUploadPicState.Uploading;
                         data.state = EUploadPicState.Success;
                         item.uploadSuccessCounter ++;
+                        data.uploadWWW.Dispose();
+                        data.uploadWWW = null;
                         bool bAllSuccess = (item.uploadSuccessCounter == item.listUserPicData.Count);
                         if( bAllSuccess ) {
                             item.uploadParam.currState = EUploadPicState.Success;
