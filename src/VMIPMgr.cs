@@ -168,6 +168,7 @@ public class VMIPMgr
                     switch (eLvl2Type)
                     {
                         case EVMIP_CHILDPAGE_TYPE.VIPLIVENESS_1:
+                        case EVMIP_CHILDPAGE_TYPE.MAX:
                             {
                                 if (null != GlobalScriptInstanceMgr.Instance._DynamicUI.VMIPUI.VIPLivenessPage)
                                 {
@@ -197,6 +198,7 @@ public class VMIPMgr
                         case EVMIP_CHILDPAGE_TYPE.SETTINGS_1:
                         case EVMIP_CHILDPAGE_TYPE.SETTINGS_2:
                         case EVMIP_CHILDPAGE_TYPE.SETTINGS_3:
+                        case EVMIP_CHILDPAGE_TYPE.MAX:
                             {
                                 if (null != GlobalScriptInstanceMgr.Instance._DynamicUI.VMIPUI.VIPSettingsUI)
                                 {
@@ -416,12 +418,12 @@ public class VMIPMgr
 
             if (m_dicLivenessTimeTask.ContainsKey(_List[i].CountID))
             { 
-                m_dicLivenessTimeTask[_List[i].CountID].iTime = nValue;
+                m_dicLivenessTimeTask[_List[i].CountID].iTime = 0;
             }
             else
             {
                 VipLivenessTaskTickInfo tickInfo = new VipLivenessTaskTickInfo();
-                tickInfo.iTime = nValue;
+                tickInfo.iTime = 0;
                 tickInfo.bRefresh = false;
                 m_dicLivenessTimeTask.Add(_List[i].CountID, tickInfo);
             }
@@ -458,6 +460,20 @@ public class VMIPMgr
         return false;
     }
     
+    //按计数id判断计时任务的奖励是否可以领取
+    bool IsVipLivenessTimeTaskComplete(int iCountId)
+    {
+        List<ActivityTask> _List = GlobalScriptInstanceMgr.Instance._DataLoader.GetActivityTask();
+        if (null == _List)
+            return false;
+        for (int i = 0; i < _List.Count; ++i)
+        {
+            if (null != _List[i] && _List[i].TaskType == 0 && _List[i].CountID == iCountId && IsVipLivenessAwardTaskComplete(_List[i].ID))
+                return true;
+        }
+        return false;
+    }
+
     //活跃度界面是否有亮点
     public bool GetLivenessAwardFlag()
     {
@@ -491,7 +507,7 @@ public class VMIPMgr
             if (var.Value.bRefresh)
                 continue;
 
-            if (this.IsVipLivenessAwardTaskComplete(var.Key))
+            if (this.IsVipLivenessTimeTaskComplete(var.Key))
             {
                 //活跃度刷新
                 EventMgr.Instance.FireEvent(EEventType.Refresh_VIPLIVENESSTASK, null);
