@@ -308,7 +308,7 @@ public class Wardrobe
             return;
         }
 
-        Bag.Instance.MaxCellCount = msg.BagCount;
+        Bag.Instance.MaxCellCount = Math.Max(Bag.Instance.MaxCellCount, msg.BagCount);
         Bag.Instance.CellCount = msg.BagCount;
 
         InitItemCellData(true);
@@ -1750,7 +1750,11 @@ public class Wardrobe
                 string szMsg = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(msg.Conditions[i].MsgId);
                 if (!string.IsNullOrEmpty(szMsg))
                 {
-                    m_szUseItemConditions = string.Format(szMsg, msg.Conditions[i].CurrentValue, msg.Conditions[i].ConditionValue);
+                    if (!string.IsNullOrEmpty(m_szUseItemConditions))
+                    {
+                        m_szUseItemConditions += "\n";
+                    }
+                    m_szUseItemConditions += string.Format(szMsg, msg.Conditions[i].CurrentValue, msg.Conditions[i].ConditionValue);
                 }
             }
         }
