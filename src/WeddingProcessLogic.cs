@@ -189,6 +189,10 @@ public class WeddingProcessLogic
                     RoomPlayerInfo roomPlayerInfo1 = MatchRoom.Instance.GetRoomPlayerInfoByIndex(0);
                     RoomPlayerInfo roomPlayerInfo2 = MatchRoom.Instance.GetRoomPlayerInfoByIndex(1);
                     RoomPlayerInfo roomPlayerInfo3 = MatchRoom.Instance.GetRoomPlayerInfoByIndex(2);
+                    if (roomPlayerInfo1 == null || roomPlayerInfo2 == null || roomPlayerInfo3 == null)
+                    {
+                        continue;
+                    }
                     List<DancePlayer> dancePlayerList = new List<DancePlayer>();
                     dancePlayerList.Add(roomPlayerInfo1.Player);
                     dancePlayerList.Add(roomPlayerInfo2.Player);
@@ -340,18 +344,25 @@ public class WeddingProcessLogic
     private Vector3 gC_pos;
     private Quaternion gC_rot;
     private Vector3 gC_scale;
+    private bool m_bRoomCameraSaved;
     private void getRoomCameraData()
     {
         Camera tmpCamera = GlobalScriptInstanceMgr.Instance._MainCamera;
         gC_pos = tmpCamera.transform.localPosition;
         gC_rot = tmpCamera.transform.localRotation;
         gC_scale = tmpCamera.transform.localScale;
+        m_bRoomCameraSaved = true;
     }
     private void resetRoomMainCameraData()
     {
+        if (m_bRoomCameraSaved == false)
+        {
+            return;
+        }
         GlobalScriptInstanceMgr.Instance._MainCamera.transform.localPosition = gC_pos;
         GlobalScriptInstanceMgr.Instance._MainCamera.transform.localRotation = gC_rot;
         GlobalScriptInstanceMgr.Instance._MainCamera.transform.localScale = gC_scale;
+        m_bRoomCameraSaved = false;
     }
 
     private void resetRoomPlayAni()
@@ -598,6 +609,10 @@ public class WeddingProcessLogic
         if (bLoadStageFinish == false)
         {
             return;
+        }
+        if (m_bRoomCameraSaved == false)
+        {
+            getRoomCameraData();
         }
         switch (eWeddingProcessState)
         {
@@ -1374,6 +1389,7 @@ public class WeddingProcessLogic
 
                 if (infoList[i].MemInfo.TheOneCharId == infoList[j].MemInfo.CharId)
                 {
+                    DelWeddingLoversEffect(infoList[i].MemInfo.CharId);
                     ShowWeddingLoversEffect(infoList[i].MemInfo.CharId, infoList[j].MemInfo.CharId);
                 }
             }
