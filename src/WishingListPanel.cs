@@ -88,6 +88,10 @@ public class WishingListPanel : MonoBehaviour {
 			ZenmeTec.Wish wish = wishList[i];
 			
 			WishingListSummay wishSummary = GetWishInfo(wish.WishId);
+			if (null == wishSummary)
+			{
+				continue;
+			}
 			wishSummary.gameObject.name = StringFormat.Format("{0:0000}", i+1);
 		}
 		
