@@ -349,9 +349,12 @@ public class WishingSystem
     {
         ShoppingCart.Instance.CloseMenu();
 
-        AddWish(msg.Wish);
+        if (isSelf)
+        {
+            AddWish(msg.Wish);
+        }
         
-        if (isWishingUIActive)
+        if (isWishingUIActive && isSelf)
         {
             EventMgr.Instance.FireEvent(EEventType.Wishing_UpdateWishingList, listUnRealizedWishing);
         }
