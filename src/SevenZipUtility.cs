@@ -123,7 +123,7 @@ public class SevenZipUtility
 
     public bool CompressFile(string szInFile, string szOutFile)
     {
-        FileStream fsInFile = System.IO.File.Open(szInFile, FileMode.Open);
+        FileStream fsInFile = System.IO.File.Open(szInFile, FileMode.Open, FileAccess.Read, FileShare.Read);
         if (null == fsInFile)
         {
             return false;
@@ -198,7 +198,7 @@ public class SevenZipUtility
 
     public bool DecompressFile(string szInFile, string szOutFile)
     {
-        FileStream fsInFile = System.IO.File.Open(szInFile, FileMode.Open);
+        FileStream fsInFile = System.IO.File.Open(szInFile, FileMode.Open, FileAccess.Read, FileShare.Read);
         if (null == fsInFile)
         {
             return false;

@@ -3520,7 +3520,7 @@ public class XmlLoader : ILoader
         // FileMode.Open throws when the file does not exist. The whole file is read into a byte
         // array and wrapped in a MemoryStream positioned at 0, which the Parse methods read from
         // and then close.
-        FileStream fStream = new FileStream(szName, FileMode.Open);
+        FileStream fStream = new FileStream(szName, FileMode.Open, FileAccess.Read, FileShare.Read);
         int ilength = (int)fStream.Length;
         byte[] pBuf = new byte[ilength];
         fStream.Read(pBuf, 0, ilength);
