@@ -11,7 +11,7 @@ public class VoiceJobTests
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
 
     // Held 2 s, the chat's talk button records (from 0.3 s on) a clip of that length into the sound folder and sends it
-    // as a world line.
+    // as a world line. Pressed and at once slid up to cancel, it records nothing while still held.
     [Fact]
     public void HoldingTheChatsTalkButtonSendsAVoiceLine()
     {
@@ -26,6 +26,14 @@ public class VoiceJobTests
             PlayerChat.Instance.ChatChannel = ECHAT_CHANNEL.CHAT_CHANNEL_WORLD;
             ClientLoginTests.Frames(1);
             GameObject talk = GameObject.Find(Root + "Chat(Clone)/Main/Bottom/SpeakButton");
+            UICamera.Press(talk, true);
+            ClientLoginTests.Frames(2);
+            UICamera.Move(talk, new Vector2(0, 400));
+            ClientLoginTests.Frames(30);
+            Assert.False(PlayerChat.Instance.soundRecord.isRecording);
+            UICamera.Press(talk, false);
+            ClientLoginTests.Frames(1);
+
             UICamera.Press(talk, true);
             ClientLoginTests.Frames(60);
             UICamera.Press(talk, false);
