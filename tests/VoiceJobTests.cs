@@ -103,7 +103,8 @@ public class VoiceJobTests
         }
     }
 
-    // The card's voice message (another player's card) plays from the card: the speaker runs, then the finish flag.
+    // The card's voice message (another player's card) plays from the card: the speaker runs, then the finish flag; a
+    // second tap plays it again.
     [Fact]
     public void CardsVoiceMessagePlaysFromTheCard()
     {
@@ -122,6 +123,10 @@ public class VoiceJobTests
             card.MoodMessageByVoice = key;
             MatchRoomTests.Send(server, SCMessageType.SC_SHOW_BUSINESS_CARD_INFO_RESULT_MSG, new SCShowBusinessCardInfoResultMsg { CardInfo = card });
             ClientLoginTests.RunUntil(() => GameObject.Find(Voice) != null);
+
+            UICamera.Click(GameObject.Find(Voice));
+            Assert.NotNull(GameObject.Find(Voice + "/SpeakerAnim"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Voice + "/FinishFlag") != null);
 
             UICamera.Click(GameObject.Find(Voice));
             Assert.NotNull(GameObject.Find(Voice + "/SpeakerAnim"));
