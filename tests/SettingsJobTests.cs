@@ -65,6 +65,39 @@ public class SettingsJobTests
         }
     }
 
+    // Effects lowered on the settings screen come back at that level when power saving is turned on and off again.
+    [Fact]
+    public void PowerSavingOnAndOffGivesTheEffectsBackTheirLevel()
+    {
+        const string panel = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/SysSettings(Clone)/MainUI/SwitchGroup/NormalPanel/";
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        SysSettingsLogic.SettingData settings = SysSettingsLogic.Instance.SysSettingData;
+        float effects = settings.EffectVolume;
+        bool refresh = settings.IsSwitch(ESysSwitch.RefreshMusicList), batch = settings.IsSwitch(ESysSwitch.BatchMusicDownload);
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            DynamicUI ui = GlobalScriptInstanceMgr.Instance._DynamicUI;
+            ui.CreateUI(GUIDefines.UI_ASSET_ID.SYSSETTINGS, GUIBase.EUIShowType.PopMain);
+            ClientLoginTests.RunUntil(() => GameObject.Find(panel + "Middle/2Power/Button") != null);
+            GameObject.Find(panel + "VolumeGrid/2EfxVolume").GetComponent<UISlider>().sliderValue = 0.4f;
+
+            UICamera.Click(GameObject.Find(panel + "Middle/2Power/Button"));
+            Assert.Equal(0f, SoundTools.SoundVol);
+            UICamera.Click(GameObject.Find(panel + "Middle/2Power/Button"));
+            Assert.Equal(0.4f, settings.EffectVolume);
+            Assert.Equal(0.4f, SoundTools.SoundVol);
+        }
+        finally
+        {
+            settings.EffectVolume = effects;
+            settings.SetSwitch(ESysSwitch.RefreshMusicList, refresh);
+            settings.SetSwitch(ESysSwitch.BatchMusicDownload, batch);
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
     static string[] Tips()
     {
         GameObject tip = GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/PublicUI(Clone)/SysTip");
