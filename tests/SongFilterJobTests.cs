@@ -41,4 +41,30 @@ public class SongFilterJobTests
             MatchRoomTests.SignOut(listener);
         }
     }
+
+    // A song's download that ends while the song list shows another song tells the server of the downloaded song.
+    [Fact]
+    public void DownloadEndingWhileAnotherSongIsChosenTellsTheServerOfTheDownloadedSong()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            SelectMuscMgr.Instance.InitData();
+            SelectMuscMgr.Instance.OpenSelectMusicUI(EDanceMode.DANCE_MODE_TRADITIONAL);
+            ClientLoginTests.RunUntil(() => GlobalScriptInstanceMgr.Instance._DynamicUI.SelectMusciUI != null && GlobalScriptInstanceMgr.Instance._DynamicUI.SelectMusciUI.IsShow());
+            ClientDataLoader loader = GlobalScriptInstanceMgr.Instance._DataLoader;
+            SelectMuscMgr.Instance.SelectMusic(loader.GetMusicData(2));
+            MatchRoomTests.Read<CSExistMusicListMsg>(server); // the installed songs, told at sign-in
+
+            SelectMuscMgr.Instance.OnDownloadMusicEnd(false, new ParamData { szAssetName = loader.GetMusicData(1).M_PrefabsName });
+            Assert.Equal(new short[] { 1 }, MatchRoomTests.Read<CSExistMusicListMsg>(server).ExistMusicList);
+        }
+        finally
+        {
+            SelectMuscMgr.Instance.DestoryData();
+            MatchRoomTests.SignOut(listener);
+        }
+    }
 }
