@@ -38,7 +38,7 @@ public class LocationJobTests
         }
     }
 
-    // Nearby's list, pulled up past its end and let go, asks for the next page (LoadingTip), listed below the first.
+    // Nearby's list, pulled up past its end and let go, asks for the next page (LoadingTip) once, listed below the first.
     [Fact]
     public void NearbyListPulledPastItsEndListsTheNextPageBelowTheFirst()
     {
@@ -65,6 +65,10 @@ public class LocationJobTests
             CSNearQueryCharacterMsg next = PlayerChatTests.Expect<CSNearQueryCharacterMsg>();
             Assert.Equal(first.PageSize, next.StartIndex);
             Assert.Equal(first.PageSize, next.PageSize);
+            // let go again while that page loads: it is not asked for again
+            list.Press(true);
+            list.Press(false);
+            Assert.ThrowsAny<Exception>(() => PlayerChatTests.Expect<CSNearQueryCharacterMsg>());
             page = new List<BusinessCardInfo> { new BusinessCardInfo { CharId = 121, Name = "Near21", HeadIconId = "1" } };
             PlayerChatTests.Receive(SCMessageType.SC_NEAR_CHARACTER_MSG, new SCNearCharacterMsg { CharInfos = page }, () => GameObject.Find(Search + "DragPanel/Offset/0021") != null);
         }
