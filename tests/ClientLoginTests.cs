@@ -209,6 +209,35 @@ public class ClientLoginTests
         }
     }
 
+    // A gateway that takes the request and never answers: at the request's timeout the connection timed out, and the login
+    // tells that the server list could not be reached.
+    [Fact]
+    public void SilentGatewayIsToldAtTheRequestsTimeout()
+    {
+        TcpListener gateway = new TcpListener(IPAddress.Loopback, 0);
+        gateway.Start();
+        Environment.SetEnvironmentVariable("GAME_GATEWAY_URL", "http://127.0.0.1:" + ((IPEndPoint)gateway.LocalEndpoint).Port);
+        try
+        {
+            DanceScene.Build(new ScoreOption());
+            RunUntil(GlobalScriptInstanceMgr.Instance._DataLoader.IsFirstDataLoad);
+            GameObject.Find("/CommonScript/ClientNetwork").GetComponent<ClientLogin>().OnStartLoginClick(ClientLogin.LoginType.LOGIN_TYPE_NORMAL, "dancer", "secret");
+
+            Func<string, bool> tip = text => Array.Exists(GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/PublicUI(Clone)/SysTip")
+                .GetComponentsInChildren<UILabel>(true), l => l.text == text);
+            RunUntil(() => GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/PublicUI(Clone)/SysTip") != null);
+            RunUntil(() => tip("The server list could not be reached.") && tip("The connection timed out."));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_GATEWAY_URL", null);
+            gateway.Stop();
+            MessageBox.Instance.ForceHideAll(true);
+            CleanUp();
+            DanceScene.Clear();
+        }
+    }
+
     // No server at the address: the login gives up waiting and can be clicked again.
     [Fact]
     public void RefusedConnectionLetsThePlayerLogInAgain()
