@@ -136,6 +136,25 @@ public class PhotoJobTests
         });
     }
 
+    // A picture that could not be downloaded (not yet on the picture server) while its detail was open is downloaded when
+    // asked for again: the album's thumbnail shows it after Back.
+    [Fact]
+    public void PictureThatFailedToDownloadIsDownloadedWhenAskedForAgain()
+    {
+        Signed(pictures =>
+        {
+            string photo = "20261219_120000_8_3_9";
+            OpenAlbum(8, new List<Picture> { new Picture { Pic = photo, Thumbnails = photo } });
+            OpenFirstPicture();
+            ClientLoginTests.Frames(30);
+            pictures.Put(photo);
+            UICamera.Click(GameObject.Find(Album + "PhotoDetail/Widgets/Top/ReturnButton"));
+
+            ClientLoginTests.RunUntil(() => GameObject.Find(Album + "PhotoAlbum/PhotoList/Grid").GetComponentInChildren<PhotoAlbumSummary>()
+                .transform.Find("Thumbnail").GetComponent<UITexture>().mainTexture != null);
+        });
+    }
+
     // The player's album (or another's) opened over the lobby, with the pictures the server lists.
     static void OpenAlbum(long charId, List<Picture> listed)
     {
