@@ -53,6 +53,7 @@ public class TutorialLogicMainTests
             {
                 line.NUiId = -1;
                 line.NChatBox = 1;
+                line.M_ActionID = line.F_ActionID = new List<int>();
             }
             TutorialLineArray table = new TutorialLineArray();
             table.VTutorialLine = new List<TutorialLine> { page, skip };
@@ -67,11 +68,14 @@ public class TutorialLogicMainTests
             Forget();
 
             const string dialog = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/TutorialMain(Clone)/Dialog";
+            string flag = ConfigDB.ReadDataString(RRM_SAVEDATA.RRM_TUTORIAL_FLAG);
             Assert.True(TutorialLogicMain.GetInstance().CreateTutorial(1, false));
             ClientLoginTests.RunUntil(() => GameObject.Find(dialog + "/SkipBtn") != null);
             GameObject.Find(dialog + "/SkipBtn").SendMessage("OnClick");
             ClientLoginTests.RunUntil(() => GameObject.Find(dialog + "/FinishBtn") != null);
             Assert.Equal("Skipped", GameObject.Find(dialog + "/InfoLabel").GetComponent<UILabel>().text);
+            // Each page is shown once, with its UI loaded: the finished list gains each page's id once.
+            Assert.Equal(flag + "_1_100", ConfigDB.ReadDataString(RRM_SAVEDATA.RRM_TUTORIAL_FLAG));
 
             GameObject.Find(dialog + "/FinishBtn").SendMessage("OnClick");
             ClientLoginTests.RunUntil(() => GameObject.Find(dialog) == null);
