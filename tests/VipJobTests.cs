@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The VIP prizes as the run took them: a liveness task row's button asks for its prize, whose Receive takes it; the member's
-// gift on the diamond rights page asks for the gift, whose Receive takes it once. The score mall's orders: a waiting order's
-// Appeal asks for the appeal of that order.
+// The VIP prizes as the run took them: a liveness task row's button asks for its prize, whose Receive takes it (a timed task
+// half done shows undone); the member's gift on the diamond rights page asks for the gift, whose Receive takes it once. The
+// score mall's orders: a waiting order's Appeal asks for the appeal of that order.
 public class VipJobTests
 {
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
@@ -22,13 +22,15 @@ public class VipJobTests
         {
             Socket server = MatchRoomTests.SignIn(listener);
             ActivityTaskArray tasks = new ActivityTaskArray();
-            tasks.VActivityTask = new List<ActivityTask> { new ActivityTask { ID = 2, TaskType = 0, CountID = 1, RewardCountID = 1, CompleteCount = 1800, IsReward = 1 } };
+            tasks.VActivityTask = new List<ActivityTask> { new ActivityTask { ID = 2, TaskType = 0, CountID = 1, RewardCountID = 1, CompleteCount = 1800, IsReward = 1 },
+                new ActivityTask { ID = 3, TaskType = 0, CountID = 2, RewardCountID = 2, CompleteCount = 1800, IsReward = 1 } };
             MatchRoomTests.Loader().ParseThriftActivityTask(TestDataLoader.Bytes(tasks));
-            MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, new SCUpdateCharPropertyMsg { IntDayLoopCounterList = new List<int> { 0, 1800 }, ByteDayLoopCounterList = new List<short> { 0, 0 } });
+            MatchRoomTests.Send(server, SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, new SCUpdateCharPropertyMsg { IntDayLoopCounterList = new List<int> { 0, 1800, 900 }, ByteDayLoopCounterList = new List<short> { 0, 0, 0 } });
             MatchRoomTests.Send(server, SCMessageType.SC_VIP_LEVEL_UP_MSG, new SCVipLevelUpMsg { CurrentLevel = 1 });
             ClientLoginTests.RunUntil(() => GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.VipLvl == 1);
             VMIPMgr.Instance.OpenVMIPUI(EVMIP_PAGE_TYPE.VIPLIVENESS);
             ClientLoginTests.RunUntil(() => GameObject.Find(Root + "VMIP(Clone)/Main/LivenessTask/Task/Grid/TaskBase(Clone)2/Button") != null);
+            Assert.Equal("0/1", GameObject.Find(Root + "VMIP(Clone)/Main/LivenessTask/Task/Grid/TaskBase(Clone)3/Complete/Label").GetComponent<UILabel>().text);
 
             UICamera.Click(GameObject.Find(Root + "VMIP(Clone)/Main/LivenessTask/Task/Grid/TaskBase(Clone)2/Button"));
             Assert.Equal(2, MatchRoomTests.Read<CSVipQueryPrizeInfoMsg>(server).Id);
