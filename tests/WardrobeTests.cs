@@ -203,7 +203,8 @@ public class WardrobeTests
         }
     }
 
-    // A locked cell, with diamonds enough, is unlocked at the box's OK: one cell more is asked and the answer's count kept.
+    // A locked cell, with diamonds enough, is unlocked at the box's OK: one cell more is asked and the answer's count kept; the
+    // cells still locked stay locked.
     [Fact]
     public void LockedCellIsUnlockedAtTheBoxsOK()
     {
@@ -212,14 +213,14 @@ public class WardrobeTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            OpenWithHorns(server, DateTime.Now.AddDays(7), 1, 2);
+            OpenWithHorns(server, DateTime.Now.AddDays(7), 1, 3);
             Bag.Instance.Diamond = Bag.Instance.UnlockCost;
             UICamera.Click(GameObject.Find(Slots + "Item0001/ClothBackButton"));
             ClientLoginTests.RunUntil(() => GameObject.Find(BoxOK) != null);
             UICamera.Click(GameObject.Find(BoxOK));
             Assert.Equal(2, MatchRoomTests.Read<CSExpandBagMsg>(server).ExpandCount);
             MatchRoomTests.Send(server, SCMessageType.SC_EXPAND_BAG_RESULT_MSG, new SCExpandBagResultMsg { BagCount = 2 });
-            ClientLoginTests.RunUntil(() => Bag.Instance.CellCount == 2);
+            ClientLoginTests.RunUntil(() => Bag.Instance.CellCount == 2 && GameObject.Find(Slots + "Item0001/Lock") == null && GameObject.Find(Slots + "Item0002/Lock") != null);
         }
         finally
         {
