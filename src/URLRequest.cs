@@ -47,9 +47,9 @@ public class HttpUtil
 		string str = string.Empty;
 		HttpWebResponse response = null;
 		StreamReader respStream = null;
+		URLParams Params = rlt.AsyncState as URLParams;
 		try
 		{
-			URLParams Params = rlt.AsyncState as URLParams;
 			response = Params.request.EndGetResponse(rlt) as HttpWebResponse;
 			respStream = new StreamReader(response.GetResponseStream());
 
@@ -93,11 +93,10 @@ public class HttpUtil
 		catch (WebException exp)
 		{
 			ClientLog.Instance.LogError(exp.ToString());
-			URLParams errParams = rlt.AsyncState as URLParams;
 			HttpWebResponse errResponse = exp.Response as HttpWebResponse;
-			if (errParams != null && errParams.Callback != null)
+			if (Params.Callback != null)
 			{
-				errParams.Callback(errResponse != null ? errResponse.StatusCode : default(HttpStatusCode), null, null);
+				Params.Callback(errResponse != null ? errResponse.StatusCode : default(HttpStatusCode), null, null);
 			}
 			if (errResponse != null)
 			{
@@ -115,11 +114,7 @@ public class HttpUtil
 			{
 				response.Close();
 			}
-			URLParams reqParams = rlt.AsyncState as URLParams;
-			if (reqParams != null)
-			{
-				DelRequest(reqParams.request);
-			}
+			DelRequest(Params.request);
 		}
 	}
 
