@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Thrift.Protocol;
 
-// Read of ScoreOption, the counterpart of its Write (ScoreOption.3.cs): the same field ids and types.
+// Read of ScoreOption, the counterpart of its Write (ScoreOption.Write.cs): the same field ids and types.
 public partial class ScoreOption : TBase
 {
   public void Read(TProtocol iprot)
