@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// A friend followed into a room, the tag search and a chat line's pop menu, as the runs of issue 39's items 5 and 6 took them.
+// A friend followed into a room, the tag search and a chat line's pop menu.
 public class FriendsJobTests
 {
     const string Friends = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/FriendMain(Clone)/MainUI/";

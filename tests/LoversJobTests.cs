@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The lover screen's pose change and a card's lover photo, as the runs of issue 39's items 7 and 8 took them.
+// The lover screen's pose change and a card's lover photo.
 public class LoversJobTests
 {
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";

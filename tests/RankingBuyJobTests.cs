@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The Lovers board's detail, as the run of issue 40's item 6 took it: buying what a lover wears.
+// The Lovers board's detail: buying what a lover wears.
 public class RankingBuyJobTests
 {
     const string PlayArea = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/RankingDetailDouble(Clone)/Main/PlayArea/";
