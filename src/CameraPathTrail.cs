@@ -114,9 +114,9 @@ public class CameraPathTrail : MonoBehaviour
 		m_OffsetPos = pos;
 	}
 
-	private static int		nnnnnCameraIndex = 0;
+	private static int		nCameraIndex = 0;
 	public void Play(float fTimeMulti, MoveCameraCallback callback) {
-        nnnnnCameraIndex++;
+        nCameraIndex++;
 		ResetPlayerBonePos();
 		MoveEndCallback = callback;
 
