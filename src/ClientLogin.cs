@@ -472,10 +472,10 @@ public class ClientLogin : MonoBehaviour
             m_ClientNetwork = cnObj.GetComponent<ClientNetwork>();
 		}
 		
-		GameObject cn2 = GameObject.Find("/CommonScript/GameLogic");
-		if (null != cn2)
+		GameObject gameLogicObj = GameObject.Find("/CommonScript/GameLogic");
+		if (null != gameLogicObj)
 		{
-			m_DynamicUI = cn2.GetComponent<DynamicUI>();
+			m_DynamicUI = gameLogicObj.GetComponent<DynamicUI>();
 		}
 
         GameObject guop = GameObject.Find("/CommonScript/OfflinePlay");
