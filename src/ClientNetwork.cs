@@ -221,7 +221,7 @@ public class ClientNetwork : MonoBehaviour
             m_fAutoReconnectTime = 0.0f;
         }
 
-        if ((int)m_eErrorMsgId != 0)
+        if (m_eErrorMsgId != MESSAGE_ID.NONE)
         {
             MessageBox.Instance.CreateTipIdBox(m_eErrorMsgId, 3.0f);
             m_eErrorMsgId = MESSAGE_ID.NONE;
