@@ -7,7 +7,6 @@ using Object=System.Object;
 
 public class BaseCfgReader{
     public static BaseCfg ParseBaseCfg(Stream stream){
-        BaseCfg instance = XmlObjDeserializer.DeserialObj<BaseCfg>(stream);
-        return instance;
+        return XmlObjDeserializer.DeserialObj<BaseCfg>(stream);
     }
 }

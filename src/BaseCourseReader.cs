@@ -9,8 +9,7 @@ using Object=System.Object;
 
 public class BaseCourseReader{
     public static BaseCourseArray ParseBaseCourse(Stream stream){
-        BaseCourseArray vBaseCourse = XmlObjDeserializer.DeserialObj<BaseCourseArray>(stream);
-        return vBaseCourse;
+        return XmlObjDeserializer.DeserialObj<BaseCourseArray>(stream);
     }
 
     public static void Array2Hash(BaseCourseArray vBaseCourse,ref Hashtable mapBaseCourse,ref List<BaseCourse> MainTaskCourse,

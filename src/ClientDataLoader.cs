@@ -1756,16 +1756,14 @@ public class ClientDataLoader : MonoBehaviour
     {
         MemoryStream stream = new MemoryStream(txtBytes);
 
-        GameFValue gameFValue = XmlObjDeserializer.DeserialObj<GameFValue>(stream);
-        return gameFValue;
+        return XmlObjDeserializer.DeserialObj<GameFValue>(stream);
     }
 
     public VersionUpdate ParseVersionUpdate(byte[] txtBytes)
     {
         MemoryStream stream = new MemoryStream(txtBytes);
 
-        VersionUpdate versionUpdate = XmlObjDeserializer.DeserialObj<VersionUpdate>(stream);
-        return versionUpdate;
+        return XmlObjDeserializer.DeserialObj<VersionUpdate>(stream);
     }
 
     /// <summary>

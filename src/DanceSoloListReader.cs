@@ -18,8 +18,7 @@ public class DanceSoloListReader
     }
     public static DanceSoloListArray ParseDanceSoloList(Stream stream)
     {
-        DanceSoloListArray vDanceSoloList = XmlObjDeserializer.DeserialObj<DanceSoloListArray>(stream);
-        return vDanceSoloList;
+        return XmlObjDeserializer.DeserialObj<DanceSoloListArray>(stream);
     }
     public static void Array2Hash(DanceSoloListArray vDanceSoloList, ref System.Collections.Hashtable mapDanceSoloList)
     {

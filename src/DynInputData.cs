@@ -252,8 +252,7 @@ public class DynInputDataReader
 
     public static DynInputDataArray ParseDynInputData(Stream stream)
     {
-        DynInputDataArray vInput = XmlObjDeserializer.DeserialObj<DynInputDataArray>(stream);
-        return vInput;
+        return XmlObjDeserializer.DeserialObj<DynInputDataArray>(stream);
     }
     /// <summary>
     /// The table is picked by nLevel without a bounds check, so mapInput must have a constructed
