@@ -403,8 +403,7 @@ public static class ConfigDB
 	//Read Data string
 	public static string ReadDataString(RRM_SAVEDATA eType)
 	{
-		string szRValue = PlayerPrefs.GetString(FindKey(eType));
-        return szRValue;
+		return PlayerPrefs.GetString(FindKey(eType));
 	}
 	public static string ReadDataString(RRM_SAVEDATA eType, long lAccId)
 	{
@@ -420,13 +419,11 @@ public static class ConfigDB
 	}
 	public static int ReadDataInt(RRM_SAVEDATA eType)
 	{
-		int iRValue = PlayerPrefs.GetInt(FindKey(eType));
-		return iRValue;
+		return PlayerPrefs.GetInt(FindKey(eType));
 	}
 	public static float ReadDataFloat(RRM_SAVEDATA eType)
 	{
-		float fRValue = PlayerPrefs.GetFloat(FindKey(eType));
-		return fRValue;
+		return PlayerPrefs.GetFloat(FindKey(eType));
 	}
 	// Check data string
 	public static bool IsHasKey(RRM_SAVEDATA eType)
