@@ -132,43 +132,37 @@ public class ConfigUpdate
     public string GetPicUploadURLServer()
     {
         // 返回UploadServer的地址
-        string szURL = MergePictureUploadURL(GlobalValue.PictureUploadServerId) + "/upload.do";
-        return szURL;
+        return MergePictureUploadURL(GlobalValue.PictureUploadServerId) + "/upload.do";
     }
 
     public string GetUploadURLServer()
     {
         // 返回UploadServer的地址
-        string szURL = MergeSoundUploadURL(GlobalValue.VoiceUploadServerId) + "/upload.do";
-        return szURL;
+        return MergeSoundUploadURL(GlobalValue.VoiceUploadServerId) + "/upload.do";
     }
 
     // GAME_SOUND_UPLOAD_URL points this server at this machine; unset, the build's own host.
     public string MergeSoundUploadURL(string szServerId)
     {
-        string szURL = Environment.GetEnvironmentVariable("GAME_SOUND_UPLOAD_URL") ?? m_szSoundUploadURLBegin + szServerId + m_szUploadURLEnd;
-        return szURL;
+        return Environment.GetEnvironmentVariable("GAME_SOUND_UPLOAD_URL") ?? m_szSoundUploadURLBegin + szServerId + m_szUploadURLEnd;
     }
 
     // GAME_PICTURE_UPLOAD_URL points this server at this machine; unset, the build's own host.
     public string MergePictureUploadURL(string szServerId)
     {
-        string szURL = Environment.GetEnvironmentVariable("GAME_PICTURE_UPLOAD_URL") ?? m_szPicUploadURLBegin + szServerId + m_szUploadURLEnd;
-        return szURL;
+        return Environment.GetEnvironmentVariable("GAME_PICTURE_UPLOAD_URL") ?? m_szPicUploadURLBegin + szServerId + m_szUploadURLEnd;
     }
 
     // GAME_SOUND_URL points this server at this machine; unset, the build's own host.
     public string MergeSoundDownloadURL(string szServerId)
     {
-        string szURL = Environment.GetEnvironmentVariable("GAME_SOUND_URL") ?? m_szSoundDownloadURLBegin + szServerId + m_szDownloadURLEnd;
-        return szURL;
+        return Environment.GetEnvironmentVariable("GAME_SOUND_URL") ?? m_szSoundDownloadURLBegin + szServerId + m_szDownloadURLEnd;
     }
 
     // GAME_PICTURE_URL points the uploaded pictures' server at this machine; unset, the resource server's place.
     public string MergePictureDownloadURL(string szServerId)
     {
-        string szURL = Environment.GetEnvironmentVariable("GAME_PICTURE_URL") ?? DataDownURL;
-        return szURL;
+        return Environment.GetEnvironmentVariable("GAME_PICTURE_URL") ?? DataDownURL;
     }
 
     public void DelUploadServerSound(string szSoundNameKey, CommonHeader.EVOICE_TYPE SoundType)
