@@ -96,8 +96,7 @@ public class AnimationClipManager : MonoBehaviour
 	{
 		if (null != AssetFile && null != AssetFile.mainAsset)
 		{
-			AnimationClip clip = AssetFile.mainAsset as AnimationClip;
-			return clip;
+			return AssetFile.mainAsset as AnimationClip;
 		}
 		return null;
 	}

@@ -364,8 +364,7 @@ public class AtlasAssetMgr
             return false;
         }
 
-        bool bResult = AssetInfoMgr.Instance.DecRefCount(Asset, bFlag);
-        return bResult;
+        return AssetInfoMgr.Instance.DecRefCount(Asset, bFlag);
     }
 
 

@@ -2961,8 +2961,7 @@ public class BaseAvatar : TBase
 		int num = 1 << bit;
 		// Comparing with num instead of with zero gives the same result here, because num has
 		// exactly one bit set.
-		bool ret = ((num & Attribute) == num);
-		return ret;
+		return ((num & Attribute) == num);
 	}
 
 	/// <summary>

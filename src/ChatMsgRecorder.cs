@@ -115,8 +115,7 @@ public class ChatMsgRecord
         get {
             bool isSelfByAccountId = this.fromAccountId == ControlPlayer.PlayerAccountId;
             bool isSelfByStatus = this.status == 1;
-            bool result = isSelfByAccountId || isSelfByStatus;
-            return result;
+            return isSelfByAccountId || isSelfByStatus;
         }
     }
 

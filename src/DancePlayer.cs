@@ -4083,8 +4083,7 @@ public class DancePlayer : MonoBehaviour
 		if (OfflinePlay.Offline || null == m_vipRight)
 			return 1;
 
-		float _fCurrentRate = m_vipRight.ActiveShoppingRebate / 100f;
-		return _fCurrentRate;
+		return m_vipRight.ActiveShoppingRebate / 100f;
 	}
 
 	public int GetShopItemVipDiscount(int nCost)
@@ -4099,8 +4098,7 @@ public class DancePlayer : MonoBehaviour
 		if (OfflinePlay.Offline || null == m_vipRight)
 			return 1;
 
-		float _fCurrentRate = discount / 100f * m_vipRight.ShoppingRebate / 100f * (m_vipRight.ActiveShoppingRebate / 100f);
-		return _fCurrentRate;
+		return discount / 100f * m_vipRight.ShoppingRebate / 100f * (m_vipRight.ActiveShoppingRebate / 100f);
 	}
 
 

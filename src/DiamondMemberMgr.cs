@@ -150,8 +150,7 @@ public class DiamondMemberMgr
 
         // The first price entry's item is treated as the type's base package item;
         // RecvPayScuessMsg reads the validity from the same entry.
-        BaseItem baseItem = GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(listPrice[0].ItemId);
-        return baseItem;
+        return GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseItem(listPrice[0].ItemId);
     }
 
     /** 选择VIP */
