@@ -31,7 +31,7 @@ public class ComposeContext
         obj = GameObject.Find(strRoot + "/GetButton/Button/ButtonFont");
         if (null != obj)
         {
-            mGetBtnSprite1 = obj.GetComponent<UISprite>();
+            mGetBtnFontSprite = obj.GetComponent<UISprite>();
         }
 
         obj = GameObject.Find(strRoot + "/ActivityTitleGroup/Time1/Content");
@@ -165,9 +165,9 @@ public class ComposeContext
                 mGetBtnSprite.spriteName = value ? "BtnBack2" : "BtnBack4";
             }
 
-            if (null != mGetBtnSprite1)
+            if (null != mGetBtnFontSprite)
             {
-                mGetBtnSprite1.spriteName = value ? "ButtonFontGetQuest" : "ButtonFontGetQuestGray";
+                mGetBtnFontSprite.spriteName = value ? "ButtonFontGetQuest" : "ButtonFontGetQuestGray";
             }
 
             if (null != mColider)
@@ -308,7 +308,7 @@ public class ComposeContext
 
     // 按钮颜色
     UISprite mGetBtnSprite;
-    UISprite mGetBtnSprite1;
+    UISprite mGetBtnFontSprite;
 
     BoxCollider mColider;
 }
