@@ -161,9 +161,9 @@ public class ActiveExchangeMgr
             }
         }
 
-        if (info.ExchangeTotalCount != 0 && iExchangeCount > (int)(info.ExchangeTotalCount - info.ExchangedCount))
+        if (info.ExchangeTotalCount != 0 && iExchangeCount > info.ExchangeTotalCount - info.ExchangedCount)
         {
-            iExchangeCount = (int)(info.ExchangeTotalCount - info.ExchangedCount);
+            iExchangeCount = info.ExchangeTotalCount - info.ExchangedCount;
         }
 
         return iExchangeCount;

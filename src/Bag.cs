@@ -1408,7 +1408,7 @@ public class Bag
 
         List<int> lstStep = new List<int>();
 
-        int nGroupCount = (int)(nCount / 2);
+        int nGroupCount = nCount / 2;
         while (nGroupCount > 0)
         {
             SoloCardGroup group = GetSoloCardGroup(eSpeed, 2, true);

@@ -171,7 +171,7 @@ public class BusinessCardMgr
         PublicUIMgr.Instance.ShowMiniChat = false;
 
         int iMainStage = (MusicDemoMain.SELECTED_SEX == 0 ? (int)EMainStageIndex.Boy : (int)EMainStageIndex.Girl);
-        StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(), GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(), new ParamData(new LoadStageParam(EStageType.Main, (int)iMainStage)));
+        StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(), GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(), new ParamData(new LoadStageParam(EStageType.Main, iMainStage)));
         GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.BusinessCard, GUIBase.EUIShowType.Main);
         PublicUIMgr.Instance.SetPublicUIParam(new PublicUIMgr.Return(this.CloseUI), null, true);
     }

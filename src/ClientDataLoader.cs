@@ -2488,7 +2488,7 @@ public class ClientDataLoader : MonoBehaviour
 
     private void LoaderTest()
     {
-        BaseItem itemData = m_Loader.GetBaseItem((int)1);
+        BaseItem itemData = m_Loader.GetBaseItem(1);
 
         HelpSetting helpSetting = this.GetHelpSetting(1);
 

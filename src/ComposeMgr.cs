@@ -221,10 +221,10 @@ public class ComposeMgr
         {
             return;
         }
-        ddata.ComposeDetail.DayCount = (short)msg.DayExchangedCount;
-        ddata.ComposeDetail.DayTotal = (short)msg.DatExchangeTotalCount;
-        ddata.ComposeDetail.TotalCount = (short)msg.ExchangedCount;
-        ddata.ComposeDetail.Total = (short)msg.ExchangeTotalCount;
+        ddata.ComposeDetail.DayCount = msg.DayExchangedCount;
+        ddata.ComposeDetail.DayTotal = msg.DatExchangeTotalCount;
+        ddata.ComposeDetail.TotalCount = msg.ExchangedCount;
+        ddata.ComposeDetail.Total = msg.ExchangeTotalCount;
         EventMgr.Instance.FireEvent(EEventType.Compose_UpdateDetailCount, ddata);
     }
 

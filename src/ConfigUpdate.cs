@@ -1111,7 +1111,7 @@ public class ConfigUpdate
                 AssetLoader.DownloadAsset(Version.SzName, 
                                           (AssetLoader.EAssetType)Version.AssetType,
                                           DownloadFullResCallback,
-                                          new ParamData((int)Version.Size));
+                                          new ParamData(Version.Size));
             }
             else
             {
@@ -1158,7 +1158,7 @@ public class ConfigUpdate
             AssetLoader.DownloadAsset(Version.SzName,
                                       (AssetLoader.EAssetType)Version.AssetType,
                                       DownloadFullResCallback,
-                                      new ParamData((int)Version.Size));
+                                      new ParamData(Version.Size));
         }
         else if (m_iMiniDownCount <= 0)
         {

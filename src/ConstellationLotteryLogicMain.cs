@@ -258,7 +258,7 @@ public class ConstellationLotteryLogicMain
         data.Number = item.Count;
         data.Time = item.ValidTime;
         data.Rare = item.Rare;
-        data.Rate = (int)item.Rate;
+        data.Rate = item.Rate;
         data.Affiche = item.Affiche;
         return data;
     }

@@ -4074,7 +4074,7 @@ public class DancePlayer : MonoBehaviour
 			return 1;
 		}
 
-		nRate = (int)m_vipRight.SongRebate;
+		nRate = m_vipRight.SongRebate;
 		return m_vipRight.SongRebate / 100f;
 	}
 
@@ -4121,7 +4121,7 @@ public class DancePlayer : MonoBehaviour
 		}
 
 		if (null != m_vipRight && 0 != m_vipRight.PhotoMax) {
-			iMaxCnt = (int)m_vipRight.PhotoMax;
+			iMaxCnt = m_vipRight.PhotoMax;
 		}
 
 		return iMaxCnt;

@@ -264,7 +264,7 @@ public class DynInputDataReader
         int lDif = 0;
         foreach (DynInputData data in vInput.vDynInputData)
         {
-            lDif = (int)data.sMusicInfo.nLevel;
+            lDif = data.sMusicInfo.nLevel;
             // A song ID repeated within the same level keeps its first entry, while the same ID at
             // a different level goes into that level's own table.
             if (mapInput[lDif].ContainsKey(data.sMusicInfo.nID) == false)
