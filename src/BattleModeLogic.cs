@@ -1339,16 +1339,16 @@ public class BattleModeLogic
 			teamPlayer._sCurrCombo = sCurrCombo;
 			if (bKeyRlt >= 1 && bKeyRlt <= 4)
 			{
-				teamPlayer._bInputRlt[(int)(bKeyRlt - 1)]++;
+				teamPlayer._bInputRlt[bKeyRlt - 1]++;
 				if (this.IsControlPlayerTeamMember(lCharId))
 				{
 					if (this._PlayerControl.ControlPlayer.CharId == lCharId)
 					{
-						this._BattleModeUI.SetRecord(0, (EInputResult)bKeyRlt, (int)teamPlayer._bInputRlt[(int)(bKeyRlt - 1)]);
+						this._BattleModeUI.SetRecord(0, (EInputResult)bKeyRlt, (int)teamPlayer._bInputRlt[bKeyRlt - 1]);
 					}
 					else
 					{
-						this._BattleModeUI.SetRecord(1, (EInputResult)bKeyRlt, (int)teamPlayer._bInputRlt[(int)(bKeyRlt - 1)]);
+						this._BattleModeUI.SetRecord(1, (EInputResult)bKeyRlt, (int)teamPlayer._bInputRlt[bKeyRlt - 1]);
 					}
 				}
 			}
@@ -1613,10 +1613,10 @@ public class BattleModeLogic
 		foreach (ZenmeTec.BattleDanceTeamInfo current2 in TeamInfo.TeamInfo)
 		{
 			BattleDanceTeam teamDataByType = this.GetTeamDataByType((eBtlTeamType)current2.TeamId);
-			if (teamDataByType != null && (int)current2.Index < 2)
+			if (teamDataByType != null && current2.Index < 2)
 			{
-				teamDataByType._Player[(int)current2.Index]._lCharId = current2.CharId;
-				teamDataByType._Player[(int)current2.Index]._iScore = 0;
+				teamDataByType._Player[current2.Index]._lCharId = current2.CharId;
+				teamDataByType._Player[current2.Index]._iScore = 0;
 				teamDataByType._eGrade = EScoreRank.EScoreRank_NONE;
 				teamDataByType._bRank = 0;
 				if (null != this._PlayerControl)
@@ -1624,9 +1624,9 @@ public class BattleModeLogic
 					DancePlayer playerByCharId = this._PlayerControl.GetPlayerByCharId(current2.CharId);
 					if (null != playerByCharId)
 					{
-						teamDataByType._Player[(int)current2.Index]._szName = playerByCharId.PlayerName;
-						teamDataByType._Player[(int)current2.Index]._szIcon = playerByCharId.HeadIconId;
-						teamDataByType._Player[(int)current2.Index]._bSex = playerByCharId.PlayerSex;
+						teamDataByType._Player[current2.Index]._szName = playerByCharId.PlayerName;
+						teamDataByType._Player[current2.Index]._szIcon = playerByCharId.HeadIconId;
+						teamDataByType._Player[current2.Index]._bSex = playerByCharId.PlayerSex;
 					}
 				}
 			}
