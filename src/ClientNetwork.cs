@@ -625,7 +625,7 @@ public class ClientNetwork : MonoBehaviour
             case (int)MESSAGE_TYPE.ID_SC_PopLevelPrize:
                 ZenmeTec.SCPopLevelPrizeTipMsg MsgPopPrizeTip = (ZenmeTec.SCPopLevelPrizeTipMsg)Msg;
 
-                Recv_SystemInfo((short)MsgPopPrizeTip.ErrorId, null);
+                Recv_SystemInfo(MsgPopPrizeTip.ErrorId, null);
 
                 break;
 		    // 收到玩家信息更新时间
@@ -639,7 +639,7 @@ public class ClientNetwork : MonoBehaviour
                 ZenmeTec.SCActiveLevelUpMsg MsgVipLivenessLvlUp = (ZenmeTec.SCActiveLevelUpMsg)Msg;
                 if (null != m_PlayerControl && null != m_PlayerControl.ControlPlayer)
                 {
-                    m_PlayerControl.ControlPlayer.VipLivenessLvl = (int)MsgVipLivenessLvlUp.CurrentLevel;
+                    m_PlayerControl.ControlPlayer.VipLivenessLvl = MsgVipLivenessLvlUp.CurrentLevel;
                 }
                 LevUpMgr.Instance.AddItem(ELevKind.VipLiveness, MsgVipLivenessLvlUp);
 			    break;
@@ -1606,7 +1606,7 @@ public class ClientNetwork : MonoBehaviour
                     if (null != m_PlayerControl.ControlPlayer)
                     {
                         ZenmeTec.SCVipLevelUpMsg msgVipLevelUp = (ZenmeTec.SCVipLevelUpMsg)Msg;
-                        m_PlayerControl.ControlPlayer.VipLvl = (int)msgVipLevelUp.CurrentLevel;
+                        m_PlayerControl.ControlPlayer.VipLvl = msgVipLevelUp.CurrentLevel;
                         LevUpWithUIMgr.Instance.AddItem(ELevKind.VipLvl, msgVipLevelUp);
 
                         VMIPMgr.Instance.InitLivenessTickTask();
@@ -1810,7 +1810,7 @@ public class ClientNetwork : MonoBehaviour
                     ZenmeTec.SCWeddingBlessCountMsg msg = (ZenmeTec.SCWeddingBlessCountMsg)Msg;
                     if (null != msg)
                     {
-                        WeddingProcessLogic.Instance.BlessCount = (int)msg.BlessCount;
+                        WeddingProcessLogic.Instance.BlessCount = msg.BlessCount;
                         WeddingProcessLogic.Instance.setWeddingWishCount(msg.BlessCount);
                     }
                 }
@@ -2199,7 +2199,7 @@ public class ClientNetwork : MonoBehaviour
     {
         ZenmeTec.SCOperResultMsg ResultMsg = (ZenmeTec.SCOperResultMsg)Msg;
 
-        switch ((ZenmeTec.ResultOperType)ResultMsg.OperType)
+        switch (ResultMsg.OperType)
         {
             case ZenmeTec.ResultOperType.CHECK_VERSION:
                 {
