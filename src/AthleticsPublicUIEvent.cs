@@ -23,7 +23,7 @@ public class AthleticsPublicUIEvent : MonoBehaviour
         {
             // Steps to the next EHideType and wraps to None on reaching Max, so repeated presses
             // cycle through every value below Max.
-            GlobalScriptInstanceMgr.Instance._MusicMain.HideType = (EHideType)(++GlobalScriptInstanceMgr.Instance._MusicMain.HideType);
+            GlobalScriptInstanceMgr.Instance._MusicMain.HideType = ++GlobalScriptInstanceMgr.Instance._MusicMain.HideType;
             if(GlobalScriptInstanceMgr.Instance._MusicMain.HideType >= EHideType.Max)
                 GlobalScriptInstanceMgr.Instance._MusicMain.HideType = EHideType.None;
         }
