@@ -145,7 +145,7 @@ public class ClientDataLoader : MonoBehaviour
     /// </summary>
     public string GetMusicModeDesc(EDanceMode mode)
     {
-        int tabIndex = 88 + (int)mode - 1;
+        int tabIndex = (int)MESSAGE_ID.MODE_DY + (int)mode - 1;
 
         return GetMessageTxt(tabIndex);
     }
@@ -156,7 +156,7 @@ public class ClientDataLoader : MonoBehaviour
     /// </summary>
     public string GetMusicLevelDesc(EMusicLevel level)
     {
-        int tabIndex = 123 + (int)level;
+        int tabIndex = (int)MESSAGE_ID.DIFF_LEVEL_EASY + (int)level;
 
         return GetMessageTxt(tabIndex);
     }
