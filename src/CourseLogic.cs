@@ -778,7 +778,7 @@ public class CourseLogic
 										if (sb.Length > 0) {
 												sb.Append ("\n");
 										}
-										int iMsgId = 451 + i;
+										int iMsgId = (int)MESSAGE_ID.COURSE_COUPON + i;
 										sb.Append (_Loader.GetMessageTxt (iMsgId));
 										sb.Append (numberCount_arr [i]);
 								}
