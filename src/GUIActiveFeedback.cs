@@ -43,24 +43,24 @@ public class GUIActiveFeedback : GUIBase
 		m_EMailPos    = Vector3.zero;
 		m_ActiveMenuPos = Vector3.zero;
 
-		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page1/Input/Label" );
+		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page1/Input/Label" );
 		if (objTemp != null)
 		{
-			m_FeedBackLabel = objTemp.GetComponent<UILabel>() as UILabel;
+			m_FeedBackLabel = objTemp.GetComponent<UILabel>();
 		}
-		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page1/Input/Background" );
+		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page1/Input/Background" );
 		if( null != objTemp )
 		{
 			m_FeedBackPos = GetFinalUIPostion( objTemp );
 			m_FeedBackScale = GetFinalUIScale( objTemp );
 		}
-		uiInputObj = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page1/Input" );
+		uiInputObj = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page1/Input" );
 		if (uiInputObj != null)
 		{
-			input = uiInputObj.GetComponent<UIInput>() as UIInput;
+			input = uiInputObj.GetComponent<UIInput>();
 			if (input != null)
 			{
-				AutoSetCtrlPosByTouchKeyboard setCtrlPos = uiInputObj.GetComponent<AutoSetCtrlPosByTouchKeyboard>() as AutoSetCtrlPosByTouchKeyboard;
+				AutoSetCtrlPosByTouchKeyboard setCtrlPos = uiInputObj.GetComponent<AutoSetCtrlPosByTouchKeyboard>();
 				if( setCtrlPos != null )
 				{
 					setCtrlPos.SetTargetObj( m_ActiveMenu );
@@ -68,24 +68,24 @@ public class GUIActiveFeedback : GUIBase
 			}
 		}		
 
-		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page2/Mobile/Input/Label" );
+		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page2/Mobile/Input/Label" );
 		if (objTemp != null)
 		{
-			m_MobileLabel = objTemp.GetComponent<UILabel>() as UILabel;
+			m_MobileLabel = objTemp.GetComponent<UILabel>();
 		}
-		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page2/Mobile/Input/Background" );
+		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page2/Mobile/Input/Background" );
 		if( null != objTemp )
 		{
 			m_MobilePos = GetFinalUIPostion( objTemp );
 			m_MobileScale = GetFinalUIScale( objTemp );
 		}
-		uiInputObj = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page2/Mobile/Input" );
+		uiInputObj = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page2/Mobile/Input" );
 		if (uiInputObj != null)
 		{
-			input = uiInputObj.GetComponent<UIInput>() as UIInput;
+			input = uiInputObj.GetComponent<UIInput>();
 			if (input != null)
 			{
-				AutoSetCtrlPosByTouchKeyboard setCtrlPos = uiInputObj.GetComponent<AutoSetCtrlPosByTouchKeyboard>() as AutoSetCtrlPosByTouchKeyboard;
+				AutoSetCtrlPosByTouchKeyboard setCtrlPos = uiInputObj.GetComponent<AutoSetCtrlPosByTouchKeyboard>();
 				if( setCtrlPos != null )
 				{
 					setCtrlPos.SetTargetObj( m_ActiveMenu );
@@ -93,24 +93,24 @@ public class GUIActiveFeedback : GUIBase
 			}
 		}
 
-		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page2/Email/Input/Label" );
+		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page2/Email/Input/Label" );
 		if (objTemp != null)
 		{
-			m_EmailLabel = objTemp.GetComponent<UILabel>() as UILabel;
+			m_EmailLabel = objTemp.GetComponent<UILabel>();
 		}
-		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page2/Email/Input/Background" );
+		objTemp = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page2/Email/Input/Background" );
 		if( null != objTemp )
 		{
 			m_EMailPos = GetFinalUIPostion( objTemp );
 			m_EMailScale = GetFinalUIScale( objTemp );
 		}
-		uiInputObj = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + (m_UIObject as UnityEngine.GameObject).name + "/Page2/Email/Input" );
+		uiInputObj = GameObject.Find( GUIDefines.UIDefines.UIHierarchyPath + m_UIObject.name + "/Page2/Email/Input" );
 		if (uiInputObj != null)
 		{
-			input = uiInputObj.GetComponent<UIInput>() as UIInput;
+			input = uiInputObj.GetComponent<UIInput>();
 			if (input != null)
 			{
-				AutoSetCtrlPosByTouchKeyboard setCtrlPos = uiInputObj.GetComponent<AutoSetCtrlPosByTouchKeyboard>() as AutoSetCtrlPosByTouchKeyboard;
+				AutoSetCtrlPosByTouchKeyboard setCtrlPos = uiInputObj.GetComponent<AutoSetCtrlPosByTouchKeyboard>();
 				if( setCtrlPos != null )
 				{
 					setCtrlPos.SetTargetObj( m_ActiveMenu );

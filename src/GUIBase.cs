@@ -44,16 +44,16 @@ public abstract class GUIBase : Object
     {
         if (m_bIsInit) return;
         m_bIsInit = true;
-        m_UIRootPanel = (GameObject)GameObject.Find(UIDefines.UIRootPanelPath);
-        m_UIRootPanel3D = (GameObject)GameObject.Find(UIDefines.UIRootPanelPath3D);
+        m_UIRootPanel = GameObject.Find(UIDefines.UIRootPanelPath);
+        m_UIRootPanel3D = GameObject.Find(UIDefines.UIRootPanelPath3D);
         GameObject GameLogic = GameObject.Find("/CommonScript/GameLogic");
         if (null != GameLogic)
         {
-            m_ClientLoader = (ClientDataLoader)GameLogic.GetComponent<ClientDataLoader>();
-            m_UIAssetManager = (UIAssetManager)GameLogic.GetComponent<UIAssetManager>();
-            m_MusicDemoMain = (MusicDemoMain)GameLogic.GetComponent<MusicDemoMain>();
-            m_PlayerControl = (PlayerControl)GameLogic.GetComponent<PlayerControl>();
-            m_DynamicUI = (DynamicUI)GameLogic.GetComponent<DynamicUI>();
+            m_ClientLoader = GameLogic.GetComponent<ClientDataLoader>();
+            m_UIAssetManager = GameLogic.GetComponent<UIAssetManager>();
+            m_MusicDemoMain = GameLogic.GetComponent<MusicDemoMain>();
+            m_PlayerControl = GameLogic.GetComponent<PlayerControl>();
+            m_DynamicUI = GameLogic.GetComponent<DynamicUI>();
         }
         m_MusicUIParticleRoot = GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/MusicUIParticleRoot");
         m_3DCamera = GameObject.Find("/UI Root (2D)/UICamera3D");
