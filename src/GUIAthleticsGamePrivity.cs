@@ -814,7 +814,7 @@ public class GUIAthleticsGamePrivity : GUIBase
         }
         else
         {
-            score = (int)PlayStatLogic.Instance.RollValue(Mark);
+            score = PlayStatLogic.Instance.RollValue(Mark);
         }
 
         if (null != m_ScoreLab)

@@ -321,7 +321,7 @@ public class GUICompose : GUIBase
 			return true;
 		}
 
-		int nCount = (int)lstTemp.Count;
+		int nCount = lstTemp.Count;
 		for (int i = 0; i < nCount; i++)
 		{
 			if (null == lstTemp[i] ||

@@ -40,7 +40,7 @@ public class GUIGuildAward : GUIBase
         { 
             return;
         }
-	    if ((int)recv.FailedReason > 0)
+	    if (recv.FailedReason > 0)
         {
 		    MessageBox.Instance.CreateTipIdBox((MESSAGE_ID)recv.FailedReason,2);
 	    }

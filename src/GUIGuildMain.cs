@@ -765,7 +765,7 @@ public class GUIGuildMain : GUIBase
     {
         if (m_HightLightObj != null)
         {
-            UIImageButton button = (UIImageButton)m_HightLightObj.GetComponent<UIImageButton>();
+            UIImageButton button = m_HightLightObj.GetComponent<UIImageButton>();
             if (button != null)
             {
                 button.normalSprite = "VioletBack";
@@ -775,7 +775,7 @@ public class GUIGuildMain : GUIBase
         }
         if (Obj != null)
         {
-            UIImageButton button = (UIImageButton)Obj.GetComponent<UIImageButton>();
+            UIImageButton button = Obj.GetComponent<UIImageButton>();
             if (button != null)
             {
                 button.normalSprite = "PinkBack";
@@ -947,7 +947,7 @@ public class GUIGuildMain : GUIBase
         int donateGold = 0;
         int.TryParse(m_DonateGoldLabel.text, out donateGold);
 
-        int times = (int)(donateGold / gold);
+        int times = donateGold / gold;
         int result = times * gold;
         if (result >= GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().GuildCfg.MaxDonateGold)
         {
@@ -971,7 +971,7 @@ public class GUIGuildMain : GUIBase
         int donateDiamond = 0;
         int.TryParse(m_DonateDiamondLabel.text, out donateDiamond);
 
-        int times = (int)(donateDiamond / diamond);
+        int times = donateDiamond / diamond;
         int result = times * diamond;
         if (result >= GlobalScriptInstanceMgr.Instance._DataLoader.GetBaseCfg().GuildCfg.MaxDonateDiamond)
         {

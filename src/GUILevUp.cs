@@ -178,7 +178,7 @@ public class GUILevUp : GUIBase
             m_objEffect = CreateEffect(m_objEffectParent, effectid);
             if (null != m_CurrTitle)
             {
-                PopularityLevel curr = GlobalScriptInstanceMgr.Instance._DataLoader.GetPopularityLevel((int)reply.CurrentLevel);
+                PopularityLevel curr = GlobalScriptInstanceMgr.Instance._DataLoader.GetPopularityLevel(reply.CurrentLevel);
                 if (curr != null)
                 {
                     m_CurrTitle.text = GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.PlayerSex == 0 ? curr.TitleMale : curr.TitleFemale;

@@ -735,7 +735,7 @@ public class GUILogin : GUIBase
             {
                 playerTitle.ResetInfo(ClientLogin.SaveUserLst[i]._SaveMsg.Name, 
                     ClientLogin.SaveUserLst[i]._SaveMsg.Sex, 
-                    (int)ClientLogin.SaveUserLst[i]._SaveMsg.VipLevel, 
+                    ClientLogin.SaveUserLst[i]._SaveMsg.VipLevel, 
                     (int)ClientLogin.SaveUserLst[i]._SaveMsg.TagId, 
                     ClientLogin.SaveUserLst[i]._SaveMsg.GuildName);
             }
@@ -1272,7 +1272,7 @@ public class GUILogin : GUIBase
             if (null != m_PlayerTitle)
             {
                 m_PlayerTitle.ResetInfo (ClientLogin.LastLoginUserData._SaveMsg.Name, ClientLogin.LastLoginUserData._SaveMsg.Sex,
-                    (int)ClientLogin.LastLoginUserData._SaveMsg.VipLevel, (int)ClientLogin.LastLoginUserData._SaveMsg.TagId, ClientLogin.LastLoginUserData._SaveMsg.GuildName);
+                    ClientLogin.LastLoginUserData._SaveMsg.VipLevel, (int)ClientLogin.LastLoginUserData._SaveMsg.TagId, ClientLogin.LastLoginUserData._SaveMsg.GuildName);
             }
         }
     }

@@ -434,7 +434,7 @@ public class GUIPlayStat : GUIBase
         ParticleTabLine EffLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData( 623 );
         if ( null != EffLine )
         {
-            PlayStatLogic.Instance.MusicInfoEffUId = (int)EffectTools.LoadAsset( EffLine.M_szPKGName, (EFFECT_ID)EffLine.M_wId, EffLine.M_szName, true, strAsset );
+            PlayStatLogic.Instance.MusicInfoEffUId = EffectTools.LoadAsset( EffLine.M_szPKGName, (EFFECT_ID)EffLine.M_wId, EffLine.M_szName, true, strAsset );
         }
         return 0;
     }

@@ -117,7 +117,7 @@ public class GUISeverBand : GUIBase
 			UIPlayerTitle playerTitle = objName.GetComponent<UIPlayerTitle>();
 			if (null == playerTitle)
 				continue;
-			playerTitle.ResetInfo(MSGList.CharList[i].Name, MSGList.CharList[i].Sex, (int)MSGList.CharList[i].VipLevel, (int)MSGList.CharList[i].TagId, string.Empty);
+			playerTitle.ResetInfo(MSGList.CharList[i].Name, MSGList.CharList[i].Sex, MSGList.CharList[i].VipLevel, (int)MSGList.CharList[i].TagId, string.Empty);
 			
 			// Vip 兑付头像
 			GameObject vipHeadObj = NGUITools.FindChild(MusicItem, "VipHead");
