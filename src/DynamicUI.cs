@@ -2868,8 +2868,7 @@ public class DynamicUI : MonoBehaviour
     {
         // Returns the given rectangle unchanged. Rect is a struct, so the caller gets a copy, and
         // no keyboard adjustment is made here.
-        Rect r = rRect;
-        return r;
+        return rRect;
     }
 
     //////////////////////////////////////////////////////////////////////////

@@ -136,8 +136,7 @@ public class GUICompose : GUIBase
     public static DateTime GetTime(long lTime)
     {
         DateTime dt1970 = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(dt1970.AddMilliseconds(lTime));
-        return dt;
+        return TimeZone.CurrentTimeZone.ToLocalTime(dt1970.AddMilliseconds(lTime));
     }
 
     void UpdataAcceptCompose(object obj)

@@ -413,8 +413,7 @@ public class GUIDynamicMain : GUIBase
     {
 		GameObject destModel = null;
 		if(m_ModelHash.TryGetValue(szName, out destModel) && null != destModel) {
-			GameObject ret = Instantiate(destModel) as GameObject;
-			return ret;
+			return Instantiate(destModel) as GameObject;
         }
 
 		return null;

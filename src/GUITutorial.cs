@@ -321,8 +321,7 @@ public class GUITutorial : GUIBase
         GameObject tmpModelObj = null;
         if (m_ModelHash.TryGetValue(szName, out tmpModelObj) && null != tmpModelObj )
         {
-            GameObject tmpRtnObj = Instantiate(tmpModelObj) as GameObject;
-            return tmpRtnObj;
+            return Instantiate(tmpModelObj) as GameObject;
         }
         
         return null;
