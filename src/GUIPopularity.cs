@@ -301,7 +301,7 @@ public class GUIPopularity : GUIBase
             {
                 continue;
             }
-            if (lst[i].NLevel > m_OpenLimit)//JIRA=TTX-725
+            if (lst[i].NLevel > m_OpenLimit)
             {
                 continue;
             }
