@@ -713,8 +713,8 @@ public class GUIMail : GUIBase
         {
             return;
         }
-        int _readebCount = MailLogic.Instance.ReadMailCount();
-        m_lblUnReadUI.text = _readebCount.ToString();
+        int unreadCount = MailLogic.Instance.ReadMailCount();
+        m_lblUnReadUI.text = unreadCount.ToString();
     }
 
 	//设置邮件数目
