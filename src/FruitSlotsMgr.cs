@@ -458,13 +458,13 @@ public class FruitSlotsMgr
         GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.FruitSlotsUI,GUIBase.EUIShowType.Main);	
 
 
-        ParticleTabLine kPartCfg = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(707);
+        ParticleTabLine kPartCfg = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_FRUIT_SLOT);
         if (kPartCfg != null)
         {
             FruitEffUniqueID = EffectTools.LoadAsset(kPartCfg.M_szPKGName, (EFFECT_ID)kPartCfg.M_wId, kPartCfg.M_szName, true);
         }
 
-        kPartCfg = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(708);
+        kPartCfg = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_FRUIT_SLOT_SHOW);
         if (kPartCfg != null)
         {
             FruitEffUniqueID2 = EffectTools.LoadAsset(kPartCfg.M_szPKGName, (EFFECT_ID)kPartCfg.M_wId, kPartCfg.M_szName, true);

@@ -174,43 +174,43 @@ public class GUIAthleticsGamePrivity : GUIBase
     public override int OnPreLoadUI(string strAsset)
     {
 
-        ParticleTabLine parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(641);
+        ParticleTabLine parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME01_01);
         if (null != parData)
         {
             m_iEffBegin2Uid = EffectTools.LoadAsset(parData.M_szPKGName, (EFFECT_ID)(int)parData.M_wId, parData.M_szName, true, strAsset);
         }
 
-        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(643);
+        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME01_03);
         if (null != parData)
         {
             m_iEffBegin1Uid = EffectTools.LoadAsset(parData.M_szPKGName, (EFFECT_ID)(int)parData.M_wId, parData.M_szName, true, strAsset);
         }
 
-        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(644);
+        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME01_04);
         if (null != parData)
         {
             m_iEffShowQuestionUid = EffectTools.LoadAsset(parData.M_szPKGName, (EFFECT_ID)(int)parData.M_wId, parData.M_szName, true, strAsset);
         }
 
-        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(645);
+        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME01_05);
         if (null != parData)
         {
             m_iEffEndAnswerUid = EffectTools.LoadAsset(parData.M_szPKGName, (EFFECT_ID)(int)parData.M_wId, parData.M_szName, true, strAsset);
         }
 
-        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(646);
+        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME01_06);
         if (null != parData)
         {
             m_iEffPerfectUid = EffectTools.LoadAsset(parData.M_szPKGName, (EFFECT_ID)(int)parData.M_wId, parData.M_szName, true, strAsset);
         }
 
-        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(647);
+        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME01_07);
         if (null != parData)
         {
             m_iEffGoodUid = EffectTools.LoadAsset(parData.M_szPKGName, (EFFECT_ID)(int)parData.M_wId, parData.M_szName, true, strAsset);
         }
 
-        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(648);
+        parData = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME01_08);
         if (null != parData)
         {
             m_iEffMissUid = EffectTools.LoadAsset(parData.M_szPKGName, (EFFECT_ID)(int)parData.M_wId, parData.M_szName, true, strAsset);

@@ -100,31 +100,31 @@ public class GUIAthleticsGameTouchHeart : GUIBase
         RightAddGasEndTimeLst = new List<float>();
 
         {
-            ParticleTabLine pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(636);
+            ParticleTabLine pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME02_LING_L);
             if (null != pPraLine)
             {
                 LeftMoveEffUniqueId = EffectTools.LoadAsset(pPraLine.M_szPKGName, (EFFECT_ID)pPraLine.M_wId, pPraLine.M_szName, true);
             }
 
-            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(637);
+            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME02_LING_R);
             if (null != pPraLine)
             {
                 RightMoveEffUniqueId = EffectTools.LoadAsset(pPraLine.M_szPKGName, (EFFECT_ID)pPraLine.M_wId, pPraLine.M_szName, true);
             }
 
-            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(638);
+            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME02_01);
             if (null != pPraLine)
             {
                 HeartEffUniqueId = EffectTools.LoadAsset(pPraLine.M_szPKGName, (EFFECT_ID)pPraLine.M_wId, pPraLine.M_szName, true);
             }
 
-            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(639);
+            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME02_02);
             if( null != pPraLine)
             {
                 RltEffUniqueId = EffectTools.LoadAsset(pPraLine.M_szPKGName, (EFFECT_ID)pPraLine.M_wId, pPraLine.M_szName, true);
             }
 
-            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(640);
+            pPraLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_GAME02_03);
             if( null != pPraLine)
             {
                 AddGasEffUniqueId = EffectTools.LoadAsset(pPraLine.M_szPKGName, (EFFECT_ID)pPraLine.M_wId, pPraLine.M_szName, true);

@@ -64,14 +64,14 @@ public class GUICreatePlayerMain:GUIBase {
     }
     public override int OnPreLoadUI(string strAsset)
     {
-        ParticleTabLine par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(810);
+        ParticleTabLine par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_SCENE_CREATEPLAYER_MALE);
         if (null != par)
         {
             CreatePlayerLogic.Instance.MaleEffUid = EffectTools.LoadAsset(par.M_szPKGName,
                                         (EFFECT_ID)par.M_wId,
                                         par.M_szName,true,strAsset);
         }
-        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(811);
+        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_SCENE_CREATEPLAYER_FEMALE);
         if (null != par)
         {
             CreatePlayerLogic.Instance.FemaleEffUid = EffectTools.LoadAsset(par.M_szPKGName,

@@ -112,7 +112,7 @@ public class GUIItemReward:GUIBase
 
     public override int OnPreLoadUI(string strAsset)
     {
-        ParticleTabLine par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(936);
+        ParticleTabLine par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ITEM_REWARD);
         if (par == null)
         {
             return 0;

@@ -248,17 +248,17 @@ public class GUILevUp : GUIBase
     public override int OnPreLoadUI(string strAsset)
     {
         ParticleTabLine par = null;
-        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(937);
+        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_LEV_UP);
         if (par != null)
         {
             m_nLevUpEffect = EffectTools.LoadAsset(par.M_szPKGName,(EFFECT_ID)par.M_wId, par.M_szName, false, strAsset);
         }
-        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(934);
+        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_POPULAR_LEVUP);
         if (par != null)
         {
             m_nPopEffect = EffectTools.LoadAsset(par.M_szPKGName, (EFFECT_ID)par.M_wId, par.M_szName, false, strAsset);
         }
-        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(953);
+        par = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_VIPLVLUP);
         if (par != null)
         {
             m_nVipEffect = EffectTools.LoadAsset(par.M_szPKGName, (EFFECT_ID)par.M_wId, par.M_szName, false, strAsset);

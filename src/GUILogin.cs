@@ -1097,7 +1097,7 @@ public class GUILogin : GUIBase
         //Load UI effect
         if (m_iEffectUniqueId <= 0)
         {
-            ParticleTabLine tabPar = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData(956);
+            ParticleTabLine tabPar = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData((int)EFFECT_ID.EFFECT_ID_SELSRV);
             if (tabPar != null)
             {
                 m_iEffectUniqueId = EffectTools.LoadAsset(tabPar.M_szPKGName, (EFFECT_ID)tabPar.M_wId, tabPar.M_szName, false);

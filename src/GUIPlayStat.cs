@@ -431,7 +431,7 @@ public class GUIPlayStat : GUIBase
     public override int OnPreLoadUI(string strAsset)
     {
         //音乐信息的挂载特效
-        ParticleTabLine EffLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData( 623 );
+        ParticleTabLine EffLine = GlobalScriptInstanceMgr.Instance._DataLoader.GetParData( (int)EFFECT_ID.EFFECT_ID_COMMON_ATHLETICS_PLAYSTAT_MUSICINFO );
         if ( null != EffLine )
         {
             PlayStatLogic.Instance.MusicInfoEffUId = EffectTools.LoadAsset( EffLine.M_szPKGName, (EFFECT_ID)EffLine.M_wId, EffLine.M_szName, true, strAsset );
