@@ -600,7 +600,7 @@ public class GUIBattleMode : GUIBase
 	public void SetRecord(int iIndex, EInputResult eRlt, int bValue)
 	{
 		if(null == m_PlayerInputGroup || iIndex < 0 || iIndex >= 2 || null == m_PlayerInputGroup[iIndex]
-		   || m_PlayerInputGroup[iIndex].LabRecord == null || (int)eRlt <= 0 || (int)eRlt >= 6)
+		   || m_PlayerInputGroup[iIndex].LabRecord == null || eRlt <= EInputResult.EInputResult_None || eRlt >= EInputResult.EInputResult_Max)
 		{
 			return;
 		}
