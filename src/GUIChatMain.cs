@@ -584,7 +584,7 @@ public class GUIChatMain : GUIBase
 	//设置当前频道状态
 	public void SetCurrentChatType(EChatType eType)
 	{
-		if((int)eType >= 6)
+		if(eType >= EChatType.Max)
 		{
 			return;
 		}
