@@ -500,7 +500,7 @@ public class GUIConstellationSwap : GUIBase {
 
     public void ConstellationUiLoadFinish( int nUiId, GUIBase guiBase ) {
         Constellation cons = Constellation.MAX;
-        for ( Constellation i = Constellation.ARIES; (int)i < 12; ++i ) {
+        for ( Constellation i = Constellation.ARIES; i < Constellation.MAX; ++i ) {
             if ( nUiId == (int)ConstellationSwapLogicMain.Instance.GetConstellationUiId( i ) ) {
                 cons = i;
                 break;
