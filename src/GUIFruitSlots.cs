@@ -190,10 +190,10 @@ public class GUIFruitSlots : GUIBase
         {
             str = this.m_CurrentHightLightIndex.ToString();
         }
-        UnityEngine.GameObject obj2 = UnityEngine.GameObject.Find(this.m_strUIRoot + "/Main/RightArea/IconArea/Grid/Icon" + str);
-        if (obj2 != null)
+        UnityEngine.GameObject iconObj = UnityEngine.GameObject.Find(this.m_strUIRoot + "/Main/RightArea/IconArea/Grid/Icon" + str);
+        if (iconObj != null)
         {
-            this.CreateParticle(obj2);
+            this.CreateParticle(iconObj);
         }
         return this.m_CurrentHightLightIndex;
     }
@@ -299,19 +299,19 @@ public class GUIFruitSlots : GUIBase
             {
                 if (dictionary.ContainsKey(j) && (dictionary[j] > 1))
                 {
-                    string shared2 = string.Empty;
+                    string strIndex = string.Empty;
                     if (j < 10)
                     {
-                        shared2 = "0" + j.ToString();
+                        strIndex = "0" + j.ToString();
                     }
                     else
                     {
-                        shared2 = j.ToString();
+                        strIndex = j.ToString();
                     }
-                    UnityEngine.GameObject obj3 = UnityEngine.GameObject.Find(this.m_strUIRoot + "/Main/RightArea/IconArea/Grid/Icon" + shared2 + "/Number");
-                    if (obj3 != null)
+                    UnityEngine.GameObject numberObj = UnityEngine.GameObject.Find(this.m_strUIRoot + "/Main/RightArea/IconArea/Grid/Icon" + strIndex + "/Number");
+                    if (numberObj != null)
                     {
-                        UILabel label = obj3.GetComponent<UILabel>();
+                        UILabel label = numberObj.GetComponent<UILabel>();
                         if (label != null)
                         {
                             label.text = dictionary[j].ToString();
@@ -378,7 +378,7 @@ public class GUIFruitSlots : GUIBase
             {
                 string str = string.Empty;
                 int num = 0;
-                string str2 = string.Empty;
+                string costText = string.Empty;
                 if (slotsData.DiamondCost > 0)
                 {
                     str = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.COURSE_FREEIB);
@@ -391,10 +391,10 @@ public class GUIFruitSlots : GUIBase
                 }
                 if (!string.IsNullOrEmpty(str))
                 {
-                    str2 = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.FRUIT_COST);
-                    str2 = string.Format(str2, str);
+                    costText = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.FRUIT_COST);
+                    costText = string.Format(costText, str);
                 }
-                this.m_labelCost.text = str2;
+                this.m_labelCost.text = costText;
             }
             foreach (FixAwardData data in slotsData.FixAward)
             {
@@ -417,18 +417,18 @@ public class GUIFruitSlots : GUIBase
                     }
                 }
             }
-            foreach (OtherAwardData data2 in slotsData.OtherAward)
+            foreach (OtherAwardData otherData in slotsData.OtherAward)
             {
-                if (data2 != null)
+                if (otherData != null)
                 {
                     string arg = string.Empty;
-                    if (data2.UIPos < 10)
+                    if (otherData.UIPos < 10)
                     {
-                        arg = "0" + data2.UIPos.ToString();
+                        arg = "0" + otherData.UIPos.ToString();
                     }
                     else
                     {
-                        arg = data2.UIPos.ToString();
+                        arg = otherData.UIPos.ToString();
                     }
                     UnityEngine.GameObject item = UnityEngine.GameObject.Find(this.m_strUIRoot + "/Main/RightArea/IconArea/Grid/Icon" + arg);
                     if (item != null)
@@ -436,13 +436,13 @@ public class GUIFruitSlots : GUIBase
                         int itemID = 0;
                         if (GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.PlayerSex == 0)
                         {
-                            itemID = data2.ItemID_M;
+                            itemID = otherData.ItemID_M;
                         }
                         else
                         {
-                            itemID = data2.ItemID_F;
+                            itemID = otherData.ItemID_F;
                         }
-                        this.FillItemObj(itemID, data2.Count, (byte)data2.Time, item, true, data2.UIPos);
+                        this.FillItemObj(itemID, otherData.Count, (byte)otherData.Time, item, true, otherData.UIPos);
                     }
                 }
             }
@@ -488,10 +488,10 @@ public class GUIFruitSlots : GUIBase
             {
                 str = i.ToString();
             }
-            UnityEngine.GameObject obj2 = UnityEngine.GameObject.Find(this.m_strUIRoot + "/Main/RightArea/IconArea/Grid/Icon" + str + "/Number");
-            if (obj2 != null)
+            UnityEngine.GameObject numberObj = UnityEngine.GameObject.Find(this.m_strUIRoot + "/Main/RightArea/IconArea/Grid/Icon" + str + "/Number");
+            if (numberObj != null)
             {
-                UILabel label = obj2.GetComponent<UILabel>();
+                UILabel label = numberObj.GetComponent<UILabel>();
                 if (label != null)
                 {
                     label.text = string.Empty;
@@ -517,22 +517,22 @@ public class GUIFruitSlots : GUIBase
                     component.text = name;
                 }
             }
-            UnityEngine.GameObject obj3 = this.GetChildObject(objSmallItem.transform, "ItemImage");
-            if (null != obj3)
+            UnityEngine.GameObject imageObj = this.GetChildObject(objSmallItem.transform, "ItemImage");
+            if (null != imageObj)
             {
-                UITexture texture = obj3.GetComponent<UITexture>();
+                UITexture texture = imageObj.GetComponent<UITexture>();
                 if (texture != null)
                 {
                     HeadIconLoader.Instance.LoadIcon(iconName, texture);
                 }
             }
-            UnityEngine.GameObject obj4 = this.GetChildObject(objSmallItem.transform, "Number");
-            if (null != obj4)
+            UnityEngine.GameObject numberObj = this.GetChildObject(objSmallItem.transform, "Number");
+            if (null != numberObj)
             {
-                UILabel label2 = obj4.GetComponent<UILabel>();
-                if (label2 != null)
+                UILabel numberLabel = numberObj.GetComponent<UILabel>();
+                if (numberLabel != null)
                 {
-                    label2.text = string.Empty;
+                    numberLabel.text = string.Empty;
                 }
             }
         }
@@ -593,37 +593,37 @@ public class GUIFruitSlots : GUIBase
                     }
                 }
             }
-            UnityEngine.GameObject obj4 = this.GetChildObject(objSmallItem.transform, "Num");
-            if (null != obj4)
+            UnityEngine.GameObject numObj = this.GetChildObject(objSmallItem.transform, "Num");
+            if (null != numObj)
             {
-                UILabel label3 = obj4.GetComponent<UILabel>();
-                if (label3 != null)
+                UILabel numLabel = numObj.GetComponent<UILabel>();
+                if (numLabel != null)
                 {
-                    label3.text = "X " + itemCount.ToString();
+                    numLabel.text = "X " + itemCount.ToString();
                 }
             }
-            UnityEngine.GameObject obj5 = this.GetChildObject(objSmallItem.transform, "Time");
-            if (null != obj5)
+            UnityEngine.GameObject timeObj = this.GetChildObject(objSmallItem.transform, "Time");
+            if (null != timeObj)
             {
-                UILabel label4 = obj5.GetComponent<UILabel>();
-                if (label4 != null)
+                UILabel timeLabel = timeObj.GetComponent<UILabel>();
+                if (timeLabel != null)
                 {
-                    label4.text = validTimeString;
+                    timeLabel.text = validTimeString;
                 }
             }
-            UnityEngine.GameObject obj6 = this.GetChildObject(objSmallItem.transform, "Number");
-            if (null != obj6)
+            UnityEngine.GameObject numberObj = this.GetChildObject(objSmallItem.transform, "Number");
+            if (null != numberObj)
             {
-                UILabel label5 = obj6.GetComponent<UILabel>();
-                if (label5 != null)
+                UILabel numberLabel = numberObj.GetComponent<UILabel>();
+                if (numberLabel != null)
                 {
-                    label5.text = string.Empty;
+                    numberLabel.text = string.Empty;
                 }
             }
-            UnityEngine.GameObject obj7 = this.GetChildObject(objSmallItem.transform, "ItemImage");
-            if (null != obj7)
+            UnityEngine.GameObject imageObj = this.GetChildObject(objSmallItem.transform, "ItemImage");
+            if (null != imageObj)
             {
-                UITexture texture = obj7.GetComponent<UITexture>();
+                UITexture texture = imageObj.GetComponent<UITexture>();
                 if (texture != null)
                 {
                     ItemIconLoader.Instance.LoadIcon(bagType, itemID, texture, null, null);
@@ -635,9 +635,9 @@ public class GUIFruitSlots : GUIBase
 
     public void ClearPropList()
     {
-        foreach (UnityEngine.GameObject obj2 in this.m_PropObj2)
+        foreach (UnityEngine.GameObject propObj in this.m_PropObj2)
         {
-            UnityEngine.Object.Destroy(obj2);
+            UnityEngine.Object.Destroy(propObj);
         }
         foreach (int num in this.m_PropList2)
         {
