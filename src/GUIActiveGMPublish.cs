@@ -254,8 +254,7 @@ public class GUIActiveGMPublish : GUIBase
             UILabel label = txtObj.GetComponent<UILabel>();
             if (null != label)
             {
-                string txt = szName;
-                label.text = txt;
+                label.text = szName;
             }         
         }
 
