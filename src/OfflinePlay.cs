@@ -305,7 +305,7 @@ public class OfflinePlay:MonoBehaviour
 	{
 		for(int i=0;i<offlineRobot.Length;i++)
 		{
-			DynamicModeRobot r = offlineRobot[i] as DynamicModeRobot;
+			DynamicModeRobot r = offlineRobot[i];
 			if(r != null && r.CharId != GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.CharId)
 			{
 				r.AddTrdInput();
@@ -327,7 +327,7 @@ public class OfflinePlay:MonoBehaviour
 	{
 		for(int i=0;i<offlineRobot.Length;i++)
 		{
-			DynamicModeRobot r = offlineRobot[i] as DynamicModeRobot;
+			DynamicModeRobot r = offlineRobot[i];
 			if(r != null && r.CharId != GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.CharId)
 			{
 				r.AddDynInput(eInputType, nMaxCombo);
@@ -389,7 +389,7 @@ public class OfflinePlay:MonoBehaviour
 			if(offlineRobot[i] == null)
 				continue;
 			
-			DynamicModeRobot r = offlineRobot[i] as DynamicModeRobot;
+			DynamicModeRobot r = offlineRobot[i];
 			DanceSyncMarkInfo markInfo = new DanceSyncMarkInfo();
 			if(r.CharId == GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.CharId)
 			{
