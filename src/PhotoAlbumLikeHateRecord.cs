@@ -40,7 +40,7 @@ public class PhotoAlbumLikeHateRecord
 
         public bool isRecord(bool like)
         {
-            byte flagRecord = (byte)(like ? LIKE_FLAG : HATE_FLAG);
+            byte flagRecord = like ? LIKE_FLAG : HATE_FLAG;
             // Masks out the asked bit, e.g. record 3 with the dislike bit 2 gives 2, so the method
             // returns true.
             if ((byte)(record & flagRecord) == 0)
@@ -52,7 +52,7 @@ public class PhotoAlbumLikeHateRecord
         {
             set
             {
-                byte flagRecord = (byte)(value ? LIKE_FLAG : HATE_FLAG);
+                byte flagRecord = value ? LIKE_FLAG : HATE_FLAG;
                 record = (byte)(record | flagRecord);
             }
         }
@@ -61,7 +61,7 @@ public class PhotoAlbumLikeHateRecord
         {
             set
             {
-                byte flagRecord = (byte)(value ? LIKE_FLAG : HATE_FLAG);
+                byte flagRecord = value ? LIKE_FLAG : HATE_FLAG;
                 // Clears only the chosen bit: clearing like from 3 gives 3 & ~1 = 2. A mask that
                 // reaches 0 stays in the table and is saved as "id:0", which the loader then
                 // skips.

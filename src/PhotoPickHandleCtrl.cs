@@ -202,8 +202,8 @@ public class PhotoPickHandleCtrl : MonoBehaviour
 			if (null != clipPanel)
 			{
 				Vector4 clipRange = clipPanel.clipRange;
-				clipRange.z = (int)root.GetRootHeight();
-				clipRange.w = ((!value) ? ((float)((int)root.GetRootHeight() * 0.5f)) : ((float)(int)root.GetRootHeight()));
+				clipRange.z = root.GetRootHeight();
+				clipRange.w = ((!value) ? (root.GetRootHeight() * 0.5f) : ((float)root.GetRootHeight()));
 				clipPanel.clipRange = clipRange;
 				ResetClipMask();
 			}
@@ -265,7 +265,7 @@ public class PhotoPickHandleCtrl : MonoBehaviour
 		Vector2 recommendationPhotoClipSize = GetRecommendationPhotoClipSize(photoSource, (int)Rotate);
 		Vector4 photoPanelClipRect = this.photoPanelClipRect;
 		clipPhoto = textureRender.TransformTexture2DStretch(photoSource, showPhotoMinSizeByAspect, photoPanelClipRect, isRotate, Rotate, (int)recommendationPhotoClipSize.x, (int)recommendationPhotoClipSize.y);
-		photoPanelClipRect.z = (photoPanelClipRect.w = (int)root.GetRootHeight());
+		photoPanelClipRect.z = (photoPanelClipRect.w = root.GetRootHeight());
 		clipPhotoThumbnail = textureRender.TransformTexture2DStretch(photoSource, showPhotoMinSizeByAspect, photoPanelClipRect, isRotate, Rotate, thumbnailWidth, thumbnailHeight);
 		return null != clipPhoto && null != clipPhotoThumbnail;
 	}
