@@ -57,7 +57,7 @@ public class PlatformToolsLogicMain  {
 		GameObject _gameobj = GameObject.Find("/CommonScript/GameLogic");
 		if(_gameobj != null)
 		{
-			m_DynamicUI = _gameobj.GetComponent<DynamicUI>() as DynamicUI;
+			m_DynamicUI = _gameobj.GetComponent<DynamicUI>();
 			m_WebviewUI = m_DynamicUI.WebViewUI;
 		}
 		
@@ -65,7 +65,7 @@ public class PlatformToolsLogicMain  {
 		GameObject clientNetworkObj = GameObject.Find("/CommonScript/ClientNetwork");
 		if(clientNetworkObj != null)
 		{
-			m_ClientNetwork = clientNetworkObj.GetComponent<ClientNetwork>() as ClientNetwork;
+			m_ClientNetwork = clientNetworkObj.GetComponent<ClientNetwork>();
 		}
 		if(m_WeiboPlatform == null)
 		{
@@ -209,7 +209,7 @@ public class PlatformToolsLogicMain  {
 		if(null != pObj)
 		{
 			UcChannelEvent webEvent = pObj.GetComponent<UcChannelEvent>();
-			if(webEvent != (UcChannelEvent)null)
+			if(webEvent != null)
 			{	
 				webEvent.StartTick();
 			}
