@@ -492,7 +492,7 @@ public class PassModeMgr
     public void CreatePassModeRoom()
     {
         // first, check action power
-        if (!PhysicalSystemLogic.Instance.IsActionPowerEnougth((int)this.CurrLevelActionPower, true))
+        if (!PhysicalSystemLogic.Instance.IsActionPowerEnougth(this.CurrLevelActionPower, true))
         {
             return;
         }

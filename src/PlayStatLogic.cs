@@ -467,7 +467,7 @@ public class PlayStatLogic
                                 GameStatResult._LabPerfectCombo.text = RollValue(PlayerData.MarkInfo.MaxPerfectCombo).ToString();
 
                             if (GameStatResult._LabMasterPerfect != null)
-                                GameStatResult._LabMasterPerfect.text = RollValue((int)(PlayerData.MarkInfo.MasterPerfectRate / 100)).ToString() + "%";
+                                GameStatResult._LabMasterPerfect.text = RollValue(PlayerData.MarkInfo.MasterPerfectRate / 100).ToString() + "%";
 
                             if (GameStatResult._LabGameScore != null)
                                 GameStatResult._LabGameScore.text = RollValue(PlayerData.MarkInfo.Mark).ToString();
@@ -673,7 +673,7 @@ public class PlayStatLogic
         
         if (eType == StatusUIButtonEvent.eReturnType.RETURN_GAMEMAIN)
         {
-            StageMgr.Instance.EnterStage(_DataLoader.GetDefaultMainStage(), _DataLoader.GetDefaultMainStageLightMap(), new ParamData((BaseLoadParam)new LoadStageParam(EStageType.Main, (int)MainIndex)));
+            StageMgr.Instance.EnterStage(_DataLoader.GetDefaultMainStage(), _DataLoader.GetDefaultMainStageLightMap(), new ParamData(new LoadStageParam(EStageType.Main, (int)MainIndex)));
         }
 
         if(OfflinePlay.Offline == false && !MatchRoom.Instance.InInviteRoom)
