@@ -74,7 +74,7 @@ public class RankingSinglePlayerListPanel : MonoBehaviour
     {
         get
         {
-            int perLine = (gridPhotoSummary as UIGrid).maxPerLine;
+            int perLine = gridPhotoSummary.maxPerLine;
             int rankCount = Mathf.Max(0, RankCount - SpecialRankCount);
             int lineCount = rankCount / perLine + (rankCount % perLine > 0 ? 1 : 0);
             return lineCount;
@@ -259,18 +259,18 @@ public class RankingSinglePlayerListPanel : MonoBehaviour
         //网格Grouid拖动 [UIPanelGridDraggable.cs]
         if (null != gridPhotoSummary)
         {
-            mDefalutFirstY = (gridPhotoSummary as UIGrid).mDefalutFirstY;
+            mDefalutFirstY = gridPhotoSummary.mDefalutFirstY;
         }
 
         if (null != clipPanel && null != gridPhotoSummary)
         {
-            maxVisibleSummaryCount = (int)(clipPanel.clipRange.w / (gridPhotoSummary as UIGrid).cellHeight) + 2;
-            maxVisibleSummaryCount *= (gridPhotoSummary as UIGrid).maxPerLine;
+            maxVisibleSummaryCount = (int)(clipPanel.clipRange.w / gridPhotoSummary.cellHeight) + 2;
+            maxVisibleSummaryCount *= gridPhotoSummary.maxPerLine;
         }
 
         if (null != dragPanel && null != gridPhotoSummary)
         {
-            fSpeacialHeight = dragPanel.bounds.size.y - (gridPhotoSummary as UIGrid).cellHeight;
+            fSpeacialHeight = dragPanel.bounds.size.y - gridPhotoSummary.cellHeight;
         }
 
         CreateSummaryList();
@@ -446,7 +446,7 @@ public class RankingSinglePlayerListPanel : MonoBehaviour
         //---下拉时刷新界面超出遮罩部分的显示---
         float delta = dragPanelTransform.localPosition.y;
 
-        int perLine = (gridPhotoSummary as UIGrid).maxPerLine;
+        int perLine = gridPhotoSummary.maxPerLine;
         int maxLine = RankLineCount;
 
         int visibleLineCount = maxVisibleSummaryCount / perLine;
@@ -454,13 +454,13 @@ public class RankingSinglePlayerListPanel : MonoBehaviour
 
         if (maxLine > visibleLineCount)
         {
-            pixelAdjust += (maxLine - visibleLineCount + 1) * (gridPhotoSummary as UIGrid).cellHeight;
+            pixelAdjust += (maxLine - visibleLineCount + 1) * gridPhotoSummary.cellHeight;
         }
 
         delta = Mathf.Clamp(delta, fDragPanelOriPosY + fSpeacialHeight, fDragPanelOriPosY + pixelAdjust);
 
         float pixelDelta = delta - fDragPanelOriPosY - fSpeacialHeight;
-        int currFirstVisibleLine = (int)(pixelDelta / (gridPhotoSummary as UIGrid).cellHeight);
+        int currFirstVisibleLine = (int)(pixelDelta / gridPhotoSummary.cellHeight);
         int diffVisibleLine = currFirstVisibleLine - currFirstVisibleIndex;
 
         currFirstVisibleIndex = currFirstVisibleLine;
@@ -549,7 +549,7 @@ public class RankingSinglePlayerListPanel : MonoBehaviour
         //---刷新非遮罩部分界面---
         int index = 0;
         int maxLine = RankLineCount;
-        int perLine = (gridPhotoSummary as UIGrid).maxPerLine;
+        int perLine = gridPhotoSummary.maxPerLine;
         foreach (RankingSinglePlayerPhotoSummary summary in listRankSummary)
         {
             if (null == summary)
@@ -586,7 +586,7 @@ public class RankingSinglePlayerListPanel : MonoBehaviour
         //---Grid偏移---
         if (null != gridPhotoSummary)
         {
-            (gridPhotoSummary as UIGrid).mDefalutFirstY = mDefalutFirstY + (-currFirstVisibleIndex) * (gridPhotoSummary as UIGrid).cellHeight;
+            gridPhotoSummary.mDefalutFirstY = mDefalutFirstY + (-currFirstVisibleIndex) * gridPhotoSummary.cellHeight;
 
             gridPhotoSummary.sorted = true;
             gridPhotoSummary.Reposition();

@@ -88,7 +88,7 @@ public class RankingTopOneSummary : MonoBehaviour
 		int i = 1;
 		while(true)
 		{
-			string iString = ((int)i).ToString();
+			string iString = i.ToString();
 			UILabel lbPlayerName = NGUITools.FindChildComponent<UILabel>(gameObject, "Name_" + iString);
 			UITexture icon 	= NGUITools.FindChildComponent<UITexture>(gameObject, "Photo_" + iString);
 			UIPlayerTitle playerTitle = NGUITools.FindChildComponent<UIPlayerTitle>(gameObject, "Player");
@@ -101,7 +101,7 @@ public class RankingTopOneSummary : MonoBehaviour
 			listPlayerIcon.Add(icon);
 			listPlayerTitle.Add(playerTitle);
 
-			listHeadIconWidget.Add((UserHeadIconWidget) null);
+			listHeadIconWidget.Add(null);
 			i++;
 		}
 	}
