@@ -187,7 +187,7 @@ public class LimitBuyMgr
         // Only the Forever currency fields are filled from the sale item. The popup reads this
         // object through GUIBuyshopItem.BuyItem together with the LimitBuy buy type.
         itemMallInfo.ItemType = (int)Item.GetBagType(itemMallInfo.ItemId);
-        itemMallInfo.Sex = (byte)itemInfo.Sex;
+        itemMallInfo.Sex = itemInfo.Sex;
         itemMallInfo.ForeverCurrencyCount = itemInfo.Price;
         itemMallInfo.ForeverCurrencyType = itemInfo.PriceType;
         GUIBuyshopItem.BuyItem = itemMallInfo;

@@ -259,7 +259,7 @@ public class LevUpMgr
                         SCPopularityLevelUpMsg msg = Param as SCPopularityLevelUpMsg;
                         if (msg != null)
                         {
-                            PopularityLevel ply = GlobalScriptInstanceMgr.Instance._DataLoader.GetPopularityLevel((int)msg.CurrentLevel);
+                            PopularityLevel ply = GlobalScriptInstanceMgr.Instance._DataLoader.GetPopularityLevel(msg.CurrentLevel);
                             if (ply != null && ControlPlayer.UserInfo != null)
                             {
                                 strInfo = ControlPlayer.UserInfo.Sex == 0 ? ply.TitleMale : ply.TitleFemale;

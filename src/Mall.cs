@@ -1515,7 +1515,7 @@ public class Mall
         }
 
         // The page count comes from CommonHeader.CalcShowPage on the server's total item count.
-        int nTotalPage = CommonHeader.CalcShowPage((int)msg.TotalSize, COUNT_PER_SMALL_PAGE);
+        int nTotalPage = CommonHeader.CalcShowPage(msg.TotalSize, COUNT_PER_SMALL_PAGE);
         //缓存
         Dictionary<long, List<MallSmallPageData>> dicCacheCurr = null;
         Dictionary<long, int> dicSmallPageCurr = null;

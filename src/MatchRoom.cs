@@ -676,7 +676,7 @@ public class MatchRoom
 		if( null == msg || null == msg.MemberInfo )
 			return;
 
-		if (null != GetRoomPlayer((int)msg.MemberInfo.SeatId))
+		if (null != GetRoomPlayer(msg.MemberInfo.SeatId))
 			return;
 
 		DancePlayer player = null;
@@ -1815,7 +1815,7 @@ public class MatchRoom
 			return;
 		RoomMemberExitRoom(msg.CharId);
 
-		EventMgr.Instance.FireEvent(EEventType.MatchRoom_ClearPlayerInfo, (int)msg.SeatId);
+		EventMgr.Instance.FireEvent(EEventType.MatchRoom_ClearPlayerInfo, msg.SeatId);
 
 		EventMgr.Instance.FireEvent(EEventType.MatchRoom_UpdateLeaderRight, IsLeader());
 
