@@ -2719,7 +2719,7 @@ public class MusicDemoMain : MonoBehaviour
                 }
                 charId = MarkInfo.Marks[i].LoversDynSyncMarkInfo.CharId;
                 mark = MarkInfo.Marks[i].LoversDynSyncMarkInfo.Mark;
-                eResult = (EInputResult)(MarkInfo.Marks[i].LoversDynSyncMarkInfo.Miss ? 1 : 0);
+                eResult = MarkInfo.Marks[i].LoversDynSyncMarkInfo.Miss ? EInputResult.EInputResult_Miss : EInputResult.EInputResult_None;
                 if (charId == m_PlayerControl.ControlPlayer.CharId)
                 {
                     int heart = MarkInfo.Marks[i].LoversDynSyncMarkInfo.CurrentEnery;
