@@ -669,7 +669,7 @@ public class PlayStatLogic
             return;
 
         _MusicMain.StatUIReturnType = eType;
-        EMainStageIndex MainIndex = (EMainStageIndex)(_MusicMain.IsMale() ? 4 : 8);
+        EMainStageIndex MainIndex = _MusicMain.IsMale() ? EMainStageIndex.Boy : EMainStageIndex.Girl;
         
         if (eType == StatusUIButtonEvent.eReturnType.RETURN_GAMEMAIN)
         {
