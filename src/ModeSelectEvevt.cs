@@ -30,7 +30,7 @@ public class ModeSelectEvevt : MonoBehaviour
                 if (musicList != null && musicList.Count > 0 && musicList[0] != null)
                 {
                     MatchRoom.Instance.MusicID = musicList[0].M_wId;
-                    for (EMusicLevel lev = EMusicLevel.EMusicLevel_Easy; (int)lev < 4; ++lev)
+                    for (EMusicLevel lev = EMusicLevel.EMusicLevel_Easy; lev < EMusicLevel.EMusicLevel_Max; ++lev)
                     {
                         if (musicList[0].IsHaveLevel((EDanceMode)Mode, lev))
                         {

@@ -89,7 +89,7 @@ public class MusicExtraData
     public EScoreRank GetBestRank()
     {
         EScoreRank eRank = EScoreRank.EScoreRank_NONE;
-        for (EMusicLevel eLevel = EMusicLevel.EMusicLevel_Easy; (int)eLevel < 4; eLevel++)
+        for (EMusicLevel eLevel = EMusicLevel.EMusicLevel_Easy; eLevel < EMusicLevel.EMusicLevel_Max; eLevel++)
         {
             EScoreRank eLevelRank = GetRank(eLevel);
             if (eLevelRank < eRank)
