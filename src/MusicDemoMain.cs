@@ -3890,7 +3890,7 @@ public class MusicDemoMain : MonoBehaviour
         {
             case EDanceMode.DANCE_MODE_BATTLE:
             {
-                for (eBtlTeamType team = eBtlTeamType.TeamA; (int)team <= 2; ++team)
+                for (eBtlTeamType team = eBtlTeamType.TeamA; team <= eBtlTeamType.TeamB; ++team)
                 {
                     BattleDanceTeam teamObj = BattleModeLogic.Instance.GetTeamDataByType(team);
                     if (null == teamObj || null == teamObj._Player)
