@@ -1198,7 +1198,7 @@ public class Mall
     /// </summary>
     public void SelectLv1(int lv1)
     {
-        if (!ServerInfoMgr.Instance.GetSystemSwitch(ESystemSwitch.SocreMall) && lv1 == 3)
+        if (!ServerInfoMgr.Instance.GetSystemSwitch(ESystemSwitch.SocreMall) && lv1 == (int)EFirstCategory.Score)
         {
             MessageBox.Instance.CreateTipIdBox(MESSAGE_ID.SCORE_MALL_Not_Open,2f);
             return;
