@@ -451,7 +451,7 @@ public class Mall
             MallSex = m_PlayerControl.ControlPlayer.PlayerSex;
         }
         // Donate sessions open on first-level tab 4, while all other usages open on 0.
-        m_nLv1Type = EShopUsage.Donate == shopUsage ? 4 : 0;
+        m_nLv1Type = EShopUsage.Donate == shopUsage ? (int)EFirstCategory.Gift : (int)EFirstCategory.Classic;
         m_nLv2Type = 0;
         m_nLv3Type = 0;
         m_nSortType = 0;
