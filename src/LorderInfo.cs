@@ -130,8 +130,7 @@ public class LorderInfo
                 if (null != m_ConstellationLabel) // 星座
                 {
                     int id = MatchRoom.Instance.LeaderCardInfo.ConstellationId;
-                    string tmp = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.ARIES + id);
-                    m_ConstellationLabel.text = tmp;
+                    m_ConstellationLabel.text = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.ARIES + id);
                     
                 }
 
