@@ -35,11 +35,11 @@ public class InputNumberUpdateEvent : MonoBehaviour
             return;
         }
 
-        float tt = Time.realtimeSinceStartup;
+        float fNow = Time.realtimeSinceStartup;
 
-        if (tt > m_fTick)
+        if (fNow > m_fTick)
         {
-            m_fTick = tt + DEFAULT;
+            m_fTick = fNow + DEFAULT;
             OnPress(true);
         }	
 	}
