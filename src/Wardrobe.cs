@@ -312,7 +312,7 @@ public class Wardrobe
         Bag.Instance.CellCount = msg.BagCount;
 
         InitItemCellData(true);
-        EventMgr.Instance.FireEvent(EEventType.Wardrobe_InitGrid, (int)0);
+        EventMgr.Instance.FireEvent(EEventType.Wardrobe_InitGrid, 0);
     }
 
     /// <summary>
@@ -504,7 +504,7 @@ public class Wardrobe
             EventMgr.Instance.FireEvent(EEventType.Wardrobe_ShowVipTip, false);
             RedDiamondRight.Instance.Reset();
             InitItemCellData(false);
-            EventMgr.Instance.FireEvent(EEventType.Wardrobe_InitGrid, (int)0);
+            EventMgr.Instance.FireEvent(EEventType.Wardrobe_InitGrid, 0);
         }
     }
 
