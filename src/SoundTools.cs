@@ -116,7 +116,7 @@ public static class SoundTools
             GameObject NewObj = GameObject.Find("/CommonScript/SoundPlay/SoundPlayer" + i.ToString());
             if (null != NewObj)
             {
-                m_SoundPlayers[i].SoundPlayer = (AudioSource)NewObj.GetComponent<AudioSource>();
+                m_SoundPlayers[i].SoundPlayer = NewObj.GetComponent<AudioSource>();
             }
         }
     }
@@ -131,8 +131,8 @@ public static class SoundTools
         GameObject NewObj = GameObject.Find("/CommonScript/SoundPlay/MusicPlayer");
         if (null != NewObj)
         {
-            m_MusicPlay.SoundPlayer = (AudioSource)NewObj.GetComponent<AudioSource>();
-            m_MusicCache.SoundPlayer = (AudioSource)NewObj.GetComponent<AudioSource>();
+            m_MusicPlay.SoundPlayer = NewObj.GetComponent<AudioSource>();
+            m_MusicCache.SoundPlayer = NewObj.GetComponent<AudioSource>();
         }
     }
     

@@ -45,7 +45,7 @@ public class WishingListPanel : MonoBehaviour {
 	{
 		GameObject objSummary = NGUITools.AddCloneChild(tableWish.gameObject, cboWishingListSummayTemplate.gameObject);
 		objSummary.SetActive(true);
-		WishingListSummay presentInfoSummaryComponent = objSummary.GetComponent<WishingListSummay>() as WishingListSummay;
+		WishingListSummay presentInfoSummaryComponent = objSummary.GetComponent<WishingListSummay>();
 
 		return presentInfoSummaryComponent;
 	}

@@ -110,7 +110,7 @@ public class WishingListSummay : MonoBehaviour
 	{
 		GameObject objSummary = NGUITools.AddCloneChild(gridWishingItemSummay.gameObject, cboWishingItemSummayTemplate.gameObject);
 		objSummary.SetActive(true);
-		WishingItemSummay presentInfoSummaryComponent = objSummary.GetComponent<WishingItemSummay>() as WishingItemSummay;
+		WishingItemSummay presentInfoSummaryComponent = objSummary.GetComponent<WishingItemSummay>();
 		return presentInfoSummaryComponent;
 	}
 }
