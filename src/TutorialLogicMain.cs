@@ -543,8 +543,8 @@ public class TutorialLogicMain
                     m_PressUpMap.Remove(key);
                     continue;
                 }
-                m_PressUpMap[key] = (float)m_PressUpMap[key] - fDeltaTime;
-                if ((float)m_PressUpMap[key] < 0)
+                m_PressUpMap[key] = m_PressUpMap[key] - fDeltaTime;
+                if (m_PressUpMap[key] < 0)
                 {
                     key.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                     if (m_TutoInfo.NMtualType == ETutorialMtualType.DynSlide)
@@ -1595,7 +1595,7 @@ public class TutorialLogicMain
                                     + Mathf.Pow((float)(tempNote2.vInputPoint[0].nPosY - tempNote.vInputPoint[0].nPosY), 2));
             float h = Mathf.Abs((float)(tempNote2.vInputPoint[0].nPosY - tempNote.vInputPoint[0].nPosY));
             float oldHeight = lineObj.transform.localScale.y;
-            float tempAngle = Mathf.Asin((float)(h / w));
+            float tempAngle = Mathf.Asin(h / w);
             float angle = tempAngle * 180 / 3.1415926f;
             if (bShow)
             {

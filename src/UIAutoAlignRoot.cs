@@ -336,7 +336,7 @@ public class UIAutoAlignRoot :  MonoBehaviour
     {
         float ScreenH = (float)Screen.height;
 
-        float ratio = (float)ScreenH / (float)GetRootHeight();
+        float ratio = ScreenH / (float)GetRootHeight();
 
         return ratio * rootHValue;
     }
@@ -345,7 +345,7 @@ public class UIAutoAlignRoot :  MonoBehaviour
     {
         float ScreenW = (float)Screen.width;
 
-        float ratio = (float)ScreenW / (float)GetRootWidth();
+        float ratio = ScreenW / (float)GetRootWidth();
 
         return ratio * rootWValue;
     }
@@ -360,7 +360,7 @@ public class UIAutoAlignRoot :  MonoBehaviour
     {
         float ScreenH = (float)Screen.height;
 
-        float ratio = (float)GetRootHeight() / (float)ScreenH;
+        float ratio = (float)GetRootHeight() / ScreenH;
 
         return ratio * screenHValue;
     }
@@ -369,7 +369,7 @@ public class UIAutoAlignRoot :  MonoBehaviour
     {
         float ScreenW = (float)Screen.width;
 
-        float ratio = (float)GetRootWidth() / (float)ScreenW;
+        float ratio = (float)GetRootWidth() / ScreenW;
 
         return ratio * screenWValue;
     }
