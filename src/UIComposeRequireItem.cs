@@ -70,7 +70,7 @@ public class UIComposeRequireItem : OptListCtrl.OptListSummary
     {
         if(null != m_CountLabel && m_Data != null && m_Data.Data != null && null != m_PreCountLabel)
         {
-            int itemCount = Bag.Instance.GetItemCount((int)(m_Data.Data.ItemId), false);
+            int itemCount = Bag.Instance.GetItemCount(m_Data.Data.ItemId, false);
             int  reqCount = m_Data.Data.ItemCount;
             m_PreCountLabel.text = itemCount.ToString();
             m_CountLabel.text = '/' + reqCount.ToString();

@@ -229,7 +229,7 @@ public class UIPlayerTitle : MonoBehaviour
         {
             // The unsigned or narrower record fields are cast to int before going to the main
             // overload.
-            ResetInfo(info.Name, info.Sex, (int)info.VipLevel, (int)info.TagId, info.GuildName);
+            ResetInfo(info.Name, info.Sex, info.VipLevel, (int)info.TagId, info.GuildName);
         }
         else
         {
@@ -242,7 +242,7 @@ public class UIPlayerTitle : MonoBehaviour
     {
         if (null != info)
         {
-            ResetInfo(info.Name, info.Sex, (int)info.VipLevel, (int)info.TagId, info.GuildName);
+            ResetInfo(info.Name, info.Sex, info.VipLevel, (int)info.TagId, info.GuildName);
         }
         else
         {

@@ -147,7 +147,7 @@ public class UIWardrobePageItem : WardrobeItemBase
         EAvatarParts part = EAvatarParts.AttachMax;
         if(null != item && null != item.AvatarBase)
         {
-            part = (EAvatarParts)item.AvatarBase.ePart;
+            part = item.AvatarBase.ePart;
         }
         bEquiped = bEquiped && !Wardrobe.Instance.WardrobeVipEquip.IsWeared(part, false);
         VisiableEquiped = bEquiped;

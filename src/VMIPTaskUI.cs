@@ -268,7 +268,7 @@ public class VipTaskAwardBaseUI
             }
             else
             {
-                string szTemp = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt((MESSAGE_ID)MESSAGE_ID.COURSE_AWARDITEM_TIME);
+                string szTemp = GlobalScriptInstanceMgr.Instance._DataLoader.GetMessageTxt(MESSAGE_ID.COURSE_AWARDITEM_TIME);
                 if (!string.IsNullOrEmpty(szTemp))
                 {
                     szTime = StringFormat.Format(szTemp, 7);
