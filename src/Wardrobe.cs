@@ -272,7 +272,7 @@ public class Wardrobe
 
     public bool IsVipWardrobe
     {
-        get { return Instance.Lv2Type == 5; }
+        get { return Instance.Lv2Type == (int)ESecondCategory.VIP; }
     }
 
     public int Lv2Type
@@ -528,7 +528,7 @@ public class Wardrobe
         lstItems = new List<WardrobeItemData>();
         m_dicItems.Add(key, lstItems);
 
-        if (m_nLv2Type == 0)
+        if (m_nLv2Type == (int)ESecondCategory.ALL)
         {
             //全部 先添加装备的，再添加其他的
             foreach (AvatarItem ai in Bag.Instance.EquipsAvatar)
@@ -567,7 +567,7 @@ public class Wardrobe
                 lstItems.Add(wItem);
             }
         }
-        else if (m_nLv2Type == 3 || m_nLv2Type == 2) //除去跳舞服
+        else if (m_nLv2Type == (int)ESecondCategory.ACCESSORY || m_nLv2Type == (int)ESecondCategory.CLOTHING) //除去跳舞服
         {
             //装备的，都可以往真实背包里放
             foreach (AvatarItem ai in Bag.Instance.AvatarItemList)
@@ -577,10 +577,10 @@ public class Wardrobe
                     continue;
                 }
 
-                if (m_nLv3Type == 0)
+                if (m_nLv3Type == (int)EThirdCategory.UI_ALL)
                 {
                     //全部，需要筛选
-                    if (m_nLv2Type == 3)//配件
+                    if (m_nLv2Type == (int)ESecondCategory.ACCESSORY)//配件
                     {
                         if (ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Accessory_Back
                             || ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Accessory_Cosmetics
@@ -592,7 +592,7 @@ public class Wardrobe
                         }
                     }
 
-                    if (m_nLv2Type == 2)//服装
+                    if (m_nLv2Type == (int)ESecondCategory.CLOTHING)//服装
                     {
                         if (ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Cloth_Down
                             || ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Cloth_Hair
@@ -622,10 +622,10 @@ public class Wardrobe
                     continue;
                 }
 
-                if (m_nLv3Type == 0)
+                if (m_nLv3Type == (int)EThirdCategory.UI_ALL)
                 {
                     //全部
-                    if (m_nLv2Type == 3)//配件
+                    if (m_nLv2Type == (int)ESecondCategory.ACCESSORY)//配件
                     {
                         if (ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Accessory_Back
                             || ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Accessory_Cosmetics
@@ -637,7 +637,7 @@ public class Wardrobe
                         }
                     }
 
-                    if (m_nLv2Type == 2)//服装
+                    if (m_nLv2Type == (int)ESecondCategory.CLOTHING)//服装
                     {
                         if (ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Cloth_Down
                             || ai.AvatarBase.ThirdCategory == EThirdCategory.UI_Cloth_Hair
@@ -657,7 +657,7 @@ public class Wardrobe
 
             }
         }
-        else if (m_nLv2Type == 4)
+        else if (m_nLv2Type == (int)ESecondCategory.PROP)
         {
             //道具
             foreach (PropsItem ai in Bag.Instance.PropsItemList)
