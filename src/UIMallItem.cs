@@ -137,18 +137,18 @@ public class UIMallItem
         m_BuyItemBtn = GameObject.Find(strRoot + "/Add/BuyImm");
         if (null != m_ExchangeBtn)
         {
-            m_ExchangeBtn.SetActive(Mall.Instance.Lv1Type == 3);
+            m_ExchangeBtn.SetActive(Mall.Instance.Lv1Type == (int)EFirstCategory.Score);
             m_ExchangeEvent = m_ExchangeBtn.GetComponent<ShopMainUIEvent>();
         }
 
         if (null != m_ExchangeBtn && null != m_BuyItemBtn)
         {
-            m_BuyItemBtn.SetActive(Mall.Instance.Lv1Type != 3);
+            m_BuyItemBtn.SetActive(Mall.Instance.Lv1Type != (int)EFirstCategory.Score);
         }
 
         if (null != m_ExchangeBtn && null != m_AddShoppcartBtn)
         {
-            m_AddShoppcartBtn.SetActive(Mall.Instance.Lv1Type != 3);
+            m_AddShoppcartBtn.SetActive(Mall.Instance.Lv1Type != (int)EFirstCategory.Score);
         }
 
         if (null != m_BtnDIY)
