@@ -974,7 +974,7 @@ public class InviteRoomEvent : MonoBehaviour
 	{
 		MatchRoom.Instance.HideType += 1;
 		
-		if ((int)MatchRoom.Instance.HideType >= 3)
+		if (MatchRoom.Instance.HideType >= EHideType.Max)
 		{	
 			MatchRoom.Instance.HideType = EHideType.None;
 		}
