@@ -154,7 +154,7 @@ public class UILimitBuyItem
         if (bShow)
         {
             //if show nor check whether the shopping cart can used
-            bShow = ((int)Mall.Instance.shopUsage == 0) || EShopUsage.Wishing == Mall.Instance.shopUsage;
+            bShow = (EShopUsage.Shopping == Mall.Instance.shopUsage) || EShopUsage.Wishing == Mall.Instance.shopUsage;
         }
 
         //play animation
