@@ -1325,7 +1325,7 @@ public class SelectMuscMgr
         if (null == data)
             return true;
 
-        if (eLevel == 0 && data.UnLock == 1)
+        if (eLevel == EMusicLevel.EMusicLevel_Easy && data.UnLock == 1)
         {
             return false;    // 该解锁类型下，简单难度永远解锁
         }
