@@ -131,8 +131,8 @@ public class SceneEventControl : MonoBehaviour
 					
 					if(RotateToFirstNode && PathObjects.Length > 0)
 					{
-						Vector3 tempId = PathObjects[0].eulerAngles;
-						iTween.RotateTo(MainCamera, tempId, RotateFirstNodeTime);
+						Vector3 firstNodeAngles = PathObjects[0].eulerAngles;
+						iTween.RotateTo(MainCamera, firstNodeAngles, RotateFirstNodeTime);
 						
 						m_fWaitMovePathTime = RotateFirstNodeTime;
 						m_WaitMovePathObj = MainCamera;
@@ -181,8 +181,8 @@ public class SceneEventControl : MonoBehaviour
 					
 					if(RotateToFirstNode && PathObjects.Length > 0)
 					{
-						Vector3 tempId = PathObjects[0].eulerAngles;
-						iTween.RotateTo(PathMoveObject, tempId, RotateFirstNodeTime);
+						Vector3 firstNodeAngles = PathObjects[0].eulerAngles;
+						iTween.RotateTo(PathMoveObject, firstNodeAngles, RotateFirstNodeTime);
 						
 						m_fWaitMovePathTime = RotateFirstNodeTime;
 						m_WaitMovePathObj = PathMoveObject;
