@@ -339,7 +339,7 @@ public class ActivityResourceArray : TableArray<ActivityResource>
 public class ActivityResourceReader
 {
     // Fills the table by id and, for each style, the list of that style's resources.
-    public static void Array2Hash(ActivityResourceArray vActivityResource, ref Hashtable mapActivityResource, ref Hashtable mapActivityResource1)
+    public static void Array2Hash(ActivityResourceArray vActivityResource, ref Hashtable mapActivityResource, ref Hashtable mapActivityResourceByStyle)
     {
         foreach (ActivityResource row in vActivityResource.VActivityResource)
         {
@@ -349,11 +349,11 @@ public class ActivityResourceReader
             }
             mapActivityResource.Add(row.ID, row);
 
-            List<ActivityResource> lst = mapActivityResource1[row.eStyle] as List<ActivityResource>;
+            List<ActivityResource> lst = mapActivityResourceByStyle[row.eStyle] as List<ActivityResource>;
             if (lst == null)
             {
                 lst = new List<ActivityResource>();
-                mapActivityResource1.Add(row.eStyle, lst);
+                mapActivityResourceByStyle.Add(row.eStyle, lst);
             }
             lst.Add(row);
         }

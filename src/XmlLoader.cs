@@ -279,7 +279,7 @@ public class XmlLoader : ILoader
     /// The second resource table is keyed by EVipResStyle values, and each value is a list. Because
     /// lookups box the enum itself, keys stored as plain ints would not match.
     /// </summary>
-    private Hashtable mapActivityResource1;
+    private Hashtable mapActivityResourceByStyle;
 
     // 星座兑换表
     private ConstellationSwapLineArray vConstellationSwapLine;
@@ -513,7 +513,7 @@ public class XmlLoader : ILoader
         mapAvatarDIY = new Hashtable();
         mapActivityTask = new Hashtable();
         mapActivityResource = new Hashtable();
-        mapActivityResource1 = new Hashtable();
+        mapActivityResourceByStyle = new Hashtable();
         mapConstellationSwapLine = new Hashtable();
         mapBaseCourse = new Hashtable();
         
@@ -1506,8 +1506,8 @@ public class XmlLoader : ILoader
     /// </summary>
     public override List<ActivityResource> GetActivityResource(EVipResStyle eStyle)
     {
-        if (mapActivityResource1.ContainsKey(eStyle))
-            return (List<ActivityResource>)mapActivityResource1[eStyle];
+        if (mapActivityResourceByStyle.ContainsKey(eStyle))
+            return (List<ActivityResource>)mapActivityResourceByStyle[eStyle];
         return null;
     }
 
@@ -3153,7 +3153,7 @@ public class XmlLoader : ILoader
 
         vActivityResource = new ActivityResourceArray();
         ZenmeTec.ClientThriftSerialize.DeSerialize(vActivityResource, dat);
-        ActivityResourceReader.Array2Hash(vActivityResource, ref mapActivityResource, ref mapActivityResource1);
+        ActivityResourceReader.Array2Hash(vActivityResource, ref mapActivityResource, ref mapActivityResourceByStyle);
         return true;
     }
 
