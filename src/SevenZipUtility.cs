@@ -70,12 +70,12 @@ public class SevenZipUtility
         // same index.
         object[] properties =
     					{
-                            (Int32)(dictionary),
-                            (Int32)(posStateBits),
-                            (Int32)(litContextBits),
-                            (Int32)(litPosBits),
-                            (Int32)(algorithm),
-                            (Int32)(numFastBytes),
+                            dictionary,
+                            posStateBits,
+                            litContextBits,
+                            litPosBits,
+                            algorithm,
+                            numFastBytes,
                             matchFinder,
                             eos
     					};
