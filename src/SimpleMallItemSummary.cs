@@ -58,7 +58,7 @@ public class SimpleMallItemSummary : UnityEngine.MonoBehaviour
     {
         set
         {
-            if (null != (UnityEngine.Object)this.txtPresentCount)
+            if (null != this.txtPresentCount)
             {
                 this.txtPresentCount.text = value.ToString();
             }
@@ -69,7 +69,7 @@ public class SimpleMallItemSummary : UnityEngine.MonoBehaviour
     {
         set
         {
-            if (null != (UnityEngine.Object)this.txtPresentName)
+            if (null != this.txtPresentName)
             {
                 this.txtPresentName.text = value;
             }
@@ -80,7 +80,7 @@ public class SimpleMallItemSummary : UnityEngine.MonoBehaviour
     {
         set
         {
-            if (null != (UnityEngine.Object)this.txtPresentPrice)
+            if (null != this.txtPresentPrice)
             {
                 this.txtPresentPrice.text = value.ToString();
             }
