@@ -80,7 +80,7 @@ public class SelectMuscMgr
             if (MusicData.M_wId == iTutorialMusicId)
                 continue;
 
-            EMusicType eType = (EMusicType)MusicData.M_sFilter;
+            EMusicType eType = MusicData.M_sFilter;
             if (eType < EMusicType.Chn || eType >= EMusicType.Max)
                 continue;
 

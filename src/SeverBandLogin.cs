@@ -100,7 +100,7 @@ public class SeverBandLogin
 		GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyAllUI (true);
         EMainStageIndex eMain = MusicDemoMain.SELECTED_SEX==0 ? EMainStageIndex.Girl : EMainStageIndex.Boy;
         StageMgr.Instance.EnterStage(GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStage(), GlobalScriptInstanceMgr.Instance._DataLoader.GetDefaultMainStageLightMap(),
-            new ParamData((BaseLoadParam)new LoadStageParam(EStageType.Main, (int)eMain)));
+            new ParamData(new LoadStageParam(EStageType.Main, (int)eMain)));
 
         GlobalScriptInstanceMgr.Instance._DynamicUI.CreateUI(GUIDefines.UI_ASSET_ID.SeverBandUI, GUIBase.EUIShowType.Main);
 	}
