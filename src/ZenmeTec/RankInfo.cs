@@ -306,7 +306,7 @@ namespace ZenmeTec
       {
         tfield.Name = "charIdList";
         tfield.Type = TType.List;
-        tfield.ID = (short) 1;
+        tfield.ID = 1;
         oprot.WriteFieldBegin(tfield);
         // The list header carries the element type and count up front. Changing the list during
         // the loop makes the enumerator throw, so the list must stay unchanged until the elements
@@ -328,7 +328,7 @@ namespace ZenmeTec
       {
         tfield.Name = "nameList";
         tfield.Type = TType.List;
-        tfield.ID = (short) 2;
+        tfield.ID = 2;
         oprot.WriteFieldBegin(tfield);
         TList tlist1 = new TList(TType.String, this.NameList.Count);
         oprot.WriteListBegin(tlist1);
@@ -347,7 +347,7 @@ namespace ZenmeTec
       {
         tfield.Name = "sexList";
         tfield.Type = TType.List;
-        tfield.ID = (short) 3;
+        tfield.ID = 3;
         oprot.WriteFieldBegin(tfield);
         TList tlist1 = new TList(TType.Byte, this.SexList.Count);
         oprot.WriteListBegin(tlist1);
@@ -366,7 +366,7 @@ namespace ZenmeTec
       {
         tfield.Name = "headIconList";
         tfield.Type = TType.List;
-        tfield.ID = (short) 4;
+        tfield.ID = 4;
         oprot.WriteFieldBegin(tfield);
         TList tlist1 = new TList(TType.String, this.HeadIconList.Count);
         oprot.WriteListBegin(tlist1);
@@ -385,7 +385,7 @@ namespace ZenmeTec
       {
         tfield.Name = "actionList";
         tfield.Type = TType.List;
-        tfield.ID = (short) 5;
+        tfield.ID = 5;
         oprot.WriteFieldBegin(tfield);
         TList tlist1 = new TList(TType.I32, this.ActionList.Count);
         oprot.WriteListBegin(tlist1);
@@ -404,7 +404,7 @@ namespace ZenmeTec
       {
         tfield.Name = "score";
         tfield.Type = TType.I64;
-        tfield.ID = (short) 10;
+        tfield.ID = 10;
         oprot.WriteFieldBegin(tfield);
         oprot.WriteI64(this.Score);
         oprot.WriteFieldEnd();
@@ -413,7 +413,7 @@ namespace ZenmeTec
       {
         tfield.Name = "playerBaseInfos";
         tfield.Type = TType.List;
-        tfield.ID = (short) 11;
+        tfield.ID = 11;
         oprot.WriteFieldBegin(tfield);
         TList tlist1 = new TList(TType.Struct, this.PlayerBaseInfos.Count);
         oprot.WriteListBegin(tlist1);
@@ -433,7 +433,7 @@ namespace ZenmeTec
       {
         tfield.Name = "guildInfo";
         tfield.Type = TType.Struct;
-        tfield.ID = (short) 12;
+        tfield.ID = 12;
         oprot.WriteFieldBegin(tfield);
         this.GuildInfo.Write(oprot);
         oprot.WriteFieldEnd();

@@ -203,7 +203,7 @@ namespace ZenmeTec
       {
         tfield.Name = "type";
         tfield.Type = TType.I32;
-        tfield.ID = (short) 1;
+        tfield.ID = 1;
         oprot.WriteFieldBegin(tfield);
         // The enum goes out as its underlying 32-bit integer, matching the I32 cast in Read.
         oprot.WriteI32((int) this.Type);
@@ -213,7 +213,7 @@ namespace ZenmeTec
       {
         tfield.Name = "subType";
         tfield.Type = TType.I32;
-        tfield.ID = (short) 2;
+        tfield.ID = 2;
         oprot.WriteFieldBegin(tfield);
         oprot.WriteI32((int) this.SubType);
         oprot.WriteFieldEnd();
@@ -222,7 +222,7 @@ namespace ZenmeTec
       {
         tfield.Name = "beginTime";
         tfield.Type = TType.I64;
-        tfield.ID = (short) 3;
+        tfield.ID = 3;
         oprot.WriteFieldBegin(tfield);
         oprot.WriteI64(this.BeginTime);
         oprot.WriteFieldEnd();
@@ -231,7 +231,7 @@ namespace ZenmeTec
       {
         tfield.Name = "endTime";
         tfield.Type = TType.I64;
-        tfield.ID = (short) 4;
+        tfield.ID = 4;
         oprot.WriteFieldBegin(tfield);
         oprot.WriteI64(this.EndTime);
         oprot.WriteFieldEnd();
@@ -240,7 +240,7 @@ namespace ZenmeTec
       {
         tfield.Name = "prizeList";
         tfield.Type = TType.List;
-        tfield.ID = (short) 5;
+        tfield.ID = 5;
         oprot.WriteFieldBegin(tfield);
         TList tlist = new TList(TType.Struct, this.PrizeList.Count);
         oprot.WriteListBegin(tlist);
@@ -261,7 +261,7 @@ namespace ZenmeTec
       {
         tfield.Name = "content";
         tfield.Type = TType.String;
-        tfield.ID = (short) 6;
+        tfield.ID = 6;
         oprot.WriteFieldBegin(tfield);
         oprot.WriteString(this.Content);
         oprot.WriteFieldEnd();
