@@ -149,7 +149,7 @@ namespace ZenmeTec
       while (true)
       {
         TField tfield;
-        if ((int) (tfield = iprot.ReadFieldBegin()).Type != 0)
+        if ((tfield = iprot.ReadFieldBegin()).Type != TType.Stop)
         {
           // Dispatches on the numeric field ID, not the name. IDs 6 to 9 are unused, so a peer
           // that sends them lands in the default branch and the value is skipped.

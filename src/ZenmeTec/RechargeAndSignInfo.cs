@@ -110,7 +110,7 @@ namespace ZenmeTec
       while (true)
       {
         TField tfield;
-        if ((int) (tfield = iprot.ReadFieldBegin()).Type != 0)
+        if ((tfield = iprot.ReadFieldBegin()).Type != TType.Stop)
         {
           switch (tfield.ID)
           {
