@@ -1031,7 +1031,7 @@ public class TraditionMode
         // 设置音效Key,名字太长了
         if (0 < m_MusicDemoMain.PerfectCombo && 5 > m_MusicDemoMain.PerfectCombo)
         {
-            m_MusicDemoMain.m_iLastBeatStyle = (int)m_MusicDemoMain.PerfectCombo - 1;
+            m_MusicDemoMain.m_iLastBeatStyle = m_MusicDemoMain.PerfectCombo - 1;
         }
         else
         {
