@@ -1046,17 +1046,17 @@ public class TraditionMode
         if(bIsMasterPerfect)
         {
             m_MusicDemoMain.MasterPerfectTotal++;
-            iResultType = 129;
+            iResultType = (int)EFFECT_ID.EFFECT_ID_TRADI_MASTERPERFECT;
         }
         else
         {
             if (m_MusicDemoMain.PerfectCombo >= 3)
             {
-                iResultType = 128;
+                iResultType = (int)EFFECT_ID.EFFECT_ID_TRADI_PERFECT2;
             }
             else
             {
-                iResultType = 127;
+                iResultType = (int)EFFECT_ID.EFFECT_ID_TRADI_PERFECT1;
             }
         }
 
