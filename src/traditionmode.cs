@@ -98,7 +98,7 @@ public class TraditionMode
 
     // 判定按键状态，避免重复判定
     private ETrdtKeyMode m_eTrdtKeyMode = ETrdtKeyMode.ETrdtKeyMode_Max;
-    private bool[] m_bKeyState = new bool[6];
+    private bool[] m_bKeyState = new bool[(int)EKeyValue.EKeyType_Max];
     private float m_fBeatLength8 = 0.745f;
     private float m_fBeatLength4 = 0.745f;
 
