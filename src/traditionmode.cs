@@ -1078,9 +1078,7 @@ public class TraditionMode
 
         m_MusicDemoMain.Player.ControlPlayer.SetHeadInputResult(EInputResult.EInputResult_Perfect);
         m_DynamicUI.TrdtMainUI.ShowJudgeWord(bIsMasterPerfect ? EInputResult.EInputResult_MasterPerfect : EInputResult.EInputResult_Perfect);
-        EInputResult eInputResult;
-        eInputResult = bIsMasterPerfect ? EInputResult.EInputResult_MasterPerfect : EInputResult.EInputResult_Perfect;
-        m_MusicDemoMain.SetTraInputResult(eInputResult);
+        m_MusicDemoMain.SetTraInputResult(bIsMasterPerfect ? EInputResult.EInputResult_MasterPerfect : EInputResult.EInputResult_Perfect);
 
         if (!keyInfo.bBurst)
         {
@@ -1111,9 +1109,7 @@ public class TraditionMode
         m_MusicDemoMain.PlayBeatSound(m_MusicDemoMain.m_iLastBeatStyle);
         m_MusicDemoMain.Player.ControlPlayer.SetHeadInputResult(EInputResult.EInputResult_Good);
         m_DynamicUI.TrdtMainUI.ShowJudgeWord(EInputResult.EInputResult_Good);
-        EInputResult eInputResult;
-        eInputResult = EInputResult.EInputResult_Good;
-        m_MusicDemoMain.SetTraInputResult(eInputResult);
+        m_MusicDemoMain.SetTraInputResult(EInputResult.EInputResult_Good);
 
         if (!keyInfo.bBurst)
         {
@@ -1145,9 +1141,7 @@ public class TraditionMode
         m_MusicDemoMain.PlayBeatSound(m_MusicDemoMain.m_iLastBeatStyle);
         m_MusicDemoMain.Player.ControlPlayer.SetHeadInputResult(EInputResult.EInputResult_Great);
         m_DynamicUI.TrdtMainUI.ShowJudgeWord(EInputResult.EInputResult_Great);
-        EInputResult eInputResult;
-        eInputResult = EInputResult.EInputResult_Great;
-        m_MusicDemoMain.SetTraInputResult(eInputResult);
+        m_MusicDemoMain.SetTraInputResult(EInputResult.EInputResult_Great);
 
         if (!keyInfo.bBurst)
         {
@@ -1213,9 +1207,7 @@ public class TraditionMode
             m_DynamicUI.TrdtMainUI.ShowJudgeWord(EInputResult.EInputResult_Miss);
         }
 
-        EInputResult eInputResult;
-        eInputResult = EInputResult.EInputResult_Miss;
-        m_MusicDemoMain.SetTraInputResult(eInputResult);
+        m_MusicDemoMain.SetTraInputResult(EInputResult.EInputResult_Miss);
     }
 
     //////////////////////////////////////////////////////////
