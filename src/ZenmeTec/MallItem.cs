@@ -34,9 +34,9 @@ namespace ZenmeTec
       }
       switch (GetCurrencyType(eTime))
       {
-        case 1:
+        case (int)ECurrencyType.EShopCurrencyLottery:
           return "Ticket";
-        case 3:
+        case (int)ECurrencyType.EShopCurrencyMM:
           return "Charm";
         default:
           return "GoldCoin";
