@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// A card's presents as the run took them: the player's own card asks for the player's presents and
+// A card's presents: the player's own card asks for the player's presents and
 // shows the last ones got in 5Present (one a cell), the no-present tip only when there are none.
 public class CardPresentsJobTests
 {

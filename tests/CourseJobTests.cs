@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The course screen's Give up, Take and Change buttons as the run took them: each asks first, then sends the id of the
+// The course screen's Give up, Take and Change buttons: each asks first, then sends the id of the
 // course its item shows (the item's Button holds it); a shelved course's Button shows its title and detail.
 public class CourseJobTests
 {

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// A GM activity's Awards button as the run took it: the award bag opens over the activity menu and lists the
+// A GM activity's Awards button: the award bag opens over the activity menu and lists the
 // activity's item and money prizes; an activity not yet done has no receive button, a done one's asks for the award.
 public class GMActivityJobTests
 {

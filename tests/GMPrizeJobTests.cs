@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using Xunit;
 using ZenmeTec;
 
-// The GM prize as the run took it: the server announces it, the lobby's icon asks what it holds, the
+// The GM prize: the server announces it, the lobby's icon asks what it holds, the
 // award bag lists the bag item it gives (a lucky gift, a base item), and receiving claims that prize.
 public class GMPrizeJobTests
 {

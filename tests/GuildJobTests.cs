@@ -11,7 +11,7 @@ public class GuildJobTests
 {
     const string Award = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/GuildAward(Clone)/";
 
-    // The guild awards as the run took them: a board on which the guild's rank is within the guildrankaward rows shows the
+    // The guild awards: a board on which the guild's rank is within the guildrankaward rows shows the
     // rank, the award and the Take button, which asks the server for that board's award; a board ranked outside shows no Take.
     [Fact]
     public void GuildAwardShowsTheRankedBoardsAwardWhoseTakeAsksForIt()

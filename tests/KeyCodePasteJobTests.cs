@@ -5,7 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The key code's Paste as the run took it: in the activity menu's key code page, Paste puts the text copied elsewhere
+// The key code's Paste: in the activity menu's key code page, Paste puts the text copied elsewhere
 // into the code that Use sends.
 public class KeyCodePasteJobTests
 {

@@ -125,7 +125,7 @@ public class LotteryMgrTests
         atlases.RemoveRange(s_nAtlases, atlases.Count - s_nAtlases);
     }
 
-    // The egg list as the run took it: the lottery opens on the first egg in the bag; Eggs lists the bag's eggs, a click on
+    // The egg list: the lottery opens on the first egg in the bag; Eggs lists the bag's eggs, a click on
     // the other egg shows its Use, and after Use the lottery shows that egg and draws with its lottery.
     [Fact]
     public void TheEggChosenInTheEggListIsShownAndDrawnWith()

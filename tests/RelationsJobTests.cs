@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The lover's gift, the guild rename card and the present sent from the mall's cart, as the runs of jobs 18 to 21 took them.
+// The lover's gift, the guild rename card and the present sent from the mall's cart.
 public class RelationsJobTests
 {
     static BaseItemInfo Prop(long instanceId, int templateId)

@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using Xunit;
 using ZenmeTec;
 
-// The score mall's exchange as the run took it (the order check code switched on): the chosen good is
+// The score mall's exchange (the order check code switched on): the chosen good is
 // ordered, and the code typed is sent for the order id the server gave.
 public class ScoreMallJobTests
 {

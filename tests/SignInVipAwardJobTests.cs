@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// A day's VIP awards as the run took them: the day's VIP awards list one VIP level a cell, > moves on a cell, and the
+// A day's VIP awards: the day's VIP awards list one VIP level a cell, > moves on a cell, and the
 // sign-in's Close takes the screen away.
 public class SignInVipAwardJobTests
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The VIP prizes as the run took them: a liveness task row's button asks for its prize, whose Receive takes it (a timed task
+// The VIP prizes: a liveness task row's button asks for its prize, whose Receive takes it (a timed task
 // half done shows undone); the member's gift on the diamond rights page asks for the gift, whose Receive takes it once. The
 // score mall's orders: a waiting order's Appeal asks for the appeal of that order.
 public class VipJobTests

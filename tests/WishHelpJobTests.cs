@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// Asking a friend's help with one's wish as the run took it: the wish's Achieve opens the friend chooser, its Ask sends
+// Asking a friend's help with one's wish: the wish's Achieve opens the friend chooser, its Ask sends
 // the wish and the friend, and the server's tip names the friend.
 public class WishHelpJobTests
 {
