@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The dance jobs as the start program runs them: the song list of a mode, a dynamic song that ends by
+// Dancing as the start program runs it: the song list of a mode, a dynamic song that ends by
 // itself, and the result with its level-up coming from the server.
 public class DanceJobTests
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
-// The mall and the number input as the shop's jobs use them: a prop of the mall's list is selected
+// The mall and the number input as the shop uses them: a prop of the mall's list is selected
 // for buying when clicked, and the number input's - button lowers the count to use.
 public class ShopJobTests
 {

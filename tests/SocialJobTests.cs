@@ -5,7 +5,7 @@ using System.Reflection;
 using Xunit;
 using ZenmeTec;
 
-// The mail and chat jobs between two players, through the signed-in client of PlayerChatTests.
+// Mail and chat between two players, through the signed-in client of PlayerChatTests.
 public class SocialJobTests
 {
     // An item given from the wardrobe goes to the server as a donation of the typed count to the chosen player
