@@ -23,7 +23,7 @@ public class LimitParseTests
 
             LimitParseData data = LimitParse.ParseLimit(Limit((int)LIMIT_EXEC.HANDLE_LIMIT_EXEC_COURSE_COUNTER, 600, 2, 4, 7));
 
-            Assert.Equal((ECourseType)2, data._CourseCounterData._eType);
+            Assert.Equal(ECourseType.DAILY, data._CourseCounterData._eType);
             Assert.Equal(4, data._CourseCounterData._iIndex);
             Assert.Equal(7, data._CourseCounterData._iValue);
             Assert.Equal("Dance 7 times", data._szTxt);
