@@ -638,19 +638,19 @@ public class MailLogic
     //当前未读邮件的数量
     public int ReadMailCount()
     {
-        int curReadCount = 0;
+        int curUnreadCount = 0;
         if (m_MailDataInfoLst == null)
         {
-            return curReadCount;
+            return curUnreadCount;
         }
         for (int i = 0; i < m_MailDataInfoLst.Count; ++i)
         {
             if (m_MailDataInfoLst[i].ClientMailState == (int)MailLogic.ClientMailStateEm.UNREAD)
             {
-                curReadCount = curReadCount + 1;
+                curUnreadCount = curUnreadCount + 1;
             }
         }
-        return curReadCount;
+        return curUnreadCount;
     }
 
     public int GetCurMainInfoGiftCount(long MailID)
