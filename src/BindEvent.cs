@@ -157,12 +157,12 @@ public class BindEvent : MonoBehaviour
 			return;
 		}
 		if (string.IsNullOrEmpty(m_DynamicUI.BindUI.RegisterPassword) || 
-			string.IsNullOrEmpty(m_DynamicUI.BindUI.RegisterPassword)){
+			string.IsNullOrEmpty(m_DynamicUI.BindUI.RegisterRePassword)){
 			m_DynamicUI.BindUI.ShowError(GUIBindMain.EBindRegisterErrorCode.PasswordEmpty);
 			return;
 		}
 
-		if (m_DynamicUI.BindUI.RegisterPassword != m_DynamicUI.BindUI.RegisterPassword){
+		if (m_DynamicUI.BindUI.RegisterPassword != m_DynamicUI.BindUI.RegisterRePassword){
 			m_DynamicUI.BindUI.ShowError(GUIBindMain.EBindRegisterErrorCode.RePasswordError);
 			return;
 		}

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Web;
 using UnityEngine;
 using Xunit;
 using ZenmeTec;
@@ -75,6 +79,98 @@ public class BindJobTests
         }
     }
 
+    // A confirmation that differs from the password stops the register screen: no register request leaves for the
+    // passport host until the two agree.
+    [Fact]
+    public void RegisterWaitsForTheConfirmationToMatchThePassword()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        TcpListener passport = new TcpListener(IPAddress.Loopback, 0);
+        IWebProxy direct = WebRequest.DefaultWebProxy;
+        List<string> asked = Passport(passport);
+        try
+        {
+            OpenRegister(listener);
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/AccountInput"), "nova_dancer\n");
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/PasswordInput"), "secret1\n");
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/ConfirmPasswordInput"), "secret2\n");
+            UICamera.Click(GameObject.Find(RegisterPath + "OKButton"));
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/PasswordInput"), "\b2\n");
+            UICamera.Click(GameObject.Find(RegisterPath + "OKButton"));
+            ClientLoginTests.RunUntil(() => Registers(asked).Count == 1);
+            ClientLoginTests.Frames(30);
+            Assert.Equal(new[] { "secret2" }, Registers(asked).ConvertAll(query => query["password"]));
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = direct;
+            passport.Stop();
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    // Signed in, the lobby up, the bind screen opened and switched to its register part.
+    static void OpenRegister(TcpListener listener)
+    {
+        PlayerChatTests.SignIn(listener);
+        for (int i = 0; i < 200 && GameObject.Find(Root + "GameMain(Clone)") == null; i++)
+        {
+            ClientLoginTests.Frames(1);
+        }
+        typeof(BindLogic).GetConstructor(Type.EmptyTypes).Invoke(BindLogic.Instance, null);
+        BindLogic.Instance.OpenBindUI();
+        ClientLoginTests.RunUntil(() => GameObject.Find(Path + "RegisterButton") != null);
+        UICamera.Click(GameObject.Find(Path + "RegisterButton"));
+        ClientLoginTests.RunUntil(() => GameObject.Find(RegisterPath + "OKButton") != null);
+        ClientLoginTests.Frames(1);
+    }
+
+    // The passport host, reached through a proxy on this machine (the game's web requests take the default proxy):
+    // each request's address is noted, and each is answered as the host answers a free name and a done register.
+    static List<string> Passport(TcpListener proxy)
+    {
+        proxy.Start();
+        List<string> asked = new List<string>();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                TcpClient client;
+                try { client = proxy.AcceptTcpClient(); } catch (Exception) { return; }
+                using (client)
+                {
+                    StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+                    string request = reader.ReadLine() ?? "";
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+                    lock (asked)
+                    {
+                        asked.Add(request.Split(' ').Length > 1 ? request.Split(' ')[1] : request);
+                    }
+                    byte[] body = Encoding.UTF8.GetBytes("{\"valid\":\"Y\",\"result\":true,\"msg\":\"\"}");
+                    byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " +
+                        body.Length + "\r\nConnection: close\r\n\r\n");
+                    client.GetStream().Write(head, 0, head.Length);
+                    client.GetStream().Write(body, 0, body.Length);
+                }
+            }
+        }) { IsBackground = true }.Start();
+        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
+        return asked;
+    }
+
+    // The register requests noted so far, each as the host reads its query.
+    static List<System.Collections.Specialized.NameValueCollection> Registers(List<string> asked)
+    {
+        lock (asked)
+        {
+            return asked.FindAll(url => new Uri(url).AbsolutePath == "/user/lpRegister").ConvertAll(url => HttpUtility.ParseQueryString(new Uri(url).Query));
+        }
+    }
+
     const string Root = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/";
     const string Path = Root + "Bind(Clone)/Main/BindUI/";
+    const string RegisterPath = Root + "Bind(Clone)/Main/RegisterUI/";
 }
