@@ -168,9 +168,9 @@ public class BindEvent : MonoBehaviour
 		}
 
 		string strUrl = "http://passport.example/user/lpRegister?" +
-			"name=" + m_DynamicUI.BindUI.RegisterAccount +
-			"&password=" + m_DynamicUI.BindUI.RegisterPassword +
-			"&repassword=" + m_DynamicUI.BindUI.RegisterPassword +
+			"name=" + System.Uri.EscapeDataString(m_DynamicUI.BindUI.RegisterAccount) +
+			"&password=" + System.Uri.EscapeDataString(m_DynamicUI.BindUI.RegisterPassword) +
+			"&repassword=" + System.Uri.EscapeDataString(m_DynamicUI.BindUI.RegisterPassword) +
 			"&user_agree=1" +
 			"&needCaptcha=N" +
 			"&f=" + GlobalValue.GameFValue;

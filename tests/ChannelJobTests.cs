@@ -110,6 +110,35 @@ public class BindJobTests
         }
     }
 
+    // The register request carries the account and password as typed: a plus sign in the password reaches the
+    // passport host as a plus, not as a space.
+    [Fact]
+    public void RegisterSendsThePasswordAsTyped()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        TcpListener passport = new TcpListener(IPAddress.Loopback, 0);
+        IWebProxy direct = WebRequest.DefaultWebProxy;
+        List<string> asked = Passport(passport);
+        try
+        {
+            OpenRegister(listener);
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/AccountInput"), "nova_dancer\n");
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/PasswordInput"), "dance+1\n");
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/ConfirmPasswordInput"), "dance+1\n");
+            UICamera.Click(GameObject.Find(RegisterPath + "OKButton"));
+            ClientLoginTests.RunUntil(() => Registers(asked).Count == 1);
+            Assert.Equal("nova_dancer", Registers(asked)[0]["name"]);
+            Assert.Equal("dance+1", Registers(asked)[0]["password"]);
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = direct;
+            passport.Stop();
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
     // Signed in, the lobby up, the bind screen opened and switched to its register part.
     static void OpenRegister(TcpListener listener)
     {
