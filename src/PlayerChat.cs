@@ -1351,8 +1351,8 @@ class PlayerChat : MonoBehaviour
             return 0;
         }
 
-        int iHaveRes = Bag.Instance.Gold;
-        int iHaveGold = Bag.Instance.Diamond;
+        int iHaveRes = Bag.Instance.Diamond;
+        int iHaveGold = Bag.Instance.Gold;
 
         int iPrice = 0, iPriceType = 0;
         GetChatCostCold(channel, type, bCDTime, out iPrice, out iPriceType);

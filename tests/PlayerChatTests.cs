@@ -254,6 +254,34 @@ public class PlayerChatTests
         }
     }
 
+    // Without a horn in the bag, a horn line costs gold (price type 0): the gold on hand lets it be typed, the diamonds do not.
+    [Fact]
+    public void HornLineWithoutAHornIsPaidInGold()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            SignIn(listener);
+            PlayerChat.Instance.ChatChannel = ECHAT_CHANNEL.CHAT_CHANNEL_SPEAKER;
+            SCUpdateCharPropertyMsg money = new SCUpdateCharPropertyMsg();
+            money.Coupon = 1000;
+            Receive(SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, money, () => Bag.Instance.Gold == 1000);
+            Assert.True(PlayerChat.Instance.OnTextInputBeginCheck());
+
+            money = new SCUpdateCharPropertyMsg();
+            money.Coupon = 0;
+            money.RechargeIb = 1000;
+            Receive(SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, money, () => Bag.Instance.Diamond == 1000);
+            Assert.False(PlayerChat.Instance.OnTextInputBeginCheck());
+        }
+        finally
+        {
+            PlayerChat.Instance.ChatChannel = ECHAT_CHANNEL.CHAT_CHANNEL_WORLD;
+            SignOut(listener);
+        }
+    }
+
     // A whisper to a friend who is offline is not sent.
     [Fact]
     public void WhisperToAnOfflineFriendIsRefused()
