@@ -111,7 +111,7 @@ public class UIAutoAlign : MonoBehaviour
 
         /// <summary>
         /// Used as a flag: RecordAlignData sets it to 1. FindValidAlign accepts a slot only when it
-        /// is exactly 1, and UpdateAlignByMode rejects it only when it is exactly 0.
+        /// is exactly 1, and UpdateAlignByMode and UpdateAlignValue reject it only when it is exactly 0.
         /// </summary>
         public int IsValid = 0;
 
@@ -235,11 +235,16 @@ public class UIAutoAlign : MonoBehaviour
     /// <summary>
     /// Applies FindValidAlign's slot to the transform first, then to each optional component
     /// present on this GameObject. Components not on the object are skipped, and guarded groups
-    /// keep their current values when the slot never recorded them.
+    /// keep their current values when the slot never recorded them. A slot that was never recorded
+    /// at all leaves the object unchanged.
     /// </summary>
     public void UpdateAlignValue()
     {
         AutoAlign FinalAlign = FindValidAlign();
+        if (0 == FinalAlign.IsValid)
+        {
+            return;
+        }
         transform.localPosition = FinalAlign.TranPos;
         transform.localRotation = FinalAlign.TranRot;
         transform.localScale = FinalAlign.TranScale;
@@ -297,8 +302,8 @@ public class UIAutoAlign : MonoBehaviour
     {
         AlignResolution MatchAlignIndex = (AlignResolution)UIAutoAlignRoot.GetMatchAlignIndex();
 
-        // m_Align_4P3 is returned as the last resort even when its own IsValid is 0, and its
-        // stored values are then applied as they stand.
+        // m_Align_4P3 is returned as the last resort even when its own IsValid is 0, and
+        // UpdateAlignValue then leaves the object as it is.
         AutoAlign DefaultAlign = m_Align_4P3;
 
         AutoAlign MatchAlign;

@@ -41,6 +41,34 @@ public class UIAutoAlignRootTests
         EngineLoop.Reset();
     }
 
+    // A screen object recorded for a wide screen alone keeps its place and size on a 4:3 screen, for which it has no record.
+    [Fact]
+    public void ObjectRecordedForAWideScreenOnlyKeepsItsPlaceOnAnotherScreen()
+    {
+        EngineLoop.Reset();
+        GameObject title = null;
+        OnScreen(1136, 640, () =>
+        {
+            UIAutoAlignRoot.GetMatchAlignIndex(true);
+            title = new GameObject("Title");
+            UIAutoAlign align = title.AddComponent<UIAutoAlign>();
+            title.transform.localPosition = new Vector3(0f, 280f, 0f);
+            title.transform.localScale = Vector3.one;
+            align.RecordAlignData(UIAutoAlign.AlignResolution.RES_16P9);
+        });
+        OnScreen(2048, 1536, () =>
+        {
+            new GameObject("UI Root (2D)").AddComponent<UIAutoAlignRoot>();
+            EngineLoop.RunFrame(1f / 30f);
+
+            GameObject copy = (GameObject)UnityEngine.Object.Instantiate(title);
+
+            Assert.Equal(Vector3.one, copy.transform.localScale);
+            Assert.Equal(new Vector3(0f, 280f, 0f), copy.transform.localPosition);
+        });
+        EngineLoop.Reset();
+    }
+
     [Fact]
     public void RatioBetweenEntriesTakesTheLargestOneItExceeds()
     {
