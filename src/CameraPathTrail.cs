@@ -100,13 +100,13 @@ public class CameraPathTrail : MonoBehaviour
 	}
 
 	public void OnMoveEnd() {
+		StopTrail();
+
 		if(ETrailType.ETrail_Camera == TrailObjType) {
 			if(null != MoveEndCallback) {
 				MoveEndCallback();
 			}
 		}
-
-		StopTrail();
 	}
 
 	public void SetFollowObj(DancePlayer obj, Vector3 pos) {

@@ -217,4 +217,55 @@ public class DanceJobTests
             DanceScene.Clear();
         }
     }
+
+    // A camera path of two trails: the first one's end starts the second, which carries the camera on to its last node.
+    [Fact]
+    public void CameraPathGoesOnToItsNextTrailWhenOneEnds()
+    {
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        // The path player finds the scene's data loader when first asked for, as in a new process.
+        FieldInfo single = typeof(CameraTrailLogicMain).GetField("s_Instance", BindingFlags.NonPublic | BindingFlags.Static);
+        single.SetValue(null, null);
+        CameraListArray cameras = new CameraListArray();
+        cameras.VCameraList = new List<CameraList> { new CameraList { ID = 1, Direction = 1, Distance = 1, CameraGroup = "Group1", Camera = "Path1" } };
+        MatchRoomTests.Loader().ParseThriftCameraList(TestDataLoader.Bytes(cameras));
+        GameObject group = new GameObject("Group1(Clone)");
+        group.transform.parent = GameObject.Find("/CommonScript/CameraGroup").transform;
+        GameObject path = new GameObject("Path1");
+        path.transform.parent = group.transform;
+        Vector3[] nodes = { new Vector3(0f, 1f, 0f), new Vector3(2f, 1f, 0f), new Vector3(2f, 1f, 0f), new Vector3(2f, 1f, 6f) };
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject trail = new GameObject("Trail" + i);
+            trail.transform.parent = path.transform;
+            Transform[] points = new Transform[2];
+            for (int j = 0; j < 2; j++)
+            {
+                points[j] = new GameObject("Node" + j).transform;
+                points[j].parent = trail.transform;
+                points[j].localPosition = nodes[2 * i + j];
+            }
+            CameraPathTrail camera = trail.AddComponent<CameraPathTrail>();
+            camera.PathMoveTime = 1f;
+            camera.PathObjects = points;
+            camera.ManualNodes = new Vector3[0];
+        }
+        try
+        {
+            Player.Scene.Run(1);
+            CameraTrailLogicMain.Instance.PlayTrail(0, 0, 1, 2000, null, Vector3.zero);
+            Player.Scene.Run(90);
+
+            Vector3 camera = GameObject.Find("/CommonScript/CameraGroup/CameraParent").transform.position;
+            Assert.True(Vector3.Distance(nodes[3], camera) < 0.01f, camera.ToString());
+        }
+        finally
+        {
+            CameraTrailLogicMain.Instance.StopTrail();
+            single.SetValue(null, null);
+            Object.Destroy(group);
+            DanceScene.Clear();
+        }
+    }
 }
