@@ -40,7 +40,7 @@ public class AthleticsPropController : MonoBehaviour
             m_Tex = NGUITools.FindChildComponent<UITexture>(obj, "Tex");
             m_objCoolDown = NGUITools.FindChild(obj, "FilledSprite");
             m_CountLabel = NGUITools.FindChildComponent<UILabel>(obj, "Count");
-            ItemIconLoaderWidget.ChangeItemIconWidget(m_Widget, m_nID, m_Tex);
+            m_Widget = ItemIconLoaderWidget.ChangeItemIconWidget(m_Widget, m_nID, m_Tex);
             UpdateCount();
         }
 

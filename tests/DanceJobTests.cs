@@ -218,6 +218,45 @@ public class DanceJobTests
         }
     }
 
+    // An athletics song's prop slots show their items' icons; the slots' controller going gives the icons back.
+    [Fact]
+    public void AthleticsPropSlotsGiveTheirIconsBackWhenTheyGo()
+    {
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        const string Icon = "headicon2_iconpkg";
+        BaseItemArray items = new BaseItemArray();
+        items.VBaseItem = new List<BaseItem> { new BaseItem { NId = 70001, SzIcon = Icon } };
+        MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(items));
+        MatchRoom.Instance.ClearAthleticProps();
+        MatchRoom.Instance.AddAthleticProps(70001);
+        GameObject props = new GameObject("AthleticsProps");
+        GameObject grid = new GameObject("Grid");
+        grid.transform.parent = props.transform;
+        grid.AddComponent<UIGrid>();
+        GameObject slot = new GameObject("Item0");
+        slot.transform.parent = grid.transform;
+        GameObject tex = new GameObject("Tex");
+        tex.transform.parent = slot.transform;
+        UITexture texture = tex.AddComponent<UITexture>();
+        try
+        {
+            AthleticsPropController controller = props.AddComponent<AthleticsPropController>();
+            ClientLoginTests.RunUntil(() => texture.mainTexture != null);
+            Assert.NotNull(AssetInfoMgr.Instance.FindAssetInfo(Icon));
+
+            Object.Destroy(controller);
+            ClientLoginTests.Frames(1);
+            Assert.Null(AssetInfoMgr.Instance.FindAssetInfo(Icon));
+        }
+        finally
+        {
+            Object.Destroy(props);
+            MatchRoom.Instance.ClearAthleticProps();
+            DanceScene.Clear();
+        }
+    }
+
     // A camera path of two trails: the first one's end starts the second, which carries the camera on to its last node.
     [Fact]
     public void CameraPathGoesOnToItsNextTrailWhenOneEnds()
