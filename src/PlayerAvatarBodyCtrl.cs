@@ -219,7 +219,7 @@ public class PlayerAvatarBodyCtrl : MonoBehaviour
 
     void OnDestroy()
     {
-        EventMgr.Instance.RegisterEvent(EEventType.UpdatePlayerAspect, OnPlayerAspectLoadOK);
+        EventMgr.Instance.UnRegisterEvent(EEventType.UpdatePlayerAspect, OnPlayerAspectLoadOK);
         DestroyPlayerDummy();
     }
 

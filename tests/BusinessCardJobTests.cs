@@ -1,5 +1,10 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using Xunit;
 using ZenmeTec;
 
@@ -25,6 +30,38 @@ public class BusinessCardJobTests
             BusinessCardMgr.Instance.CloseUI();
             ui.CreateUI(GUIDefines.UI_ASSET_ID.SYSSETTINGS, GUIBase.EUIShowType.PopMain);
             ClientLoginTests.RunUntil(() => ui.IsUICreated(GUIDefines.UI_ASSET_ID.SYSSETTINGS) && !ui.IsUICreated(GUIDefines.UI_ASSET_ID.Empty));
+        }
+        finally
+        {
+            PlayerChatTests.SignOut(listener);
+        }
+    }
+
+    // The card's avatar listens for the player's looks while the card is up; closing the card takes it off the event.
+    [Fact]
+    public void ClosingACardTakesItsAvatarOffTheLooksEvent()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            PlayerChatTests.SignIn(listener);
+            DynamicUI ui = GlobalScriptInstanceMgr.Instance._DynamicUI;
+            IDictionary handlers = (IDictionary)typeof(EventMgr).GetField("m_mapHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(EventMgr.Instance);
+            Func<List<HandleEvent>> avatars = () => handlers.Contains(EEventType.UpdatePlayerAspect)
+                ? ((List<HandleEvent>)handlers[EEventType.UpdatePlayerAspect]).Where(h => h.Target is PlayerAvatarBodyCtrl).ToList() : new List<HandleEvent>();
+            List<HandleEvent> before = avatars();
+            BusinessCardInfo card = new BusinessCardInfo();
+            card.CharId = 8;
+            card.Name = "Other";
+            BusinessCardMgr.Instance.ShowBusinessCard(card, true);
+            ClientLoginTests.RunUntil(() => ui.IsUICreated(GUIDefines.UI_ASSET_ID.BusinessCard) && avatars().Count > before.Count);
+            List<HandleEvent> onCard = avatars().Except(before).ToList();
+
+            BusinessCardMgr.Instance.CloseUI();
+            ClientLoginTests.RunUntil(() => !ui.IsUICreated(GUIDefines.UI_ASSET_ID.BusinessCard));
+            ClientLoginTests.Frames(2);
+            Assert.Empty(avatars().Intersect(onCard));
         }
         finally
         {
