@@ -21,14 +21,14 @@ public class DIYUIEvent : MonoBehaviour {
 	{
 		if(DIYLogic.Instance.eChangeCothesState == DIYLogic.ChangeCothesState.ChangeTexture)
 		{
-			DIYLogic.Instance.CurTexSliderValue = fValue;
 			fValue = DIYLogic.Instance.iPicAplhaMax * fValue;
+			DIYLogic.Instance.CurTexSliderValue = fValue;
 		}
 		
 		if(DIYLogic.Instance.eChangeCothesState == DIYLogic.ChangeCothesState.ChangeColor)
 		{
-			DIYLogic.Instance.CurColorSliderValue = fValue;
 			fValue = DIYLogic.Instance.iBrightnessMax * fValue;
+			DIYLogic.Instance.CurColorSliderValue = fValue;
 		}
 		
 		DIYLogic.Instance.OnSliderChange(fValue);

@@ -1,4 +1,6 @@
+using System;
 using System.Reflection;
+using UnityEngine;
 using Xunit;
 using ZenmeTec;
 
@@ -10,6 +12,30 @@ public class DIYClothesJobTests
 
     [Fact]
     public void ALoadedDIYGoodOpensTheDIYScreenOnItsDesigns()
+    {
+        OnALoadedDIYGood(() =>
+        {
+            Assert.True(DIYLogic.Instance.UseDIY());
+            DIYLogic.Instance.OpenDIYUI();
+            Assert.Equal(DIYLogic.ChangeCothesState.ChangeTexture, DIYLogic.Instance.eChangeCothesState);
+        });
+    }
+
+    // The design slider opens full; its "-" takes one step (patternmax 100 over patternregulate 10) off it.
+    [Fact]
+    public void TheDesignSlidersMinusTakesOneStepOff()
+    {
+        OnALoadedDIYGood(() =>
+        {
+            DIYLogic.Instance.OpenDIYUI();
+            Player.Scene.Run(5);
+            string bar = GUIDefines.UIDefines.UIHierarchyPath + "DIYUI(Clone)/Main/Middle/SliceBar_0/";
+            WishHelpJobTests.Click(bar + "LeftButton");
+            Assert.Equal(0.9f, GameObject.Find(bar + "Slider").GetComponent<UISlider>().sliderValue, 3);
+        });
+    }
+
+    static void OnALoadedDIYGood(Action check)
     {
         DanceScene.Build(new ScoreOption());
         Player.Scene.Run(120);
@@ -26,9 +52,7 @@ public class DIYClothesJobTests
             ShopPlayer.SetValue(Mall.Instance, dancer);
             Mall.Instance.SelectedMallItem = new MallItem { ItemId = 10201, ItemType = (int)EMallItemType.Avatar };
 
-            Assert.True(DIYLogic.Instance.UseDIY());
-            DIYLogic.Instance.OpenDIYUI();
-            Assert.Equal(DIYLogic.ChangeCothesState.ChangeTexture, DIYLogic.Instance.eChangeCothesState);
+            check();
         }
         finally
         {
