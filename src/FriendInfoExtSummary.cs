@@ -25,6 +25,7 @@ public class FriendInfoExtSummary : FriendInfoSummary
 			Selected = true;
 			
 			charId = CharId;
+			FriendInfoSummary.ForceSetLastSelectCharId( charId );
 
 			if ( null != objExtButton )
 			{

@@ -5,11 +5,14 @@ using ZenmeTec;
 
 public class FriendListCtrlTests
 {
-    // Makes the friend list and gives it one friend in its Update, as the friend screen is made and shows its
+    // Makes the friend list and gives it its friends in its Update, as the friend screen is made and shows its
     // list within a frame, before the list's Start has made the friends' summaries from its template.
     class Opener : MonoBehaviour
     {
         public FriendListCtrl list;
+        public bool rowsWithButtons;
+        public long[] charIds = { 9201 };
+        public List<FriendInfo> friends = new List<FriendInfo>();
 
         void Update()
         {
@@ -25,12 +28,23 @@ public class FriendListCtrlTests
             offset.AddComponent<UIGrid>().cellHeight = 100f;
             GameObject template = new GameObject("Friend0");
             template.transform.parent = offset.transform;
-            template.AddComponent<FriendInfoSummary>();
+            if (rowsWithButtons)
+            {
+                template.AddComponent<FriendInfoExtSummary>();
+            }
+            else
+            {
+                template.AddComponent<FriendInfoSummary>();
+            }
             list = go.AddComponent<FriendListCtrl>();
-            BusinessCardInfo card = new BusinessCardInfo();
-            card.CharId = 9201;
-            card.Name = "Leda";
-            list.UpdateFriendList(new List<FriendInfo> { new FriendInfo(card) }, null);
+            foreach (long charId in charIds)
+            {
+                BusinessCardInfo card = new BusinessCardInfo();
+                card.CharId = charId;
+                card.Name = "Leda";
+                friends.Add(new FriendInfo(card));
+            }
+            list.UpdateFriendList(friends, null);
         }
     }
 
@@ -51,6 +65,39 @@ public class FriendListCtrlTests
         finally
         {
             EngineLoop.Reset();
+        }
+    }
+
+    // A click on a row with buttons (FriendInfoExtSummary) selects its friend, and the list laid out again (as when
+    // it scrolls or a friend's state changes) shows that friend's row selected.
+    [Fact]
+    public void AClickedRowWithButtonsStaysSelectedWhenTheListIsLaidOutAgain()
+    {
+        // a row shows its friend's distance from the signed-in player
+        DanceScene.Build(new ScoreOption());
+        GlobalScriptInstanceMgr.Instance._PlayerControl.CreateControlPlayer(false);
+        Opener opener = new GameObject("FriendScreen").AddComponent<Opener>();
+        opener.rowsWithButtons = true;
+        opener.charIds = new long[] { 9211, 9212 };
+        try
+        {
+            EngineLoop.RunFrame(1f / 30f);
+            EngineLoop.RunFrame(1f / 30f);
+            EngineLoop.RunFrame(1f / 30f);
+
+            UICamera.Click(opener.list.GetFriendInfoSummary(9212).gameObject);
+            opener.list.UpdateFriendList(opener.friends, null);
+            EngineLoop.RunFrame(1f / 30f);
+
+            Assert.True(opener.list.GetFriendInfoSummary(9212).Selected);
+            Assert.False(opener.list.GetFriendInfoSummary(9211).Selected);
+        }
+        finally
+        {
+            EngineLoop.Reset();
+            DanceScene.Clear();
+            // The scene's login screen asked the gateway for the server lines: they go with the scene.
+            ClientLogin.GameServerLst.Clear();
         }
     }
 }
