@@ -64,7 +64,7 @@ public class GUIAthleticsPublic : GUIBase
         SetHideType(m_MusicDemoMain.HideType);
         ActiveHideButton(false);
 
-        m_objTrdtParent = GameObject.Find(m_strUIRoot + "/AthleticesPropsD");
+        m_objTrdtParent = GameObject.Find(m_strUIRoot + "/AthleticesPropsT");
         m_ojDyParent = GameObject.Find(m_strUIRoot + "/AthleticesPropsD");
 
         if (null != m_ObjMusicInfo)

@@ -149,6 +149,29 @@ public class DanceJobTests
         DanceScene.Clear();
     }
 
+    // The dance's common layer holds the prop bar of the traditional modes apart from the dynamic modes' one.
+    [Fact]
+    public void CommonLayerKeepsTheTraditionalPropsOutOfTheDynamicPropsPlace()
+    {
+        DanceScene.Build(new ScoreOption());
+        Player.Scene.Run(120);
+        DynamicUI ui = GlobalScriptInstanceMgr.Instance._DynamicUI;
+        try
+        {
+            ui.CreateUI(GUIDefines.UI_ASSET_ID.AthleticsPublicUI, GUIBase.EUIShowType.Child);
+            ClientLoginTests.RunUntil(() => ui.IsUICreated(GUIDefines.UI_ASSET_ID.AthleticsPublicUI));
+
+            Assert.NotNull(ui.AthleticsPublicUI.DyParent);
+            Assert.NotSame(ui.AthleticsPublicUI.DyParent, ui.AthleticsPublicUI.TrdtParent);
+        }
+        finally
+        {
+            ui.DestroyUI(GUIDefines.UI_ASSET_ID.AthleticsPublicUI);
+            Player.Scene.Run(5);
+            DanceScene.Clear();
+        }
+    }
+
     // A room's song: every dancer on the stage gets his own marks from the room's result, found by name.
     [Fact]
     public void RoomResultGivesEachDancerHisMarks()
