@@ -330,6 +330,10 @@ public class UI_VIPSettingsUI
         VIPSettingsItemUI SelRes = null;
         for(EVipResStyle eStyle=EVipResStyle.Name; eStyle<EVipResStyle.Max; eStyle++)
         {
+            if(!m_DicItemUI.ContainsKey(eStyle))
+            {
+                continue;
+            }
             SelRes = m_DicItemUI[eStyle].GetItem(ResData.ID);
             if(null == SelRes)
             {

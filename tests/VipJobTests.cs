@@ -90,6 +90,33 @@ public class VipJobTests
         }
     }
 
+    // The settings page of a VIP player, on a resource table whose only rows are head frames: the default head frame is
+    // selected and titled, though the other styles have no item list.
+    [Fact]
+    public void SettingsPageSelectsTheDefaultHeadFrameWhenOtherStylesHaveNoRows()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            ActivityResourceArray table = new ActivityResourceArray();
+            table.VActivityResource = new List<ActivityResource> { new ActivityResource { ID = 9201, eStyle = EVipResStyle.Head, IsDefault = 0, Content = "Plain frame" } };
+            MatchRoomTests.Loader().ParseThriftActivityResource(TestDataLoader.Bytes(table));
+            MatchRoomTests.Send(server, SCMessageType.SC_VIP_LEVEL_UP_MSG, new SCVipLevelUpMsg { CurrentLevel = 1 });
+            ClientLoginTests.RunUntil(() => GlobalScriptInstanceMgr.Instance._PlayerControl.ControlPlayer.VipLvl == 1);
+            VMIPMgr.Instance.OpenVMIPUI(EVMIP_PAGE_TYPE.SETTINGS);
+            ClientLoginTests.RunUntil(() => GameObject.Find(Root + "VMIP(Clone)/Main/VIPInstall/RightAera/Label") != null);
+            Assert.Equal("Plain frame", GameObject.Find(Root + "VMIP(Clone)/Main/VIPInstall/RightAera/Label").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            GlobalScriptInstanceMgr.Instance._DynamicUI.DestroyUI(GUIDefines.UI_ASSET_ID.VMIP);
+            ClientLoginTests.Frames(5);
+            MatchRoomTests.SignOut(listener);
+        }
+    }
+
     [Fact]
     public void WaitingPointOrdersAppealAsksForThatOrder()
     {
