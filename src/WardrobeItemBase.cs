@@ -50,7 +50,6 @@ public class WardrobeItemBase
     {
         GameObject obj = null;
         m_objMallItem = objItem;
-		IsUpShow = bUpShow;
         m_objEqiped = GameObject.Find( strRoot + "/HotLabel" );
         m_objDetail = GameObject.Find( strRoot + "/Detail" );
         m_objLock = GameObject.Find( strRoot + "/Lock" );
@@ -85,6 +84,7 @@ public class WardrobeItemBase
         {
             m_DetailEvent = obj.GetComponent<WardrobeBtnEvent>();
         }
+		IsUpShow = bUpShow;
         obj = GameObject.Find( strRoot + "/Clothes" );
         if( null != obj )
         {

@@ -203,6 +203,48 @@ public class WardrobeTests
         }
     }
 
+    // The Detail of an item past the first row (the fourth cell, of four props) asks for the detail in its upper place.
+    [Fact]
+    public void DetailOfAnItemPastTheFirstRowShowsAbove()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Socket server = MatchRoomTests.SignIn(listener);
+            ClientLoginTests.RunUntil(() => GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/GameMain(Clone)") != null);
+            BaseItemArray items = new BaseItemArray();
+            items.VBaseItem = new List<BaseItem>();
+            SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
+            bag.Items = new List<BaseItemInfo>();
+            for (int i = 0; i < 4; ++i)
+            {
+                items.VBaseItem.Add(new BaseItem { NId = 60101 + i, SzName = "Horn", Attribute = 1 });
+                bag.Items.Add(new BaseItemInfo { Type = 1, TemplateId = 60101 + i, InstanceId = 903 + i, Count = 1, ValidTime = -1 });
+            }
+            MatchRoomTests.Loader().ParseThriftBaseItem(TestDataLoader.Bytes(items));
+            bag.BagCount = 30;
+            bag.MaxBagCount = 30;
+            MatchRoomTests.Send(server, SCMessageType.SC_BAG_ITEMS_INFO_MSG, bag);
+            ClientLoginTests.RunUntil(() => Bag.Instance.FindItem(906L) != null);
+            Wardrobe.Instance.InitData();
+            Wardrobe.Instance.OpenUI();
+            ClientLoginTests.RunUntil(() => GameObject.Find(Slots + "Item0003/ClothBackButton") != null);
+
+            UICamera.Click(GameObject.Find(Slots + "Item0003/ClothBackButton"));
+            ClientLoginTests.RunUntil(() => GameObject.Find(Slots + "Item0003/Detail/DetailButton") != null);
+            UICamera.Click(GameObject.Find(Slots + "Item0003/Detail/DetailButton"));
+            MatchRoomTests.Read<CSUseItemConditionMsg>(server);
+            MatchRoomTests.Send(server, SCMessageType.SC_USE_ITEM_CONDITION_MSG, new SCUseItemConditionMsg { Conditions = new List<UseItemCondition>() });
+            ClientLoginTests.RunUntil(() => GameObject.Find(Detail + "SellButton") != null);
+            Assert.True(Wardrobe.Instance.IsUpShowDetail);
+        }
+        finally
+        {
+            CloseWardrobe(listener);
+        }
+    }
+
     // A locked cell, with diamonds enough, is unlocked at the box's OK: one cell more is asked and the answer's count kept; the
     // cells still locked stay locked.
     [Fact]
