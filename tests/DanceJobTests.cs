@@ -161,8 +161,8 @@ public class DanceJobTests
             ui.CreateUI(GUIDefines.UI_ASSET_ID.AthleticsPublicUI, GUIBase.EUIShowType.Child);
             ClientLoginTests.RunUntil(() => ui.IsUICreated(GUIDefines.UI_ASSET_ID.AthleticsPublicUI));
 
-            Assert.NotNull(ui.AthleticsPublicUI.DyParent);
-            Assert.NotSame(ui.AthleticsPublicUI.DyParent, ui.AthleticsPublicUI.TrdtParent);
+            Assert.Equal("AthleticesPropsD", ui.AthleticsPublicUI.DyParent.name);
+            Assert.Equal("AthleticesPropsT", ui.AthleticsPublicUI.TrdtParent.name);
         }
         finally
         {
