@@ -1430,7 +1430,7 @@ class PlayerChat : MonoBehaviour
                 // 公会频道
                 if (EChatContentType.EChatText == type)
                 {
-                    cost = bCDTime ? chatSetting.CompanyTextCDTime : 0;
+                    cost = bCDTime ? chatSetting.CompanyTextCDTimePay : 0;
                 }
                 else
                 {

@@ -282,6 +282,28 @@ public class PlayerChatTests
         }
     }
 
+    // A guild line in its cool-down costs the setting's cool-down price, not its seconds.
+    [Fact]
+    public void GuildLineInItsCoolDownCostsItsCoolDownPrice()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            SignIn(listener);
+            PlayerChat.Instance.chatSetting.CompanyTextCDTime = 3;
+            SCUpdateCharPropertyMsg money = new SCUpdateCharPropertyMsg();
+            money.RechargeIb = 0;
+            Receive(SCMessageType.SC_UPDATE_CHAR_PROPERTY_MSG, money, () => Bag.Instance.Diamond == 0);
+            Assert.Equal(0, PlayerChat.Instance.ChatRechargeCheck(ECHAT_CHANNEL.CHAT_CHANNEL_COMPANY, EChatContentType.EChatText, true));
+        }
+        finally
+        {
+            PlayerChat.Instance.chatSetting.CompanyTextCDTime = 0;
+            SignOut(listener);
+        }
+    }
+
     // A whisper to a friend who is offline is not sent.
     [Fact]
     public void WhisperToAnOfflineFriendIsRefused()
