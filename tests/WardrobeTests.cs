@@ -212,7 +212,10 @@ public class WardrobeTests
         try
         {
             Socket server = MatchRoomTests.SignIn(listener);
-            ClientLoginTests.RunUntil(() => GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/GameMain(Clone)") != null);
+            for (int i = 0; i < 200 && GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel/GameMain(Clone)") == null; i++)
+            {
+                ClientLoginTests.Frames(1);
+            }
             BaseItemArray items = new BaseItemArray();
             items.VBaseItem = new List<BaseItem>();
             SCBagItemsInfoMsg bag = new SCBagItemsInfoMsg();
