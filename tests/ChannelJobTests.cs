@@ -84,14 +84,8 @@ public class BindJobTests
     [Fact]
     public void RegisterWaitsForTheConfirmationToMatchThePassword()
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        TcpListener passport = new TcpListener(IPAddress.Loopback, 0);
-        IWebProxy direct = WebRequest.DefaultWebProxy;
-        List<string> asked = Passport(passport);
-        try
+        OnRegisterScreen(asked =>
         {
-            OpenRegister(listener);
             UICamera.Type(GameObject.Find(RegisterPath + "Middle/AccountInput"), "nova_dancer\n");
             UICamera.Type(GameObject.Find(RegisterPath + "Middle/PasswordInput"), "secret1\n");
             UICamera.Type(GameObject.Find(RegisterPath + "Middle/ConfirmPasswordInput"), "secret2\n");
@@ -101,19 +95,28 @@ public class BindJobTests
             ClientLoginTests.RunUntil(() => Registers(asked).Count == 1);
             ClientLoginTests.Frames(30);
             Assert.Equal(new[] { "secret2" }, Registers(asked).ConvertAll(query => query["password"]));
-        }
-        finally
-        {
-            WebRequest.DefaultWebProxy = direct;
-            passport.Stop();
-            PlayerChatTests.SignOut(listener);
-        }
+        });
     }
 
     // The register request carries the account and password as typed: a plus sign in the password reaches the
     // passport host as a plus, not as a space.
     [Fact]
     public void RegisterSendsThePasswordAsTyped()
+    {
+        OnRegisterScreen(asked =>
+        {
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/AccountInput"), "nova_dancer\n");
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/PasswordInput"), "dance+1\n");
+            UICamera.Type(GameObject.Find(RegisterPath + "Middle/ConfirmPasswordInput"), "dance+1\n");
+            UICamera.Click(GameObject.Find(RegisterPath + "OKButton"));
+            ClientLoginTests.RunUntil(() => Registers(asked).Count == 1);
+            Assert.Equal("nova_dancer", Registers(asked)[0]["name"]);
+            Assert.Equal("dance+1", Registers(asked)[0]["password"]);
+        });
+    }
+
+    // The job on the register part of the bind screen, signed in, with the passport host's requests noted in asked.
+    static void OnRegisterScreen(Action<List<string>> job)
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -123,13 +126,7 @@ public class BindJobTests
         try
         {
             OpenRegister(listener);
-            UICamera.Type(GameObject.Find(RegisterPath + "Middle/AccountInput"), "nova_dancer\n");
-            UICamera.Type(GameObject.Find(RegisterPath + "Middle/PasswordInput"), "dance+1\n");
-            UICamera.Type(GameObject.Find(RegisterPath + "Middle/ConfirmPasswordInput"), "dance+1\n");
-            UICamera.Click(GameObject.Find(RegisterPath + "OKButton"));
-            ClientLoginTests.RunUntil(() => Registers(asked).Count == 1);
-            Assert.Equal("nova_dancer", Registers(asked)[0]["name"]);
-            Assert.Equal("dance+1", Registers(asked)[0]["password"]);
+            job(asked);
         }
         finally
         {
