@@ -185,14 +185,14 @@ public static class SoundTools
         {
             if (m_SoundPlayers[i].szName == szName)
             {
-                m_SoundPlayers[i].SoundPlayer.volume = SoundVol;
+                m_SoundPlayers[i].SoundPlayer.volume = Mathf.Min(fVolume, SoundVol);
                 m_SoundPlayers[i].SoundPlayer.loop = bLoop;
                 m_SoundPlayers[i].SoundPlayer.Play();
                 return;
             }
         }
 
-        SoundAssetMgr.LoadAsset(szName, new ParamData((int)fVolume, 1, (bPlayOneShot ? 1 : 0)));
+        SoundAssetMgr.LoadAsset(szName, new ParamData(Mathf.RoundToInt(fVolume * 100), 1, (bPlayOneShot ? 1 : 0)));
     }
 
     
@@ -216,13 +216,13 @@ public static class SoundTools
                 {
                     param.Handle();
                 }
-                m_SoundPlayers[i].SoundPlayer.volume = SoundVol;
+                m_SoundPlayers[i].SoundPlayer.volume = Mathf.Min(fVolume, SoundVol);
                 m_SoundPlayers[i].SoundPlayer.Play();
                 return;
             }
         }
 
-        SoundAssetMgr.LoadAsset(szName, new ParamData((int)fVolume, 1, (bPlayOneShot ? 1 : 0), param));
+        SoundAssetMgr.LoadAsset(szName, new ParamData(Mathf.RoundToInt(fVolume * 100), 1, (bPlayOneShot ? 1 : 0), param));
     }
 
     public static void StopSound(SOUND_ID ID)
@@ -602,7 +602,8 @@ public static class SoundTools
 
         AudioClip Clip = null;
         AssetBundle package = null;
-        float fVol = ((paramData.iParam < SoundVol) ? paramData.iParam : SoundVol);
+        // PlaySound hands the volume over in hundredths (ParamData carries ints only).
+        float fVol = ((paramData.iParam / 100.0f < SoundVol) ? paramData.iParam / 100.0f : SoundVol);
         SoundPlayInfo OldSound = GetMaxTimeSound();
 
         if (null != AssetData.mainAsset)

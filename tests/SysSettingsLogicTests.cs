@@ -47,6 +47,45 @@ public class SysSettingsLogicTests
         });
     }
 
+    // A sound asked for at half volume plays at half, when it is loaded and when it is played again.
+    [Fact]
+    public void ASoundAskedForAtHalfVolumePlaysAtHalf()
+    {
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        System.IO.Directory.CreateDirectory(folder + "/Sound");
+        System.IO.File.WriteAllText(folder + "/Sound/halfsound.bytes", "UnityWeb audio\n");
+        System.Reflection.FieldInfo inited = typeof(SoundTools).GetField("m_bSoundInited", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        KeepingSavedSettings(() =>
+        {
+            try
+            {
+                DanceScene.Build(new ScoreOption());
+                GameObject player = new GameObject("SoundPlayer0");
+                player.transform.parent = GameObject.Find("/CommonScript/SoundPlay").transform;
+                AudioSource source = player.AddComponent<AudioSource>();
+                inited.SetValue(null, false);
+                System.Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", folder);
+                SoundTools.PlaySound("halfsound", 0.5f, false, false);
+                System.Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", null);
+                SoundTools.SetSoundVol(1f);
+                ClientLoginTests.RunUntil(() => source.isPlaying);
+                Assert.Equal(0.5f, source.volume);
+
+                source.Stop();
+                SoundTools.PlaySound("halfsound", 0.5f, false, false);
+                Assert.True(source.isPlaying);
+                Assert.Equal(0.5f, source.volume);
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", null);
+                inited.SetValue(null, false);
+                DanceScene.Clear();
+                System.IO.Directory.Delete(folder, true);
+            }
+        });
+    }
+
     [Fact]
     public void SwitchListLongerThanTheKnownSwitchesIsIgnoredAndAShorterOneSetsOnlyItsEntries()
     {
