@@ -296,54 +296,80 @@ public class TutorialLogicMain
                     if (null != targetBoxCollider)
                     {
                         BoxCollider logicBoxCollider = LogicButtonState.GetComponent<BoxCollider>();
-                        logicBoxCollider = targetBoxCollider;
+                        if (null != logicBoxCollider)
+                        {
+                            logicBoxCollider.center = targetBoxCollider.center;
+                            logicBoxCollider.size = targetBoxCollider.size;
+                        }
                     }
 
                     UIButton targetUIButton = m_WidgetTarget.GetComponent<UIButton>();
                     if (null != targetUIButton)
                     {
                         UIButton logicUIButton = LogicButtonState.GetComponent<UIButton>();
-                        logicUIButton = targetUIButton;
-                        logicUIButton.tweenTarget = m_WidgetTarget;
+                        if (null != logicUIButton)
+                        {
+                            logicUIButton.pressed = targetUIButton.pressed;
+                            logicUIButton.duration = targetUIButton.duration;
+                            logicUIButton.tweenTarget = m_WidgetTarget;
+                        }
                     }
 
                     UIButtonScale targetUIButtonScale = m_WidgetTarget.GetComponent<UIButtonScale>();
                     if (null != targetUIButtonScale)
                     {
                         UIButtonScale logicUIButtonScale = LogicButtonState.GetComponent<UIButtonScale>();
-                        logicUIButtonScale = targetUIButtonScale;
-                        logicUIButtonScale.tweenTarget = m_WidgetTarget.transform;
+                        if (null != logicUIButtonScale)
+                        {
+                            logicUIButtonScale.pressed = targetUIButtonScale.pressed;
+                            logicUIButtonScale.duration = targetUIButtonScale.duration;
+                            logicUIButtonScale.tweenTarget = m_WidgetTarget.transform;
+                        }
                     }
 
                     UIButtonOffset targetUIButtonOffset = m_WidgetTarget.GetComponent<UIButtonOffset>();
                     if (null != targetUIButtonOffset)
                     {
                         UIButtonOffset logicUIButtonOffset = LogicButtonState.GetComponent<UIButtonOffset>();
-                        logicUIButtonOffset = targetUIButtonOffset;
-                        logicUIButtonOffset.tweenTarget = m_WidgetTarget.transform;
+                        if (null != logicUIButtonOffset)
+                        {
+                            logicUIButtonOffset.pressed = targetUIButtonOffset.pressed;
+                            logicUIButtonOffset.duration = targetUIButtonOffset.duration;
+                            logicUIButtonOffset.tweenTarget = m_WidgetTarget.transform;
+                        }
                     }
 
                     UIButtonSound targetUIButtonSound = m_WidgetTarget.GetComponent<UIButtonSound>();
                     if (null != targetUIButtonSound)
                     {
                         UIButtonSound logicUIButtonSound = LogicButtonState.GetComponent<UIButtonSound>();
-                        logicUIButtonSound = targetUIButtonSound;
+                        if (null != logicUIButtonSound)
+                        {
+                            logicUIButtonSound.audioClipPKG = targetUIButtonSound.audioClipPKG;
+                            logicUIButtonSound.trigger = targetUIButtonSound.trigger;
+                        }
                     }
 
                     TweenScale targetTweenScale = m_WidgetTarget.GetComponent<TweenScale>();
                     if (null != targetTweenScale)
                     {
                         TweenScale logicTweenScale = LogicButtonState.GetComponent<TweenScale>();
-                        logicTweenScale = targetTweenScale;
-                        logicTweenScale.eventReceiver = m_WidgetTarget;
+                        if (null != logicTweenScale)
+                        {
+                            logicTweenScale.duration = targetTweenScale.duration;
+                            logicTweenScale.eventReceiver = m_WidgetTarget;
+                        }
                     }
 
                     TweenPosition targetTweenPosition = m_WidgetTarget.GetComponent<TweenPosition>();
                     if (null != targetTweenPosition)
                     {
                         TweenPosition logicTweenPosition = LogicButtonState.GetComponent<TweenPosition>();
-                        logicTweenPosition = targetTweenPosition;
-                        logicTweenPosition.eventReceiver = m_WidgetTarget;
+                        if (null != logicTweenPosition)
+                        {
+                            logicTweenPosition.duration = targetTweenPosition.duration;
+                            logicTweenPosition.eventReceiver = m_WidgetTarget;
+                        }
                     }
                     
                 }

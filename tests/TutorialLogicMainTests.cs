@@ -49,14 +49,18 @@ public class TutorialLogicMainTests
             TutorialLine skip = Line(100, 0);
             skip.NBtnType = 1;
             skip.SzInfo_M = skip.SzInfo_F = "Skipped";
-            foreach (TutorialLine line in new[] { page, skip })
+            TutorialLine exist = Line(102, 0);
+            exist.NBtnType = (int)Define.TUTORIAL_LINE_BTN_TYPE.BTNTYPE_EXIST;
+            exist.NeedDetail = 1;
+            exist.SzWidgetName = "/StartBtn";
+            foreach (TutorialLine line in new[] { page, skip, exist })
             {
                 line.NUiId = -1;
                 line.NChatBox = 1;
                 line.M_ActionID = line.F_ActionID = new List<int>();
             }
             TutorialLineArray table = new TutorialLineArray();
-            table.VTutorialLine = new List<TutorialLine> { page, skip };
+            table.VTutorialLine = new List<TutorialLine> { page, skip, exist };
             xml.ParseThriftTutorialLine(TestDataLoader.Bytes(table));
             ClientCfg cfg = new ClientCfg();
             cfg.tutorialConfig = new TutorialConfig();
@@ -80,6 +84,25 @@ public class TutorialLogicMainTests
             GameObject.Find(dialog + "/FinishBtn").SendMessage("OnClick");
             ClientLoginTests.RunUntil(() => GameObject.Find(dialog) == null);
             Assert.False(TutorialLogicMain.GetInstance().IsDoingTutorial());
+
+            // A line on an existing button: the logic button over it takes on its collider and tints it; the button keeps its own tint.
+            GameObject start = new GameObject("StartBtn");
+            start.transform.parent = GameObject.Find("/UI Root (2D)/UICamera/Anchor/UIRootPanel").transform;
+            start.AddComponent<UIButtonMessage>();
+            start.AddComponent<BoxCollider>().size = new Vector3(200f, 80f, 0f);
+            GameObject back = new GameObject("Background");
+            back.transform.parent = start.transform;
+            start.AddComponent<UIButton>().tweenTarget = back;
+            Assert.True(TutorialLogicMain.GetInstance().CreateTutorial(102, false));
+            const string logic = "/UI Root (2D)/UICamera/Anchor/UIRootPanel/TutorialDetail102(Clone)/LogicButtonParent/LogicBtn102";
+            ClientLoginTests.RunUntil(() => GameObject.Find(logic) != null);
+            GameObject hole = GameObject.Find(logic);
+            hole.AddComponent<UIButtonMessage>();
+            hole.AddComponent<UIButton>();
+            TutorialLogicMain.GetInstance().ShowTutorial(102);
+            Assert.Equal(new Vector3(200f, 80f, 0f), hole.GetComponent<BoxCollider>().size);
+            Assert.Same(start, hole.GetComponent<UIButton>().tweenTarget);
+            Assert.Same(back, start.GetComponent<UIButton>().tweenTarget);
         }
         finally
         {
