@@ -108,7 +108,8 @@ public class UIAutoAlignRoot :  MonoBehaviour
     /// <summary>
     /// Returns the cached index unless bForceRecal is set or nothing is cached yet. Otherwise it
     /// scans ratios in the order 4P3, 3P2, 16P10, 16P9, 16P9_6: a ratio within 0.03 of an entry
-    /// stops the scan as a perfect match, and each entry the ratio exceeds becomes the candidate.
+    /// stops the scan as a perfect match, and each entry the ratio exceeds that is larger than the
+    /// candidate so far becomes the candidate.
     /// Example: 1136 by 640 gives about 1.775, close to 1.7777, so the result is RES_16P9 with
     /// PerfectMatchAlign true.
     /// </summary>
@@ -147,8 +148,8 @@ public class UIAutoAlignRoot :  MonoBehaviour
         m_bPerfectMatch = false;
 
         // Example: a ratio of 1.4 matches nothing and exceeds only 1.3333 at position 0, so
-        // RES_4P3 results with no perfect match. A ratio of 2.0 exceeds every entry and the last
-        // one, 1.666, wins, giving RES_16P9_6. A ratio below 1.3333, including any portrait
+        // RES_4P3 results with no perfect match. A ratio of 2.0 exceeds every entry and the
+        // largest, 1.7777, wins, giving RES_16P9. A ratio below 1.3333, including any portrait
         // screen, keeps position 0.
         for (int index = 0; index < RatioTable.Length; index++)
         {
@@ -159,7 +160,7 @@ public class UIAutoAlignRoot :  MonoBehaviour
                 break;
             }
 
-            if (ratio > RatioTable[index])
+            if (ratio > RatioTable[index] && RatioTable[index] > RatioTable[seekIndex])
             {
                 m_bPerfectMatch = false;
                 seekIndex = index;

@@ -79,7 +79,7 @@ public class UIAutoAlignRootTests
         });
         OnScreen(2000, 1000, () =>
         {
-            Assert.Equal((int)UIAutoAlign.AlignResolution.RES_16P9_6, UIAutoAlignRoot.GetMatchAlignIndex(true));
+            Assert.Equal((int)UIAutoAlign.AlignResolution.RES_16P9, UIAutoAlignRoot.GetMatchAlignIndex(true));
         });
         OnScreen(1136, 640, () =>
         {
