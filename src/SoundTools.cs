@@ -603,7 +603,7 @@ public static class SoundTools
         AudioClip Clip = null;
         AssetBundle package = null;
         // PlaySound hands the volume over in hundredths (ParamData carries ints only).
-        float fVol = ((paramData.iParam / 100.0f < SoundVol) ? paramData.iParam / 100.0f : SoundVol);
+        float fVol = Mathf.Min(paramData.iParam / 100.0f, SoundVol);
         SoundPlayInfo OldSound = GetMaxTimeSound();
 
         if (null != AssetData.mainAsset)
